@@ -1,0 +1,12 @@
+namespace questnotesWebSite.Controls
+{
+    /// <summary>
+    /// Which price is shown for an item, if any.
+    /// </summary>
+    public enum PriceMode
+    {
+        None,
+        Sell,
+        Buy,
+    }
+}

@@ -1,0 +1,14 @@
+namespace questnotesWebSite.Controls
+{
+    /// <summary>
+    /// Which kind of view a control displays.
+    /// </summary>
+    public enum ViewType
+    {
+        Board,
+        Friend,
+        Room,
+        Mini,
+        Check,
+    }
+}

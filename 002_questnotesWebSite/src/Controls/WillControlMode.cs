@@ -1,0 +1,14 @@
+using System;
+
+namespace questnotesWebSite.Controls
+{
+    /// <summary>
+    /// Whether Will is being spent on an action, a reaction or a check.
+    /// </summary>
+    public enum WillControlMode
+    {
+        Action,
+        Reaction,
+        Check
+    }
+}

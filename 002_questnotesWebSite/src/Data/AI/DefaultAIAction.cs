@@ -1,0 +1,44 @@
+namespace questnotesWebSite.Data.AI
+{
+    using QuestNotesCommon.Interface;
+    using QuestNotesCommon.Model;
+    using QuestNotesCommon.Service;
+    using questnotesWebSite;
+    using questnotesWebSite.AI;
+    using questnotesWebSite.Controls;
+    using questnotesWebSite.ServiceReference1;
+    using System;
+    using System.Windows;
+
+    public class DefaultAIAction : AIActionBase
+    {
+        private ActionType amr;
+
+        public ActionType Type
+        {
+            get
+            {
+                return this.amr;
+            }
+            set
+            {
+                this.amr = value;
+            }
+        }
+
+        /// <summary>
+        /// The stored action type is used as it is. No skill or item ID is set.
+        /// </summary>
+        public override ActionData GetActionData(Character character, Character targetCharacter, Point? targetPoint)
+        {
+            ActionData actionData = base.GetActionData(character, targetCharacter, targetPoint);
+            actionData.ActionType = this.amr;
+            return actionData;
+        }
+
+        public override string ToString()
+        {
+            return this.Type.ToString();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace questnotesWebSite.Data.AI
+{
+    using QuestNotesCommon.Interface;
+    using QuestNotesCommon.Service;
+    using questnotesWebSite;
+    using questnotesWebSite.ServiceReference1;
+    using System.Windows;
+
+    public class ItemAIAction : AIActionBase
+    {
+        private string amt;
+
+        public string ItemId
+        {
+            get
+            {
+                return this.amt;
+            }
+            set
+            {
+                this.amt = value;
+            }
+        }
+
+        /// <summary>
+        /// The action refers to the item by ItemId. The type is always Item.
+        /// </summary>
+        public override ActionData GetActionData(Character character, Character targetCharacter, Point? targetPoint)
+        {
+            ActionData actionData = base.GetActionData(character, targetCharacter, targetPoint);
+            actionData.EffectableDataId = this.ItemId;
+            actionData.ActionType = ActionType.Item;
+            return actionData;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Threading.Tasks;
+using questnotesWebSite.Manager;
+using System.Resources;
+using System.Linq;
+using System.Text;
+
+namespace questnotesWebSite.Utility
+{
+    public static class TutorialUtility
+    {
+
+        /// <summary>
+        /// The task completes once the tutorial dialog closes, or at once when nothing is shown.
+        /// Each key is shown at most once, tracked in TutorialSet.
+        /// </summary>
+        public static Task<bool> ShowTutorial(string key)
+        {
+
+            var taskSource = new TaskCompletionSource<bool>();
+
+            var configData = UserDataManager.ConfigData;
+            if (configData.IsEnableTutorial == null)
+            {
+                var window = new NotifyChildWindow();
+                window.MessageContent = "チュートリアルを表示しますか？" ;
+                window.ButtonType = Enums.NotifyChildWindowButton.OKCancel;
+                window.NotifyType = Enums.NotifyChildWindowType.Info;
+                window.Closed += (s, e) =>
+                {
+
+                    // A Cancel or close stores false, so the prompt is never asked again and the
+                    // task from this call never completes.
+                    configData.IsEnableTutorial = window.DialogResult ?? false;
+                    if (window.DialogResult ?? false)
+                    {
+                        // On OK the recursive call shows the tutorial itself; this task completes
+                        // at once without waiting for that dialog.
+                        ShowTutorial(key);
+                        taskSource.TrySetResult(true);
+                    }
+                };
+                window.ShowDialog();
+            }
+
+
+
+            // While the first prompt is still open IsEnableTutorial is null here, so this falls
+            // through to an immediate completion.
+            if (configData.IsEnableTutorial ?? false)
+            {
+
+                
+                if (!configData.TutorialSet.Contains(key))
+                {
+                    var text = TutorialResource.ResourceManager.GetString(key);
+                    NotifyChildWindow.ShowDialog(text, Enums.NotifyChildWindowButton.OK, Enums.NotifyChildWindowType.Info, (s, e) =>
+                    {
+                        taskSource.TrySetResult(true);
+                    });
+                    // The key is marked as seen when the dialog is opened, not when it is closed.
+                    configData.TutorialSet.Add(key);
+                }
+                else
+                {
+                    taskSource.TrySetResult(true);
+                }
+            }
+            else
+            {
+                taskSource.TrySetResult(true);
+            }
+
+
+            return taskSource.Task;
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System.Runtime.Serialization;
+
+namespace QuestNotesCommon.Action
+{
+    /// <summary>
+    /// 行動の結果の種類
+    /// </summary>
+    [DataContract]
+    public enum HitResult
+    {
+        /// <summary>
+        /// 結果なし
+        /// </summary>
+        [EnumMember]
+        None,
+        /// <summary>
+        /// ヒットした
+        /// </summary>
+        [EnumMember]
+        Hit,
+        /// <summary>
+        /// 外れた
+        /// </summary>
+        [EnumMember]
+        Miss,
+        /// <summary>
+        /// レジストした
+        /// </summary>
+        [EnumMember]
+        Resist,
+        /// <summary>
+        /// クリティカルが発生した
+        /// </summary>
+        [EnumMember]
+        CriticalHit,
+        /// <summary>
+        /// クリティカルのダメージをブロックした
+        /// </summary>
+        [EnumMember]
+        CriticalBlock,
+        /// <summary>
+        /// 中断されてしまった
+        /// </summary>
+        [EnumMember]
+        Interrupt,
+        /// <summary>
+        /// ファンブルが発生した
+        /// </summary>
+        [EnumMember]
+        FumbleHit,
+        /// <summary>
+        /// ファンブルをブロックした
+        /// </summary>
+        [EnumMember]
+        FumbleBlock,
+        /// <summary>
+        /// 範囲外で失敗している
+        /// </summary>
+        [EnumMember]
+        FailedByRange,
+        /// <summary>
+        /// APで失敗している
+        /// </summary>
+        [EnumMember]
+        FailedByAP,
+        /// <summary>
+        /// 失敗している
+        /// </summary>
+        [EnumMember]
+        FailedByObject,
+        /// <summary>
+        /// SPで失敗している
+        /// </summary>
+        [EnumMember]
+        FailedBySP,
+        /// <summary>
+        /// Willで失敗している
+        /// </summary>
+        [EnumMember]
+        FailedByWill,
+
+        /// <summary>
+        /// 条件で失敗している
+        /// </summary>
+        [EnumMember]
+        FailedByCondition,
+    }
+}
