@@ -1,11 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.ComponentModel;
 
 using System.Windows.Markup;
-using System.Windows.Printing;
 using System.Windows.Controls.Primitives;
 
 namespace MyControls.Controls

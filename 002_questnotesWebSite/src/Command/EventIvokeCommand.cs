@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Controls;                             
 using System.Windows.Controls.Primitives;                 
 using System.Windows.Documents;                            
-using System.Windows.Ink;                                  
 using System.Windows.Markup;                               
 using questnotesWebSite.Controls;                          
 using questnotesWebSite.Enums;                             

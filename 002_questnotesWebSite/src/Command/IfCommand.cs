@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using QuestNotesCommon.Attribute;
 using questnotesWebSite.Data;

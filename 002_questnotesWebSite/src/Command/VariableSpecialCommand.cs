@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using QuestNotesCommon.Collections;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Attribute;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using questnotesWebSite.Controls.CommandControl;

@@ -16,7 +16,6 @@ namespace questnotesWebSite.Data
     using System.Reactive.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Xml.Serialization;
     using System.Windows.Threading;
     using System.ComponentModel;

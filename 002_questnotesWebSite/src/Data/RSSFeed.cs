@@ -5,7 +5,6 @@ namespace questnotesWebSite.Data
     using questnotesWebSite.Service;
     using System;
     using System.Reactive.Linq;
-    using System.Windows.Ink;
 
     /// <summary>
     /// A plain data holder for one feed entry. PublishedDate is kept as text and is not parsed

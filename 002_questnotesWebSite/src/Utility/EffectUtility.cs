@@ -2,7 +2,6 @@ using System;
 using System.IO.IsolatedStorage;
 using System.Runtime.Serialization.Json;
 using System.Windows.Controls;
-using System.Windows.Printing;
 using System.Xml.Serialization;
 using questnotesWebSite.Effect;
 using questnotesWebSite.Manager;

@@ -1,14 +1,35 @@
+using QuestNotesCommon.Attribute;
+
 namespace QuestNotesCommon.Message
 {
     /// <summary>
-    /// ギフトの対象の種類
+    /// アイテムの通知メッセージのタイプ
     /// </summary>
     public enum ItemMessageType
     {
         /// <summary>
-        /// 得る
+        /// 入手
         /// </summary>
-        Get,
+        [LabeledEnum("入手")]
+        [Description("アイテムを入手します")]
+        Get = 0,
+
+        /// <summary>
+        /// 削除
+        /// </summary>
+        [Description("アイテムを失います。")]
+        [LabeledEnum("削除")]
+        Delete = 1,
+
+        /// <summary>
+        /// （ボードから）拾う
+        /// </summary>
+        Pick = 2,
+        
+        /// <summary>
+        /// （ボードに）落とす
+        /// </summary>
+        Drop = 3,
         /// <summary>
         /// 装備する
         /// </summary>

@@ -85,16 +85,4 @@ namespace QuestNotesCommon.Variable
         }
         #endregion
     }
-
-    /// <summary>
-    /// BoardVariableSetterに設定出来る値の種類
-    /// </summary>
-    public enum BoardVariableType
-    {
-        /// <summary>
-        /// 現在のボードにいるキャラクター
-        /// </summary>
-        [LabeledEnum("ボードにいるキャラクター")]
-        ActiveBoardCharacter,
-    }
 }

@@ -1,7 +1,5 @@
 using QuestNotesCommon.Attribute;
 using System;
-using Header = QuestNotesCommon.Attribute.HeaderAttribute;
-using Description = QuestNotesCommon.Attribute.DescriptionAttribute;
 
 namespace QuestNotesCommon.Variable
 {

@@ -1,7 +1,5 @@
 using QuestNotesCommon.Attribute;
 using System;
-using Description = QuestNotesCommon.Attribute.DescriptionAttribute;
-using Header = QuestNotesCommon.Attribute.HeaderAttribute;
 
 namespace QuestNotesCommon.Variable
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using questnotesWebSite.Command;
 using questnotesWebSite.Data;
 using questnotesWebSite.Extend;

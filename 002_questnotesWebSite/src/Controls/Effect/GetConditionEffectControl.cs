@@ -1,7 +1,6 @@
 using System.Data.Services.Client;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using QuestNotesCommon.Interface;
 

@@ -14,7 +14,6 @@ namespace questnotesWebSite.Controls.Effect
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Graphics;
-    using System.Windows.Ink;
     using System.Windows.Interactivity;
     using System.Windows.Markup;
     using System.Windows.Media.Animation;

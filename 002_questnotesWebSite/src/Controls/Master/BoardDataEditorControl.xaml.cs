@@ -12,7 +12,6 @@ using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 namespace questnotesWebSite.Controls.Master

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using QuestNotesCommon.Enums;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Controls.Master.Window;

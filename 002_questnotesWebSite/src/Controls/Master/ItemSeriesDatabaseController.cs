@@ -6,7 +6,6 @@ using QuestNotesCommon.Enums;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Controls.Master.Window;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Data.Game.Objects.Players;
 using QuestNotesCommon.Utility;

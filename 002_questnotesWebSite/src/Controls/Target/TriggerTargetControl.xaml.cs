@@ -7,7 +7,6 @@ using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 namespace questnotesWebSite.Controls.Target

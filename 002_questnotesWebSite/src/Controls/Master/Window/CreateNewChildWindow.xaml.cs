@@ -4,7 +4,6 @@ using questnotesWebSite.Utility;
 using QuestNotesCommon.Utility;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 

@@ -12,7 +12,6 @@ using questnotesWebSite.Utility;
 using questnotesWebSite.Window;
 using System.IO;
 using questnotesWebSite.Interface;
-using System.Windows.Ink;
 using System.Windows.Media.Imaging;
 
 namespace questnotesWebSite.Controls.Master.Window

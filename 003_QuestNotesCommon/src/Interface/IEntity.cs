@@ -1,0 +1,9 @@
+namespace QuestNotesCommon.Interface
+{
+    /// <summary>
+    /// コンシューマーに渡すデータ（ConsumerUtility が実行時の型で引く）
+    /// </summary>
+    public interface IEntity
+    {
+    }
+}

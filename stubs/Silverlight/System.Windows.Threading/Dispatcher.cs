@@ -1,0 +1,78 @@
+// Stand-in for Silverlight 5: one UI dispatcher that runs queued work in order, and its timer.
+// Nothing runs by itself: the host (or a test) calls Dispatcher.RunUntilIdle.
+using System.Collections.Generic;
+
+namespace System.Windows.Threading
+{
+    public class DispatcherOperation { }
+
+    public sealed class Dispatcher
+    {
+        static readonly Dispatcher current = new Dispatcher();
+        readonly Queue<Action> queue = new Queue<Action>();
+        internal static Dispatcher Current { get { return current; } }
+
+        public bool CheckAccess() { return true; }
+
+        public DispatcherOperation BeginInvoke(Action a)
+        {
+            lock (queue) queue.Enqueue(a);
+            return new DispatcherOperation();
+        }
+
+        public DispatcherOperation BeginInvoke(Delegate d, params object[] args)
+        {
+            return BeginInvoke(() => d.DynamicInvoke(args));
+        }
+
+        /// <summary>Runs queued work until none is left; an exception goes to Application.UnhandledException.</summary>
+        public static void RunUntilIdle()
+        {
+            while (true)
+            {
+                Action a;
+                lock (current.queue)
+                {
+                    if (current.queue.Count == 0) return;
+                    a = current.queue.Dequeue();
+                }
+                try { a(); }
+                catch (Exception e)
+                {
+                    var inner = e is Reflection.TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
+                    if (!Application.RaiseUnhandled(inner)) throw;
+                }
+            }
+        }
+    }
+
+    /// <summary>Ticks only when the host advances time (DispatcherTimer.Advance); nothing waits on a clock.</summary>
+    public class DispatcherTimer
+    {
+        static readonly List<DispatcherTimer> running = new List<DispatcherTimer>();
+        TimeSpan elapsed;
+        public TimeSpan Interval { get; set; }
+        public bool IsEnabled { get; private set; }
+        public event EventHandler Tick;
+
+        public void Start() { IsEnabled = true; elapsed = TimeSpan.Zero; lock (running) if (!running.Contains(this)) running.Add(this); }
+        public void Stop() { IsEnabled = false; lock (running) running.Remove(this); }
+
+        /// <summary>Lets the given time pass for every running timer, queuing the ticks it brings.</summary>
+        public static void Advance(TimeSpan time)
+        {
+            DispatcherTimer[] timers;
+            lock (running) timers = running.ToArray();
+            foreach (var t in timers)
+            {
+                t.elapsed += time;
+                while (t.IsEnabled && t.elapsed >= t.Interval)
+                {
+                    t.elapsed -= t.Interval > TimeSpan.Zero ? t.Interval : t.elapsed;
+                    Dispatcher.Current.BeginInvoke(() => { if (t.IsEnabled) t.Tick?.Invoke(t, EventArgs.Empty); });
+                    if (t.Interval <= TimeSpan.Zero) break;
+                }
+            }
+        }
+    }
+}
