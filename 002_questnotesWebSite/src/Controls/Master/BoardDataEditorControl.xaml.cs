@@ -1,10 +1,7 @@
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Command;
-using QuestNotesCommon.Data;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Command;
 using questnotesWebSite.Controls.CommandControl;
-using questnotesWebSite.Controls.Link;
 using questnotesWebSite.Controls.Trigger;
 using questnotesWebSite.Data;
 using questnotesWebSite.Manager;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Extend;
-using questnotesWebSite.Controls.Child;
 using questnotesWebSite.Manager;
 
 namespace questnotesWebSite.Controls.Master

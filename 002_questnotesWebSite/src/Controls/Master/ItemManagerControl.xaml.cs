@@ -11,7 +11,6 @@ using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Extend;
 using questnotesWebSite.Manager;
-using questnotesWebSite.Properties;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Window;

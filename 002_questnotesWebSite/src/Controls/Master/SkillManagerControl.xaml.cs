@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Window;
-using questnotesWebSite.Resource;
 using questnotesWebSite.Interface;
 using QuestNotesCommon.Utility;
 

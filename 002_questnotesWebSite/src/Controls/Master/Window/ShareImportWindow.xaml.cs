@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Reactive.Linq;
-using questnotesWebSite.Resources;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Data;

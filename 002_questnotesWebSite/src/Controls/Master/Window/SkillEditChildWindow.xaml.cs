@@ -8,7 +8,6 @@ using QuestNotesCommon.Enums;
 using questnotesWebSite.Manager;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interactivity;
-using questnotesWebSite.Common;
 using questnotesWebSite.Enums;
 using QuestNotesCommon.Utility;
 
