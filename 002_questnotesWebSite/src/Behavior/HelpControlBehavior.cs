@@ -9,7 +9,7 @@ namespace questnotesWebSite.Behavior
     /// <summary>
     /// ヘルプ表示のための動作クラス
     /// </summary>
-    public class HelpControlBehavior : Behavior<FrameworkElement>
+    public class HelpControlBehavior : System.Windows.Interactivity.Behavior<FrameworkElement>
     {
         /// <summary>
         /// <see cref="HelpDescriptionPropertyName" />依存関係プロパティ。

@@ -11,7 +11,7 @@ namespace questnotesWebSite.Behavior
     /// <summary>
     /// 右ドラッグで要素を移動させるキャンバス用ビヘイビア
     /// </summary>
-    public class MovableCanvasBehavior : Behavior<Canvas>
+    public class MovableCanvasBehavior : System.Windows.Interactivity.Behavior<Canvas>
     {
         #region Static
 

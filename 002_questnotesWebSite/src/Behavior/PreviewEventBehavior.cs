@@ -14,7 +14,7 @@ namespace questnotesWebSite.Behavior
     /// Hooks left-button-down and right-button-up on the control; both handlers do nothing at
     /// present.
     /// </summary>
-    public class PreviewEventBehavior : Behavior<Control>
+    public class PreviewEventBehavior : System.Windows.Interactivity.Behavior<Control>
     {
         protected override void OnAttached()
         {

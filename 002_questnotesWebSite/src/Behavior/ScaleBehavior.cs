@@ -9,7 +9,7 @@ namespace questnotesWebSite.Behavior
     /// Zooms the target transform in or out by SpanValue per wheel notch, kept between MinValue and
     /// MaxValue.
     /// </summary>
-    public class ScaleBehavior : Behavior<FrameworkElement>
+    public class ScaleBehavior : System.Windows.Interactivity.Behavior<FrameworkElement>
     {
         public static readonly DependencyProperty TargetTransformProperty =
             DependencyProperty.Register("TargetTransform", typeof(ScaleTransform), typeof(ScaleBehavior), null);

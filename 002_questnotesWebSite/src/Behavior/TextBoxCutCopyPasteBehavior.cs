@@ -6,7 +6,7 @@ namespace questnotesWebSite.Behavior
     /// <summary>
     /// テキストボックスにコピペ機能を付加するBehavir
     /// </summary>
-    public class TextBoxCutCopyPasteBehavior : Behavior<Control>
+    public class TextBoxCutCopyPasteBehavior : System.Windows.Interactivity.Behavior<Control>
     {
         /// <summary>
         /// The handler goes on the attached control; OnDetaching removes it, so the behavior can be

@@ -8,7 +8,6 @@ using questnotesWebSite.Enums;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using System.Windows.Media.Animation;
-using questnotesWebSite.Resources;
 using System.Threading.Tasks;
 
 namespace questnotesWebSite.Command

@@ -3,7 +3,6 @@ using QuestNotesCommon.Attribute;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Data;
 using questnotesWebSite.Controls.CommandControl;
-using QuestNotesCommon.Struct;
 using questnotesWebSite.Manager;
 using System.Windows;
 using System.Windows.Resources;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using questnotesWebSite.Analysis;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Data;
 using questnotesWebSite.Effect;
@@ -9,7 +8,6 @@ using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Extension;
 
 namespace questnotesWebSite.Command
 {

@@ -4,7 +4,6 @@ using questnotesWebSite.Command.VariableSetter;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
 using System.Threading.Tasks;
-using QuestNotesCommon.Collections;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Message;
 using questnotesWebSite.Manager;

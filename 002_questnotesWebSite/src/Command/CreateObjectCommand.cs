@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Threading.Tasks;
 using QuestNotesCommon.Attribute;
 using questnotesWebSite.Data;
-using QuestNotesCommon.Enum;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Utility;

@@ -1,6 +1,5 @@
 using System.Windows;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Enum;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Data;
 using questnotesWebSite.Attribute;

@@ -15,7 +15,6 @@ using questnotesWebSite.Utility;
 using System.Linq;                                         
 using QuestNotesCommon.Attribute;           
 using questnotesWebSite.Controls.CommandControl;
-using System.Net.Browser;
 using System.Windows.Browser;
 using System.Threading.Tasks;
 

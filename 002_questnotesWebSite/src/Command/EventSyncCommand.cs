@@ -1,7 +1,6 @@
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Data;
-using questnotesWebSite.ViewModel.BindableCommand;
 using QuestNotesCommon.Attribute;
 using System;
 using System.Threading.Tasks;

@@ -8,7 +8,6 @@ using System.Windows.Resources;
 using questnotesWebSite.Data;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Manager;
-using System.ComponentModel;
 using System.Xml.Serialization;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;

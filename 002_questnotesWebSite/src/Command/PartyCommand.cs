@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Data;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;

@@ -1,18 +1,12 @@
 using System;
 
-using System.Note.Core;
-using System.Note.Core.Data;
-using System.Note.Core.Interface;
 using questnotesWebSite.Data;
 using questnotesWebSite.Effect;
 using questnotesWebSite.Manager;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Data;
 using System.Threading.Tasks;
 using System.Windows.Controls;
-using System.Note.Extension;
 using questnotesWebSite.Utility;
-using QuestNotesCommon.Extension;
 using QuestNotesCommon.Message;
 
 namespace questnotesWebSite.Command

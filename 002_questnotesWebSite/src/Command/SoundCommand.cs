@@ -9,21 +9,12 @@ using questnotesWebSite.ServiceReference1;
 using System.Xml.Serialization;
 using System.Windows.Resources;
 using System.Windows;
-using System.Windows.Messaging;
 using QuestNotesCommon;
 using System.Threading.Tasks;
 using QuestNotesCommon.Attribute;
 
 namespace questnotesWebSite.Command
 {
-	public enum SoundOperation
-	{
-		Play,
-		Stop,
-		Pause,
-		Mute
-	}
-
 	[QuestNotesCommon.Attribute.DescriptionAttribute("サウンドに関する操作を行います。")]
 	[QuestNotesCommon.Attribute.HeaderAttribute("サウンドの操作")]
 	[EditableControl(typeof(SoundCommandControl))]

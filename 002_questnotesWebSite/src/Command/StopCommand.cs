@@ -1,5 +1,4 @@
 using QuestNotesCommon.Attribute;
-using System.ComponentModel;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Data;

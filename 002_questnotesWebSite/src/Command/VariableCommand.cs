@@ -1,4 +1,3 @@
-using QuestNotesCommon.Data;
 using QuestNotesCommon.Action;
 using QuestNotesCommon.Attribute;
 using questnotesWebSite.Controls.CommandControl;

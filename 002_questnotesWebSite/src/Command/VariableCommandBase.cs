@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Microsoft.Expression.Interactivity.Layout;
 
 using QuestNotesCommon;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Data;
 using QuestNotesCommon.Utility;
 using QuestNotesCommon.Variable;
 
@@ -17,7 +15,6 @@ using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using questnotesWebSite.ServiceReference1;
 
-using TriggerData = questnotesWebSite.ServiceReference1.CharacterTrigger;
 
 
 namespace questnotesWebSite.Command

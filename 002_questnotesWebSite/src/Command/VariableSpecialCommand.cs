@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using QuestNotesCommon.Collections;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Attribute;
 

@@ -9,9 +9,7 @@ using questnotesWebSite.Attribute;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Data;
 using questnotesWebSite.Utility;
-using Attribute = QuestNotesCommon.Attribute.Attribute;
 using Description = QuestNotesCommon.Attribute.DescriptionAttribute;
-using Header = QuestNotesCommon.Attribute.HeaderAttribute;
 
 namespace questnotesWebSite.Command
 {

@@ -2,7 +2,6 @@ using questnotesWebSite.Window;
 using System;
 using System.Net;
 using questnotesWebSite.Attribute;
-using questnotesWebSite.Database;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Enums;
@@ -12,7 +11,6 @@ using QuestNotesCommon.Message;
 using System.IO;
 using questnotesWebSite.Extend;
 using questnotesWebSite.Data;
-using System.Net.Browser;
 using questnotesWebSite.Interface;
 
 namespace questnotesWebSite.Command

@@ -2,16 +2,13 @@ using QuestNotesCommon.Attribute;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
-using QuestNotesCommon.Transfer;
 using questnotesWebSite.Interface;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.Controls.Common;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
 using QuestNotesCommon.Utility;
 using questnotesWebSite.Enums;
-using QuestNotesCommon.Transfer.Extension;
 namespace questnotesWebSite.Effect
 {
     /// <summary>

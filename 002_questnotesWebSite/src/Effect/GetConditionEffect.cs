@@ -8,7 +8,6 @@ using questnotesWebSite.Interface;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Message;
-using QuestNotesCommon.Transfer;
 using System.Windows;
 using questnotesWebSite.Controls;
 namespace questnotesWebSite.Effect

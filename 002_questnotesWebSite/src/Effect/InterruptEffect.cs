@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using questnotesWebSite.ServiceReference1;
 using System.Collections.Generic;
-using questnotesWebSite.Manager.Effect;
-using QuestNotesCommon.Extend;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon;
 using QuestNotesCommon.Action;

@@ -2,7 +2,6 @@ using System;
 using QuestNotesCommon.Attribute;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Controls;
-using questnotesWebSite.Controls.EffectControl;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Enums;
 using questnotesWebSite.ServiceReference1;
@@ -11,11 +10,8 @@ using System.Collections.Generic;
 using questnotesWebSite.Utility;
 using System.Windows;
 using questnotesWebSite.Data;
-using Attribute = QuestNotesCommon.Attribute.Attribute;
 using questnotesWebSite.Effect;
 using System.Threading.Tasks;
-using QuestNotesCommon.Effect;
-using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 namespace questnotesWebSite.Effect

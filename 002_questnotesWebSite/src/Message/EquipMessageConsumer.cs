@@ -4,11 +4,9 @@ using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Enums;
 using QuestNotesCommon.Message;
 using questnotesWebSite.Manager;
-using QuestNotesCommon.Extension;
 using questnotesWebSite.Utility;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Interface;
-using System.Note.Extension;
 
 namespace questnotesWebSite.Message
 {
@@ -102,17 +100,17 @@ namespace questnotesWebSite.Message
             // rather than every receiver.
             if ( UserDataManager.IsBoardEventNotifier )
             {
-                // BothHand and MainHand are checked against each other, so equipping either one
+                // Right and Left are checked against each other, so equipping either one
                 // can release what is in the other slot.
-                if ( Message.EquipPosition == EquipPositions.BothHand )
+                if ( Message.EquipPosition == EquipPositions.Left )
                 {
-                    UnequipOppositeWeapon( character, item, EquipPositions.MainHand );
-                    UnequipLargeSizeItem( character, item, EquipPositions.MainHand );
+                    UnequipOppositeWeapon( character, item, EquipPositions.Right );
+                    UnequipLargeSizeItem( character, item, EquipPositions.Right );
                 }
-                if ( Message.EquipPosition == EquipPositions.MainHand )
+                if ( Message.EquipPosition == EquipPositions.Right )
                 {
-                    UnequipOppositeWeapon( character, item, EquipPositions.BothHand );
-                    UnequipLargeSizeItem( character, item, EquipPositions.BothHand );
+                    UnequipOppositeWeapon( character, item, EquipPositions.Left );
+                    UnequipLargeSizeItem( character, item, EquipPositions.Left );
                 }
             }
         }

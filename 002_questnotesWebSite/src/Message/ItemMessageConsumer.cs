@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Message;
-using QuestNotesCommon.Setting;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;

@@ -29,5 +29,10 @@ namespace questnotesWebSite.Message
 
         public T Message { get; set; }
 
+        public override void SetData(Object data)
+        {
+            this.Message = data as T;
+        }
+
     }
 }

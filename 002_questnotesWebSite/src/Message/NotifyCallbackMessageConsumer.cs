@@ -1,6 +1,5 @@
 using System;
 using QuestNotesCommon.Attribute;
-using questnotesWebSite.Message.Base;
 using QuestNotesCommon.Message;
 using QuestNotesCommon.Message.Callback;
 using questnotesWebSite.Manager;

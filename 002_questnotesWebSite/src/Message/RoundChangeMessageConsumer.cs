@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Message.Callback;
-using questnotesWebSite.Action;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Message;

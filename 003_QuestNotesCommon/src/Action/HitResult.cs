@@ -84,5 +84,35 @@ namespace QuestNotesCommon.Action
         /// </summary>
         [EnumMember]
         FailedByCondition,
+
+        /// <summary>
+        /// 判定でクリティカルが出た
+        /// </summary>
+        [EnumMember]
+        Critical,
+
+        /// <summary>
+        /// 判定でファンブルが出た
+        /// </summary>
+        [EnumMember]
+        Fumble,
+
+        /// <summary>
+        /// 判定に成功した
+        /// </summary>
+        [EnumMember]
+        Success,
+
+        /// <summary>
+        /// 判定に失敗した
+        /// </summary>
+        [EnumMember]
+        Failure,
+
+        /// <summary>
+        /// 行動できない
+        /// </summary>
+        [EnumMember]
+        No,
     }
 }

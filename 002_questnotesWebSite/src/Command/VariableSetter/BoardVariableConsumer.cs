@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Microsoft.Expression.Interactivity.Layout;
 
 using QuestNotesCommon.Variable;
 

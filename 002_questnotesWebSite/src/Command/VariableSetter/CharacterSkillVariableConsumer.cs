@@ -1,6 +1,5 @@
 using System;
 using QuestNotesCommon.Attribute;
-using questnotesWebSite.Data.Condition;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Utility;
@@ -8,7 +7,6 @@ using questnotesWebSite.Manager;
 using System.Threading.Tasks;
 using System.Windows;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.Result;
 namespace questnotesWebSite.Command.VariableSetter
 {
 	/// <summary>

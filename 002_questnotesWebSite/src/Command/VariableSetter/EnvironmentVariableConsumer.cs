@@ -1,5 +1,4 @@
 using System;
-using questnotesWebSite.Command.VariableSetter.Base;
 using QuestNotesCommon.Variable;
 using QuestNotesCommon.Attribute;
 using questnotesWebSite.Utility;

@@ -3,7 +3,6 @@ using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Variable;
 using System;
 using questnotesWebSite.Data;
-using QuestNotesCommon.Gadget;
 using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Extend;

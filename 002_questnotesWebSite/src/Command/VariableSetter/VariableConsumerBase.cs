@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using QuestNotesCommon.Extend;
 using QuestNotesCommon.Interface;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Data;
