@@ -1,6 +1,7 @@
 using System;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Command.VariableSetter;
+using questnotesWebSite.Data;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;
 using System.Threading.Tasks;

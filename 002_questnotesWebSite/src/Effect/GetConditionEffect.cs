@@ -46,7 +46,7 @@ namespace questnotesWebSite.Effect
         /// With isContinue the sentence ends in a connective so that a following effect can
         /// continue it. Without a Condition the text is empty.
         /// </summary>
-        public override string ToString(IEnumerable<ServiceReference1.SupportEffect> support = null, bool isContinue = false)
+        public override string ToString(IEnumerable<SupportEffect> support = null, bool isContinue = false)
         {
             if (Condition != null)
             {
@@ -139,7 +139,7 @@ namespace questnotesWebSite.Effect
             return "状態を解除した場合、";
         }
 
-        public override string ToString(IEnumerable<ServiceReference1.SupportEffect> support = null, bool isContinue = false)
+        public override string ToString(IEnumerable<SupportEffect> support = null, bool isContinue = false)
         {
             string beforeText = "する。";
             if (isContinue)
