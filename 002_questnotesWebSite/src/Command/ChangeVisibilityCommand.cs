@@ -104,7 +104,7 @@ namespace questnotesWebSite.Command
 
                 StatusMessage status = new StatusMessage()
                 {
-                    Status = Statuses.Visibility,
+                    Status = Statuses.IsVisible,
                     Value = temp,
                     TargetCharacterId = UserDataManager.UsingCharacter.Id
                 };

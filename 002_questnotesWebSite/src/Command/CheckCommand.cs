@@ -197,7 +197,7 @@ namespace questnotesWebSite.Command
 			data.HitResult = DiceUtility.GetDiceResult(result);
 			if (data.HitResult == HitResult.None)
 			{
-				data.HitResult = HitResult.NormalHit;
+				data.HitResult = HitResult.Hit;
 			}
 
 			var character = ServiceDataManager.GetCharacter(characterId);
@@ -293,8 +293,8 @@ namespace questnotesWebSite.Command
 				var value = data.Value;
 				// An extra hit always succeeds and a fumble always fails. Otherwise the value must
 				// strictly exceed the target, so equal fails.
-				if ( (data.HitResult == HitResult.ExtraHit) ||
-						(data.HitResult != HitResult.FumbleMiss && value > ReplacedTargetValue) )
+				if ( (data.HitResult == HitResult.Critical) ||
+						(data.HitResult != HitResult.Fumble && value > ReplacedTargetValue) )
 				{
 					InvokeEvent(SuccessEventId);
 				}

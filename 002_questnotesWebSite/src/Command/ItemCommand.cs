@@ -70,7 +70,7 @@ namespace questnotesWebSite.Command {
         /// </summary>
         public ItemCommand() {
             ItemId = "";
-            Type = ItemMessageType.獲得;
+            Type = ItemMessageType.Take;
             TargetCharacterId = "";
 			IsLocal = true;
         }

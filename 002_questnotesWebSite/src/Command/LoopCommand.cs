@@ -140,7 +140,7 @@ namespace questnotesWebSite.Command
                 InvokeEvent(value);
             }
         }
-        public override void InvokeEventOrServiceNotice(string id, string argument = null)
+        public override void InvokeEventOrServiceNotice(string id = null, string argument = null)
         {
             // Party events with a party present, and board events, are relayed through the service
             // so every client advances together; the argument rides in the id with the separator.

@@ -30,7 +30,7 @@ namespace questnotesWebSite.Command
         /// <summary>
         /// 指定したIDのイベントをサービスに通知して開始または見届けます。
         /// </summary>
-        public virtual void InvokeEventOrServiceNotice(String id,string argument=null)
+        public virtual void InvokeEventOrServiceNotice(String id = null,string argument=null)
         {
             // Party events need an existing party, and board events are shared. These are only
             // reported to the service, which drives the next step. A party event with no party

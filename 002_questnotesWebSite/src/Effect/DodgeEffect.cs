@@ -60,14 +60,14 @@ namespace questnotesWebSite.Effect
 
             // Only a hitting attack whose reaction is not marked undodgeable is checked. Otherwise
             // ActualValue keeps the bonus.
-            if (QuestNotesCommon.Utility.ActionUtility.IsHit(actionData.HitResult) && currentData.HitResult != QuestNotesCommon.Action.HitResult.完全回避不可)
+            if (QuestNotesCommon.Utility.ActionUtility.IsHit(actionData.HitResult) && currentData.HitResult != QuestNotesCommon.Action.HitResult.Fumble)
             {
-                // A sure-hit mark on the reacting data counts as a critical dodge.
-                if (currentData.HitResult == QuestNotesCommon.Action.HitResult.必中)
+                // A critical on the reacting data counts as a critical dodge.
+                if (currentData.HitResult == QuestNotesCommon.Action.HitResult.Critical)
                 {
                     EffectData.ActualValue = 2;
                 }
-                else if (actionData.HitResult != QuestNotesCommon.Action.HitResult.必中 && actionData.ActualHitValue < diceValue + EffectData.ActualValue)
+                else if (actionData.HitResult != QuestNotesCommon.Action.HitResult.Critical && actionData.ActualHitValue < diceValue + EffectData.ActualValue)
                 {
                     EffectData.ActualValue = 1;
                 }
@@ -85,7 +85,7 @@ namespace questnotesWebSite.Effect
                         // Only dodgeable effects aimed at this same target are turned into dodges.
                         if (e.IsDodgeable && e.TargetCharacterId == this.EffectData.TargetCharacterId)
                         {
-                            e.HitResult = QuestNotesCommon.Action.HitResult.回避;
+                            e.HitResult = QuestNotesCommon.Action.HitResult.Miss;
                             return true;
                         }
                         return false;

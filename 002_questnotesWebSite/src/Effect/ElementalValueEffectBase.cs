@@ -92,7 +92,7 @@ namespace questnotesWebSite.Effect
             result += CalculateDamagetTypeValue(damageType, character, targetCharcter);
 
             // Statuses.None means no opposite status applies, and no resistance is subtracted.
-            Statuses oppsiteStatus = ActionUtility.GetOppositeStatus(EffectData.DependencyStatus);
+            Statuses oppsiteStatus = questnotesWebSite.Utility.ActionUtility.GetOppositeStatus(EffectData.DependencyStatus);
             if (oppsiteStatus != Statuses.None)
             {
                 result -= targetCharcter.GetStatusBonusValue(oppsiteStatus);

@@ -47,7 +47,7 @@ namespace questnotesWebSite.Effect
             // unable to act.
             if (character.HasCondition(Enums.ConditionType.Move))
             {
-                action.HitResult = QuestNotesCommon.Action.HitResult.行動不能;
+                action.HitResult = QuestNotesCommon.Action.HitResult.No;
             }
         }
 

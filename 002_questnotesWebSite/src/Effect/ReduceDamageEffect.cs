@@ -114,9 +114,9 @@ namespace questnotesWebSite.Effect
                     if (item.ClientEffectType == Enums.ClientEffectType.Damage &&
                         item.TargetCharacterId == this.EffectData.TargetCharacterId &&
                             ((ReduceType == ReduceDamageType.Either) ||
-                            (item.DependencyStatus == Statuses.PhisicalAttack
+                            (item.DependencyStatus == Statuses.Atk
                                && ReduceType == ReduceDamageType.Atk) ||
-                                (item.DependencyStatus == Statuses.MagicAttack &&
+                                (item.DependencyStatus == Statuses.Matk &&
                                 ReduceType == ReduceDamageType.Matk)))
                     {
                         // ActualValue is recomputed for every matching entry and keeps the value

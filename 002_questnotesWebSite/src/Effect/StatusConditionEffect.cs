@@ -209,32 +209,32 @@ namespace questnotesWebSite.Effect
             //六属性値ならとりあえずキャラクターデータにつめる
             if (character != null)
             {
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.体力)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Strength)
                 {
                     character.StrengthRevision += actualValue;
                 }
 
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.器用さ)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Dexterity)
                 {
                     character.DexterityRevision += actualValue;
                 }
 
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.知力)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Intelligence)
                 {
                     character.IntelligenceRevision += actualValue;
                 }
 
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.精神力)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Constitution)
                 {
                     character.ConstitutionRevision += actualValue;
                 }
 
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.感覚)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Sense)
                 {
                     character.SenseRevision += actualValue;
                 }
 
-                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.敏捷)
+                if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Agility)
                 {
                     character.AgilityRevision += actualValue;
                 }
@@ -242,35 +242,35 @@ namespace questnotesWebSite.Effect
 
             // Only attack, hit, flee and resist carry a dice part; other statuses add the fixed
             // value alone.
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.物理攻撃力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Atk)
             {
                 revisionData.Atk += actualValue;
                 revisionData.AtkDice += diceValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.魔法攻撃力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Matk)
             {
                 revisionData.Matk += actualValue;
                 revisionData.MatkDice += diceValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.魔法防御力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Mdef)
             {
                 revisionData.Mdef += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.物理防御力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Def)
             {
                 revisionData.Def += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.回避力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Flee)
             {
                 revisionData.Flee += actualValue;
                 revisionData.FleeDice += diceValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.命中力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Hit)
             {
                 revisionData.Hit += actualValue;
                 revisionData.HitDice += diceValue;
@@ -291,33 +291,33 @@ namespace questnotesWebSite.Effect
                 revisionData.SP += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.最大射程)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Range)
             {
                 revisionData.Range += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.意思)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Will)
             {
                 revisionData.Will += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.敏捷性)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Speed)
             {
                 revisionData.Speed += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.抵抗力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Resist)
             {
                 revisionData.Resist += actualValue;
                 revisionData.ResistDice += diceValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.最小射程)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.MinRange)
             {
                 revisionData.MinRange += actualValue;
             }
 
-            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.移動力)
+            if (DependencyStatus == QuestNotesCommon.Enums.Statuses.Move)
             {
                 revisionData.Move += actualValue;
             }

@@ -46,7 +46,7 @@ namespace questnotesWebSite.Message
                 string str2 = string.Format(chat, character.Name);
                 MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, str2, SystemColors.Party, character);
             }
-            else if (Message.ChatMessageType == ChatMessageType.Public)
+            else if (Message.ChatMessageType == ChatMessageType.Room)
             {
                 // ルーム
                 mainControl.RoomWindow.AddContent(Message.FromCharacterId, Manager.ServiceDataManager.GetCharacter(Message.FromCharacterId).Name + " : " + Utility.BlockChecker.CheckTextContent(Message.Content), SystemColors.NormalRoom);

@@ -16,8 +16,8 @@ namespace questnotesWebSite.Message
     {
         public override void Invoke()
         {
-            // Any type other than ActionData is treated as reaction data.
-            if (this.Message.Type == RoundActionType.ActionData)
+            // Any type other than Action is treated as reaction data.
+            if (this.Message.Type == RoundActionType.Action)
             {
                 var deserializedData = SerializeUtility.DeserializeList<ActionData>(this.Message.SerializedData);
                 // false is passed for received messages, unlike locally raised actions.

@@ -19,7 +19,7 @@ namespace questnotesWebSite.Command.VariableSetter
             // another variable.
             string replacedStr = Utility.TextUtility.ReplaceAllSpecialText(Variable.Value,eventInvoker, 0);
 
-            if (Variable.Type == BoardVariableType.Player)
+            if (Variable.Type == BoardVariableType.ActiveBoardCharacter)
             {
                 // "-1" or an empty value means every side, returning the ids of all active
                 // characters on the board.
@@ -38,7 +38,7 @@ namespace questnotesWebSite.Command.VariableSetter
                     }
                 }
             }
-            else if (Variable.Type == BoardVariableType.Image)
+            else if (Variable.Type == BoardVariableType.Background)
             {
                 return Manager.UserDataManager.BoardData.Image;
             }
@@ -58,13 +58,13 @@ namespace questnotesWebSite.Command.VariableSetter
             {
                 return Manager.UserDataManager.BoardData.Id;
             }
-            else if (Variable.Type == BoardVariableType.SizeWidth)
+            else if (Variable.Type == BoardVariableType.SizeX)
             {
                 // Width and height are returned with the current culture's formatting, unlike the
                 // raw string fields above.
                 return Manager.UserDataManager.BoardData.Size.X.ToString();
             }
-            else if (Variable.Type == BoardVariableType.SizeHeight)
+            else if (Variable.Type == BoardVariableType.SizeY)
             {
                 return Manager.UserDataManager.BoardData.Size.Y.ToString();
             }

@@ -59,7 +59,7 @@ namespace questnotesWebSite.Command.VariableSetter {
                         return item.Level.ToString();
                     } else if (Variable.Type == CharacterItemVariableType.Name) {
                         return ((IDetailData)item).Name;
-                    } else if (Variable.Type == CharacterItemVariableType.RedistCategoryId) {
+                    } else if (Variable.Type == CharacterItemVariableType.BaseId) {
                         return item.Item.Id;
                     } else {
                         //RedistCategoryテーブルのプロパティに存在する場合

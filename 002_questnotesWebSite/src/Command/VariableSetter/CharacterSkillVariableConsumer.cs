@@ -63,7 +63,7 @@ namespace questnotesWebSite.Command.VariableSetter
 				{
 					return skill.Id.ToString();
 				}
-				else if (this.Variable.Type == CharacterSkillVariableType.MasterID)
+				else if (this.Variable.Type == CharacterSkillVariableType.BaseId)
 				{
 					return skill.Skill.Id;
 				}

@@ -28,7 +28,7 @@ namespace questnotesWebSite.Command.VariableSetter
             // The control id may contain special text, so it is expanded with the current event
             // state before lookup. IdList ignores it.
             string id = TextUtility.ReplaceAllSpecialText(this.Variable.Value, eventInvoker, 0);
-            if (this.Variable.Type == ControlVariableType.IdList)
+            if (this.Variable.Type == ControlVariableType.List)
             {
                 #region IDリスト取得処理
                 // IdList returns every registered control key serialized as one list string,
@@ -53,16 +53,16 @@ namespace questnotesWebSite.Command.VariableSetter
                     case ControlVariableType.Height:
                         return UserDataManager.ControlDictionary[id].Height.ToString();
 
-                    case ControlVariableType.PositionX:
+                    case ControlVariableType.LocationX:
                         return commandBase.LocationX;
 
-                    case ControlVariableType.PositionY:
+                    case ControlVariableType.LocationY:
                         return commandBase.LocationY;
 
-                    case ControlVariableType.ClickEventID:
+                    case ControlVariableType.ClickEventId:
                         return commandBase.ClickEventId;
 
-                    case ControlVariableType.EnterEventID:
+                    case ControlVariableType.EnterEventId:
                         return commandBase.EnterEventId;
                 }
                 #endregion

@@ -18,19 +18,19 @@ namespace questnotesWebSite.Command.VariableSetter
         public override string GetValue(EventInvoker eventInvoker)
         {
 
-            if (Variable.Type == EnvironmentVariableType.CallerId)
+            if (Variable.Type == EnvironmentVariableType.InvokerCharacterId)
             {
                 return eventInvoker.CharacterIdInvoke;
             }
-            else if (Variable.Type == EnvironmentVariableType.MyId)
+            else if (Variable.Type == EnvironmentVariableType.OwnCharacterId)
             {
                 return UserDataManager.UsingCharacter.Id;
             }
-            else if (Variable.Type == EnvironmentVariableType.BoardMasterId)
+            else if (Variable.Type == EnvironmentVariableType.BoardId)
             {
                 return UserDataManager.BoardData.GetActualId();
             }
-            else if (Variable.Type == EnvironmentVariableType.ScenarioMasterId)
+            else if (Variable.Type == EnvironmentVariableType.OwnerId)
             {
                 string scenarioId = eventInvoker.ScenarioId;
                 // The scenario master comes from the user's own entry for the invoker's scenario.
@@ -41,7 +41,7 @@ namespace questnotesWebSite.Command.VariableSetter
             {
                 return eventInvoker.ScenarioId;
             }
-            else if (Variable.Type == EnvironmentVariableType.TacticsRound)
+            else if (Variable.Type == EnvironmentVariableType.Round)
             {
                 // The round is read from the tactics window and turned into text.
                 return MainPage.GetMainViewControl().TacticsWindow.Round.ToString();

@@ -71,15 +71,15 @@ namespace questnotesWebSite.Command.VariableSetter
 			{
 				return characterScenario.Scenario.Name;
 			}
-			else if (Variable.Type == ScenarioVariableType.IsCompleted)
+			else if (Variable.Type == ScenarioVariableType.State)
 			{
 				return characterScenario.IsCompleted.ToString();
 			}
-			else if (Variable.Type == ScenarioVariableType.MasterId)
+			else if (Variable.Type == ScenarioVariableType.Master)
 			{
 				return characterScenario.Scenario.MasterId;
 			}
-			else if( Variable.Type == ScenarioVariableType.PlayCount )
+			else if( Variable.Type == ScenarioVariableType.Count )
 			{
 				return characterScenario.Scenario.PlayCount.ToString();
 			}

@@ -74,7 +74,7 @@ namespace questnotesWebSite.Command.VariableSetter
         {
             // List-valued types return serialized id lists; when the list is null, control falls
             // through and the method returns null.
-            if (this.Variable.Type == CharacterVariableType.ClassId)
+            if (this.Variable.Type == CharacterVariableType.CharacterClass)
             {
                 if (character.CharacterBase.CharacterClass != null)
                 {
@@ -85,21 +85,21 @@ namespace questnotesWebSite.Command.VariableSetter
             {
                 return character.CharacterBase.Id;
             }
-            else if (this.Variable.Type == CharacterVariableType.ItemdId)
+            else if (this.Variable.Type == CharacterVariableType.CharacterItem)
             {
                 if (character.CharacterBase.CharacterItem != null)
                 {
                     return QuestNotesCommon.Utility.SerializeUtility.SerializeList(character.CharacterBase.CharacterItem.Select(p => p.Id).ToObservableCollection());
                 }
             }
-            else if (this.Variable.Type == CharacterVariableType.SkillId)
+            else if (this.Variable.Type == CharacterVariableType.CharacterSkill)
             {
                 if (character.CharacterBase.CharacterSkill != null)
                 {
                     return QuestNotesCommon.Utility.SerializeUtility.SerializeList(character.CharacterBase.CharacterSkill.Select(p => p.Id).ToObservableCollection());
                 }
             }
-            else if (this.Variable.Type == CharacterVariableType.PartyChareIds)
+            else if (this.Variable.Type == CharacterVariableType.Party)
             {
                 if (character.Party != null)
                 {
@@ -140,22 +140,22 @@ namespace questnotesWebSite.Command.VariableSetter
         }
         private string GetStatusValue(Character character, CharacterVariableType type)
         {
-            if (type == CharacterVariableType.CurrentHp)
+            if (type == CharacterVariableType.CurrentHP)
             {
-                // Agl maps to Agi and Luk to Luc in the status enum; other types return null.
-                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentHp).ToString();
+                // Other types return null.
+                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentHP).ToString();
             }
-            else if (type == CharacterVariableType.CurrentFp)
+            else if (type == CharacterVariableType.CurrentSP)
             {
-                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentFp).ToString();
+                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentSP).ToString();
             }
-            else if (type == CharacterVariableType.CurrentCp)
+            else if (type == CharacterVariableType.CurrentAP)
             {
-                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentCp).ToString();
+                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.CurrentAP).ToString();
             }
-            else if (type == CharacterVariableType.Agl)
+            else if (type == CharacterVariableType.Agility)
             {
-                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.Agi).ToString();
+                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.Agility).ToString();
             }
             else if (type == CharacterVariableType.Hit)
             {
