@@ -117,9 +117,8 @@ namespace questnotesWebSite.Data
         /// </summary>
         public string Name
         {
-            // Read-only, and the constructor always sets the backing field to "", so Name is
-            // always empty in this code.
             get { return this.NameField; }
+            set { this.NameField = value; }
         }
 
         /// <summary>

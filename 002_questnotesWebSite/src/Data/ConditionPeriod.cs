@@ -33,7 +33,7 @@ namespace questnotesWebSite.Data
                 }
                 else
                 {
-                    return string.Format("{0}ラウンド終了時まで、", TextUtility.GetDiceValueText(RoundDice, Round.GetValueOrDefault(), IsRough: false));
+                    return string.Format("{0}ラウンド終了時まで、", TextUtility.GetDiceValueText(RoundDice, Round.GetValueOrDefault(), hasSignOnlyValue: false));
                 }
             }
 

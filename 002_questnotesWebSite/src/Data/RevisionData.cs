@@ -106,26 +106,31 @@ namespace questnotesWebSite.Data
         public int Move
         {
             get { return this.MoveField; }
+            set { this.MoveField = value; }
         }
 
         public int HP
         {
             get { return this.hp; }
+            set { this.hp = value; }
         }
 
         public int SP
         {
             get { return this.sp; }
+            set { this.sp = value; }
         }
 
         public int AP
         {
             get { return this.ap; }
+            set { this.ap = value; }
         }
 
         public int Will
         {
             get { return this.will; }
+            set { this.will = value; }
         }
 
         public int Fire
@@ -190,61 +195,73 @@ namespace questnotesWebSite.Data
         public int Atk
         {
             get { return this.AtkField; }
+            set { this.AtkField = value; }
         }
 
         public int AtkDice
         {
             get { return this.AtkDiceField; }
+            set { this.AtkDiceField = value; }
         }
 
         public int Def
         {
             get { return this.DefField; }
+            set { this.DefField = value; }
         }
 
         public int Matk
         {
             get { return this.MatkField; }
+            set { this.MatkField = value; }
         }
 
         public int MatkDice
         {
             get { return this.MatkDiceField; }
+            set { this.MatkDiceField = value; }
         }
 
         public int Mdef
         {
             get { return this.MdefField; }
+            set { this.MdefField = value; }
         }
 
         public int Hit
         {
             get { return this.HitField; }
+            set { this.HitField = value; }
         }
 
         public int HitDice
         {
             get { return this.HitDiceField; }
+            set { this.HitDiceField = value; }
         }
 
         public int Flee
         {
             get { return this.FleeField; }
+            set { this.FleeField = value; }
         }
 
         public int FleeDice
         {
             get { return this.FleeDiceField; }
+            set { this.FleeDiceField = value; }
         }
 
         public int Resist
         {
             get { return this.ResistField; }
+            set { this.ResistField = value; }
         }
 
         public int ResistDice
         {
             get { return this.ResistDiceField; }
+            set { this.ResistDiceField = value; }
         }
 
         public int Cut
@@ -280,16 +297,19 @@ namespace questnotesWebSite.Data
         public int Speed
         {
             get { return this.SpeedField; }
+            set { this.SpeedField = value; }
         }
 
         public int Range
         {
             get { return this.RangeField; }
+            set { this.RangeField = value; }
         }
 
         public int MinRange
         {
             get { return this.MinRangeField; }
+            set { this.MinRangeField = value; }
         }
 
         public int Weight
@@ -300,11 +320,13 @@ namespace questnotesWebSite.Data
         public ElementType ElementType
         {
             get { return this.ElementTypeField; }
+            set { this.ElementTypeField = value; }
         }
 
         public DamageType DamageType
         {
             get { return this.DamageTypeField; }
+            set { this.DamageTypeField = value; }
         }
 
         #endregion
@@ -334,7 +356,7 @@ namespace questnotesWebSite.Data
                 {
                     // The trigger's settings are stored serialized in the effect's Tag and are
                     // rebuilt on every call.
-                    var trigger = effectData.Tag.Deserialize<Trigger.TriggerBase>();
+                    var trigger = SerializeUtility.Deserialize<Trigger.TriggerBase>(effectData.Tag);
 
                     if (trigger.IsTriggered(ownerCharacter, action))
                     {

@@ -8,7 +8,7 @@ namespace questnotesWebSite.Extend
         /// Returns null for null, empty or non-absolute input instead of throwing, so relative
         /// paths are never accepted.
         /// </summary>
-        public static Uri CreateOrDefault(string value)
+        public static Uri CreateOrDefault(this string value)
         {
             if (!string.IsNullOrEmpty(value))
             {

@@ -15,7 +15,7 @@ namespace questnotesWebSite.Extend
         /// Appends a fresh GUID query parameter so the browser never serves a cached copy; uses
         /// "&amp;" when the URL already has a query. Null or empty input comes back unchanged.
         /// </summary>
-        public static string GetNoCacheUrl(string url)
+        public static string GetNoCacheUrl(this string url)
         {
             string _url = url;
             if (!string.IsNullOrEmpty(url))

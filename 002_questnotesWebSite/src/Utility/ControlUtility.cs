@@ -76,7 +76,7 @@ namespace questnotesWebSite.Utility
         /// <param name="element">対象とする子コントロール</param>
         /// <param name="parentElement">対象とする親コントロール</param>
         /// <returns>取得した結果</returns>
-        public static bool IsParentControl(FrameworkElement element, FrameworkElement parentElement)
+        public static bool IsParentControl(this FrameworkElement element, FrameworkElement parentElement)
         {
             // The element itself counts as its own descendant, and a null element returns false.
             while (element != null && element != parentElement)

@@ -18,14 +18,14 @@ namespace questnotesWebSite.Utility
         /// T must be an enum type accepted by EnumUtility; items are shown through the shared
         /// "labeledEnumTemplate" resource, and a missing resource leaves the template null.
         /// </summary>
-        public static void BindWithLabeledEenumConverter<T>(ItemsControl items)
+        public static void BindWithLabeledEenumConverter<T>(this ItemsControl items)
         {
             var enumNamesArray = EnumUtility.GetNamesAsEnum<T>();
             items.ItemsSource = enumNamesArray;
             var template = App.Current.Resources["labeledEnumTemplate"];
             items.ItemTemplate = template as DataTemplate;
         }
-        public static void SetLabeledEenumConverteDataTemplate(ItemsControl items)
+        public static void SetLabeledEenumConverteDataTemplate(this ItemsControl items)
         {
             var template = App.Current.Resources["labeledEnumTemplate"];
             items.ItemTemplate = template as DataTemplate;

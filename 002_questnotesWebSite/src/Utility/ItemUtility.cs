@@ -16,7 +16,7 @@ namespace questnotesWebSite.Utility
         /// <summary>
         /// A null or empty id, or an item not in the cache, counts as weight 0.
         /// </summary>
-        internal static int GetItemWeight(string characterItemId)
+        internal static int GetItemWeight(this string characterItemId)
         {
             if (!string.IsNullOrEmpty(characterItemId))
             {

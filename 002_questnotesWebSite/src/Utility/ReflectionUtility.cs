@@ -18,7 +18,7 @@ namespace questnotesWebSite.Utility
 			return asmName.Version;
 		}
 
-		public static object GetPropertyValue(object targetObject, string propertyName)
+		public static object GetPropertyValue(this object targetObject, string propertyName)
 		{
 			Type type = targetObject.GetType();
 			PropertyInfo pInfo = type.GetProperty(propertyName);

@@ -9,7 +9,7 @@ namespace questnotesWebSite.Utility {
         /// <typeparam name="TResult"></typeparam>
         /// <param name="source"></param>
         /// <returns></returns>
-        public static TResult Convert<TSource, TResult>( TSource source ) where TResult : class {
+        public static TResult Convert<TSource, TResult>( this TSource source ) where TResult : class {
             // Round-trips through the serialized text, so the result is a new object holding only
             // what TResult can read from that text.
             string serializedString = QuestNotesCommon.Utility.SerializeUtility.Serialize( source );

@@ -50,7 +50,7 @@ namespace questnotesWebSite.Utility
             return ReplaceAllSpecialText(baseText, eventInvoker);
         }
 
-        public static string ReplaceAllSpecialText(string baseText, EventInvoker eventInvoker, int deep = 0)
+        public static string ReplaceAllSpecialText(this string baseText, EventInvoker eventInvoker, int deep = 0)
         {
             if (!string.IsNullOrEmpty(baseText))
             {
