@@ -1,7 +1,6 @@
 namespace questnotesWebSite.Data
 {
     using QuestNotesCommon.Model;
-    using QuestNotesCommon.Service;
     using QuestNotesCommon.Utility;
     using questnotesWebSite;
     using questnotesWebSite.Extend;
@@ -174,6 +173,16 @@ namespace questnotesWebSite.Data
                 return new List<T>();
             }
             return new List<T>();
+        }
+
+        private void SaveConfigList<T>(Expression<Func<ObservableCollection<T>>> property)
+        {
+            this.SaveConfigList<T>(this.ExtractPropertyName(property));
+        }
+
+        private IEnumerable<T> LoadConfigList<T>(Expression<Func<ObservableCollection<T>>> property) where T : class
+        {
+            return this.LoadConfigList<T>(this.ExtractPropertyName(property));
         }
 
         private void ShortcutList_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

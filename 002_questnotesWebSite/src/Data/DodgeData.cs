@@ -2,7 +2,6 @@ using System.Windows;
 using QuestNotesCommon.Action;
 using QuestNotesCommon.Interface;
 using QuestNotesCommon.Model;
-using questnotesWebSite.Action;
 using questnotesWebSite.Command;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Manager;

@@ -591,7 +591,7 @@ namespace questnotesWebSite.Data {
 
             return (command.CommandInvokerType == CommandInvokeType.OwnWithQuest && this.IsOwnScenarioEventInvoker() && !string.IsNullOrEmpty(UserDataManager.UsingCharacter.PlayerCharacter.CurrentScenarioId)) ||
                 (command.CommandInvokerType == CommandInvokeType.Own && this.IsOwnScenarioEventInvoker()) ||
-                (command.CommandInvokerType == CommandInvokeType.Compact && MainPage.GetMainViewControl().TacticsWindow.Mode != CompactType.Normal) ||
+                (command.CommandInvokerType == CommandInvokeType.Compact && MainPage.GetMainViewControl().TacticsWindow.Mode == questnotesWebSite.Window.TacticsWindowMode.None) ||
                 command.CommandInvokerType == CommandInvokeType.None;
         }
 

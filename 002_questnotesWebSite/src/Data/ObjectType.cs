@@ -38,5 +38,17 @@ namespace questnotesWebSite.Data
         /// </summary>
         [LabeledEnum("チップオブジェクト")]
         TipObject,
+
+        /// <summary>
+        /// キャラクター
+        /// </summary>
+        [LabeledEnum("キャラクター")]
+        Character,
+
+        /// <summary>
+        /// なし
+        /// </summary>
+        [LabeledEnum("なし")]
+        None,
     }
 }

@@ -2,7 +2,6 @@ namespace questnotesWebSite.Data
 {
     using QuestNotesCommon.Interface;
     using questnotesWebSite;
-    using questnotesWebSite.Service;
     using System;
     using System.Reactive.Linq;
 

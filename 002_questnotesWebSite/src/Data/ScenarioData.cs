@@ -1,9 +1,7 @@
 namespace questnotesWebSite.Data
 {
-    using QuestNotesCommon.Extend;
     using QuestNotesCommon.Interface;
     using QuestNotesCommon.Model;
-    using QuestNotesCommon.Service;
     using questnotesWebSite;
     using questnotesWebSite.Enums;
     using questnotesWebSite.Extend;

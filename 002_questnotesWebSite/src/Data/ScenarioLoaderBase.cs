@@ -176,7 +176,7 @@ namespace questnotesWebSite.Data
                 window.utilityButtonMenu.VisiblityStackPanelMaster = Visibility.Visible;
                 window.masterMenu.IsReadOnlyScneario = characterScenario.Scenario.Id.StartsWith("http:");
 
-                CommandControl.AutoCompleteManager.LoadSourceScenario();
+                Controls.CommandControl.AutoCompleteManager.LoadSourceScenario();
             }
             else if (scenarioData.IsOpen
                 && UserDataManager.UsingCharacter.CharacterBase.CharacterClass.Where(p => p.Class.Id == "Master").FirstOrDefault() != null)

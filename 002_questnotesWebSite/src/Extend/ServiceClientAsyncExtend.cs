@@ -106,7 +106,7 @@ namespace questnotesWebSite.Extend
         /// to the service.
         /// </summary>
         public static Task<CharacterScenario> GetCharacterScenarioTaskAsync(this QuestNotesServiceClient client, IdentifyToken token, string id,
-            bool isActive, IServiceAsync<CharacterScenario> userState = null)
+            bool isActive = false, IServiceAsync<CharacterScenario> userState = null)
         {
             var TaskCompSource = new TaskCompletionSourceExtend<CharacterScenario>();
             TaskCompSource.UserState = userState;

@@ -42,7 +42,7 @@ namespace questnotesWebSite.Extend
                         }
                         TreeViewItemExtend.SelectNextItem(commandItem);
                         items.Remove(commandItem);
-                        CommandControl.AutoCompleteManager.Delete(commandItem.CommandData, CommandControl.AutoCompleteType.Event);
+                        Controls.CommandControl.AutoCompleteManager.Delete(commandItem.CommandData, Controls.CommandControl.AutoCompleteType.Event);
                     }
                 }
             }

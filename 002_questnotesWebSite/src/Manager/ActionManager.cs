@@ -1069,6 +1069,28 @@ namespace questnotesWebSite.Manager
             return null;
         }
 
+        /// <summary>
+        /// 次のアクションのステップに進み、そのステップの行動へのリアクションを要求します。
+        /// 行動が残っていない場合は次のラウンドに進みます。
+        /// </summary>
+        public static void GoNextActionStep()
+        {
+            var mainView = MainPage.GetMainViewControl();
+            int step = mainView.TacticsWindow.Step.HasValue ? mainView.TacticsWindow.Step.Value + 1 : 0;
+
+            InitializeRoundStep(step);
+
+            if (ActionDataStepList.Count > 0)
+            {
+                var actionDatas = ActionDataStepList.ToObservableCollection();
+                AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.GoNextRoundStepAsync(UserDataManager.UserToken, actionDatas, step, null), false);
+            }
+            else
+            {
+                GoNextRound();
+            }
+        }
+
         public async static void GoResultStepAsync()
         {
             ActionData action = null;

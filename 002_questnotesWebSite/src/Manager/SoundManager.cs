@@ -144,7 +144,7 @@ namespace questnotesWebSite.Manager
 			}
 		}
 
-		public void Play(string fileName, bool repeat, int _mediaId, double volume, bool isRelative = false, EventInvoker invoker = null)
+		public void Play(string fileName, bool repeat, int _mediaId, double volume = 1, bool isRelative = false, EventInvoker invoker = null)
 		{
 			// The default and active tracks are never played together, so starting one stops the
 			// other.

@@ -9,7 +9,6 @@ using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Extend;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.StaticResource;
 using questnotesWebSite.Utility;
 using System;
 

@@ -5,12 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using questnotesWebSite.Controls.Master.EventPanels;
 using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Data;
-using questnotesWebSite.Data.WebService;
 using questnotesWebSite.Window;
-using questnotesWebSite.Controls.Master.Window.Detail;
 using System.ComponentModel;
 
 namespace questnotesWebSite.Manager

@@ -9,7 +9,6 @@ using questnotesWebSite.Data.AI;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;
-using questnotesWebSite.Request;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Window;
 using QuestNotesCommon.Message;

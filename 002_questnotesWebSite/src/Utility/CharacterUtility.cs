@@ -8,10 +8,8 @@ using System.Windows.Media.Animation;
 using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Interface;
-using questnotesWebSite.UpdateBoardInfoService;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
-using questnotesWebSite.DataSource;
 
 namespace questnotesWebSite.Utility
 {

@@ -6,9 +6,7 @@ using System.Windows.Threading;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Data;
 using QuestNotesCommon.Message;
-using QuestNotesCommon.Message.Query;
 using QuestNotesCommon.Message.Callback;
-using questnotesWebSite.ServiceReference1.CharacterService;
 
 namespace questnotesWebSite.Utility
 {

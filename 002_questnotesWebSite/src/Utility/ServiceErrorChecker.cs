@@ -11,7 +11,6 @@ using mpost.SilverlightMultiFileUpload.Utils;
 using questnotesWebSite.Data;
 using System.IO.IsolatedStorage;
 
-using questnotesWebSite.ExceptionMessage;
 
 using System.Security.Cryptography;
 

@@ -1,7 +1,5 @@
 using System;
-using QuestNotesCommon.Data;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Data.Animation;
 using QuestNotesCommon.Enums;
 using System.Xml.Serialization;
 using System.Windows;

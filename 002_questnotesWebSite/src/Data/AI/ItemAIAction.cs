@@ -1,7 +1,6 @@
 namespace questnotesWebSite.Data.AI
 {
     using QuestNotesCommon.Interface;
-    using QuestNotesCommon.Service;
     using questnotesWebSite;
     using questnotesWebSite.ServiceReference1;
     using System.Windows;

@@ -2,9 +2,7 @@ namespace questnotesWebSite.Data.AI
 {
     using QuestNotesCommon.Interface;
     using QuestNotesCommon.Model;
-    using QuestNotesCommon.Service;
     using questnotesWebSite;
-    using questnotesWebSite.AI;
     using questnotesWebSite.ServiceReference1;
     using System.Windows;
 

@@ -8,7 +8,6 @@ using System.Windows;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
-using questnotesWebSite.Controls.Magic;
 using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Controls.Effect;

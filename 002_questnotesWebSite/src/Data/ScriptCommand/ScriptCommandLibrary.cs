@@ -137,8 +137,7 @@ namespace questnotesWebSite.Data.ScriptCommand
                 message.BroadcastType = QuestNotesCommon.Message.BroadcastType.Atmosphere;
                 message.Content = text;
 
-                // canSaveMessage asks for the message to be kept with the saved chat.
-                Manager.UserDataManager.QuestNotesClient.SendMessage(message, canSaveMessage: true);
+                Manager.UserDataManager.QuestNotesClient.SendMessage(message, true);
             }
         }
     }

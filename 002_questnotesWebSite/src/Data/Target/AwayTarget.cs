@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Note.Core.Enums;
 using System.Windows;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Enums;
-using questnotesWebSite.Extension;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;

@@ -7,7 +7,6 @@ using questnotesWebSite.Utility;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Enums;
 using System.Windows.Controls;
-using QuestNotesCommon.Expression;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Controls.Target;
 using questnotesWebSite.Data.Trigger;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using questnotesWebSite.Enums;
 using QuestNotesCommon.Enums;
-using QuestNotesCommon.Transfer;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Utility;
