@@ -6,9 +6,7 @@ using System.Windows.Threading;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Data;
 using QuestNotesCommon.Message;
-using QuestNotesCommon.Message.Query;
 using QuestNotesCommon.Message.Callback;
-using questnotesWebSite.ServiceReference1.CharacterService;
 
 namespace questnotesWebSite.Utility
 {
@@ -76,7 +74,7 @@ namespace questnotesWebSite.Utility
         /// <param name="element">対象とする子コントロール</param>
         /// <param name="parentElement">対象とする親コントロール</param>
         /// <returns>取得した結果</returns>
-        public static bool IsParentControl(FrameworkElement element, FrameworkElement parentElement)
+        public static bool IsParentControl(this FrameworkElement element, FrameworkElement parentElement)
         {
             // The element itself counts as its own descendant, and a null element returns false.
             while (element != null && element != parentElement)
