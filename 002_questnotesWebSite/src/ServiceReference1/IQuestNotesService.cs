@@ -20,22 +20,22 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/RegisterItem", ReplyAction="http://tempuri.org/IQuestNotesService/RegisterItemResponse")]
         System.IAsyncResult BeginRegisterItem(IdentifyToken token, string itemSerialized, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Item EndRegisterItem(System.IAsyncResult result);
+        Item EndRegisterItem(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/RegisterItemSeries", ReplyAction="http://tempuri.org/IQuestNotesService/RegisterItemSeriesResponse")]
         System.IAsyncResult BeginRegisterItemSeries(IdentifyToken token, string itemSerialized, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.ItemSeries EndRegisterItemSeries(System.IAsyncResult result);
+        ItemSeries EndRegisterItemSeries(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/RegisterSkill", ReplyAction="http://tempuri.org/IQuestNotesService/RegisterSkillResponse")]
         System.IAsyncResult BeginRegisterSkill(IdentifyToken token, string skillSerialized, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Skill EndRegisterSkill(System.IAsyncResult result);
+        Skill EndRegisterSkill(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/RegisterNPC", ReplyAction="http://tempuri.org/IQuestNotesService/RegisterNPCResponse")]
-        System.IAsyncResult BeginRegisterNPC(IdentifyToken token, string characterSerialized, System.Collections.ObjectModel.ObservableCollection<string> skillId, System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Drop> drops, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRegisterNPC(IdentifyToken token, string characterSerialized, System.Collections.ObjectModel.ObservableCollection<string> skillId, System.Collections.ObjectModel.ObservableCollection<Drop> drops, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.CharacterBase EndRegisterNPC(System.IAsyncResult result);
+        CharacterBase EndRegisterNPC(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/DeleteSkill", ReplyAction="http://tempuri.org/IQuestNotesService/DeleteSkillResponse")]
         System.IAsyncResult BeginDeleteSkill(IdentifyToken token, string id, System.AsyncCallback callback, object asyncState);
@@ -58,7 +58,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndDeleteItemSeries(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterQuestStateChange")]
-        System.IAsyncResult BeginCharacterQuestStateChange(IdentifyToken token, QuestNotesCommon.QuestState stateType, string boardId, string scenarioId, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterQuestStateChange(IdentifyToken token, QuestState stateType, string boardId, string scenarioId, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterQuestStateChange(System.IAsyncResult result);
         
@@ -73,7 +73,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndCharacterDeleteSkill(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterSkillLevelUp")]
-        System.IAsyncResult BeginCharacterSkillLevelUp(IdentifyToken token, string skillId, QuestNotesCommon.SkillLevelupType LevelupType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterSkillLevelUp(IdentifyToken token, string skillId, SkillLevelupType LevelupType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterSkillLevelUp(System.IAsyncResult result);
         
@@ -95,7 +95,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetGlobalVariable", ReplyAction="http://tempuri.org/IQuestNotesService/GetGlobalVariableResponse")]
         System.IAsyncResult BeginGetGlobalVariable(IdentifyToken token, string variableId, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.GlobalVariable EndGetGlobalVariable(System.IAsyncResult result);
+        GlobalVariable EndGetGlobalVariable(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/SetBoardVariable", ReplyAction="http://tempuri.org/IQuestNotesService/SetBoardVariableResponse")]
         System.IAsyncResult BeginSetBoardVariable(IdentifyToken token, string variableId, string value, string locker, System.AsyncCallback callback, object asyncState);
@@ -105,7 +105,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetBoardVariable", ReplyAction="http://tempuri.org/IQuestNotesService/GetBoardVariableResponse")]
         System.IAsyncResult BeginGetBoardVariable(IdentifyToken token, string variableId, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.BoardVariable EndGetBoardVariable(System.IAsyncResult result);
+        BoardVariable EndGetBoardVariable(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/SetGlobalVariable", ReplyAction="http://tempuri.org/IQuestNotesService/SetGlobalVariableResponse")]
         System.IAsyncResult BeginSetGlobalVariable(IdentifyToken token, string variableId, string value, string locker, System.AsyncCallback callback, object asyncState);
@@ -113,7 +113,7 @@ namespace questnotesWebSite.ServiceReference1 {
         string EndSetGlobalVariable(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/BoardDataUpdate")]
-        System.IAsyncResult BeginBoardDataUpdate(IdentifyToken token, string value, QuestNotesCommon.BoardDataType dataType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginBoardDataUpdate(IdentifyToken token, string value, BoardDataType dataType, System.AsyncCallback callback, object asyncState);
         
         void EndBoardDataUpdate(System.IAsyncResult result);
         
@@ -123,20 +123,20 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndBoardDeleteCharacter(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/BoardCreateCharacter")]
-        System.IAsyncResult BeginBoardCreateCharacter(IdentifyToken token, QuestNotesCommon.Character character, QuestNotesCommon.BoardObject boardObject, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginBoardCreateCharacter(IdentifyToken token, Character character, BoardObject boardObject, System.AsyncCallback callback, object asyncState);
         
         void EndBoardCreateCharacter(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/BoardCreateCharacterByBaseCharacterId", ReplyAction="http://tempuri.org/IQuestNotesService/BoardCreateCharacterByBaseCharacterIdRespon" +
             "se")]
-        System.IAsyncResult BeginBoardCreateCharacterByBaseCharacterId(IdentifyToken token, string baseCharacterDataId, QuestNotesCommon.BoardObject boardObject, string privateId, int locationX, int locationY, bool isBoss, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginBoardCreateCharacterByBaseCharacterId(IdentifyToken token, string baseCharacterDataId, BoardObject boardObject, string privateId, int locationX, int locationY, bool isBoss, System.AsyncCallback callback, object asyncState);
         
         void EndBoardCreateCharacterByBaseCharacterId(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetRoundData", ReplyAction="http://tempuri.org/IQuestNotesService/GetRoundDataResponse")]
         System.IAsyncResult BeginGetRoundData(IdentifyToken token, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.RoundData> EndGetRoundData(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<RoundData> EndGetRoundData(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/UploadScenarioResrouce")]
         System.IAsyncResult BeginUploadScenarioResrouce(IdentifyToken token, string scenarioId, int size, System.AsyncCallback callback, object asyncState);
@@ -149,14 +149,14 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndDeleteScenarioResrouce(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/UpdateScenario", ReplyAction="http://tempuri.org/IQuestNotesService/UpdateScenarioResponse")]
-        System.IAsyncResult BeginUpdateScenario(IdentifyToken token, QuestNotesCommon.Scenario scenario, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateScenario(IdentifyToken token, Scenario scenario, System.AsyncCallback callback, object asyncState);
         
         void EndUpdateScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CreateScenario", ReplyAction="http://tempuri.org/IQuestNotesService/CreateScenarioResponse")]
         System.IAsyncResult BeginCreateScenario(IdentifyToken token, string name, string description, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Scenario EndCreateScenario(System.IAsyncResult result);
+        Scenario EndCreateScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/DeleteUser", ReplyAction="http://tempuri.org/IQuestNotesService/DeleteUserResponse")]
         System.IAsyncResult BeginDeleteUser(string id, string password, bool isCloseScenario, System.AsyncCallback callback, object asyncState);
@@ -164,7 +164,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndDeleteUser(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/UpdateUser", ReplyAction="http://tempuri.org/IQuestNotesService/UpdateUserResponse")]
-        System.IAsyncResult BeginUpdateUser(string id, string password, QuestNotesCommon.UserProfileType type, string value, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdateUser(string id, string password, UserProfileType type, string value, System.AsyncCallback callback, object asyncState);
         
         void EndUpdateUser(System.IAsyncResult result);
         
@@ -174,7 +174,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndDeleteScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/ChangeVisibleData", ReplyAction="http://tempuri.org/IQuestNotesService/ChangeVisibleDataResponse")]
-        System.IAsyncResult BeginChangeVisibleData(IdentifyToken token, string id, QuestNotesCommon.ChangeVisibleDataType type, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginChangeVisibleData(IdentifyToken token, string id, ChangeVisibleDataType type, System.AsyncCallback callback, object asyncState);
         
         void EndChangeVisibleData(System.IAsyncResult result);
         
@@ -184,12 +184,12 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndRegisterUser(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterInvite")]
-        System.IAsyncResult BeginCharacterInvite(IdentifyToken token, string targetCharacterId, QuestNotesCommon.InviteType inviteType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterInvite(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterCheck")]
-        System.IAsyncResult BeginCharacterCheck(IdentifyToken token, string targetCharacterId, string commandId, QuestNotesCommon.Action.HitResult result, int value, int valueTarget, QuestNotesCommon.EventInvokerType invokerType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterCheck(IdentifyToken token, string targetCharacterId, string commandId, QuestNotesCommon.Action.HitResult result, int value, int valueTarget, EventInvokerType invokerType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterCheck(System.IAsyncResult result);
         
@@ -201,17 +201,17 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetBoardCharacterList", ReplyAction="http://tempuri.org/IQuestNotesService/GetBoardCharacterListResponse")]
         System.IAsyncResult BeginGetBoardCharacterList(string boardId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Character> EndGetBoardCharacterList(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Character> EndGetBoardCharacterList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GoNextRound")]
-        System.IAsyncResult BeginGoNextRound(IdentifyToken token, System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.ResultData> resultEffects, int round, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGoNextRound(IdentifyToken token, System.Collections.ObjectModel.ObservableCollection<ResultData> resultEffects, int round, System.AsyncCallback callback, object asyncState);
         
         void EndGoNextRound(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GoNextRoundStep", ReplyAction="http://tempuri.org/IQuestNotesService/GoNextRoundStepResponse")]
-        System.IAsyncResult BeginGoNextRoundStep(IdentifyToken token, System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.ActionData> actionDatas, int step, string targetCharacterId, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGoNextRoundStep(IdentifyToken token, System.Collections.ObjectModel.ObservableCollection<ActionData> actionDatas, int step, string targetCharacterId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.RoundData> EndGoNextRoundStep(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<RoundData> EndGoNextRoundStep(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/EndRound")]
         System.IAsyncResult BeginEndRound(IdentifyToken token, System.AsyncCallback callback, object asyncState);
@@ -219,7 +219,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndEndRound(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/BroadcastEffect")]
-        System.IAsyncResult BeginBroadcastEffect(IdentifyToken token, QuestNotesCommon.ResultData resultData, bool isIncrementStep, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginBroadcastEffect(IdentifyToken token, ResultData resultData, bool isIncrementStep, System.AsyncCallback callback, object asyncState);
         
         void EndBroadcastEffect(System.IAsyncResult result);
         
@@ -234,12 +234,12 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndCharacterInviteScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterCancelInvite")]
-        System.IAsyncResult BeginCharacterCancelInvite(IdentifyToken token, string targetCharacterId, QuestNotesCommon.InviteType inviteType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterCancelInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterCancelInvite(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterAcceptInvite")]
-        System.IAsyncResult BeginCharacterAcceptInvite(IdentifyToken token, string targetCharacterId, QuestNotesCommon.InviteType inviteType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterAcceptInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterAcceptInvite(System.IAsyncResult result);
         
@@ -264,17 +264,17 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndCharacterGetClass(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterUpdate")]
-        System.IAsyncResult BeginCharacterUpdate(IdentifyToken token, QuestNotesCommon.ProfileType type, System.Collections.ObjectModel.ObservableCollection<string> datas, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterUpdate(IdentifyToken token, ProfileType type, System.Collections.ObjectModel.ObservableCollection<string> datas, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterUpdate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterScenario", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterScenarioResponse")]
         System.IAsyncResult BeginGetCharacterScenario(IdentifyToken token, string scenarioId, bool isActive, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.CharacterScenario EndGetCharacterScenario(System.IAsyncResult result);
+        CharacterScenario EndGetCharacterScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterChangeBoardObject")]
-        System.IAsyncResult BeginCharacterChangeBoardObject(IdentifyToken token, string targetId, QuestNotesCommon.BoardObject boardObject, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterChangeBoardObject(IdentifyToken token, string targetId, BoardObject boardObject, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterChangeBoardObject(System.IAsyncResult result);
         
@@ -284,17 +284,17 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndCharacterNavigateRequest(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterInvokeEventData")]
-        System.IAsyncResult BeginCharacterInvokeEventData(IdentifyToken token, QuestNotesCommon.EventInvokerType type, string targetCharacterId, string eventData, string argument, string retrunValue, bool isBackground, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterInvokeEventData(IdentifyToken token, EventInvokerType type, string targetCharacterId, string eventData, string argument, string retrunValue, bool isBackground, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterInvokeEventData(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterInvokeEvent")]
-        System.IAsyncResult BeginCharacterInvokeEvent(IdentifyToken token, string invokerCharacterId, QuestNotesCommon.EventInvokerType type, string targetCharacterId, string eventId, string argument, string retrunValue, bool isBackground, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterInvokeEvent(IdentifyToken token, string invokerCharacterId, EventInvokerType type, string targetCharacterId, string eventId, string argument, string retrunValue, bool isBackground, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterInvokeEvent(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterInvokeEventGoNext")]
-        System.IAsyncResult BeginCharacterInvokeEventGoNext(IdentifyToken token, QuestNotesCommon.EventInvokerType type, string commandId, string value, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterInvokeEventGoNext(IdentifyToken token, EventInvokerType type, string commandId, string value, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterInvokeEventGoNext(System.IAsyncResult result);
         
@@ -334,7 +334,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CreateFavorite", ReplyAction="http://tempuri.org/IQuestNotesService/CreateFavoriteResponse")]
         System.IAsyncResult BeginCreateFavorite(IdentifyToken token, string name, string url, bool isBuy, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Favorite EndCreateFavorite(System.IAsyncResult result);
+        Favorite EndCreateFavorite(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/DeleteFavorite")]
         System.IAsyncResult BeginDeleteFavorite(IdentifyToken token, string id, System.AsyncCallback callback, object asyncState);
@@ -342,7 +342,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndDeleteFavorite(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterKick")]
-        System.IAsyncResult BeginCharacterKick(IdentifyToken token, string targetCharacterId, QuestNotesCommon.KickType kickType, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterKick(IdentifyToken token, string targetCharacterId, KickType kickType, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterKick(System.IAsyncResult result);
         
@@ -369,7 +369,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/AddBlockData", ReplyAction="http://tempuri.org/IQuestNotesService/AddBlockDataResponse")]
         System.IAsyncResult BeginAddBlockData(IdentifyToken token, string target, bool isBlockUserUsingTargetCharacter, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Block EndAddBlockData(System.IAsyncResult result);
+        Block EndAddBlockData(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/RemoveBlockData")]
         System.IAsyncResult BeginRemoveBlockData(IdentifyToken token, string blockId, System.AsyncCallback callback, object asyncState);
@@ -384,12 +384,12 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CreateRoom", ReplyAction="http://tempuri.org/IQuestNotesService/CreateRoomResponse")]
         System.IAsyncResult BeginCreateRoom(IdentifyToken token, string name, string password, int maxCount, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Room EndCreateRoom(System.IAsyncResult result);
+        Room EndCreateRoom(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterJoinRoom", ReplyAction="http://tempuri.org/IQuestNotesService/CharacterJoinRoomResponse")]
         System.IAsyncResult BeginCharacterJoinRoom(IdentifyToken token, string roomId, string password, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Room EndCharacterJoinRoom(System.IAsyncResult result);
+        Room EndCharacterJoinRoom(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterLeaveRoom")]
         System.IAsyncResult BeginCharacterLeaveRoom(IdentifyToken token, System.AsyncCallback callback, object asyncState);
@@ -402,7 +402,7 @@ namespace questnotesWebSite.ServiceReference1 {
         void EndCharacterChangeRoomStatus(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterAction")]
-        System.IAsyncResult BeginCharacterAction(IdentifyToken token, string characterId, QuestNotesCommon.ActionData actionData, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCharacterAction(IdentifyToken token, string characterId, ActionData actionData, System.AsyncCallback callback, object asyncState);
         
         void EndCharacterAction(System.IAsyncResult result);
         
@@ -424,7 +424,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterJoin", ReplyAction="http://tempuri.org/IQuestNotesService/CharacterJoinResponse")]
         System.IAsyncResult BeginCharacterJoin(IdentifyToken token, string boardId, int x, int y, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Board EndCharacterJoin(System.IAsyncResult result);
+        Board EndCharacterJoin(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterMove")]
         System.IAsyncResult BeginCharacterMove(IdentifyToken token, string characterId, int x, int y, bool isJump, bool isBroadcastCallback, System.AsyncCallback callback, object asyncState);
@@ -439,7 +439,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterCreateParty", ReplyAction="http://tempuri.org/IQuestNotesService/CharacterCreatePartyResponse")]
         System.IAsyncResult BeginCharacterCreateParty(IdentifyToken token, string name, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Party EndCharacterCreateParty(System.IAsyncResult result);
+        Party EndCharacterCreateParty(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/CharacterLeaveParty")]
         System.IAsyncResult BeginCharacterLeaveParty(IdentifyToken token, System.AsyncCallback callback, object asyncState);
@@ -449,37 +449,37 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetUser", ReplyAction="http://tempuri.org/IQuestNotesService/GetUserResponse")]
         System.IAsyncResult BeginGetUser(string id, bool isLoadCharacter, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.User EndGetUser(System.IAsyncResult result);
+        User EndGetUser(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacter", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterResponse")]
         System.IAsyncResult BeginGetCharacter(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Character EndGetCharacter(System.IAsyncResult result);
+        Character EndGetCharacter(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterBase", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterBaseResponse")]
         System.IAsyncResult BeginGetCharacterBase(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.CharacterBase EndGetCharacterBase(System.IAsyncResult result);
+        CharacterBase EndGetCharacterBase(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetPlayerCharacter", ReplyAction="http://tempuri.org/IQuestNotesService/GetPlayerCharacterResponse")]
         System.IAsyncResult BeginGetPlayerCharacter(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.PlayerCharacter EndGetPlayerCharacter(System.IAsyncResult result);
+        PlayerCharacter EndGetPlayerCharacter(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterFromName", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterFromNameResponse")]
         System.IAsyncResult BeginGetCharacterFromName(string name, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Character EndGetCharacterFromName(System.IAsyncResult result);
+        Character EndGetCharacterFromName(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterWithFlag", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterWithFlagResponse")]
-        System.IAsyncResult BeginGetCharacterWithFlag(string id, QuestNotesCommon.GetCharacterDataFlag flag, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetCharacterWithFlag(string id, GetCharacterDataFlag flag, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Character EndGetCharacterWithFlag(System.IAsyncResult result);
+        Character EndGetCharacterWithFlag(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharactersFromCreator", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharactersFromCreatorResponse")]
         System.IAsyncResult BeginGetCharactersFromCreator(IdentifyToken token, string userId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.CharacterBase> EndGetCharactersFromCreator(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<CharacterBase> EndGetCharactersFromCreator(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetUserIdFromName", ReplyAction="http://tempuri.org/IQuestNotesService/GetUserIdFromNameResponse")]
         System.IAsyncResult BeginGetUserIdFromName(string name, System.AsyncCallback callback, object asyncState);
@@ -489,62 +489,62 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetScenarioFromUserId", ReplyAction="http://tempuri.org/IQuestNotesService/GetScenarioFromUserIdResponse")]
         System.IAsyncResult BeginGetScenarioFromUserId(IdentifyToken token, string userId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Scenario> EndGetScenarioFromUserId(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Scenario> EndGetScenarioFromUserId(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetScenario", ReplyAction="http://tempuri.org/IQuestNotesService/GetScenarioResponse")]
         System.IAsyncResult BeginGetScenario(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Scenario EndGetScenario(System.IAsyncResult result);
+        Scenario EndGetScenario(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetSkill", ReplyAction="http://tempuri.org/IQuestNotesService/GetSkillResponse")]
         System.IAsyncResult BeginGetSkill(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Skill EndGetSkill(System.IAsyncResult result);
+        Skill EndGetSkill(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetSkills", ReplyAction="http://tempuri.org/IQuestNotesService/GetSkillsResponse")]
         System.IAsyncResult BeginGetSkills(System.Collections.ObjectModel.ObservableCollection<string> ids, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Skill> EndGetSkills(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Skill> EndGetSkills(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterSkill", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterSkillResponse")]
         System.IAsyncResult BeginGetCharacterSkill(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.CharacterSkill EndGetCharacterSkill(System.IAsyncResult result);
+        CharacterSkill EndGetCharacterSkill(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterSkills", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterSkillsResponse")]
         System.IAsyncResult BeginGetCharacterSkills(System.Collections.ObjectModel.ObservableCollection<string> ids, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.CharacterSkill> EndGetCharacterSkills(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<CharacterSkill> EndGetCharacterSkills(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetItemsFromCreator", ReplyAction="http://tempuri.org/IQuestNotesService/GetItemsFromCreatorResponse")]
         System.IAsyncResult BeginGetItemsFromCreator(IdentifyToken token, string userId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Item> EndGetItemsFromCreator(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Item> EndGetItemsFromCreator(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetSkillsFromCreator", ReplyAction="http://tempuri.org/IQuestNotesService/GetSkillsFromCreatorResponse")]
         System.IAsyncResult BeginGetSkillsFromCreator(IdentifyToken token, string userId, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Skill> EndGetSkillsFromCreator(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Skill> EndGetSkillsFromCreator(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetItem", ReplyAction="http://tempuri.org/IQuestNotesService/GetItemResponse")]
         System.IAsyncResult BeginGetItem(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Item EndGetItem(System.IAsyncResult result);
+        Item EndGetItem(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterItem", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterItemResponse")]
         System.IAsyncResult BeginGetCharacterItem(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.CharacterItem EndGetCharacterItem(System.IAsyncResult result);
+        CharacterItem EndGetCharacterItem(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetCharacterItems", ReplyAction="http://tempuri.org/IQuestNotesService/GetCharacterItemsResponse")]
         System.IAsyncResult BeginGetCharacterItems(System.Collections.ObjectModel.ObservableCollection<string> ids, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.CharacterItem> EndGetCharacterItems(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<CharacterItem> EndGetCharacterItems(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetItems", ReplyAction="http://tempuri.org/IQuestNotesService/GetItemsResponse")]
         System.IAsyncResult BeginGetItems(System.Collections.ObjectModel.ObservableCollection<string> ids, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.ObjectModel.ObservableCollection<QuestNotesCommon.Item> EndGetItems(System.IAsyncResult result);
+        System.Collections.ObjectModel.ObservableCollection<Item> EndGetItems(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetRoomCharacter", ReplyAction="http://tempuri.org/IQuestNotesService/GetRoomCharacterResponse")]
         System.IAsyncResult BeginGetRoomCharacter(string roomId, System.AsyncCallback callback, object asyncState);
@@ -554,7 +554,7 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/GetParty", ReplyAction="http://tempuri.org/IQuestNotesService/GetPartyResponse")]
         System.IAsyncResult BeginGetParty(string id, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.Party EndGetParty(System.IAsyncResult result);
+        Party EndGetParty(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/ValidateUser", ReplyAction="http://tempuri.org/IQuestNotesService/ValidateUserResponse")]
         System.IAsyncResult BeginValidateUser(string id, string password, System.AsyncCallback callback, object asyncState);
@@ -569,6 +569,6 @@ namespace questnotesWebSite.ServiceReference1 {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IQuestNotesService/Login", ReplyAction="http://tempuri.org/IQuestNotesService/LoginResponse")]
         System.IAsyncResult BeginLogin(string id, string password, string characterId, System.AsyncCallback callback, object asyncState);
         
-        QuestNotesCommon.IdentifyToken EndLogin(System.IAsyncResult result);
+        IdentifyToken EndLogin(System.IAsyncResult result);
     }
 }

@@ -72,11 +72,11 @@ namespace questnotesWebSite.ServiceReference1 {
         /// completion is dropped, including any error.
         /// </summary>
         private void OnCharacterGetSkillCompleted(object state) {
-            if ((this.CharacterGetSkillCompleted != null)) {
+            if ((this.awv != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // Error, Cancelled and UserState are copied across unchanged. A failed call is
                 // visible to a caller only through e.Error.
-                this.CharacterGetSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awv(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -144,9 +144,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a subscriber, the outcome of the delete is discarded, errors included.
         /// </summary>
         private void OnCharacterDeleteSkillCompleted(object state) {
-            if ((this.CharacterDeleteSkillCompleted != null)) {
+            if ((this.aww != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterDeleteSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.aww(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// With no subscriber, the level-up result and any error are lost.
         /// </summary>
         private void OnCharacterSkillLevelUpCompleted(object state) {
-            if ((this.CharacterSkillLevelUpCompleted != null)) {
+            if ((this.awx != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterSkillLevelUpCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awx(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -275,9 +275,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// A missing subscriber means the caller never learns whether the money call succeeded.
         /// </summary>
         private void OnCharacterGetMoneyCompleted(object state) {
-            if ((this.CharacterGetMoneyCompleted != null)) {
+            if ((this.awy != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterGetMoneyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awy(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -341,9 +341,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// before reading the result.
         /// </summary>
         private void OnGetCharacterVariableCompleted(object state) {
-            if ((this.GetCharacterVariableCompleted != null)) {
+            if ((this.awz != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterVariableCompleted(this, new GetCharacterVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.awz(this, new GetCharacterVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -400,9 +400,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnSetCharacterVariableCompleted(object state) {
-            if ((this.SetCharacterVariableCompleted != null)) {
+            if ((this.axa != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.SetCharacterVariableCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axa(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -464,9 +464,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// When e.Error is set, there is no usable result in e.Results.
         /// </summary>
         private void OnGetGlobalVariableCompleted(object state) {
-            if ((this.GetGlobalVariableCompleted != null)) {
+            if ((this.axb != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetGlobalVariableCompleted(this, new GetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axb(this, new GetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -526,9 +526,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// discarded.
         /// </summary>
         private void OnSetBoardVariableCompleted(object state) {
-            if ((this.SetBoardVariableCompleted != null)) {
+            if ((this.axc != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.SetBoardVariableCompleted(this, new SetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axc(this, new SetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -590,9 +590,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Handlers should check e.Error before reading the BoardVariable result.
         /// </summary>
         private void OnGetBoardVariableCompleted(object state) {
-            if ((this.GetBoardVariableCompleted != null)) {
+            if ((this.axd != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetBoardVariableCompleted(this, new GetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axd(this, new GetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -652,9 +652,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a subscriber, the returned string and any error are dropped.
         /// </summary>
         private void OnSetGlobalVariableCompleted(object state) {
-            if ((this.SetGlobalVariableCompleted != null)) {
+            if ((this.axe != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.SetGlobalVariableCompleted(this, new SetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axe(this, new SetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,6 +1,4 @@
 namespace questnotesWebSite.ServiceReference1 {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class QuestNotesServiceClient : System.ServiceModel.DuplexClientBase<IQuestNotesService>, IQuestNotesService {
         public void CharacterGetClassAsync(IdentifyToken token, string classId, object userState) {
             if ((this.onBeginCharacterGetClassDelegate == null)) {

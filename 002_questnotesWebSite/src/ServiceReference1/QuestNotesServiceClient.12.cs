@@ -1,7 +1,5 @@
 namespace questnotesWebSite.ServiceReference1 {
     /// <remarks/>
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class QuestNotesServiceClient : System.ServiceModel.DuplexClientBase<IQuestNotesService>, IQuestNotesService {
         private System.IAsyncResult OnBeginLogout(object[] inValues, System.AsyncCallback callback, object asyncState) {
             VerifyCallbackEvents();
@@ -64,9 +62,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnSendMessageCompleted(object state) {
-            if ((this.SendMessageCompleted != null)) {
+            if ((this.sendMessageCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.SendMessageCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.sendMessageCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -117,9 +115,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCreateFavoriteCompleted(object state) {
-            if ((this.CreateFavoriteCompleted != null)) {
+            if ((this.createFavoriteCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateFavoriteCompleted(this, new CreateFavoriteCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createFavoriteCompleted(this, new CreateFavoriteCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -169,9 +167,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteFavoriteCompleted(object state) {
-            if ((this.DeleteFavoriteCompleted != null)) {
+            if ((this.deleteFavoriteCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteFavoriteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteFavoriteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -220,9 +218,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterKickCompleted(object state) {
-            if ((this.CharacterKickCompleted != null)) {
+            if ((this.characterKickCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterKickCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterKickCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -273,9 +271,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterDealShopCompleted(object state) {
-            if ((this.CharacterDealShopCompleted != null)) {
+            if ((this.characterDealShopCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterDealShopCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterDealShopCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -326,9 +324,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnAddScenarioTagCompleted(object state) {
-            if ((this.AddScenarioTagCompleted != null)) {
+            if ((this.addScenarioTagCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddScenarioTagCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.addScenarioTagCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -378,9 +376,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteScenarioTagCompleted(object state) {
-            if ((this.DeleteScenarioTagCompleted != null)) {
+            if ((this.deleteScenarioTagCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteScenarioTagCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteScenarioTagCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -429,9 +427,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteFriendCompleted(object state) {
-            if ((this.DeleteFriendCompleted != null)) {
+            if ((this.deleteFriendCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteFriendCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteFriendCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -481,9 +479,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnAddBlockDataCompleted(object state) {
-            if ((this.AddBlockDataCompleted != null)) {
+            if ((this.addBlockDataCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddBlockDataCompleted(this, new AddBlockDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.addBlockDataCompleted(this, new AddBlockDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -532,9 +530,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnRemoveBlockDataCompleted(object state) {
-            if ((this.RemoveBlockDataCompleted != null)) {
+            if ((this.removeBlockDataCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveBlockDataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.removeBlockDataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

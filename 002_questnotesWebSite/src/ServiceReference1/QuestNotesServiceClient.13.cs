@@ -1,8 +1,6 @@
 namespace questnotesWebSite.ServiceReference1 {
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class QuestNotesServiceClient : System.ServiceModel.DuplexClientBase<IQuestNotesService>, IQuestNotesService {
         
         /// <remarks/>
@@ -45,9 +43,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnSayDiceCompleted(object state) {
-            if ((this.SayDiceCompleted != null)) {
+            if ((this.sayDiceCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.SayDiceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.sayDiceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -99,9 +97,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCreateRoomCompleted(object state) {
-            if ((this.CreateRoomCompleted != null)) {
+            if ((this.createRoomCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CreateRoomCompleted(this, new CreateRoomCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createRoomCompleted(this, new CreateRoomCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -153,9 +151,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterJoinRoomCompleted(object state) {
-            if ((this.CharacterJoinRoomCompleted != null)) {
+            if ((this.characterJoinRoomCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterJoinRoomCompleted(this, new CharacterJoinRoomCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.characterJoinRoomCompleted(this, new CharacterJoinRoomCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -203,9 +201,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterLeaveRoomCompleted(object state) {
-            if ((this.CharacterLeaveRoomCompleted != null)) {
+            if ((this.characterLeaveRoomCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterLeaveRoomCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterLeaveRoomCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -255,9 +253,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterChangeRoomStatusCompleted(object state) {
-            if ((this.CharacterChangeRoomStatusCompleted != null)) {
+            if ((this.characterChangeRoomStatusCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterChangeRoomStatusCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterChangeRoomStatusCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -309,9 +307,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterActionCompleted(object state) {
-            if ((this.CharacterActionCompleted != null)) {
+            if ((this.characterActionCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterActionCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterActionCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -360,9 +358,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterSetHomePointCompleted(object state) {
-            if ((this.CharacterSetHomePointCompleted != null)) {
+            if ((this.characterSetHomePointCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterSetHomePointCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterSetHomePointCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -409,9 +407,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterReturnHomePointCompleted(object state) {
-            if ((this.CharacterReturnHomePointCompleted != null)) {
+            if ((this.characterReturnHomePointCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterReturnHomePointCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterReturnHomePointCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -457,9 +455,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterReturnQuestEnterBoardCompleted(object state) {
-            if ((this.CharacterReturnQuestEnterBoardCompleted != null)) {
+            if ((this.characterReturnQuestEnterBoardCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterReturnQuestEnterBoardCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterReturnQuestEnterBoardCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -509,9 +507,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterJoinCompleted(object state) {
-            if ((this.CharacterJoinCompleted != null)) {
+            if ((this.characterJoinCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterJoinCompleted(this, new CharacterJoinCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.characterJoinCompleted(this, new CharacterJoinCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,6 +1,4 @@
 namespace questnotesWebSite.ServiceReference1 {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class QuestNotesServiceClient : System.ServiceModel.DuplexClientBase<IQuestNotesService>, IQuestNotesService {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -30,9 +28,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterMoveCompleted(object state) {
-            if ((this.CharacterMoveCompleted != null)) {
+            if ((this.characterMoveCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterMoveCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterMoveCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -85,9 +83,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnReviewScenarioCompleted(object state) {
-            if ((this.ReviewScenarioCompleted != null)) {
+            if ((this.reviewScenarioCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ReviewScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.reviewScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -137,9 +135,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterCreatePartyCompleted(object state) {
-            if ((this.CharacterCreatePartyCompleted != null)) {
+            if ((this.characterCreatePartyCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterCreatePartyCompleted(this, new CharacterCreatePartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.characterCreatePartyCompleted(this, new CharacterCreatePartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -184,9 +182,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnCharacterLeavePartyCompleted(object state) {
-            if ((this.CharacterLeavePartyCompleted != null)) {
+            if ((this.characterLeavePartyCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterLeavePartyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterLeavePartyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -232,9 +230,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetUserCompleted(object state) {
-            if ((this.GetUserCompleted != null)) {
+            if ((this.getUserCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserCompleted(this, new GetUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserCompleted(this, new GetUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -280,9 +278,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetCharacterCompleted(object state) {
-            if ((this.GetCharacterCompleted != null)) {
+            if ((this.getCharacterCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterCompleted(this, new GetCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterCompleted(this, new GetCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -327,9 +325,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetCharacterBaseCompleted(object state) {
-            if ((this.GetCharacterBaseCompleted != null)) {
+            if ((this.getCharacterBaseCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterBaseCompleted(this, new GetCharacterBaseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterBaseCompleted(this, new GetCharacterBaseCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -374,9 +372,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetPlayerCharacterCompleted(object state) {
-            if ((this.GetPlayerCharacterCompleted != null)) {
+            if ((this.getPlayerCharacterCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetPlayerCharacterCompleted(this, new GetPlayerCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getPlayerCharacterCompleted(this, new GetPlayerCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -421,9 +419,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetCharacterFromNameCompleted(object state) {
-            if ((this.GetCharacterFromNameCompleted != null)) {
+            if ((this.getCharacterFromNameCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterFromNameCompleted(this, new GetCharacterFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterFromNameCompleted(this, new GetCharacterFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -469,9 +467,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetCharacterWithFlagCompleted(object state) {
-            if ((this.GetCharacterWithFlagCompleted != null)) {
+            if ((this.getCharacterWithFlagCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterWithFlagCompleted(this, new GetCharacterWithFlagCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterWithFlagCompleted(this, new GetCharacterWithFlagCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -518,9 +516,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnGetCharactersFromCreatorCompleted(object state) {
-            if ((this.GetCharactersFromCreatorCompleted != null)) {
+            if ((this.getCharactersFromCreatorCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharactersFromCreatorCompleted(this, new GetCharactersFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharactersFromCreatorCompleted(this, new GetCharactersFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 

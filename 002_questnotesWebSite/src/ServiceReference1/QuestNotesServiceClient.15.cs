@@ -89,10 +89,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetUserIdFromNameCompleted(object state)
         {
-            if ((this.GetUserIdFromNameCompleted != null))
+            if ((this.getUserIdFromNameCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetUserIdFromNameCompleted(this, new GetUserIdFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getUserIdFromNameCompleted(this, new GetUserIdFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -167,10 +167,10 @@ namespace questnotesWebSite.ServiceReference1
 
         private void OnGetScenarioFromUserIdCompleted(object state)
         {
-            if ((this.GetScenarioFromUserIdCompleted != null))
+            if ((this.getScenarioFromUserIdCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetScenarioFromUserIdCompleted(this, new GetScenarioFromUserIdCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getScenarioFromUserIdCompleted(this, new GetScenarioFromUserIdCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -239,10 +239,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetScenarioCompleted(object state)
         {
-            if ((this.GetScenarioCompleted != null))
+            if ((this.getScenarioCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetScenarioCompleted(this, new GetScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getScenarioCompleted(this, new GetScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -306,10 +306,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetSkillCompleted(object state)
         {
-            if ((this.GetSkillCompleted != null))
+            if ((this.getSkillCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSkillCompleted(this, new GetSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSkillCompleted(this, new GetSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -375,10 +375,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetSkillsCompleted(object state)
         {
-            if ((this.GetSkillsCompleted != null))
+            if ((this.getSkillsCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSkillsCompleted(this, new GetSkillsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSkillsCompleted(this, new GetSkillsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -446,10 +446,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetCharacterSkillCompleted(object state)
         {
-            if ((this.GetCharacterSkillCompleted != null))
+            if ((this.getCharacterSkillCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterSkillCompleted(this, new GetCharacterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterSkillCompleted(this, new GetCharacterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -513,10 +513,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetCharacterSkillsCompleted(object state)
         {
-            if ((this.GetCharacterSkillsCompleted != null))
+            if ((this.getCharacterSkillsCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetCharacterSkillsCompleted(this, new GetCharacterSkillsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterSkillsCompleted(this, new GetCharacterSkillsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -585,10 +585,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetItemsFromCreatorCompleted(object state)
         {
-            if ((this.GetItemsFromCreatorCompleted != null))
+            if ((this.getItemsFromCreatorCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetItemsFromCreatorCompleted(this, new GetItemsFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getItemsFromCreatorCompleted(this, new GetItemsFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -655,10 +655,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetSkillsFromCreatorCompleted(object state)
         {
-            if ((this.GetSkillsFromCreatorCompleted != null))
+            if ((this.getSkillsFromCreatorCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSkillsFromCreatorCompleted(this, new GetSkillsFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSkillsFromCreatorCompleted(this, new GetSkillsFromCreatorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -723,10 +723,10 @@ namespace questnotesWebSite.ServiceReference1
         /// </summary>
         private void OnGetItemCompleted(object state)
         {
-            if ((this.GetItemCompleted != null))
+            if ((this.getItemCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetItemCompleted(this, new GetItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getItemCompleted(this, new GetItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 

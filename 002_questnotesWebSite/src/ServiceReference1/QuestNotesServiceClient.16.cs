@@ -295,9 +295,9 @@ namespace questnotesWebSite.ServiceReference1
         /// subscribers in the event args.
         /// </summary>
         private void OnGetPartyCompleted(object state) {
-            if ((this.getPartyCompleted != null)) {
+            if ((this.bam != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.getPartyCompleted(this, new GetPartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.bam(this, new GetPartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -363,9 +363,9 @@ namespace questnotesWebSite.ServiceReference1
         /// result.
         /// </summary>
         private void OnValidateUserCompleted(object state) {
-            if ((this.validateUserCompleted != null)) {
+            if ((this.ban != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.validateUserCompleted(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ban(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -432,9 +432,9 @@ namespace questnotesWebSite.ServiceReference1
         /// When no handler is attached, the outcome of the key check is discarded.
         /// </summary>
         private void OnValidateUserKeyCompleted(object state) {
-            if ((this.validateUserKeyCompleted != null)) {
+            if ((this.bao != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.validateUserKeyCompleted(this, new ValidateUserKeyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.bao(this, new ValidateUserKeyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -501,9 +501,9 @@ namespace questnotesWebSite.ServiceReference1
         /// login shows up as e.Error, not as an exception.
         /// </summary>
         private void OnLoginCompleted(object state) {
-            if ((this.loginCompleted != null)) {
+            if ((this.bap != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.loginCompleted(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.bap(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -540,9 +540,9 @@ namespace questnotesWebSite.ServiceReference1
         /// client call started this.
         /// </summary>
         private void OnUpdateBoardDataReceived(object state) {
-            if ((this.UpdateBoardDataReceived != null)) {
+            if ((this.baq != null)) {
                 object[] results = ((object[])(state));
-                this.UpdateBoardDataReceived(this, new UpdateBoardDataReceivedEventArgs(results, null, false, null));
+                this.baq(this, new UpdateBoardDataReceivedEventArgs(results, null, false, null));
             }
         }
         
@@ -551,58 +551,58 @@ namespace questnotesWebSite.ServiceReference1
         /// and the notification is dropped if nobody subscribes.
         /// </summary>
         private void OnShowBoardCharacterReceived(object state) {
-            if ((this.ShowBoardCharacterReceived != null)) {
+            if ((this.bar != null)) {
                 object[] results = ((object[])(state));
-                this.ShowBoardCharacterReceived(this, new ShowBoardCharacterReceivedEventArgs(results, null, false, null));
+                this.bar(this, new ShowBoardCharacterReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDeleteBoardCharacterReceived(object state) {
-            if ((this.DeleteBoardCharacterReceived != null)) {
+            if ((this.bas != null)) {
                 object[] results = ((object[])(state));
-                this.DeleteBoardCharacterReceived(this, new DeleteBoardCharacterReceivedEventArgs(results, null, false, null));
+                this.bas(this, new DeleteBoardCharacterReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCharacterChangedBoardObjectReceived(object state) {
-            if ((this.CharacterChangedBoardObjectReceived != null)) {
+            if ((this.bat != null)) {
                 object[] results = ((object[])(state));
-                this.CharacterChangedBoardObjectReceived(this, new CharacterChangedBoardObjectReceivedEventArgs(results, null, false, null));
+                this.bat(this, new CharacterChangedBoardObjectReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnPickItemReceived(object state) {
-            if ((this.PickItemReceived != null)) {
+            if ((this.bau != null)) {
                 object[] results = ((object[])(state));
-                this.PickItemReceived(this, new PickItemReceivedEventArgs(results, null, false, null));
+                this.bau(this, new PickItemReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnAcceptInviteReceived(object state) {
-            if ((this.AcceptInviteReceived != null)) {
+            if ((this.bav != null)) {
                 object[] results = ((object[])(state));
-                this.AcceptInviteReceived(this, new AcceptInviteReceivedEventArgs(results, null, false, null));
+                this.bav(this, new AcceptInviteReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnLeavePartyReceived(object state) {
-            if ((this.LeavePartyReceived != null)) {
+            if ((this.baw != null)) {
                 object[] results = ((object[])(state));
-                this.LeavePartyReceived(this, new LeavePartyReceivedEventArgs(results, null, false, null));
+                this.baw(this, new LeavePartyReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnInviteReceived(object state) {
-            if ((this.InviteReceived != null)) {
+            if ((this.bax != null)) {
                 object[] results = ((object[])(state));
-                this.InviteReceived(this, new InviteReceivedEventArgs(results, null, false, null));
+                this.bax(this, new InviteReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCancelReceived(object state) {
-            if ((this.CancelReceived != null)) {
+            if ((this.bay != null)) {
                 object[] results = ((object[])(state));
-                this.CancelReceived(this, new CancelReceivedEventArgs(results, null, false, null));
+                this.bay(this, new CancelReceivedEventArgs(results, null, false, null));
             }
         }
         
@@ -610,79 +610,79 @@ namespace questnotesWebSite.ServiceReference1
         /// Trade orders pushed while no handler is attached are lost. Nothing here queues them.
         /// </summary>
         private void OnTradeOrderReceived(object state) {
-            if ((this.TradeOrderReceived != null)) {
+            if ((this.baz != null)) {
                 object[] results = ((object[])(state));
-                this.TradeOrderReceived(this, new TradeOrderReceivedEventArgs(results, null, false, null));
+                this.baz(this, new TradeOrderReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDemandEventPositionReceived(object state) {
-            if ((this.DemandEventPositionReceived != null)) {
+            if ((this.bba != null)) {
                 object[] results = ((object[])(state));
-                this.DemandEventPositionReceived(this, new DemandEventPositionReceivedEventArgs(results, null, false, null));
+                this.bba(this, new DemandEventPositionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDemandReactionReceived(object state) {
-            if ((this.DemandReactionReceived != null)) {
+            if ((this.bbb != null)) {
                 object[] results = ((object[])(state));
-                this.DemandReactionReceived(this, new DemandReactionReceivedEventArgs(results, null, false, null));
+                this.bbb(this, new DemandReactionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnQuestStateChangedReceived(object state) {
-            if ((this.QuestStateChangedReceived != null)) {
+            if ((this.bbc != null)) {
                 object[] results = ((object[])(state));
-                this.QuestStateChangedReceived(this, new QuestStateChangedReceivedEventArgs(results, null, false, null));
+                this.bbc(this, new QuestStateChangedReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnResultNotifyReceived(object state) {
-            if ((this.ResultNotifyReceived != null)) {
+            if ((this.bbd != null)) {
                 object[] results = ((object[])(state));
-                this.ResultNotifyReceived(this, new ResultNotifyReceivedEventArgs(results, null, false, null));
+                this.bbd(this, new ResultNotifyReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnLoadEventPositionReceived(object state) {
-            if ((this.LoadEventPositionReceived != null)) {
+            if ((this.bbe != null)) {
                 object[] results = ((object[])(state));
-                this.LoadEventPositionReceived(this, new LoadEventPositionReceivedEventArgs(results, null, false, null));
+                this.bbe(this, new LoadEventPositionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnNotifyCharacterActionReceived(object state) {
-            if ((this.NotifyCharacterActionReceived != null)) {
+            if ((this.bbf != null)) {
                 object[] results = ((object[])(state));
-                this.NotifyCharacterActionReceived(this, new NotifyCharacterActionReceivedEventArgs(results, null, false, null));
+                this.bbf(this, new NotifyCharacterActionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnChangeRoomStatusReceived(object state) {
-            if ((this.ChangeRoomStatusReceived != null)) {
+            if ((this.bbg != null)) {
                 object[] results = ((object[])(state));
-                this.ChangeRoomStatusReceived(this, new ChangeRoomStatusReceivedEventArgs(results, null, false, null));
+                this.bbg(this, new ChangeRoomStatusReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnJoinRoomReceived(object state) {
-            if ((this.JoinRoomReceived != null)) {
+            if ((this.bbh != null)) {
                 object[] results = ((object[])(state));
-                this.JoinRoomReceived(this, new JoinRoomReceivedEventArgs(results, null, false, null));
+                this.bbh(this, new JoinRoomReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDestroyRoomReceived(object state) {
-            if ((this.DestroyRoomReceived != null)) {
+            if ((this.bbi != null)) {
                 object[] results = ((object[])(state));
-                this.DestroyRoomReceived(this, new DestroyRoomReceivedEventArgs(results, null, false, null));
+                this.bbi(this, new DestroyRoomReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCreatedRoomReceived(object state) {
-            if ((this.CreatedRoomReceived != null)) {
+            if ((this.bbj != null)) {
                 object[] results = ((object[])(state));
-                this.CreatedRoomReceived(this, new CreatedRoomReceivedEventArgs(results, null, false, null));
+                this.bbj(this, new CreatedRoomReceivedEventArgs(results, null, false, null));
             }
         }
         

@@ -41,11 +41,11 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         private void OnRegisterCharacterCompleted(object state) {
             // With no subscriber the outcome, including any error, is dropped without notice.
-            if ((this.RegisterCharacterCompleted != null)) {
+            if ((this.awk != null)) {
                 // The state posted by InvokeAsync is always this nested ClientBase type; the cast
                 // relies on that.
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awk(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -121,9 +121,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Nothing is raised when no handler is attached, so a failed delete goes unnoticed.
         /// </summary>
         private void OnDeleteCharacterCompleted(object state) {
-            if ((this.DeleteCharacterCompleted != null)) {
+            if ((this.awl != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awl(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -186,9 +186,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// the service returned.
         /// </summary>
         private void OnRegisterItemCompleted(object state) {
-            if ((this.RegisterItemCompleted != null)) {
+            if ((this.awm != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterItemCompleted(this, new RegisterItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.awm(this, new RegisterItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -250,9 +250,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// result is discarded.
         /// </summary>
         private void OnRegisterItemSeriesCompleted(object state) {
-            if ((this.RegisterItemSeriesCompleted != null)) {
+            if ((this.awn != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterItemSeriesCompleted(this, new RegisterItemSeriesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.awn(this, new RegisterItemSeriesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -308,9 +308,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Carries the results on; skipped entirely when no handler is attached.
         /// </summary>
         private void OnRegisterSkillCompleted(object state) {
-            if ((this.RegisterSkillCompleted != null)) {
+            if ((this.awo != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterSkillCompleted(this, new RegisterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.awo(this, new RegisterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -371,9 +371,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// error.
         /// </summary>
         private void OnRegisterNPCCompleted(object state) {
-            if ((this.RegisterNPCCompleted != null)) {
+            if ((this.awp != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterNPCCompleted(this, new RegisterNPCCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.awp(this, new RegisterNPCCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -432,9 +432,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteSkillCompleted(object state) {
-            if ((this.DeleteSkillCompleted != null)) {
+            if ((this.awq != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -486,9 +486,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteNPCCompleted(object state) {
-            if ((this.DeleteNPCCompleted != null)) {
+            if ((this.awr != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteNPCCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awr(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -537,9 +537,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteItemCompleted(object state) {
-            if ((this.DeleteItemCompleted != null)) {
+            if ((this.aws != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteItemCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.aws(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -588,9 +588,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteItemSeriesCompleted(object state) {
-            if ((this.DeleteItemSeriesCompleted != null)) {
+            if ((this.awt != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteItemSeriesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awt(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -648,9 +648,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a handler, a failed state change goes unreported.
         /// </summary>
         private void OnCharacterQuestStateChangeCompleted(object state) {
-            if ((this.CharacterQuestStateChangeCompleted != null)) {
+            if ((this.awu != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterQuestStateChangeCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.awu(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

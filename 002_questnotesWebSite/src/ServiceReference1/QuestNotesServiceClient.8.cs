@@ -1,8 +1,6 @@
 namespace questnotesWebSite.ServiceReference1 {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class QuestNotesServiceClient : System.ServiceModel.DuplexClientBase<IQuestNotesService>, IQuestNotesService {
 
         #region SetGlobalVariable 非同期対応
@@ -59,10 +57,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardDataUpdateCompleted(object state)
         {
-            if ((this.BoardDataUpdateCompleted != null))
+            if ((this.axf != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.BoardDataUpdateCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axf(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardDataUpdateAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string value, global::questnotesWebSite.ServiceReference1.BoardDataType dataType)
@@ -115,10 +113,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardDeleteCharacterCompleted(object state)
         {
-            if ((this.BoardDeleteCharacterCompleted != null))
+            if ((this.axg != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.BoardDeleteCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axg(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardDeleteCharacterAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string objectId)
@@ -171,10 +169,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardCreateCharacterCompleted(object state)
         {
-            if ((this.BoardCreateCharacterCompleted != null))
+            if ((this.axh != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.BoardCreateCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axh(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardCreateCharacterAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, global::questnotesWebSite.ServiceReference1.Character character, global::questnotesWebSite.ServiceReference1.BoardObject boardObject)
@@ -232,10 +230,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardCreateCharacterByBaseCharacterIdCompleted(object state)
         {
-            if ((this.BoardCreateCharacterByBaseCharacterIdCompleted != null))
+            if ((this.axi != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.BoardCreateCharacterByBaseCharacterIdCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axi(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardCreateCharacterByBaseCharacterIdAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string baseCharacterDataId, global::questnotesWebSite.ServiceReference1.BoardObject boardObject, string privateId, int locationX, int locationY, bool isBoss)
@@ -292,10 +290,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnGetRoundDataCompleted(object state)
         {
-            if ((this.GetRoundDataCompleted != null))
+            if ((this.axj != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetRoundDataCompleted(this, new GetRoundDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axj(this, new GetRoundDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         public void GetRoundDataAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token)
@@ -347,10 +345,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnUploadScenarioResrouceCompleted(object state)
         {
-            if ((this.UploadScenarioResrouceCompleted != null))
+            if ((this.axk != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UploadScenarioResrouceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axk(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void UploadScenarioResrouceAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string scenarioId, int size)
@@ -404,10 +402,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnDeleteScenarioResrouceCompleted(object state)
         {
-            if ((this.DeleteScenarioResrouceCompleted != null))
+            if ((this.axl != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteScenarioResrouceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axl(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void DeleteScenarioResrouceAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string scenarioId, int size)
@@ -460,10 +458,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnUpdateScenarioCompleted(object state)
         {
-            if ((this.UpdateScenarioCompleted != null))
+            if ((this.axm != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axm(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void UpdateScenarioAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, global::questnotesWebSite.ServiceReference1.Scenario scenario)
@@ -517,10 +515,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnCreateScenarioCompleted(object state)
         {
-            if ((this.CreateScenarioCompleted != null))
+            if ((this.axn != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateScenarioCompleted(this, new CreateScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axn(this, new CreateScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         public void CreateScenarioAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string name, string description)
@@ -574,10 +572,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnDeleteUserCompleted(object state)
         {
-            if ((this.DeleteUserCompleted != null))
+            if ((this.axo != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axo(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void DeleteUserAsync(string id, string password, bool isCloseScenario)

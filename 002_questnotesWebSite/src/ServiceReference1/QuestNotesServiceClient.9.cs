@@ -83,11 +83,11 @@ namespace questnotesWebSite.ServiceReference1 {
             // With no subscriber, the completion is dropped, and so is any error captured in
             // e.Error. Nothing throws in that case, so callers that need to see failures must
             // subscribe before they call UpdateUserAsync.
-            if ((this.UpdateUserCompleted != null)) {
+            if ((this.axp != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // The cancelled flag and the userState given to the call pass through unchanged,
                 // so handlers can match a completion to the call that started it.
-                this.UpdateUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axp(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -153,9 +153,9 @@ namespace questnotesWebSite.ServiceReference1 {
 
         private void OnDeleteScenarioCompleted(object state) {
             // Without a DeleteScenarioCompleted subscriber, a failed delete goes unreported.
-            if ((this.DeleteScenarioCompleted != null)) {
+            if ((this.axq != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnChangeVisibleDataCompleted(object state) {
-            if ((this.ChangeVisibleDataCompleted != null)) {
+            if ((this.axr != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ChangeVisibleDataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axr(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -266,9 +266,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnRegisterUserCompleted(object state) {
-            if ((this.RegisterUserCompleted != null)) {
+            if ((this.axs != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RegisterUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axs(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -324,9 +324,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterInviteCompleted(object state) {
-            if ((this.CharacterInviteCompleted != null)) {
+            if ((this.axt != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterInviteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axt(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -389,9 +389,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterCheckCompleted(object state) {
-            if ((this.CharacterCheckCompleted != null)) {
+            if ((this.axu != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterCheckCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axu(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -449,9 +449,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterDropCheckCompleted(object state) {
-            if ((this.CharacterDropCheckCompleted != null)) {
+            if ((this.axv != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CharacterDropCheckCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axv(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -504,11 +504,11 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnGetBoardCharacterListCompleted(object state) {
-            if ((this.GetBoardCharacterListCompleted != null)) {
+            if ((this.axw != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // Unlike the void operations, this one builds its own args type so that the result
                 // array travels with the error, cancelled and user-state values.
-                this.GetBoardCharacterListCompleted(this, new GetBoardCharacterListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.axw(this, new GetBoardCharacterListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -563,9 +563,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnGoNextRoundCompleted(object state) {
-            if ((this.GoNextRoundCompleted != null)) {
+            if ((this.axx != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GoNextRoundCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.axx(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

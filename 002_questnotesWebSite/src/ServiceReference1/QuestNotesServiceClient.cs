@@ -677,125 +677,85 @@ namespace questnotesWebSite.ServiceReference1 {
 
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RegisterCharacterCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awk;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteCharacterCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awl;
         
-        /// <remarks/>
-        public event System.EventHandler<RegisterItemCompletedEventArgs> RegisterItemCompleted;
+        private System.EventHandler<RegisterItemCompletedEventArgs> awm;
         
-        /// <remarks/>
-        public event System.EventHandler<RegisterItemSeriesCompletedEventArgs> RegisterItemSeriesCompleted;
+        private System.EventHandler<RegisterItemSeriesCompletedEventArgs> awn;
         
-        /// <remarks/>
-        public event System.EventHandler<RegisterSkillCompletedEventArgs> RegisterSkillCompleted;
+        private System.EventHandler<RegisterSkillCompletedEventArgs> awo;
         
-        /// <remarks/>
-        public event System.EventHandler<RegisterNPCCompletedEventArgs> RegisterNPCCompleted;
+        private System.EventHandler<RegisterNPCCompletedEventArgs> awp;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteSkillCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awq;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteNPCCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awr;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteItemCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> aws;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteItemSeriesCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awt;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterQuestStateChangeCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awu;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterGetSkillCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awv;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterDeleteSkillCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> aww;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterSkillLevelUpCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awx;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterGetMoneyCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awy;
         
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterVariableCompletedEventArgs> GetCharacterVariableCompleted;
+        private System.EventHandler<GetCharacterVariableCompletedEventArgs> awz;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SetCharacterVariableCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axa;
         
-        /// <remarks/>
-        public event System.EventHandler<GetGlobalVariableCompletedEventArgs> GetGlobalVariableCompleted;
+        private System.EventHandler<GetGlobalVariableCompletedEventArgs> axb;
         
-        /// <remarks/>
-        public event System.EventHandler<SetBoardVariableCompletedEventArgs> SetBoardVariableCompleted;
+        private System.EventHandler<SetBoardVariableCompletedEventArgs> axc;
         
-        /// <remarks/>
-        public event System.EventHandler<GetBoardVariableCompletedEventArgs> GetBoardVariableCompleted;
+        private System.EventHandler<GetBoardVariableCompletedEventArgs> axd;
         
-        /// <remarks/>
-        public event System.EventHandler<SetGlobalVariableCompletedEventArgs> SetGlobalVariableCompleted;
+        private System.EventHandler<SetGlobalVariableCompletedEventArgs> axe;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardDataUpdateCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axf;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardDeleteCharacterCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axg;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardCreateCharacterCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axh;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardCreateCharacterByBaseCharacterIdCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axi;
 
-        /// <remarks/>
-        public event System.EventHandler<GetRoundDataCompletedEventArgs> GetRoundDataCompleted;
+        private System.EventHandler<GetRoundDataCompletedEventArgs> axj;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UploadScenarioResrouceCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axk;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioResrouceCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axl;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateScenarioCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axm;
 
-        /// <remarks/>
-        public event System.EventHandler<CreateScenarioCompletedEventArgs> CreateScenarioCompleted;
+        private System.EventHandler<CreateScenarioCompletedEventArgs> axn;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteUserCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axo;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateUserCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axp;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axq;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ChangeVisibleDataCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axr;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RegisterUserCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axs;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterInviteCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axt;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterCheckCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axu;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterDropCheckCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axv;
         
-        /// <remarks/>
-        public event System.EventHandler<GetBoardCharacterListCompletedEventArgs> GetBoardCharacterListCompleted;
+        private System.EventHandler<GetBoardCharacterListCompletedEventArgs> axw;
         
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> GoNextRoundCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axx;
         
         /// <remarks/>
         public event System.EventHandler<GoNextRoundStepCompletedEventArgs> GoNextRoundStepCompleted;
@@ -860,212 +820,53 @@ namespace questnotesWebSite.ServiceReference1 {
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogoutCompleted;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SendMessageCompleted;
+        private System.EventHandler<GetPartyCompletedEventArgs> bam;
 
-        /// <remarks/>
-        public event System.EventHandler<CreateFavoriteCompletedEventArgs> CreateFavoriteCompleted;
+        private System.EventHandler<ValidateUserCompletedEventArgs> ban;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteFavoriteCompleted;
+        private System.EventHandler<ValidateUserKeyCompletedEventArgs> bao;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterKickCompleted;
+        private System.EventHandler<LoginCompletedEventArgs> bap;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterDealShopCompleted;
+        private System.EventHandler<UpdateBoardDataReceivedEventArgs> baq;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> AddScenarioTagCompleted;
+        private System.EventHandler<ShowBoardCharacterReceivedEventArgs> bar;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioTagCompleted;
+        private System.EventHandler<DeleteBoardCharacterReceivedEventArgs> bas;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteFriendCompleted;
+        private System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> bat;
 
-        /// <remarks/>
-        public event System.EventHandler<AddBlockDataCompletedEventArgs> AddBlockDataCompleted;
+        private System.EventHandler<PickItemReceivedEventArgs> bau;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RemoveBlockDataCompleted;
+        private System.EventHandler<AcceptInviteReceivedEventArgs> bav;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SayDiceCompleted;
+        private System.EventHandler<LeavePartyReceivedEventArgs> baw;
 
-        /// <remarks/>
-        public event System.EventHandler<CreateRoomCompletedEventArgs> CreateRoomCompleted;
+        private System.EventHandler<InviteReceivedEventArgs> bax;
 
-        /// <remarks/>
-        public event System.EventHandler<CharacterJoinRoomCompletedEventArgs> CharacterJoinRoomCompleted;
+        private System.EventHandler<CancelReceivedEventArgs> bay;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterLeaveRoomCompleted;
+        private System.EventHandler<TradeOrderReceivedEventArgs> baz;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterChangeRoomStatusCompleted;
+        private System.EventHandler<DemandEventPositionReceivedEventArgs> bba;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterActionCompleted;
+        private System.EventHandler<DemandReactionReceivedEventArgs> bbb;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterSetHomePointCompleted;
+        private System.EventHandler<QuestStateChangedReceivedEventArgs> bbc;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterReturnHomePointCompleted;
+        private System.EventHandler<ResultNotifyReceivedEventArgs> bbd;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterReturnQuestEnterBoardCompleted;
+        private System.EventHandler<LoadEventPositionReceivedEventArgs> bbe;
 
-        /// <remarks/>
-        public event System.EventHandler<CharacterJoinCompletedEventArgs> CharacterJoinCompleted;
+        private System.EventHandler<NotifyCharacterActionReceivedEventArgs> bbf;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterMoveCompleted;
+        private System.EventHandler<ChangeRoomStatusReceivedEventArgs> bbg;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ReviewScenarioCompleted;
+        private System.EventHandler<JoinRoomReceivedEventArgs> bbh;
 
-        /// <remarks/>
-        public event System.EventHandler<CharacterCreatePartyCompletedEventArgs> CharacterCreatePartyCompleted;
+        private System.EventHandler<DestroyRoomReceivedEventArgs> bbi;
 
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterLeavePartyCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetUserCompletedEventArgs> GetUserCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterCompletedEventArgs> GetCharacterCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterBaseCompletedEventArgs> GetCharacterBaseCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetPlayerCharacterCompletedEventArgs> GetPlayerCharacterCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterFromNameCompletedEventArgs> GetCharacterFromNameCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterWithFlagCompletedEventArgs> GetCharacterWithFlagCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> GetCharactersFromCreatorCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetUserIdFromNameCompletedEventArgs> GetUserIdFromNameCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> GetScenarioFromUserIdCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetScenarioCompletedEventArgs> GetScenarioCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetSkillCompletedEventArgs> GetSkillCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetSkillsCompletedEventArgs> GetSkillsCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterSkillCompletedEventArgs> GetCharacterSkillCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterSkillsCompletedEventArgs> GetCharacterSkillsCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetItemsFromCreatorCompletedEventArgs> GetItemsFromCreatorCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> GetSkillsFromCreatorCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetItemCompletedEventArgs> GetItemCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterItemCompletedEventArgs> GetCharacterItemCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetCharacterItemsCompletedEventArgs> GetCharacterItemsCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetItemsCompletedEventArgs> GetItemsCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetRoomCharacterCompletedEventArgs> GetRoomCharacterCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<GetPartyCompletedEventArgs> GetPartyCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<ValidateUserCompletedEventArgs> ValidateUserCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<ValidateUserKeyCompletedEventArgs> ValidateUserKeyCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<LoginCompletedEventArgs> LoginCompleted;
-
-        /// <remarks/>
-        public event System.EventHandler<UpdateBoardDataReceivedEventArgs> UpdateBoardDataReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<ShowBoardCharacterReceivedEventArgs> ShowBoardCharacterReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<DeleteBoardCharacterReceivedEventArgs> DeleteBoardCharacterReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> CharacterChangedBoardObjectReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<PickItemReceivedEventArgs> PickItemReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<AcceptInviteReceivedEventArgs> AcceptInviteReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<LeavePartyReceivedEventArgs> LeavePartyReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<InviteReceivedEventArgs> InviteReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<CancelReceivedEventArgs> CancelReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<TradeOrderReceivedEventArgs> TradeOrderReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<DemandEventPositionReceivedEventArgs> DemandEventPositionReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<DemandReactionReceivedEventArgs> DemandReactionReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<QuestStateChangedReceivedEventArgs> QuestStateChangedReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<ResultNotifyReceivedEventArgs> ResultNotifyReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<LoadEventPositionReceivedEventArgs> LoadEventPositionReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<NotifyCharacterActionReceivedEventArgs> NotifyCharacterActionReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<ChangeRoomStatusReceivedEventArgs> ChangeRoomStatusReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<JoinRoomReceivedEventArgs> JoinRoomReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<DestroyRoomReceivedEventArgs> DestroyRoomReceived;
-
-        /// <remarks/>
-        public event System.EventHandler<CreatedRoomReceivedEventArgs> CreatedRoomReceived;
+        private System.EventHandler<CreatedRoomReceivedEventArgs> bbj;
 
         /// <remarks/>
         public event System.EventHandler<InvokeEventDataReceivedEventArgs> InvokeEventDataReceived;
