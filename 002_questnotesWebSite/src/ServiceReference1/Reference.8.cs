@@ -561,11 +561,43 @@ namespace questnotesWebSite.ServiceReference1 {
     [System.Runtime.Serialization.DataContractAttribute(Name="Condition", Namespace="http://schemas.datacontract.org/2004/07/QuestNotesServiceLibrary", IsReference=true)]
     public partial class Condition : EntityObject {
         
+        private System.Collections.Generic.List<EffectData> EffectListField;
+        
+        private System.Nullable<int> ExpirationField;
+        
         private string IdField;
         
         private string NameField;
         
         private string ThumbnailField;
+        
+        private string TypeField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<EffectData> EffectList {
+            get {
+                return this.EffectListField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.EffectListField, value) != true)) {
+                    this.EffectListField = value;
+                    this.RaisePropertyChanged("EffectList");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> Expiration {
+            get {
+                return this.ExpirationField;
+            }
+            set {
+                if ((this.ExpirationField.Equals(value) != true)) {
+                    this.ExpirationField = value;
+                    this.RaisePropertyChanged("Expiration");
+                }
+            }
+        }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
@@ -602,6 +634,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 if ((object.ReferenceEquals(this.ThumbnailField, value) != true)) {
                     this.ThumbnailField = value;
                     this.RaisePropertyChanged("Thumbnail");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Type {
+            get {
+                return this.TypeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TypeField, value) != true)) {
+                    this.TypeField = value;
+                    this.RaisePropertyChanged("Type");
                 }
             }
         }
