@@ -56,6 +56,19 @@ namespace questnotesWebSite.Window
             numericUpDownMoney.Maximum = UserDataManager.UsingCharacter.PlayerCharacter.Money;
         }
 
+        void TradeChildWindow_Closed(object sender, EventArgs e)
+        {
+            WindowManager.Windows.Remove(this);
+            // 自分から閉じた場合は、成立していなければ相手にキャンセルを通知する
+            if (!IsCancelByTarget && DialogResult != true)
+            {
+                AsyncUtility.InvokeByWorker(() =>
+                {
+                    UserDataManager.QuestNotesClient.CharacterCancelInviteAsync(UserDataManager.UserToken, TargetId, ServiceReference1.InviteType.Trade);
+                }, false);
+            }
+        }
+
         void TradeChildWindow_Loaded(object sender, RoutedEventArgs e)
         {
             TutorialUtility.ShowTutorial("Trade");
