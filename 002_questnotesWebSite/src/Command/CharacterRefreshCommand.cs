@@ -1,10 +1,10 @@
 using System;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Command.VariableSetter;
+using questnotesWebSite.Data;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
 using System.Threading.Tasks;
-using QuestNotesCommon.Collections;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Message;
 using questnotesWebSite.Manager;

@@ -1,13 +1,13 @@
 using System;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Command.VariableSetter;
+using questnotesWebSite.Data;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using QuestNotesCommon.Collections;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Attribute;
 

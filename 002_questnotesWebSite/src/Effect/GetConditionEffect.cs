@@ -8,7 +8,6 @@ using questnotesWebSite.Interface;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Message;
-using QuestNotesCommon.Transfer;
 using System.Windows;
 using questnotesWebSite.Controls;
 namespace questnotesWebSite.Effect
@@ -47,7 +46,7 @@ namespace questnotesWebSite.Effect
         /// With isContinue the sentence ends in a connective so that a following effect can
         /// continue it. Without a Condition the text is empty.
         /// </summary>
-        public override string ToString(IEnumerable<ServiceReference1.SupportEffect> support = null, bool isContinue = false)
+        public override string ToString(IEnumerable<SupportEffect> support = null, bool isContinue = false)
         {
             if (Condition != null)
             {
@@ -140,7 +139,7 @@ namespace questnotesWebSite.Effect
             return "状態を解除した場合、";
         }
 
-        public override string ToString(IEnumerable<ServiceReference1.SupportEffect> support = null, bool isContinue = false)
+        public override string ToString(IEnumerable<SupportEffect> support = null, bool isContinue = false)
         {
             string beforeText = "する。";
             if (isContinue)
