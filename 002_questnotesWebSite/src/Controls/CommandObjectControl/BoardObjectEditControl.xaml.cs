@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace questnotesWebSite.Controls.CommandControl
+namespace questnotesWebSite.Controls.CommandObjectControl
 {
     public partial class BoardObjectEditControl : UserControl
     {
