@@ -33,4 +33,20 @@ namespace questnotesWebSite.Controls {
             this.CharacterControl.SetData( this.Character );
         }
     }
+    /// <summary>
+    /// 操作するキャラクターを表示するコントロール
+    /// </summary>
+    public partial class SelectCharacterControl : UserControl {
+        public SelectCharacterControl() {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// キャラクターを表示します。null は空きスロットです。
+        /// </summary>
+        public void SetData( Character character ) {
+            this.DataContext = character;
+            this.textBlockName.Text = character == null ? "（空き）" : character.Name;
+        }
+    }
 }
