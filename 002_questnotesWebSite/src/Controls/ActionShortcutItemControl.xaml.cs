@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using QuestNotesCommon.Message;
-using QuestNotesCommon.SharedData;
 
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Extend;

@@ -12,7 +12,6 @@ using NotifyCharacter = questnotesWebSite.ServiceReference1.Character;
 using System.Windows.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Manager;
-using questnotesWebSite.Network;
 
 namespace questnotesWebSite.Controls
 {

@@ -5,7 +5,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using QuestNotesCommon.Enums;
-using QuestNotesCommon.Communication.Shared;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using System.ComponentModel;

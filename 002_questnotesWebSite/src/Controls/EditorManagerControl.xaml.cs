@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using questnotesWebSite.Notification;
 using questnotesWebSite.Attribute;
 using System.Linq;
-using questnotesWebSite.Data.FreeNote;
 
 namespace questnotesWebSite.Controls
 {

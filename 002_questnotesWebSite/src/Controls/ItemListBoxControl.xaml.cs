@@ -9,8 +9,6 @@ using System.Windows.Media.Animation;
 using Microsoft.Windows; 
 
 using questnotesWebSite.Extend;
-using questnotesWebSite.Extension;
-using QuestNotesCommon.Utils;
 using System.Windows.Browser;
 using questnotesWebSite.Window;
 using questnotesWebSite.ServiceReference1;

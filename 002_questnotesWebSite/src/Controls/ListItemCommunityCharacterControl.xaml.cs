@@ -8,7 +8,6 @@ using System.Windows.Media.Animation;
 using questnotesWebSite.Menu;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
-using QuestNotesCommon.Objects;
 using questnotesWebSite.ServiceReference1;
 
 namespace questnotesWebSite.Controls

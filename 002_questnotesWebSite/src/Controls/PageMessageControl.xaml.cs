@@ -8,7 +8,6 @@ using System.Windows.Input;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Extend;
 using questnotesWebSite.Interface;
-using questnotesWebSite.Logger;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Command;
 using questnotesWebSite.Utility;

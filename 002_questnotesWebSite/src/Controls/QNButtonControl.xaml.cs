@@ -9,7 +9,6 @@ using System.Windows.Resources;
 using System.Windows.Interactivity;
 using questnotesWebSite;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.Win2D;
 using questnotesWebSite.Utility;
 using AudioPlayer;
 

@@ -17,7 +17,6 @@ using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Data;
-using questnotesWebSite.ApplicationItem;
 
 namespace questnotesWebSite.Controls
 {

@@ -7,7 +7,6 @@ using Microsoft.Expression.Interactivity.Layout;
 using questnotesWebSite.Data;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
-using questnotesWebSite.Controls.Parts;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
 

@@ -2,10 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using questnotesWebSite.Enums;
-using questnotesWebSite.Command.Condition;
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Object;
-using questnotesWebSite.Collection;
 
 namespace questnotesWebSite.Controls.CommandControl
 {

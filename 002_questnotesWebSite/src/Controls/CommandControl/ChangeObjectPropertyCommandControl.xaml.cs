@@ -7,8 +7,6 @@ using questnotesWebSite.Utility;
 using questnotesWebSite.Extend;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Data;
-using questnotesWebSite.Interface.Command;
-using QuestNotesCommon.Data;
 using questnotesWebSite.Controls.CommandObjectControl;
 
 namespace questnotesWebSite.Controls.CommandControl

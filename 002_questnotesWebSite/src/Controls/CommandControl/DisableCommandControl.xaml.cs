@@ -2,12 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using QuestNotesCommon.Util;
 
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Enums;
 using questnotesWebSite.Command;
-using questnotesWebSite.Controls.LayerControl;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Extend;
 using questnotesWebSite.Utility;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using QuestNotesCommon.Objects;
 using questnotesWebSite.Command;
 using QuestNotesCommon.Message;
 using questnotesWebSite.Utility;

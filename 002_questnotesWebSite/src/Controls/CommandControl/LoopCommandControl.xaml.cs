@@ -15,8 +15,6 @@ using QuestNotesCommon.Variable;
 using questnotesWebSite.Manager;
 using QuestNotesCommon.Message;
 using questnotesWebSite.Controls.Master;
-using questnotesWebSite.Controls.CommmonControl;
-using QuestNotesCommon.Command;
 using MyControls.Controls;
 using questnotesWebSite.Controls.CommandControl.VariableSetter;
 using questnotesWebSite.Command;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using QuestNotesCommon.Script.Command;
 using questnotesWebSite.Command;
 using questnotesWebSite.Utility;
 

@@ -1,7 +1,5 @@
 namespace questnotesWebSite.Controls.Effect
 {
-    using QuestNotesCommon.Extend;
-    using QuestNotesCommon.Resources;
     using questnotesWebSite;
     using questnotesWebSite.Command;
     using questnotesWebSite.Data.AI;

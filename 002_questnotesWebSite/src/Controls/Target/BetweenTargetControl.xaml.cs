@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using QuestNotesCommon.Utility;
-using questnotesWebSite.Data.Game;
 using questnotesWebSite.Data.Trigger;
 
 namespace questnotesWebSite.Controls.Target

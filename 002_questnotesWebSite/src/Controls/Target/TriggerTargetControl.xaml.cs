@@ -1,5 +1,4 @@
 using QuestNotesCommon.Attribute;
-using QuestNotesCommon.Data;
 using questnotesWebSite.Controls.Trigger;
 using questnotesWebSite.Data;
 using questnotesWebSite.Data.Target;

@@ -6,7 +6,6 @@ using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Data;
 using QuestNotesCommon.Variable;
 using questnotesWebSite.Command;
-using questnotesWebSite.Adapter;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Attribute;
 

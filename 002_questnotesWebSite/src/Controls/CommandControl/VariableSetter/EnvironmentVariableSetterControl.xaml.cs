@@ -1,14 +1,11 @@
 namespace questnotesWebSite.Controls.CommandControl.VariableSetter
 {
     using QuestNotesCommon.Attribute;
-    using QuestNotesCommon.Command.Local.Socket;
     using QuestNotesCommon.Model;
-    using QuestNotesCommon.Service;
     using QuestNotesCommon.Utility;
     using QuestNotesCommon.Variable;
     using questnotesWebSite;
     using questnotesWebSite.Command;
-    using questnotesWebSite.Data.TimingClass;
     using questnotesWebSite.Manager;
     using questnotesWebSite.Utility;
     using System.Windows;
