@@ -10,7 +10,6 @@ using System.Windows.Shapes;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Command;
 using questnotesWebSite.Manager;
-using SL_MessageWindow;
 using questnotesWebSite.Window;
 using System.Xml.Linq;
 using questnotesWebSite.ServiceReference1;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Microsoft.Expression.Interactivity.Layout;
 
 using questnotesWebSite.Data;
 using questnotesWebSite.Manager;

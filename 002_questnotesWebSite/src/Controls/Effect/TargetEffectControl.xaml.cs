@@ -11,7 +11,6 @@ namespace questnotesWebSite.Controls.Effect
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Graphics;
     using System.Windows.Interactivity;
     using System.Windows.Markup;
     using System.Windows.Media.Animation;

@@ -4,9 +4,7 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using QuestNotesCommon.Utility;
 using System.Collections.Generic;
-using questnotesWebSite.Data.Game;
 using questnotesWebSite.Data.Trigger;
-using questnotesWebSite.Data.FreeNote;
 
 namespace questnotesWebSite.Controls.Target
 {
