@@ -10,14 +10,12 @@ using System.Windows.Shapes;
 using questnotesWebSite.Controls.CommandControl;
 using questnotesWebSite.Command;
 using questnotesWebSite.Manager;
-using SL_MessageWindow;
 using questnotesWebSite.Window;
 using System.Xml.Linq;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Data;
-using questnotesWebSite.ApplicationItem;
 
 namespace questnotesWebSite.Controls
 {

@@ -2,12 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Microsoft.Expression.Interactivity.Layout;
 
 using questnotesWebSite.Data;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
-using questnotesWebSite.Controls.Parts;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
 

@@ -2,15 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using questnotesWebSite.Data.Game.Objects.Players;
 using QuestNotesCommon.Utility;
 using System.Collections.Generic;
-using questnotesWebSite.Data.FreeNote.Things;
-using questnotesWebSite.Data.FreeNote.Object;
-using questnotesWebSite.Data.FreeNote.Tactics;
-using questnotesWebSite.Data.Game;
 using questnotesWebSite.Data.Trigger;
-using questnotesWebSite.Data.FreeNote;
 
 namespace questnotesWebSite.Controls.Target
 {
