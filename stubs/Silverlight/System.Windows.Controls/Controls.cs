@@ -10,8 +10,6 @@ using System.Windows.Media;
 namespace System.Windows.Controls
 {
     public enum Orientation { Vertical, Horizontal }
-    public enum TextWrapping { Wrap = 1, NoWrap = 2 }
-    public enum TextAlignment { Center, Left, Right, Justify }
     public enum ScrollBarVisibility { Disabled, Auto, Hidden, Visible }
     public enum SelectionMode { Single, Multiple, Extended }
     public enum ClickMode { Release, Press, Hover }
@@ -87,7 +85,10 @@ namespace System.Windows.Controls
     public class ContentControl : Control
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(ContentControl), new PropertyMetadata(null, (d, e) => ((ContentControl)d).ContentChanged(e.OldValue, e.NewValue)));
-        public static readonly DependencyProperty ContentTemplateProperty = DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), null);
+        public static readonly DependencyProperty ContentTemplateProperty = DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), new PropertyMetadata(null, (d, e) => ((ContentControl)d).presenter.Show(((ContentControl)d).Content, (DataTemplate)e.NewValue)));
+
+        readonly TemplatedContent presenter;
+        public ContentControl() { presenter = new TemplatedContent(this); }
 
         public object Content { get { return GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
         public DataTemplate ContentTemplate { get { return (DataTemplate)GetValue(ContentTemplateProperty); } set { SetValue(ContentTemplateProperty, value); } }
@@ -95,14 +96,47 @@ namespace System.Windows.Controls
         void ContentChanged(object oldContent, object newContent)
         {
             RemoveChild(oldContent);
-            AddChild(newContent);
+            presenter.Show(newContent, ContentTemplate);
             OnContentChanged(oldContent, newContent);
         }
 
         protected virtual void OnContentChanged(object oldContent, object newContent) { }
 
-        internal override IEnumerable<DependencyObject> LogicalChildren { get { if (Content is DependencyObject d) yield return d; } }
+        internal override IEnumerable<DependencyObject> LogicalChildren { get { var c = presenter.Child; if (c != null) yield return c; } }
         internal override void RemoveLogicalChild(FrameworkElement child) { if (Content == child) Content = null; }
+    }
+
+    /// <summary>Shows content: an element itself, or data through its template (the template's tree gets the data as DataContext).</summary>
+    internal sealed class TemplatedContent
+    {
+        readonly FrameworkElement owner;
+        internal DependencyObject Child { get; private set; }
+        internal TemplatedContent(FrameworkElement owner) { this.owner = owner; }
+
+        internal void Show(object content, DataTemplate template)
+        {
+            if (Child != null && Child != content) owner.RemoveChild(Child);
+            Child = null;
+            if (content is UIElement u) Child = u;
+            else if (content != null && template != null)
+            {
+                var tree = template.LoadContent() as FrameworkElement;
+                if (tree != null) { tree.DataContext = content; Child = tree; }
+            }
+            if (Child != null) owner.AddChild(Child);
+        }
+    }
+
+    [ContentProperty("Content")]
+    public class ContentPresenter : FrameworkElement
+    {
+        public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(ContentPresenter), new PropertyMetadata(null, (d, e) => ((ContentPresenter)d).presenter.Show(e.NewValue, ((ContentPresenter)d).ContentTemplate)));
+        public static readonly DependencyProperty ContentTemplateProperty = DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentPresenter), new PropertyMetadata(null, (d, e) => ((ContentPresenter)d).presenter.Show(((ContentPresenter)d).Content, (DataTemplate)e.NewValue)));
+        readonly TemplatedContent presenter;
+        public ContentPresenter() { presenter = new TemplatedContent(this); }
+        public object Content { get { return GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
+        public DataTemplate ContentTemplate { get { return (DataTemplate)GetValue(ContentTemplateProperty); } set { SetValue(ContentTemplateProperty, value); } }
+        internal override IEnumerable<DependencyObject> LogicalChildren { get { var c = presenter.Child; if (c != null) yield return c; } }
     }
 
     public class UserControl : Control
@@ -228,6 +262,21 @@ namespace System.Windows.Controls
         public TextAlignment TextAlignment { get { return (TextAlignment)GetValue(TextAlignmentProperty); } set { SetValue(TextAlignmentProperty, value); } }
         public Thickness Padding { get; set; }
         public double LineHeight { get; set; }
+
+        /// <summary>Runs and line breaks; changing them sets Text to their plain text.</summary>
+        public Documents.InlineCollection Inlines
+        {
+            get
+            {
+                if (inlines == null)
+                {
+                    inlines = new Documents.InlineCollection();
+                    inlines.added = inlines.removed = i => Text = inlines.PlainText;
+                }
+                return inlines;
+            }
+        }
+        Documents.InlineCollection inlines;
     }
 
     public class TextBox : Control
@@ -323,6 +372,9 @@ namespace System.Windows.Controls
 
 namespace System.Windows
 {
+    public enum TextWrapping { Wrap = 1, NoWrap = 2 }
+    public enum TextAlignment { Center, Left, Right, Justify }
+
     public struct FontWeight
     {
         internal int weight;

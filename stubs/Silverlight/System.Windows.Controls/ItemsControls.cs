@@ -80,7 +80,7 @@ namespace System.Windows.Controls.Primitives
                 var index = newItem == null ? -1 : Items.IndexOf(newItem);
                 SelectedIndex = index;
                 SelectedValue = newItem == null || string.IsNullOrEmpty(SelectedValuePath) ? newItem : newItem.GetType().GetProperty(SelectedValuePath)?.GetValue(newItem);
-                foreach (var c in Items.OfType<ListBoxItem>()) c.IsSelected = c == newItem;
+                foreach (var p in containers) if (p.Value is ListBoxItem c) c.IsSelected = ReferenceEquals(p.Key, newItem) || (newItem != null && Equals(p.Key, newItem));
             }
             finally { syncing = false; }
             var args = new SelectionChangedEventArgs(oldItem == null ? new List<object>() : new List<object> { oldItem }, newItem == null ? new List<object>() : new List<object> { newItem }) { OriginalSource = this };
@@ -143,15 +143,74 @@ namespace System.Windows.Controls
         public ItemsControl()
         {
             Items = new ItemCollection();
+            ItemContainerGenerator = new ItemContainerGenerator(this);
             Items.CollectionChanged += (s, e) =>
             {
-                if (e.OldItems != null) foreach (var o in e.OldItems) RemoveChild(o);
-                if (e.NewItems != null) foreach (var o in e.NewItems) AddChild(o);
-                if (e.Action == NotifyCollectionChangedAction.Reset) foreach (var o in LogicalChildren.ToList()) if (o is FrameworkElement f && f.Parent == this && !Items.Contains(o)) RemoveChild(o);
+                SyncContainers();
                 OnItemsChanged();
                 OnItemsChanged(e);
             };
         }
+
+        /// <summary>Each item with its container (the item itself when it is its own container).</summary>
+        internal List<KeyValuePair<object, DependencyObject>> containers = new List<KeyValuePair<object, DependencyObject>>();
+
+        /// <summary>Keeps one container per item: new items get one, removed items lose theirs.</summary>
+        void SyncContainers()
+        {
+            var old = containers;
+            var now = new List<KeyValuePair<object, DependencyObject>>();
+            var added = new List<KeyValuePair<object, DependencyObject>>();
+            foreach (var item in Items)
+            {
+                int i = old.FindIndex(p => ReferenceEquals(p.Key, item) || (item != null && !(item is DependencyObject) && item.Equals(p.Key)));
+                if (i >= 0) { now.Add(old[i]); old.RemoveAt(i); continue; }
+                DependencyObject container;
+                if (IsItemItsOwnContainerOverride(item)) container = item as DependencyObject;
+                else container = GetContainerForItemOverride();
+                var pair = new KeyValuePair<object, DependencyObject>(item, container);
+                now.Add(pair);
+                added.Add(pair);
+            }
+            containers = now;
+            foreach (var p in old)
+            {
+                RemoveChild(p.Value);
+                if (p.Value != null && !ReferenceEquals(p.Key, p.Value)) ClearContainerForItemOverride(p.Value, p.Key);
+            }
+            foreach (var p in added)
+            {
+                if (p.Value != null && !ReferenceEquals(p.Key, p.Value)) PrepareContainerForItemOverride(p.Value, p.Key);
+                else if (p.Value != null) PrepareOwnContainer(p.Value);
+                AddChild(p.Value);
+            }
+        }
+
+        internal virtual void PrepareOwnContainer(DependencyObject element) { }
+
+        public ItemContainerGenerator ItemContainerGenerator { get; private set; }
+
+        protected virtual bool IsItemItsOwnContainerOverride(object item) { return item is UIElement; }
+        protected virtual DependencyObject GetContainerForItemOverride() { return new ContentPresenter(); }
+
+        /// <summary>The container shows the item: its content and data context are the item.</summary>
+        protected virtual void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            if (element is FrameworkElement f && !(item is UIElement)) f.DataContext = item;
+            if (element is ContentControl c)
+            {
+                if (c.ContentTemplate == null && ItemTemplate != null) c.ContentTemplate = ItemTemplate;
+                c.Content = item;
+            }
+            else if (element is ContentPresenter cp)
+            {
+                if (cp.ContentTemplate == null && ItemTemplate != null) cp.ContentTemplate = ItemTemplate;
+                cp.Content = item;
+            }
+            if (element is FrameworkElement fe && ItemContainerStyle != null && fe.Style == null) fe.Style = ItemContainerStyle;
+        }
+
+        protected virtual void ClearContainerForItemOverride(DependencyObject element, object item) { }
 
         public ItemCollection Items { get; private set; }
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
@@ -184,13 +243,35 @@ namespace System.Windows.Controls
         internal virtual void OnItemsChanged() { }
         protected virtual void OnItemsChanged(NotifyCollectionChangedEventArgs e) { }
 
-        internal override IEnumerable<DependencyObject> LogicalChildren { get { return Items.OfType<DependencyObject>().ToList(); } }
-        internal override void RemoveLogicalChild(FrameworkElement child) { if (!fromSource && ItemsSource == null) Items.Remove(child); }
+        internal override IEnumerable<DependencyObject> LogicalChildren { get { return containers.Select(p => p.Value).Where(v => v != null).ToList(); } }
+        internal override void RemoveLogicalChild(FrameworkElement child) { if (!fromSource && ItemsSource == null) Items.Remove(ItemFromContainer(child)); }
 
-        public DependencyObject ContainerFromItem(object item) { return item as DependencyObject; }
-        public object ItemFromContainer(DependencyObject container) { return container; }
+        public DependencyObject ContainerFromItem(object item)
+        {
+            foreach (var p in containers) if (ReferenceEquals(p.Key, item)) return p.Value;
+            foreach (var p in containers) if (Equals(p.Key, item)) return p.Value;
+            return null;
+        }
+
+        public object ItemFromContainer(DependencyObject container)
+        {
+            foreach (var p in containers) if (ReferenceEquals(p.Value, container)) return p.Key;
+            return DependencyProperty.UnsetValue;
+        }
+
         public static ItemsControl ItemsControlFromItemContainer(DependencyObject container) { return (container as FrameworkElement)?.Parent as ItemsControl; }
         public static ItemsControl GetItemsOwner(DependencyObject element) { return (element as FrameworkElement)?.Parent as ItemsControl; }
+    }
+
+    /// <summary>Maps items to their containers and back (the containers are made when items are added).</summary>
+    public sealed class ItemContainerGenerator
+    {
+        readonly ItemsControl owner;
+        internal ItemContainerGenerator(ItemsControl owner) { this.owner = owner; }
+        public DependencyObject ContainerFromItem(object item) { return owner.ContainerFromItem(item); }
+        public object ItemFromContainer(DependencyObject container) { return owner.ItemFromContainer(container); }
+        public DependencyObject ContainerFromIndex(int index) { return index >= 0 && index < owner.containers.Count ? owner.containers[index].Value : null; }
+        public int IndexFromContainer(DependencyObject container) { return owner.containers.FindIndex(p => ReferenceEquals(p.Value, container)); }
     }
 
     public class ListBoxItem : ContentControl
@@ -198,7 +279,7 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(ListBoxItem), new PropertyMetadata(false, (d, e) =>
         {
             var item = (ListBoxItem)d;
-            if ((bool)e.NewValue && item.Parent is Selector s && s.SelectedItem != item) s.SelectedItem = item;
+            if ((bool)e.NewValue && item.Parent is Selector s) { var data = s.ItemFromContainer(item); if (data != DependencyProperty.UnsetValue && !Equals(s.SelectedItem, data)) s.SelectedItem = data; }
         }));
         public bool IsSelected { get { return (bool)GetValue(IsSelectedProperty); } set { SetValue(IsSelectedProperty, value); } }
     }
@@ -207,6 +288,9 @@ namespace System.Windows.Controls
 
     public class ListBox : Selector
     {
+        protected override bool IsItemItsOwnContainerOverride(object item) { return item is ListBoxItem; }
+        protected override DependencyObject GetContainerForItemOverride() { return new ListBoxItem(); }
+
         public SelectionMode SelectionMode { get; set; }
         public IList SelectedItems
         {
@@ -218,6 +302,9 @@ namespace System.Windows.Controls
 
     public class ComboBox : Selector
     {
+        protected override bool IsItemItsOwnContainerOverride(object item) { return item is ComboBoxItem; }
+        protected override DependencyObject GetContainerForItemOverride() { return new ComboBoxItem(); }
+
         public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(ComboBox), new PropertyMetadata(false, (d, e) =>
         {
             var c = (ComboBox)d;

@@ -81,14 +81,26 @@ namespace System.Windows.Media
 
     public abstract class GeneralTransform : DependencyObject
     {
-        public virtual Point Transform(Point point) { return point; }
+        public Point Transform(Point point) { return Apply(point); }
+        internal virtual Point Apply(Point point) { return point; }
         public virtual GeneralTransform Inverse { get { return this; } }
-        public virtual Rect TransformBounds(Rect rect) { return rect; }
+        public virtual Rect TransformBounds(Rect rect) { return new Rect(Transform(new Point(rect.Left, rect.Top)), Transform(new Point(rect.Right, rect.Bottom))); }
+        public bool TryTransform(Point inPoint, out Point outPoint) { outPoint = Transform(inPoint); return true; }
     }
 
-    public abstract class Transform : GeneralTransform { }
+    /// <summary>A transform is its matrix.</summary>
+    public abstract class Transform : GeneralTransform
+    {
+        internal virtual Matrix Value { get { return Matrix.Identity; } }
+        internal override Point Apply(Point point) { return Value.Transform(point); }
+        public override GeneralTransform Inverse { get { return new MatrixTransform { Matrix = Value.Inverted() }; } }
+    }
 
-    public sealed class MatrixTransform : Transform { }
+    public sealed class MatrixTransform : Transform
+    {
+        public Matrix Matrix { get; set; } = Matrix.Identity;
+        internal override Matrix Value { get { return Matrix; } }
+    }
 
     public abstract class Geometry : DependencyObject { }
 
