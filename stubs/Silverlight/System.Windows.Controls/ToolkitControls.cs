@@ -645,3 +645,14 @@ namespace System.Windows
         public static Media.Color WindowColor { get { return Media.Colors.White; } }
     }
 }
+
+namespace System.Windows.Controls
+{
+    /// <summary>The Toolkit's ScrollViewer helpers.</summary>
+    public static class ScrollViewerExtensions
+    {
+        public static void ScrollToBottom(this ScrollViewer viewer) { viewer.ScrollToVerticalOffset(viewer.ScrollableHeight); }
+        public static void ScrollToTop(this ScrollViewer viewer) { viewer.ScrollToVerticalOffset(0); }
+        public static void ScrollIntoView(this ScrollViewer viewer, FrameworkElement element) { }
+    }
+}

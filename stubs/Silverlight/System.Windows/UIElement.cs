@@ -71,8 +71,8 @@ namespace System.Windows
 
         internal void RaiseMouseLeftButtonDown(MouseButtonEventArgs e) { OnMouseLeftButtonDown(e); MouseLeftButtonDown?.Invoke(this, e); }
         internal void RaiseMouseLeftButtonUp(MouseButtonEventArgs e) { OnMouseLeftButtonUp(e); MouseLeftButtonUp?.Invoke(this, e); }
-        internal void RaiseMouseRightButtonDown(MouseButtonEventArgs e) { MouseRightButtonDown?.Invoke(this, e); }
-        internal void RaiseMouseRightButtonUp(MouseButtonEventArgs e) { MouseRightButtonUp?.Invoke(this, e); }
+        internal void RaiseMouseRightButtonDown(MouseButtonEventArgs e) { OnMouseRightButtonDown(e); MouseRightButtonDown?.Invoke(this, e); }
+        internal void RaiseMouseRightButtonUp(MouseButtonEventArgs e) { OnMouseRightButtonUp(e); MouseRightButtonUp?.Invoke(this, e); }
         internal void RaiseMouseEnter(MouseEventArgs e) { OnMouseEnter(e); MouseEnter?.Invoke(this, e); }
         internal void RaiseMouseLeave(MouseEventArgs e) { OnMouseLeave(e); MouseLeave?.Invoke(this, e); }
         internal void RaiseMouseMove(MouseEventArgs e) { OnMouseMove(e); MouseMove?.Invoke(this, e); }
@@ -87,6 +87,8 @@ namespace System.Windows
 
         protected virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
         protected virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
+        protected virtual void OnMouseRightButtonDown(MouseButtonEventArgs e) { }
+        protected virtual void OnMouseRightButtonUp(MouseButtonEventArgs e) { }
         protected virtual void OnMouseEnter(MouseEventArgs e) { }
         protected virtual void OnMouseLeave(MouseEventArgs e) { }
         protected virtual void OnMouseMove(MouseEventArgs e) { }
