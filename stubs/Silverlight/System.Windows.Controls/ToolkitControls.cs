@@ -372,7 +372,7 @@ namespace System.Windows.Controls
         protected virtual void OnCollapsed() { }
     }
 
-    public sealed class Label : ContentControl
+    public class Label : ContentControl
     {
         public object Target { get; set; }
     }

@@ -99,6 +99,7 @@ namespace System.Windows
     {
         object GetData(string format);
         bool GetDataPresent(string format);
+        string[] GetFormats();
     }
 
     public static class DataFormats
