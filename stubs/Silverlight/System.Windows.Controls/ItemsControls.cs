@@ -226,7 +226,25 @@ namespace System.Windows.Controls
             Reload();
         }
 
-        void SourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) { Reload(); }
+        /// <summary>Items follow each change of the source; a reset reloads them.</summary>
+        void SourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            fromSource = true;
+            try
+            {
+                switch (e.Action)
+                {
+                    case NotifyCollectionChangedAction.Add when e.NewStartingIndex >= 0:
+                        for (int i = 0; i < e.NewItems.Count; i++) Items.Insert(e.NewStartingIndex + i, e.NewItems[i]);
+                        return;
+                    case NotifyCollectionChangedAction.Remove when e.OldStartingIndex >= 0:
+                        for (int i = 0; i < e.OldItems.Count; i++) Items.RemoveAt(e.OldStartingIndex);
+                        return;
+                }
+            }
+            finally { fromSource = false; }
+            Reload();
+        }
 
         /// <summary>Items mirror the source; they are the source's own objects.</summary>
         void Reload()

@@ -212,8 +212,9 @@ namespace System.Windows
             if (child is FrameworkElement f)
             {
                 if (f.Parent is FrameworkElement old && old != this) old.RemoveLogicalChild(f);
-                f.Parent = this;
                 var dcOld = f.HasLocalValue(DataContextProperty) ? null : f.DataContext;
+                f.Parent = this;
+                if (!f.HasLocalValue(DataContextProperty)) f.Changed(DataContextProperty, dcOld);
                 if (isLoaded) f.RaiseLoaded();
             }
         }
@@ -224,7 +225,9 @@ namespace System.Windows
         {
             if (child is FrameworkElement f && f.Parent == this)
             {
+                var dcOld = f.HasLocalValue(DataContextProperty) ? null : f.DataContext;
                 f.Parent = null;
+                if (!f.HasLocalValue(DataContextProperty)) f.Changed(DataContextProperty, dcOld);
                 f.RaiseUnloaded();
             }
         }
