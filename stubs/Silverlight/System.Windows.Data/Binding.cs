@@ -81,6 +81,7 @@ namespace System.Windows.Data
 
         object FindSource()
         {
+            if (binding.Source is CollectionViewSource cvs) return cvs.View;
             if (binding.Source != null) return binding.Source;
             if (binding.ElementName != null) return target.FindName(binding.ElementName);
             if (binding.RelativeSource != null) return target;
