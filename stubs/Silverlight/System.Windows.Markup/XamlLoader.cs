@@ -258,6 +258,8 @@ namespace System.Windows.Markup
             }
             var owner = ResolveType(c.Name.NamespaceName, ownerName);
             if (owner != null && children.Count == 1 && SetAttached(o, owner, propName, children[0])) return;
+            // A read-only attached collection (Interaction.Behaviors): its Get method hands out the list.
+            if (owner?.GetMethod("Get" + propName, BindingFlags.Public | BindingFlags.Static)?.Invoke(null, new[] { o }) is IList attachedList) { foreach (var i in children) attachedList.Add(i); return; }
             throw new XamlParseException("property " + c.Name.LocalName + " not found on " + o.GetType().Name);
         }
 
