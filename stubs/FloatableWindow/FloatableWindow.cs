@@ -122,7 +122,7 @@ namespace System.Windows.Controls
         }
 
         /// <summary>Lays the window out again after its content or place changed.</summary>
-        public void Refresh() { UpdateLayout(); }
+        public virtual void Refresh() { UpdateLayout(); }
     }
 }
 
