@@ -2,16 +2,13 @@ using QuestNotesCommon.Attribute;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
-using QuestNotesCommon.Transfer;
 using questnotesWebSite.Interface;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.Controls.Common;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
 using QuestNotesCommon.Utility;
 using questnotesWebSite.Enums;
-using QuestNotesCommon.Transfer.Extension;
 namespace questnotesWebSite.Effect
 {
     /// <summary>
@@ -95,7 +92,7 @@ namespace questnotesWebSite.Effect
             result += CalculateDamagetTypeValue(damageType, character, targetCharcter);
 
             // Statuses.None means no opposite status applies, and no resistance is subtracted.
-            Statuses oppsiteStatus = ActionUtility.GetOppositeStatus(EffectData.DependencyStatus);
+            Statuses oppsiteStatus = questnotesWebSite.Utility.ActionUtility.GetOppositeStatus(EffectData.DependencyStatus);
             if (oppsiteStatus != Statuses.None)
             {
                 result -= targetCharcter.GetStatusBonusValue(oppsiteStatus);
