@@ -76,6 +76,7 @@ namespace System.Windows.Interactivity
 
     public static class Interaction
     {
+        // Named apart from "Behaviors" so that the XAML loader adds <i:Interaction.Behaviors> children through GetBehaviors.
         static readonly DependencyProperty BehaviorsProperty = DependencyProperty.RegisterAttached("ShadowBehaviors", typeof(BehaviorCollection), typeof(Interaction), null);
 
         public static BehaviorCollection GetBehaviors(DependencyObject obj)
