@@ -51,8 +51,8 @@ namespace questnotesWebSite.Utility
             Condition condition = new Condition();
                 
             List<EffectData> datas = new List<EffectData>();
-            // Injured characters get -1 on WillPoint.
-            datas.Add(new EffectData() { ValueInt = -1, DependencyStatus = Statuses.WillPoint} );
+            // Injured characters get -1 on Will.
+            datas.Add(new EffectData() { ValueInt = -1, DependencyStatus = Statuses.Will} );
 
             condition.EffectList = datas;
             condition.Type = "injure";
@@ -202,7 +202,7 @@ namespace questnotesWebSite.Utility
                 Name = "回避",
                 SkillType = SkillType.None,
                 SkillTimingType = SkillTimingType.Reaction,
-                EffectList = { new EffectData() { DependencyStatus = Statuses.RFAvoid, ClientEffectType = ClientEffectType.Dodge } },
+                EffectList = { new EffectData() { DependencyStatus = Statuses.Flee, ClientEffectType = ClientEffectType.Dodge } },
                 Range = -1,
                 EffectText = "\\nは回避しようとした。",
                 Description = ""
@@ -214,17 +214,17 @@ namespace questnotesWebSite.Utility
         {
             Skill skill = new Skill() { AP=2, Name="防御", SkillType=SkillType.None , SkillTimingType= SkillTimingType.Reaction };
 
-            // Two reduction effects: Defense reduces Atk damage and RFAdmire reduces Matk damage.
+            // Two reduction effects: Def reduces Atk damage and Mdef reduces Matk damage.
             // DataReflect copies each effect's settings into its EffectData before that is added.
             ReduceDamageEffect effect = EffectUtility.GetEffect(new EffectData() { ClientEffectType = ClientEffectType.ReduceDamage }) as ReduceDamageEffect;
             effect.ReduceType = ReduceDamageType.Atk;
-            effect.DependencyStatus = Statuses.Defense;
+            effect.DependencyStatus = Statuses.Def;
             effect.DataReflect();
             skill.EffectList.Add(effect.EffectData);
 
             ReduceDamageEffect effect2 = EffectUtility.GetEffect(new EffectData() { ClientEffectType = ClientEffectType.ReduceDamage }) as ReduceDamageEffect;
             effect2.ReduceType = ReduceDamageType.Matk;
-            effect2.DependencyStatus = Statuses.RFAdmire;
+            effect2.DependencyStatus = Statuses.Mdef;
             effect2.DataReflect();
             skill.EffectList.Add(effect2.EffectData);
 

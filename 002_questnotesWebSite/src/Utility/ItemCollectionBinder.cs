@@ -129,18 +129,18 @@ namespace questnotesWebSite.Utility
             items.Add(Statuses.Exp);
             items.Add(Statuses.UniqueExp);
             items.Add(Statuses.NextExp);
-            items.Add(Statuses.Gold);
-            items.Add(Statuses.Hp);
-            items.Add(Statuses.MaxHp);
-            items.Add(Statuses.Sp);
-            items.Add(Statuses.MaxSp);
+            items.Add(Statuses.Money);
+            items.Add(Statuses.CurrentHP);
+            items.Add(Statuses.HP);
+            items.Add(Statuses.CurrentSP);
+            items.Add(Statuses.SP);
             items.Add(Statuses.Crt);
 
             items.Add(Statuses.Atk);
             items.Add(Statuses.Def);
-            items.Add(Statuses.Mat);
-            items.Add(Statuses.Mdf);
-            items.Add(Statuses.Agi);
+            items.Add(Statuses.Matk);
+            items.Add(Statuses.Mdef);
+            items.Add(Statuses.Agility);
             items.Add(Statuses.Luk);
            
             // Base, Plural and E variants are offered only for StatusChange; other types stop at

@@ -24,7 +24,7 @@ namespace questnotesWebSite.Data.Target
         {
             IsDescend = true;
             Index = 1;
-            Status = Statuses.Mp;
+            Status = Statuses.CurrentSP;
         }
 
         private bool _IsDescend;

@@ -62,7 +62,7 @@ namespace questnotesWebSite.Data.Trigger
         public override bool IsTriggered(Character actor, IActionData actionData = null)
         {
             int tempValue = 0;
-            if (Status == Statuses.現在HP)
+            if (Status == Statuses.CurrentHP)
             {
                 if (IsPercent)
                 {
@@ -75,7 +75,7 @@ namespace questnotesWebSite.Data.Trigger
                     tempValue = actor.CurrentHP;
                 }
             }
-            else if (Status == Statuses.現在SP)
+            else if (Status == Statuses.CurrentSP)
             {
                 // The raw SP is taken first and replaced by the percentage when IsPercent is set.
                 tempValue = actor.CurrentSP;
@@ -84,7 +84,7 @@ namespace questnotesWebSite.Data.Trigger
                     tempValue = (int)((actor.CurrentSP / (double)actor.RevisionData.SP) * 100);
                 }
             }
-            else if (Status == Statuses.現在AP)
+            else if (Status == Statuses.CurrentAP)
             {
                 // AP uses the damage value and ignores IsPercent.
                 tempValue = actor.DamageAP;
