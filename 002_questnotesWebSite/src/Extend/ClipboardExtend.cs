@@ -26,7 +26,7 @@ namespace questnotesWebSite.Extend
                 // Before the main view exists, the failure is dropped silently.
                 if (mainView != null)
                 {
-                    mainView.ChatChildWindow.AddContent(null, "コピーに失敗しました。");
+                    mainView.ChatChildWindow.AddContent(null, "コピーに失敗しました。", Enums.SystemColors.System);
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace questnotesWebSite.Extend
                 var mainView = MainPage.GetMainViewControl();
                 if (mainView != null)
                 {
-                    mainView.ChatChildWindow.AddContent(null, "クリップボードの取得に失敗しました。");
+                    mainView.ChatChildWindow.AddContent(null, "クリップボードの取得に失敗しました。", Enums.SystemColors.System);
                 }
                 // Callers must handle null, which means the read failed; it differs from an empty
                 // clipboard.

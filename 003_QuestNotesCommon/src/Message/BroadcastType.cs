@@ -15,5 +15,6 @@ namespace QuestNotesCommon.Message
         Board = 3,
         BoardIfActivatable = 4,
         BoardOperator = 5,
+        Atmosphere = 6,
     }
 }

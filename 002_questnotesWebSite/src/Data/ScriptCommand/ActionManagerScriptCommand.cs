@@ -35,7 +35,7 @@ namespace questnotesWebSite.Data.ScriptCommand
                     // check.
                     Character character = ServiceDataManager.GetCharacter(item.CharacterId);
                     string message = string.Format("{0}:Action={1},Reaction={2},Initiative={3}", character.Name, item.ActionDatas != null, item.ReactionDatas != null, item.Initiative);
-                    MainPage.GetMainViewControl().ChatChildWindow.AddContent(null, message, SystemColors.System);
+                    MainPage.GetMainViewControl().ChatChildWindow.AddContent(null, message, questnotesWebSite.Enums.SystemColors.System);
                 }
             }
         }

@@ -131,9 +131,9 @@ namespace questnotesWebSite.Data.ScriptCommand
             if (string.IsNullOrEmpty(text) == false)
             {
                 QuestNotesCommon.Message.ChatMessage message = new QuestNotesCommon.Message.ChatMessage();
-                // The message is sent as type Speak with Atmosphere broadcast; an empty argument
+                // The message is sent as type Notice with Atmosphere broadcast; an empty argument
                 // sends nothing.
-                message.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Speak;
+                message.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Notice;
                 message.BroadcastType = QuestNotesCommon.Message.BroadcastType.Atmosphere;
                 message.Content = text;
 
