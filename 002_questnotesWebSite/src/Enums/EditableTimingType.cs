@@ -43,5 +43,15 @@ namespace questnotesWebSite.Enums
         /// コマンド
         /// </summary>
         [LabeledEnum("コマンド")] Command = 64,
+
+        /// <summary>
+        /// シナリオ
+        /// </summary>
+        [LabeledEnum("シナリオ")] Scenario = 128,
+
+        /// <summary>
+        /// 一時
+        /// </summary>
+        [LabeledEnum("一時")] Temporary = 256,
     }
 }

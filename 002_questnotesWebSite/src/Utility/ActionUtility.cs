@@ -676,7 +676,7 @@ namespace questnotesWebSite.Utility
                                 ResultUtility.StartShowResultAsync(result);
                                
                                 //リザルトデータを送信
-                                Action sendEffect = () => UserDataManager.QuestNotesClient.BroadcastEffectAsync(UserDataManager.UserToken, result);
+                                Action sendEffect = () => UserDataManager.QuestNotesClient.BroadcastEffectAsync(UserDataManager.UserToken, result, false);
 
                                 AsyncUtility.InvokeByWorker(sendEffect);
                             }

@@ -205,7 +205,7 @@ namespace questnotesWebSite.Utility
         {
             // Only character blocks matching this ID are considered. With no match, nothing is
             // sent to the service.
-            Block blockData = UserDataManager.User.Block.Where(p => p.IsCharacter == true && p.Target == character.Id).FirstOrDefault();
+            ServiceReference1.Block blockData = UserDataManager.User.Block.Where(p => p.IsCharacter == true && p.Target == character.Id).FirstOrDefault();
             if (blockData != null)
             {
                 // The local entry is removed before the service call, and the call is made without

@@ -34,7 +34,7 @@ namespace questnotesWebSite.Utility
         /// is false only when an event invoker existed, the board notifier was on, and LoadEvent
         /// returned false. Otherwise it is true.
         /// </summary>
-        public async static Task<Task<bool>> StartShowResultAsync(ResultData item, bool isActionEffect)
+        public async static Task<Task<bool>> StartShowResultAsync(ResultData item, bool isActionEffect = false)
         {
             EventInvoker invoker = null;
             TaskCompletionSource<bool> localTaskCompletionSource3;
