@@ -2431,7 +2431,7 @@ namespace questnotesWebSite.Utility
             AsyncUtility.DispatcherBeginInvokeAsync(()=>{
             ServiceDataManager.AddCharacterItem(e.item);
             var location = new Point(e.x, e.y);
-            var control = mainView.mapContainer1.ShowObject(e.item, location);
+            mainView.mapContainer1.ShowObject(e.item, location);
            
             if (e.characterId == UserDataManager.UsingCharacter.Id)
             {
