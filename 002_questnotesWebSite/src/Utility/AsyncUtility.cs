@@ -146,43 +146,4 @@ namespace questnotesWebSite.Utility
                 Deployment.Current.Dispatcher.BeginInvoke(action);
         }
     }
-
-    /// <summary>
-    /// InvokeByWorker で送るメッセージ送信
-    /// </summary>
-    public class SendMessageWorker
-    {
-        public QuestNotesCommon.Message.MessageBase message;
-
-        public void Run()
-        {
-            Manager.UserDataManager.QuestNotesClient.SendMessageAsync(Manager.UserDataManager.UserToken, message);
-        }
-    }
-
-    /// <summary>
-    /// InvokeByWorker で呼ぶホームポイントへの帰還。完了時に loadingId のウィンドウを閉じる。
-    /// </summary>
-    public class ReturnHomePointWorker
-    {
-        public string loadingId;
-
-        public void Run()
-        {
-            Manager.UserDataManager.QuestNotesClient.CharacterReturnHomePointAsync(Manager.UserDataManager.UserToken, loadingId);
-        }
-    }
-
-    /// <summary>
-    /// InvokeByWorker で呼ぶクエストの開始ボードへの帰還。完了時に loadingId のウィンドウを閉じる。
-    /// </summary>
-    public class ReturnEnterBoardWorker
-    {
-        public string loadingId;
-
-        public void Run()
-        {
-            Manager.UserDataManager.QuestNotesClient.CharacterReturnQuestEnterBoardAsync(Manager.UserDataManager.UserToken, loadingId);
-        }
-    }
 }
