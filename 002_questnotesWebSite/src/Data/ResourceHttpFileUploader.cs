@@ -222,6 +222,8 @@ namespace questnotesWebSite.Data
                 {
                     if (_file.State != Enums.FileStates.Aborted)
                         _file.State = Enums.FileStates.Error;
+                    if (UploadFinished != null)
+                        UploadFinished(this, null);
                 });
 
             }
