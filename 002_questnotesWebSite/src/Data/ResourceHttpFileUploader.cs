@@ -217,7 +217,7 @@ namespace questnotesWebSite.Data
                 _file.FileStream.Close();
                 _file.FileStream.Dispose();
                 // Any failure closes the file stream and marks the file as Error, unless it was
-                // already Aborted.
+                // already Aborted, and ends the upload so its task completes.
                 _uiDispatcher.BeginInvoke(() =>
                 {
                     if (_file.State != Enums.FileStates.Aborted)
