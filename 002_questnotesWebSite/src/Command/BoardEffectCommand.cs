@@ -123,7 +123,7 @@ namespace questnotesWebSite.Command
 
                     Action act = () =>
                     {
-                        UserDataManager.QuestNotesClient.BroadcastEffectAsync( UserDataManager.UserToken, result );
+                        UserDataManager.QuestNotesClient.BroadcastEffectAsync( UserDataManager.UserToken, result, false );
                     };
                     // The service call runs on a worker, so the dispatcher thread that started the
                     // result display is not held up by it.

@@ -185,7 +185,7 @@ namespace questnotesWebSite.Effect
         {
             if (!string.IsNullOrEmpty(this.EffectData.Tag))
             {
-                var data = QuestNotesCommon.Utility.SerializeUtility.Deserialize<questnotesWebSite.ServiceReference1.ElementValueData>(this.EffectData.Tag);
+                var data = QuestNotesCommon.Utility.SerializeUtility.Deserialize<ElementValueData>(this.EffectData.Tag);
                 if (data != null)
                 {
                     this.DamageType = data.DamageType;
@@ -203,7 +203,7 @@ namespace questnotesWebSite.Effect
             {
                 if (string.IsNullOrEmpty(this.EffectData.Tag))
                 {
-                    var data = new questnotesWebSite.ServiceReference1.ElementValueData
+                    var data = new ElementValueData
                     {
                         DamageType = this.DamageType,
                         ElementType = this.ElementType

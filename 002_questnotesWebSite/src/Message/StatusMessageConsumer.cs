@@ -41,7 +41,7 @@ namespace questnotesWebSite.Message
                         }
                     }
                 }
-                else if (Message.Status == Statuses.Damage)
+                else if (Message.Status == Statuses.Refresh)
                 {
                     // This status does not apply the incoming value; it resets all damage, shows
                     // the character again and clears every condition.

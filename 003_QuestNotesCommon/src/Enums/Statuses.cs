@@ -319,6 +319,18 @@ namespace QuestNotesCommon.Enums
         [LabeledEnum("Move")]
         [Description("移動力を指定します。")]
         Move,
+        /// <summary>
+        /// 全回復を指定します。
+        /// </summary>
+        [LabeledEnum("全回復")]
+        [Description("全回復を指定します。")]
+        Refresh,
+        /// <summary>
+        /// 運を指定します。
+        /// </summary>
+        [LabeledEnum("LUK")]
+        [Description("運を指定します。")]
+        Luk,
     }
 
     /// <summary>

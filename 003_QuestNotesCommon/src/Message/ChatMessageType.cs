@@ -28,6 +28,16 @@ namespace QuestNotesCommon.Message
         Notice = 4,
         System = 5,
 
+        /// <summary>
+        /// なりきり発言
+        /// </summary>
+        Speak = 6,
+
+        /// <summary>
+        /// 音声（キャラクターにしゃべらせる）
+        /// </summary>
+        Voice = 7,
+
         #endregion Fields
     }
 

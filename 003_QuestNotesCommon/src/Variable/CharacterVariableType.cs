@@ -84,6 +84,7 @@ namespace QuestNotesCommon.Variable
         CharacterSkill,
         CharacterClass,
         Party,
+        Luk,
         #endregion
     }
 }

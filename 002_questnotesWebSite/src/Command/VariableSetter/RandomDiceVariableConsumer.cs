@@ -20,6 +20,7 @@ namespace questnotesWebSite.Command.VariableSetter
         {
             // The default is one die. DiceCount is a string so that it can hold special text,
             // which is replaced at roll time.
+            this.Variable = new RandomDiceVariableSetter();
             this.Variable.DiceCount = "1";
         }
         

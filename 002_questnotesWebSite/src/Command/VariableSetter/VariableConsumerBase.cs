@@ -59,8 +59,8 @@ namespace questnotesWebSite.Command.VariableSetter
 
         public RandomVariableConsumer()
         {
-            // Variable is not created in this class, so this line needs it to be assigned before
-            // the constructor runs; otherwise it throws.
+            // A default setter until SetData hands in the real one.
+            this.Variable = new RandomVariableSetter();
             this.Variable.Max = "10";
         }
 

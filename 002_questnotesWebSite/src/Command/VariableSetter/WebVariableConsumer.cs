@@ -163,7 +163,7 @@ namespace questnotesWebSite.Command.VariableSetter
             }
             else if (type == CharacterVariableType.Luk)
             {
-                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.Luc).ToString();
+                return character.GetStatusValue(QuestNotesCommon.Enums.Statuses.Luk).ToString();
             }
             return null;
         }
