@@ -56,6 +56,7 @@ namespace questnotesWebSite.Command
     [XmlInclude(typeof(CharacterEquipCommand))]
     [XmlInclude(typeof(LoadDataCommand))]
     [XmlInclude(typeof(EventIvokeCommand))]
+    [XmlInclude(typeof(DeleteTipObjectCommand))]
     public abstract class BaseCommand : questnotesWebSite.Interface.ICommandData, questnotesWebSite.Interface.ICommandSupportObject, ISerializedCloneable
     {
         //プロパティ----------------------------------------------------------
