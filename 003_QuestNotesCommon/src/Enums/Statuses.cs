@@ -376,6 +376,12 @@ namespace QuestNotesCommon.Enums
         ItemSlotIndex,
         EffectRangeShape,
         EffectRangePlacedObject,
+        /// <summary>
+        /// 全回復を指定します。
+        /// </summary>
+        [LabeledEnum("全回復")]
+        [Description("全回復を指定します。")]
+        Refresh,
     }
 
     /// <summary>
