@@ -374,7 +374,7 @@ namespace questnotesWebSite.ServiceReference1 {
 
             if ((targetCharacter == null)) {
                 if (this.IsRequireTargetCharacterAction() == true) {
-                    return QuestNotesCommon.Action.HitResult.Require;
+                    return QuestNotesCommon.Action.HitResult.FailedByObject;
                 }
                 targetCharacter = new Character();
                 targetCharacter.LocationX = this.LocationX;
@@ -398,7 +398,7 @@ namespace questnotesWebSite.ServiceReference1 {
                 return QuestNotesCommon.Action.HitResult.Hit;
             }
             if (range < System.Math.Max(distY, distX)) {
-                return QuestNotesCommon.Action.HitResult.OutOfRange;
+                return QuestNotesCommon.Action.HitResult.FailedByRange;
             }
             return QuestNotesCommon.Action.HitResult.Hit;
         }
@@ -461,14 +461,14 @@ namespace questnotesWebSite.ServiceReference1 {
                     int sp = currentSkill.Skill.SP - this.EffectableData.RevisionData.SP;
                     // SPを持っていない場合
                     if ((character.CurrentSP < sp) && (this.Wills.Where(p => p == WillType.SP).Count() == 0)) {
-                        return QuestNotesCommon.Action.HitResult.IsLackOf;
+                        return QuestNotesCommon.Action.HitResult.FailedBySP;
                     }
                     willCost = currentSkill.Skill.Will;
                 }
                 int cost = this.AP;
                 // AP（ダメージ）が最大値以上の場合はAPを消費して行動できない
                 if ((((character.DamageAP + cost - (this.Wills.Where(p => p == WillType.AP).Count())) > character.RevisionData.AP) && MainPage.GetMainViewControl().TacticsWindow.Round != 0) && MainPage.GetMainViewControl().TacticsWindow.IsSurprise == false) {
-                    return QuestNotesCommon.Action.HitResult.IsDamagedAPOver;
+                    return QuestNotesCommon.Action.HitResult.FailedByAP;
                 }
                 if (this.EffectableData != null) {
                     // スキル以外、または効果距離不問のスキルの場合は自分を対象
@@ -479,11 +479,11 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
                 // 行動不能になる場合
                 if (((this.Wills.Count + willCost) >= character.CurrentWill)) {
-                    return QuestNotesCommon.Action.HitResult.Abandon;
+                    return QuestNotesCommon.Action.HitResult.FailedByWill;
                 }
                 // 対象者がいない場合
                 if (string.IsNullOrEmpty(this.TargetCharacterId) && IsRequireTargetCharacterAction()) {
-                    return QuestNotesCommon.Action.HitResult.Require;
+                    return QuestNotesCommon.Action.HitResult.FailedByObject;
                 }
             }
             return QuestNotesCommon.Action.HitResult.Hit;

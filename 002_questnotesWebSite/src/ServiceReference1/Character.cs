@@ -714,8 +714,8 @@ namespace questnotesWebSite.ServiceReference1 {
                 this.RevisionData.AP = 7;
 				this.RevisionData.Will = 3;
                 this.RevisionData.Move = 2;
-                this.RevisionData.HP += this.GetHP();
-                this.RevisionData.SP += this.GetSP();
+                this.RevisionData.HP += questnotesWebSite.Utility.MathUtility.GetHP(this);
+                this.RevisionData.SP += questnotesWebSite.Utility.MathUtility.GetSP(this);
 				this.RevisionData.ApplyRevisionEffect(this.GetHandWeightEffect(),this);
 				this.RevisionData.ApplyRevisionEffect(this.GetBodyWeightEffect(), this);
 
@@ -752,7 +752,7 @@ namespace questnotesWebSite.ServiceReference1 {
                     return this.RevisionData.MatkDice;
                 case Statuses.Flee:
                     return this.RevisionData.FleeDice;
-                case Statuses.HitDice:
+                case Statuses.Hit:
                     return this.RevisionData.HitDice;
                 case Statuses.Resist:
                     return this.RevisionData.ResistDice;
@@ -794,7 +794,7 @@ namespace questnotesWebSite.ServiceReference1 {
 			{
 				EffectData hit = new EffectData();
 				hit.ValueInt = weight / 10 - 1 ;
-				hit.DependencyStatus = Statuses.HitDice;
+				hit.DependencyStatus = Statuses.Hit;
 				result.Add(hit);
 				EffectData flee = new EffectData();
 				flee.ValueInt = weight / 10 - 1 ;
@@ -805,14 +805,14 @@ namespace questnotesWebSite.ServiceReference1 {
             {
                 EffectData hp = new EffectData();
                 hp.ValueInt = (weight + 10) / 20 -1;
-                hp.DependencyStatus = Statuses.MaxHp;
+                hp.DependencyStatus = Statuses.HP;
                 result.Add(hp);
             }
             if (weight < -20)
             {
                 EffectData sp = new EffectData();
                 sp.ValueInt = (weight + 20) / 30 - 1;
-                sp.DependencyStatus = Statuses.AtkMin;
+                sp.DependencyStatus = Statuses.SP;
                 result.Add(sp);
             }
 
@@ -827,23 +827,23 @@ namespace questnotesWebSite.ServiceReference1 {
         {
             switch (position)
             {
-                case QuestNotesCommon.Message.EquipPositions.EquipWeaponLeft:
+                case QuestNotesCommon.Message.EquipPositions.Left:
                     return this.CharacterBase.EquipLeft;
-                case QuestNotesCommon.Message.EquipPositions.EquipProtective:
+                case QuestNotesCommon.Message.EquipPositions.Protective:
                     return this.CharacterBase.EquipProtective;
 
-                case QuestNotesCommon.Message.EquipPositions.EquipProtectiveRing3:
+                case QuestNotesCommon.Message.EquipPositions.ProtectiveFoot:
                     return this.CharacterBase.EquipProtective3;
-                case QuestNotesCommon.Message.EquipPositions.EquipProtectiveRing2:
+                case QuestNotesCommon.Message.EquipPositions.ProtectiveHead:
                     return this.CharacterBase.EquipProtective2;
-                case QuestNotesCommon.Message.EquipPositions.EquipWeaponRight:
+                case QuestNotesCommon.Message.EquipPositions.Right:
                     return this.CharacterBase.EquipRight;
 
-                case QuestNotesCommon.Message.EquipPositions.EquipSub:
+                case QuestNotesCommon.Message.EquipPositions.Sub:
                     return this.CharacterBase.EquipSub;
-                case QuestNotesCommon.Message.EquipPositions.EquipSubRing3:
+                case QuestNotesCommon.Message.EquipPositions.Sub3:
                     return this.CharacterBase.EquipSub3;
-                case QuestNotesCommon.Message.EquipPositions.EquipSubRing2:
+                case QuestNotesCommon.Message.EquipPositions.Sub2:
                     return this.CharacterBase.EquipSub2;
                 default:
                     return null;
@@ -858,30 +858,30 @@ namespace questnotesWebSite.ServiceReference1 {
         {
             switch (position)
             {
-                case QuestNotesCommon.Message.EquipPositions.EquipWeaponLeft:
+                case QuestNotesCommon.Message.EquipPositions.Left:
                     this.CharacterBase.EquipLeft = id;
                     break;
-                case QuestNotesCommon.Message.EquipPositions.EquipProtective:
+                case QuestNotesCommon.Message.EquipPositions.Protective:
                     this.CharacterBase.EquipProtective = id;
                     break;
                 
-                case QuestNotesCommon.Message.EquipPositions.EquipProtectiveRing3:
+                case QuestNotesCommon.Message.EquipPositions.ProtectiveFoot:
                     this.CharacterBase.EquipProtective3 = id;
                     break;
-                case QuestNotesCommon.Message.EquipPositions.EquipProtectiveRing2:
+                case QuestNotesCommon.Message.EquipPositions.ProtectiveHead:
                     this.CharacterBase.EquipProtective2 = id;
                     break;
-                case QuestNotesCommon.Message.EquipPositions.EquipWeaponRight:
+                case QuestNotesCommon.Message.EquipPositions.Right:
                     this.CharacterBase.EquipRight = id;
                     break;
 
-                case QuestNotesCommon.Message.EquipPositions.EquipSub:
+                case QuestNotesCommon.Message.EquipPositions.Sub:
                     this.CharacterBase.EquipSub = id;
                     break;
-                case QuestNotesCommon.Message.EquipPositions.EquipSubRing3:
+                case QuestNotesCommon.Message.EquipPositions.Sub3:
                     this.CharacterBase.EquipSub3 = id;
                     break;
-                case QuestNotesCommon.Message.EquipPositions.EquipSubRing2:
+                case QuestNotesCommon.Message.EquipPositions.Sub2:
                     this.CharacterBase.EquipSub2 = id;
                     break;
             }
@@ -895,7 +895,7 @@ namespace questnotesWebSite.ServiceReference1 {
         {
             switch (statusType)
             {
-                case Statuses.Visible:
+                case Statuses.IsVisible:
                     this.IsVisible = value != 0;
 
                     var target = Manager.UserDataManager.GetBoardObject(this.Id);
@@ -929,11 +929,11 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         public int GetStatusValue(Statuses status)
         {
-            if (status == Statuses.Hp)
+            if (status == Statuses.CurrentHP)
             {
                 return this.CurrentHP;
             }
-            if (status == Statuses.Sp)
+            if (status == Statuses.CurrentSP)
             {
                 return this.CurrentSP;
             }
@@ -975,7 +975,7 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         public void SetDamageType()
         {
-            this.RevisionData.DamageType = this.GetWeaponType().GetDamageType();
+            this.RevisionData.DamageType = questnotesWebSite.Utility.ItemUtility.GetDamageType(this.GetWeaponType());
         }
 
         /// <summary>
@@ -1604,14 +1604,14 @@ namespace questnotesWebSite.ServiceReference1 {
             var left = Manager.ServiceDataManager.GetCharacterItem(this.CharacterBase.EquipLeft);
             if (right != null)
             {
-                if (right.Item.ItemType.IsWeapon())
+                if (questnotesWebSite.Utility.ItemUtility.IsWeapon(right.Item.ItemType))
                 {
                     return right.Item.ItemType;
                 }
             }
             if (left != null)
             {
-                if (left.Item.ItemType.IsWeapon())
+                if (questnotesWebSite.Utility.ItemUtility.IsWeapon(left.Item.ItemType))
                 {
                     return left.Item.ItemType;
                 }

@@ -232,23 +232,23 @@ namespace questnotesWebSite.ServiceReference1 {
 
         public bool CanEquip(QuestNotesCommon.Message.EquipPositions posiiton)
         {
-            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Body && posiiton == QuestNotesCommon.Message.EquipPositions.Body)
+            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Body && posiiton == QuestNotesCommon.Message.EquipPositions.Protective)
             {
                 return true;
             }
-            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Accessory && (posiiton == QuestNotesCommon.Message.EquipPositions.Accessory1 || posiiton == QuestNotesCommon.Message.EquipPositions.Accessory2 || posiiton == QuestNotesCommon.Message.EquipPositions.Accessory3))
+            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Accessory && (posiiton == QuestNotesCommon.Message.EquipPositions.Sub || posiiton == QuestNotesCommon.Message.EquipPositions.Sub2 || posiiton == QuestNotesCommon.Message.EquipPositions.Sub3))
             {
                 return true;
             }
-            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Foot && posiiton == QuestNotesCommon.Message.EquipPositions.Foot)
+            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Foot && posiiton == QuestNotesCommon.Message.EquipPositions.ProtectiveFoot)
             {
                 return true;
             }
-            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Head && posiiton == QuestNotesCommon.Message.EquipPositions.Head)
+            if (this.Item.ItemType == questnotesWebSite.Enums.ItemType.Head && posiiton == QuestNotesCommon.Message.EquipPositions.ProtectiveHead)
             {
                 return true;
             }
-            if ((posiiton == QuestNotesCommon.Message.EquipPositions.RightHand || posiiton == QuestNotesCommon.Message.EquipPositions.LeftHand) && (this.Item.SizeType == questnotesWebSite.Enums.SizeType.L || this.Item.SizeType == questnotesWebSite.Enums.SizeType.M || this.Item.SizeType == questnotesWebSite.Enums.SizeType.S))
+            if ((posiiton == QuestNotesCommon.Message.EquipPositions.Right || posiiton == QuestNotesCommon.Message.EquipPositions.Left) && (this.Item.SizeType == questnotesWebSite.Enums.SizeType.L || this.Item.SizeType == questnotesWebSite.Enums.SizeType.M || this.Item.SizeType == questnotesWebSite.Enums.SizeType.S))
             {
                 return true;
             }

@@ -339,7 +339,7 @@ namespace questnotesWebSite.ServiceReference1 {
                 list.Inlines.Add(new System.Windows.Documents.Run { Text = "[使用]" });
                 var runEffect = new System.Windows.Documents.Run
                 {
-                    Text = new Data.EffectStringBuilder { TimingType = questnotesWebSite.Enums.SkillTimingType.Action }.GetEffectText(effectUserTotal, null, true)
+                    Text = new Data.EffectStringBuilder { TimingType = SkillTimingType.Action }.GetEffectText(effectUserTotal, null, true)
                 };
                 list.Inlines.Add(runEffect);
                 list.Inlines.Add(new System.Windows.Documents.LineBreak());
@@ -349,7 +349,7 @@ namespace questnotesWebSite.ServiceReference1 {
                 list.Inlines.Add(new System.Windows.Documents.Run { Text = "[装備]" });
                 var runEffect = new System.Windows.Documents.Run
                 {
-                    Text = new Data.EffectStringBuilder { TimingType = questnotesWebSite.Enums.SkillTimingType.Passive }.GetEffectText(effectEquipTotal, null, true)
+                    Text = new Data.EffectStringBuilder { TimingType = SkillTimingType.Passive }.GetEffectText(effectEquipTotal, null, true)
                 };
                 list.Inlines.Add(runEffect);
                 list.Inlines.Add(new System.Windows.Documents.LineBreak());

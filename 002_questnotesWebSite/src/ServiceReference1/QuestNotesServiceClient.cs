@@ -741,6 +741,8 @@ namespace questnotesWebSite.ServiceReference1 {
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axp;
 
+        private bool bch;
+        
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axq;
         
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axr;

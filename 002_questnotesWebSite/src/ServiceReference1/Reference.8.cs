@@ -16,6 +16,8 @@ namespace questnotesWebSite.ServiceReference1 {
         
         private UserType UserTypeField;
         
+        private System.Collections.ObjectModel.ObservableCollection<PlayerCharacter> PlayerCharacterField;
+        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.ObjectModel.ObservableCollection<Block> Block {
             get {
@@ -80,6 +82,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<PlayerCharacter> PlayerCharacter {
+            get {
+                return this.PlayerCharacterField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PlayerCharacterField, value) != true)) {
+                    this.PlayerCharacterField = value;
+                    this.RaisePropertyChanged("PlayerCharacter");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -96,6 +111,8 @@ namespace questnotesWebSite.ServiceReference1 {
         private string NameField;
         
         private string OwnerIdField;
+        
+        private System.Collections.ObjectModel.ObservableCollection<PlayerCharacter> PlayerCharacterField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public bool HasPassword {
@@ -161,6 +178,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<PlayerCharacter> PlayerCharacter {
+            get {
+                return this.PlayerCharacterField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PlayerCharacterField, value) != true)) {
+                    this.PlayerCharacterField = value;
+                    this.RaisePropertyChanged("PlayerCharacter");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -175,6 +205,8 @@ namespace questnotesWebSite.ServiceReference1 {
         private bool IsInvokedEventField;
         
         private string OwnerIdField;
+        
+        private string OperatorIdField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.ObjectModel.ObservableCollection<Character> Character {
@@ -227,6 +259,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string OperatorId {
+            get {
+                return this.OperatorIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.OperatorIdField, value) != true)) {
+                    this.OperatorIdField = value;
+                    this.RaisePropertyChanged("OperatorId");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -255,6 +300,22 @@ namespace questnotesWebSite.ServiceReference1 {
         private int NavigateRequestLocationYField;
         
         private Room RoomField;
+        
+        private Character CharacterField;
+        
+        private int CPField;
+        
+        private int CourtesyField;
+        
+        private int DevotedlyField;
+        
+        private int MovementField;
+        
+        private int PersonalityField;
+        
+        private int SensibilityField;
+        
+        private int SeriouslyField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.ObjectModel.ObservableCollection<CharacterFriend> CharacterFriend {
@@ -398,6 +459,110 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Character Character {
+            get {
+                return this.CharacterField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CharacterField, value) != true)) {
+                    this.CharacterField = value;
+                    this.RaisePropertyChanged("Character");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int CP {
+            get {
+                return this.CPField;
+            }
+            set {
+                if ((this.CPField.Equals(value) != true)) {
+                    this.CPField = value;
+                    this.RaisePropertyChanged("CP");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Courtesy {
+            get {
+                return this.CourtesyField;
+            }
+            set {
+                if ((this.CourtesyField.Equals(value) != true)) {
+                    this.CourtesyField = value;
+                    this.RaisePropertyChanged("Courtesy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Devotedly {
+            get {
+                return this.DevotedlyField;
+            }
+            set {
+                if ((this.DevotedlyField.Equals(value) != true)) {
+                    this.DevotedlyField = value;
+                    this.RaisePropertyChanged("Devotedly");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Movement {
+            get {
+                return this.MovementField;
+            }
+            set {
+                if ((this.MovementField.Equals(value) != true)) {
+                    this.MovementField = value;
+                    this.RaisePropertyChanged("Movement");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Personality {
+            get {
+                return this.PersonalityField;
+            }
+            set {
+                if ((this.PersonalityField.Equals(value) != true)) {
+                    this.PersonalityField = value;
+                    this.RaisePropertyChanged("Personality");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Sensibility {
+            get {
+                return this.SensibilityField;
+            }
+            set {
+                if ((this.SensibilityField.Equals(value) != true)) {
+                    this.SensibilityField = value;
+                    this.RaisePropertyChanged("Sensibility");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Seriously {
+            get {
+                return this.SeriouslyField;
+            }
+            set {
+                if ((this.SeriouslyField.Equals(value) != true)) {
+                    this.SeriouslyField = value;
+                    this.RaisePropertyChanged("Seriously");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -408,6 +573,8 @@ namespace questnotesWebSite.ServiceReference1 {
         private string IdField;
         
         private string UrlField;
+        
+        private string NameField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
@@ -434,6 +601,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -442,6 +622,10 @@ namespace questnotesWebSite.ServiceReference1 {
     public partial class Block : EntityObject {
         
         private string IdField;
+        
+        private bool IsCharacterField;
+        
+        private string TargetField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
@@ -452,6 +636,32 @@ namespace questnotesWebSite.ServiceReference1 {
                 if ((object.ReferenceEquals(this.IdField, value) != true)) {
                     this.IdField = value;
                     this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsCharacter {
+            get {
+                return this.IsCharacterField;
+            }
+            set {
+                if ((this.IsCharacterField.Equals(value) != true)) {
+                    this.IsCharacterField = value;
+                    this.RaisePropertyChanged("IsCharacter");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Target {
+            get {
+                return this.TargetField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TargetField, value) != true)) {
+                    this.TargetField = value;
+                    this.RaisePropertyChanged("Target");
                 }
             }
         }
@@ -485,7 +695,7 @@ namespace questnotesWebSite.ServiceReference1 {
         
         private string IdField;
         
-        private string NameField;
+        private string TextField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
@@ -501,14 +711,14 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Name {
+        public string Text {
             get {
-                return this.NameField;
+                return this.TextField;
             }
             set {
-                if ((object.ReferenceEquals(this.NameField, value) != true)) {
-                    this.NameField = value;
-                    this.RaisePropertyChanged("Name");
+                if ((object.ReferenceEquals(this.TextField, value) != true)) {
+                    this.TextField = value;
+                    this.RaisePropertyChanged("Text");
                 }
             }
         }
@@ -521,6 +731,10 @@ namespace questnotesWebSite.ServiceReference1 {
         
         private string IdField;
         
+        private Tag TagField;
+        
+        private string UserIdField;
+        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
             get {
@@ -533,6 +747,32 @@ namespace questnotesWebSite.ServiceReference1 {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Tag Tag {
+            get {
+                return this.TagField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TagField, value) != true)) {
+                    this.TagField = value;
+                    this.RaisePropertyChanged("Tag");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserId {
+            get {
+                return this.UserIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UserIdField, value) != true)) {
+                    this.UserIdField = value;
+                    this.RaisePropertyChanged("UserId");
+                }
+            }
+        }
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -541,6 +781,8 @@ namespace questnotesWebSite.ServiceReference1 {
     public partial class CharacterFriend : EntityObject {
         
         private string IdField;
+        
+        private string CharacterField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Id {
@@ -551,6 +793,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 if ((object.ReferenceEquals(this.IdField, value) != true)) {
                     this.IdField = value;
                     this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Character {
+            get {
+                return this.CharacterField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CharacterField, value) != true)) {
+                    this.CharacterField = value;
+                    this.RaisePropertyChanged("Character");
                 }
             }
         }
@@ -572,6 +827,8 @@ namespace questnotesWebSite.ServiceReference1 {
         private string ThumbnailField;
         
         private string TypeField;
+        
+        private string PeriodField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<EffectData> EffectList {
@@ -647,6 +904,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 if ((object.ReferenceEquals(this.TypeField, value) != true)) {
                     this.TypeField = value;
                     this.RaisePropertyChanged("Type");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Period {
+            get {
+                return this.PeriodField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PeriodField, value) != true)) {
+                    this.PeriodField = value;
+                    this.RaisePropertyChanged("Period");
                 }
             }
         }
@@ -811,6 +1081,12 @@ namespace questnotesWebSite.ServiceReference1 {
         
         private int InitiativeField;
         
+        private int APField;
+        
+        private System.Collections.ObjectModel.ObservableCollection<ActionData> ActionDataListField;
+        
+        private System.Collections.ObjectModel.ObservableCollection<ReactionData> ReactionDataListField;
+        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string CharacterId {
             get {
@@ -837,6 +1113,45 @@ namespace questnotesWebSite.ServiceReference1 {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int AP {
+            get {
+                return this.APField;
+            }
+            set {
+                if ((this.APField.Equals(value) != true)) {
+                    this.APField = value;
+                    this.RaisePropertyChanged("AP");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<ActionData> ActionDataList {
+            get {
+                return this.ActionDataListField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ActionDataListField, value) != true)) {
+                    this.ActionDataListField = value;
+                    this.RaisePropertyChanged("ActionDataList");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<ReactionData> ReactionDataList {
+            get {
+                return this.ReactionDataListField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ReactionDataListField, value) != true)) {
+                    this.ReactionDataListField = value;
+                    this.RaisePropertyChanged("ReactionDataList");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
@@ -854,6 +1169,8 @@ namespace questnotesWebSite.ServiceReference1 {
         
         private ActionData ActionDataField;
         
+        private System.Collections.ObjectModel.ObservableCollection<ReactionData> ReactionDatasField;
+        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public ActionData ActionData {
             get {
@@ -863,6 +1180,19 @@ namespace questnotesWebSite.ServiceReference1 {
                 if ((object.ReferenceEquals(this.ActionDataField, value) != true)) {
                     this.ActionDataField = value;
                     this.RaisePropertyChanged("ActionData");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<ReactionData> ReactionDatas {
+            get {
+                return this.ReactionDatasField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ReactionDatasField, value) != true)) {
+                    this.ReactionDatasField = value;
+                    this.RaisePropertyChanged("ReactionDatas");
                 }
             }
         }

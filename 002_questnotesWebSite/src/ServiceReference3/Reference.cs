@@ -78,6 +78,17 @@ namespace questnotesWebSite.ServiceReference3 {
         }
         
         private global::System.Data.Services.Client.DataServiceQuery<CharacterSkill> _CharacterSkill;
+        
+        public global::System.Data.Services.Client.DataServiceQuery<Item> Item {
+            get {
+                if ((this._Item == null)) {
+                    this._Item = base.CreateQuery<Item>("Item");
+                }
+                return this._Item;
+            }
+        }
+        
+        private global::System.Data.Services.Client.DataServiceQuery<Item> _Item;
     }
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Services.Design", "1.0.0")]
@@ -1960,6 +1971,308 @@ namespace questnotesWebSite.ServiceReference3 {
         partial void OnSkillChanging(Skill value);
         
         partial void OnSkillChanged();
+        
+        public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected virtual void OnPropertyChanged(string property) {
+            if ((this.PropertyChanged != null)) {
+                this.PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(property));
+            }
+        }
+    }
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Services.Design", "1.0.0")]
+    [global::System.Data.Services.Common.EntitySetAttribute("Item")]
+    [global::System.Data.Services.Common.DataServiceKeyAttribute("Id")]
+    public partial class Item : global::System.ComponentModel.INotifyPropertyChanged {
+        
+        public bool CanOnShop {
+            get {
+                return this._CanOnShop;
+            }
+            set {
+                this.OnCanOnShopChanging(value);
+                this._CanOnShop = value;
+                this.OnCanOnShopChanged();
+                this.OnPropertyChanged("CanOnShop");
+            }
+        }
+        
+        private bool _CanOnShop;
+        
+        partial void OnCanOnShopChanging(bool value);
+        
+        partial void OnCanOnShopChanged();
+        
+        public string Creator {
+            get {
+                return this._Creator;
+            }
+            set {
+                this.OnCreatorChanging(value);
+                this._Creator = value;
+                this.OnCreatorChanged();
+                this.OnPropertyChanged("Creator");
+            }
+        }
+        
+        private string _Creator;
+        
+        partial void OnCreatorChanging(string value);
+        
+        partial void OnCreatorChanged();
+        
+        public string Description {
+            get {
+                return this._Description;
+            }
+            set {
+                this.OnDescriptionChanging(value);
+                this._Description = value;
+                this.OnDescriptionChanged();
+                this.OnPropertyChanged("Description");
+            }
+        }
+        
+        private string _Description;
+        
+        partial void OnDescriptionChanging(string value);
+        
+        partial void OnDescriptionChanged();
+        
+        public string Effect {
+            get {
+                return this._Effect;
+            }
+            set {
+                this.OnEffectChanging(value);
+                this._Effect = value;
+                this.OnEffectChanged();
+                this.OnPropertyChanged("Effect");
+            }
+        }
+        
+        private string _Effect;
+        
+        partial void OnEffectChanging(string value);
+        
+        partial void OnEffectChanged();
+        
+        public string EffectText {
+            get {
+                return this._EffectText;
+            }
+            set {
+                this.OnEffectTextChanging(value);
+                this._EffectText = value;
+                this.OnEffectTextChanged();
+                this.OnPropertyChanged("EffectText");
+            }
+        }
+        
+        private string _EffectText;
+        
+        partial void OnEffectTextChanging(string value);
+        
+        partial void OnEffectTextChanged();
+        
+        public string EquipEffect {
+            get {
+                return this._EquipEffect;
+            }
+            set {
+                this.OnEquipEffectChanging(value);
+                this._EquipEffect = value;
+                this.OnEquipEffectChanged();
+                this.OnPropertyChanged("EquipEffect");
+            }
+        }
+        
+        private string _EquipEffect;
+        
+        partial void OnEquipEffectChanging(string value);
+        
+        partial void OnEquipEffectChanged();
+        
+        public string Id {
+            get {
+                return this._Id;
+            }
+            set {
+                this.OnIdChanging(value);
+                this._Id = value;
+                this.OnIdChanged();
+                this.OnPropertyChanged("Id");
+            }
+        }
+        
+        private string _Id;
+        
+        partial void OnIdChanging(string value);
+        
+        partial void OnIdChanged();
+        
+        public string Illustrator {
+            get {
+                return this._Illustrator;
+            }
+            set {
+                this.OnIllustratorChanging(value);
+                this._Illustrator = value;
+                this.OnIllustratorChanged();
+                this.OnPropertyChanged("Illustrator");
+            }
+        }
+        
+        private string _Illustrator;
+        
+        partial void OnIllustratorChanging(string value);
+        
+        partial void OnIllustratorChanged();
+        
+        public string Image {
+            get {
+                return this._Image;
+            }
+            set {
+                this.OnImageChanging(value);
+                this._Image = value;
+                this.OnImageChanged();
+                this.OnPropertyChanged("Image");
+            }
+        }
+        
+        private string _Image;
+        
+        partial void OnImageChanging(string value);
+        
+        partial void OnImageChanged();
+        
+        public bool IsSharable {
+            get {
+                return this._IsSharable;
+            }
+            set {
+                this.OnIsSharableChanging(value);
+                this._IsSharable = value;
+                this.OnIsSharableChanged();
+                this.OnPropertyChanged("IsSharable");
+            }
+        }
+        
+        private bool _IsSharable;
+        
+        partial void OnIsSharableChanging(bool value);
+        
+        partial void OnIsSharableChanged();
+        
+        public string Name {
+            get {
+                return this._Name;
+            }
+            set {
+                this.OnNameChanging(value);
+                this._Name = value;
+                this.OnNameChanged();
+                this.OnPropertyChanged("Name");
+            }
+        }
+        
+        private string _Name;
+        
+        partial void OnNameChanging(string value);
+        
+        partial void OnNameChanged();
+        
+        public int Price {
+            get {
+                return this._Price;
+            }
+            set {
+                this.OnPriceChanging(value);
+                this._Price = value;
+                this.OnPriceChanged();
+                this.OnPropertyChanged("Price");
+            }
+        }
+        
+        private int _Price;
+        
+        partial void OnPriceChanging(int value);
+        
+        partial void OnPriceChanged();
+        
+        public int Size {
+            get {
+                return this._Size;
+            }
+            set {
+                this.OnSizeChanging(value);
+                this._Size = value;
+                this.OnSizeChanged();
+                this.OnPropertyChanged("Size");
+            }
+        }
+        
+        private int _Size;
+        
+        partial void OnSizeChanging(int value);
+        
+        partial void OnSizeChanged();
+        
+        public string ThumbnailUrl {
+            get {
+                return this._ThumbnailUrl;
+            }
+            set {
+                this.OnThumbnailUrlChanging(value);
+                this._ThumbnailUrl = value;
+                this.OnThumbnailUrlChanged();
+                this.OnPropertyChanged("ThumbnailUrl");
+            }
+        }
+        
+        private string _ThumbnailUrl;
+        
+        partial void OnThumbnailUrlChanging(string value);
+        
+        partial void OnThumbnailUrlChanged();
+        
+        public int Type {
+            get {
+                return this._Type;
+            }
+            set {
+                this.OnTypeChanging(value);
+                this._Type = value;
+                this.OnTypeChanged();
+                this.OnPropertyChanged("Type");
+            }
+        }
+        
+        private int _Type;
+        
+        partial void OnTypeChanging(int value);
+        
+        partial void OnTypeChanged();
+        
+        public int Weight {
+            get {
+                return this._Weight;
+            }
+            set {
+                this.OnWeightChanging(value);
+                this._Weight = value;
+                this.OnWeightChanged();
+                this.OnPropertyChanged("Weight");
+            }
+        }
+        
+        private int _Weight;
+        
+        partial void OnWeightChanging(int value);
+        
+        partial void OnWeightChanged();
         
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         

@@ -319,6 +319,12 @@ namespace QuestNotesCommon.Enums
         [LabeledEnum("Move")]
         [Description("移動力を指定します。")]
         Move,
+        /// <summary>
+        /// 迷彩の効果を指定します。
+        /// </summary>
+        [LabeledEnum("迷彩")]
+        [Description("迷彩の効果を指定します。")]
+        Hide,
     }
 
     /// <summary>
