@@ -382,6 +382,12 @@ namespace QuestNotesCommon.Enums
         [LabeledEnum("全回復")]
         [Description("全回復を指定します。")]
         Refresh,
+        /// <summary>
+        /// 迷彩の効果を指定します。
+        /// </summary>
+        [LabeledEnum("迷彩")]
+        [Description("迷彩の効果を指定します。")]
+        Hide,
     }
 
     /// <summary>
