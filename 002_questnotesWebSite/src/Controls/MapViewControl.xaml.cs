@@ -399,7 +399,8 @@ namespace questnotesWebSite.Controls
                     tip.Pointer();
                 }
             }
-            else if (UserDataManager.BoardEditMode == BoardEditModeType.Event)
+            else if (UserDataManager.BoardEditMode == BoardEditModeType.Event
+                && MainPage.GetMainViewControl().masterMenu.IsReadOnlyScneario == false)
             {
                 var hasObject = UserDataManager.ObjectDataControlList.Any(p => p.Location == location && p.ObjectData.ObjectType != ObjectType.TipObject)
                     || UserDataManager.MockObjectDataControlList.Any(p => p.Location == location);
