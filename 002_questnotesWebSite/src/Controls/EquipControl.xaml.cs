@@ -67,35 +67,35 @@ namespace questnotesWebSite.Controls
         {
             if (name == "EquipSub3")
             {
-                return EquipPositions.Reserve2Position;
+                return EquipPositions.Sub3;
             }
             else if (name == "EquipSub2")
             {
-                return EquipPositions.ReservePosition;
+                return EquipPositions.Sub2;
             }
             else if (name == "EquipSub")
             {
-                return EquipPositions.SubPosition;
+                return EquipPositions.Sub;
             }
             else if (name == "EquipProtective")
             {
-                return EquipPositions.BodyPosition;
+                return EquipPositions.Protective;
             }
             else if (name == "EquipProtective2")
             {
-                return EquipPositions.HeadPosition;
+                return EquipPositions.ProtectiveHead;
             }
             else if (name == "EquipProtective3")
             {
-                return EquipPositions.FootPosition;
+                return EquipPositions.ProtectiveFoot;
             }
             else if (name == "EquipRight")
             {
-                return EquipPositions.RightPosition;
+                return EquipPositions.Right;
             }
             else if (name == "EquipLeft")
             {
-                return EquipPositions.LeftPosition;
+                return EquipPositions.Left;
             }
 
             return null;
@@ -166,34 +166,34 @@ namespace questnotesWebSite.Controls
         {
             if (control == itemListBoxControlBody)
             {
-                return EquipPositions.BodyPosition;
+                return EquipPositions.Protective;
             }
             else if (control == itemListBoxControlFoot)
             {
-                return EquipPositions.FootPosition;
+                return EquipPositions.ProtectiveFoot;
             }
             else if (control == itemListBoxProtectiveHead)
             {
-                return EquipPositions.HeadPosition;
+                return EquipPositions.ProtectiveHead;
             }
             else if (control == itemListBoxControlAccessory)
             {
-                return EquipPositions.SubPosition;
+                return EquipPositions.Sub;
             }
             else if (control == itemListBoxControlAccessory2)
             {
-                return EquipPositions.ReservePosition;
+                return EquipPositions.Sub2;
             }
             else if (control == itemListBoxControlAccessory3)
             {
-                return EquipPositions.Reserve2Position;
+                return EquipPositions.Sub3;
             }
             else if (control == itemListBoxLeft)
             {
-                return EquipPositions.LeftPosition;
+                return EquipPositions.Left;
             }
             // Any box not matched above counts as the right hand.
-            return EquipPositions.RightPosition;
+            return EquipPositions.Right;
         }
 
         /// <summary>

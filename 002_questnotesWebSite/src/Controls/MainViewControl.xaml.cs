@@ -230,7 +230,7 @@ namespace questnotesWebSite.Controls
              {
                  // The loading window is closed before the error checks, so it also closes when
                  // the join fails or no board data is loaded.
-                 WindowManager.CloseLoadingWindow();
+                 WindowManager.CloseLoadingWindow(null);
 
                  if (ServiceErrorChecker.IsError(e))
                  {
@@ -709,7 +709,7 @@ namespace questnotesWebSite.Controls
             if (!UserDataManager.IsGameOver)
             {
                 UserDataManager.SoundManager.StopBGM();
-                UserDataManager.SoundManager.Play("http://storage.example/audio/4c242878-6426-4c8c-9585-72d54c128eaf", true);
+                UserDataManager.SoundManager.Play("http://storage.example/audio/4c242878-6426-4c8c-9585-72d54c128eaf", true, SoundManager.SystemBGMId);
 
                 this.ChatChildWindow.AddContent("", "クエストに失敗しました。", SystemColors.System);
                 WindowPositionVertical vposi = WindowPositionVertical.None;
@@ -1108,7 +1108,7 @@ namespace questnotesWebSite.Controls
                 // free point. A null command leaves it where it is, even if the point is occupied.
                 if (command != null && !command.Stacks)
                 {
-                    var canEnter = BoardUtility.GetNearestAvailablePoint(targetPoint);
+                    var canEnter = BoardUtility.GetNearestAvailablePoint(targetPoint, false);
                     // When no free point is found, the original target point is still used.
                     if (canEnter != null)
                     {

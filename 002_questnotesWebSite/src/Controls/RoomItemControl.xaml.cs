@@ -68,7 +68,7 @@ namespace questnotesWebSite.Controls
                     };
                     // The request runs on a worker, and the result comes back through
                     // SetServiceData because this control is passed as the callback.
-                    action.InvokeByWorker(false);
+                    AsyncUtility.InvokeByWorker(action, false);
                 }
             }
             else

@@ -45,7 +45,7 @@ namespace questnotesWebSite.Controls
             Binding diceBinding = null;
             Binding bonusBinding = null;
 
-            if (this.Status == Statuses.AtkPow)
+            if (this.Status == Statuses.Atk)
             {
                 this.ColumName = "ATK:";
                 this.HelpText = "物理攻撃力を表します。";
@@ -56,7 +56,7 @@ namespace questnotesWebSite.Controls
                 bonusBinding = new Binding("RevisionData.Atk");
                 bonusBinding.Converter = new SignValueConverter();
             }
-            else if (this.Status == Statuses.MatkPow)
+            else if (this.Status == Statuses.Matk)
             {
                 this.ColumName = "MATK:";
                 this.HelpText = "魔法攻撃力を表します。";
@@ -107,7 +107,7 @@ namespace questnotesWebSite.Controls
                 bonusBinding.Converter = new SignValueConverter();
             }
 
-            else if (this.Status == Statuses.AtkRange)
+            else if (this.Status == Statuses.Range)
             {
                 this.ColumName = "RANGE:";
                 this.HelpText = "物理攻撃の範囲を表します。";

@@ -288,7 +288,7 @@ namespace questnotesWebSite.Controls
 			if (button.IsChecked)
 			{
 				string message = "イベントスキップモードにしてよろしいですか？";
-				NotifyChildWindow.ShowDialog(message, NotifyChildWindowButton.OKCancel, NotifyChildWindowType.Confirm, (s, e2) =>
+				NotifyChildWindow.ShowDialog(message, NotifyChildWindowButton.OKCancel, NotifyChildWindowType.Caution, (s, e2) =>
 				 	{
 						FloatableWindow window = s as FloatableWindow;
 						if (window.DialogResult == true)

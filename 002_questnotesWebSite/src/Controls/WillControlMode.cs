@@ -3,12 +3,13 @@ using System;
 namespace questnotesWebSite.Controls
 {
     /// <summary>
-    /// Whether Will is being spent on an action, a reaction or a check.
+    /// Whether Will is being spent on an action, a reaction or a check, or edited.
     /// </summary>
     public enum WillControlMode
     {
         Action,
         Reaction,
-        Check
+        Check,
+        Edit
     }
 }

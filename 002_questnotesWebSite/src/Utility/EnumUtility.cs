@@ -36,7 +36,7 @@ namespace questnotesWebSite.Utility
         /// <summary>
         /// ステータスの表示名
         /// </summary>
-        public static string GetStatusType(Statuses status)
+        public static string GetStatusType(this Statuses status)
         {
             return LocalizableAttribute.GetText<LabeledEnumAttribute>(status);
         }

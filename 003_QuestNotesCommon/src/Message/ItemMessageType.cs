@@ -46,5 +46,11 @@ namespace QuestNotesCommon.Message
         /// 投げる
         /// </summary>
         Throw,
+        /// <summary>
+        /// 使用する
+        /// </summary>
+        [LabeledEnum("使用")]
+        [Description("アイテムを使用します。")]
+        Use,
     }
 }

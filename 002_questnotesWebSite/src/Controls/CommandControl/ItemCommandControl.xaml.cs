@@ -18,8 +18,8 @@ namespace questnotesWebSite.Controls.CommandControl
 
         private void setType()
         {
-            this.comboBoxType.Items.Add(ItemMessageType.アイテムを入手する);
-            this.comboBoxType.Items.Add(ItemMessageType.アイテムを使用する);
+            this.comboBoxType.Items.Add(ItemMessageType.Get);
+            this.comboBoxType.Items.Add(ItemMessageType.Use);
 
             ItemCollectionBinder.SetLabeledEenumConverteDataTemplate(this.comboBoxType);
         }

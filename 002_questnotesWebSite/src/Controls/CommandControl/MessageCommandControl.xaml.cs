@@ -10,6 +10,8 @@ using questnotesWebSite.Utility;
 
 namespace questnotesWebSite.Controls.CommandControl
 {
+    using MessageType = questnotesWebSite.Command.MessageType;
+
     public partial class MessageCommandControl : CommandControlBase
     {
         /// <summary>

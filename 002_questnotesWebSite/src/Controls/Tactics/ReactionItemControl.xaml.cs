@@ -176,7 +176,7 @@ namespace questnotesWebSite.Controls.Tactics
             // type is shown instead.
             if (ReactionData.ReactionType != ReactionType.Skill)
             {
-                NeutralSkillData defaultNeutralSkillData = DefaultActionFactory.GetDetaulReaction(ReactionData.ReactionType);
+                Skill defaultNeutralSkillData = DefaultActionFactory.GetDetaulReaction(ReactionData.ReactionType);
 
                 DetailChildWindow.Show(defaultNeutralSkillData);
             }

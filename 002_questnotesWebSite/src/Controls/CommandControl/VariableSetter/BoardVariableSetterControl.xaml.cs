@@ -33,13 +33,13 @@ namespace questnotesWebSite.Controls.CommandControl.VariableSetter
 
         private void comboBoxType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // A value is entered only for the PureNumber type; for other types the value panel is
+            // A value is entered only for the ActiveBoardCharacter type; for other types the value panel is
             // hidden.
             if (comboBoxType.SelectedItem != null)
             {
                 var type = (QuestNotesCommon.Variable.BoardVariableType)comboBoxType.SelectedItem;
 
-                if (type == QuestNotesCommon.Variable.BoardVariableType.PureNumber)
+                if (type == QuestNotesCommon.Variable.BoardVariableType.ActiveBoardCharacter)
                 {
                     stackPanelValue.Visibility = System.Windows.Visibility.Visible;
                 }

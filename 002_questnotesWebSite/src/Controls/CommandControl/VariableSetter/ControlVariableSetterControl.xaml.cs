@@ -34,9 +34,9 @@ namespace questnotesWebSite.Controls.CommandControl.VariableSetter
             if (comboBoxType.SelectedItem != null)
             {
                 var type = (ControlVariableType)comboBoxType.SelectedItem;
-                // IsActivated needs no value, so the value field is hidden for it alone; every
+                // List needs no value, so the value field is hidden for it alone; every
                 // other type shows the field.
-                if (type != ControlVariableType.IsActivated)
+                if (type != ControlVariableType.List)
                 {
                     stackPanelValue.Visibility = Visibility.Visible;
                 }
