@@ -61,6 +61,10 @@ namespace questnotesWebSite.Controls
             {
                 isChecked = value;
                 Refresh();
+                if (Checked != null)
+                {
+                    Checked(this, new RoutedEventArgs());
+                }
             }
         }
 
@@ -196,6 +200,11 @@ namespace questnotesWebSite.Controls
         /// 押したら実行するイベント
         /// </summary>
         public event RoutedEventHandler Click;
+
+        /// <summary>
+        /// 選択状態を変えたら実行するイベント
+        /// </summary>
+        public event RoutedEventHandler Checked;
 
     }
 }
