@@ -5,6 +5,7 @@ namespace questnotesWebSite.Controls {
     using System.Windows;
     using System.Windows.Browser;
     using System.Windows.Controls;
+    using questnotesWebSite.Controls.Master;
     using questnotesWebSite.Controls.Master.Window;
     using questnotesWebSite.Data;
     using VIBlend.Silverlight.Controls;

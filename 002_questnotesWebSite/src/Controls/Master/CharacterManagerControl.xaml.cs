@@ -16,7 +16,6 @@ using questnotesWebSite.Data.AI;
 using System.Runtime.Serialization.Json;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Extend;
-using Microsoft.Runtime.CompilerServices;
 
 namespace questnotesWebSite.Controls.Master
 {
@@ -50,7 +49,7 @@ namespace questnotesWebSite.Controls.Master
             EditableData = new CharacterBase();
             this.Loaded += new RoutedEventHandler(CharacterManagerControl_Loaded);
             this.importExportControl1.Filter = "QNDC files (*.qndc)|*.qndc";
-            importExportControl1.ImportExportHelper = new Utility.ImportExportHelper<CharacterBase>();
+            importExportControl1.ImportExportHelper = new ImportExportHelper<CharacterBase>();
             SetTypes();
             ItemCollectionBinder.SetLabeledEenumConverteDataTemplate(comboBoxDamageType);
             ItemCollectionBinder.SetLabeledEenumConverteDataTemplate(comboBoxType);

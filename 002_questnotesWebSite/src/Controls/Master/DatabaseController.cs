@@ -24,8 +24,8 @@ namespace questnotesWebSite.Controls.Master
 
         public abstract string Name { get; }
         public abstract IEnumerable<IDetailData> LoadLocal();
-        public abstract Task<IEnumerable<IDetailData>> SearchBasicAsync(string word,int type);
-        public abstract Task<IEnumerable<IDetailData>> SearchCustom(string word,int type);
+        public abstract Task<IEnumerable<IDetailData>> SearchBasicAsync(string word = null,int type = 0);
+        public abstract Task<IEnumerable<IDetailData>> SearchCustom(string word,int type = 0);
 
         public abstract void ShowEditWindow(IDetailData source,bool isDataBase);
         public abstract void Delete(IDetailData source);

@@ -5,8 +5,7 @@ using System.Threading.Tasks;
 using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
-using questnotesWebSite.ServiceReference3;
-using System.Data.Services.Client;
+using QuestNotesCommon.Attribute;
 using questnotesWebSite.Extend;
 
 namespace questnotesWebSite.Controls.Master
@@ -65,14 +64,12 @@ namespace questnotesWebSite.Controls.Master
             }
         }
 
-        private TaskCompletionSource<IEnumerable<IDetailData>> task;
-        private DataServiceCollection<Item> searchSource;
-
         public override bool HasContinution
         {
             get
             {
-                return searchSource != null && searchSource.Continuation != null;
+                // The item search is answered in one reply, so there is never a next page.
+                return false;
             }
         }
 
@@ -82,36 +79,21 @@ namespace questnotesWebSite.Controls.Master
             return items.Cast<IDetailData>();
         }
 
-        public override Task<IEnumerable<IDetailData>> SearchCustom(string word, int type)
+        public override async Task<IEnumerable<IDetailData>> SearchCustom(string word, int type)
         {
-            task = new TaskCompletionSource<IEnumerable<IDetailData>>();
-
-            var client = ODataServiceFactory.Create();
-            searchSource = new DataServiceCollection<Item>();
-            searchSource.LoadCompleted += searchSource_LoadCompleted;
-
+            // The data service has no item set, so the search filters the shared items by name.
+            var items = await UserDataManager.QuestNotesClient.GetItemsFromCreatorTaskAsync(UserDataManager.UserToken, "@Administrator", null);
             if (string.IsNullOrEmpty(word))
             {
-                searchSource.LoadAsync(client.Item);
+                return items.Cast<IDetailData>();
             }
-            else
-            {
-                searchSource.LoadAsync(client.Item.Where(p => p.Name.Contains(word)));
-            }
-
-            return task.Task;
-        }
-
-        void searchSource_LoadCompleted(object sender, LoadCompletedEventArgs e)
-        {
-            var results = searchSource.Select(p => SerializingTypeConnector.Convert<Item, ServiceReference1.Item>(p)).Cast<IDetailData>();
-            task.TrySetResult(results);
+            return items.Where(p => p.Name != null && p.Name.Contains(word)).Cast<IDetailData>();
         }
 
         public override Task<IEnumerable<IDetailData>> LoadNextPartial()
         {
-            task = new TaskCompletionSource<IEnumerable<IDetailData>>();
-            searchSource.LoadNextPartialSetAsync();
+            var task = new TaskCompletionSource<IEnumerable<IDetailData>>();
+            task.SetResult(Enumerable.Empty<IDetailData>());
             return task.Task;
         }
 

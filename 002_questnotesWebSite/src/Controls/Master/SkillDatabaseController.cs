@@ -1,4 +1,5 @@
 using System;
+using QuestNotesCommon.Attribute;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

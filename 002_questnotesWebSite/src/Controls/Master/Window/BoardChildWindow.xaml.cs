@@ -129,7 +129,7 @@ namespace questnotesWebSite.Controls.Master.Window
 			if (SelectedBoardData == UserDataManager.BoardData)
 			{
 				IsEditedCurrentBoard = false;
-				BoardUtility.Navigate(SelectedBoardData.Id);
+				BoardUtility.Navigate(SelectedBoardData.Id, false);
 			}
 			DialogResult = true;
 		}

@@ -32,7 +32,7 @@ namespace questnotesWebSite.Controls.Master.Window
 
             // Picture is the default; callers that want sound must set Type before the window
             // loads. Type, Url and ResoruceName are only read in the Loaded handler.
-            this.Type = Utility.ResourceType.Picture;
+            this.Type = ResourceType.Picture;
             this.Loaded += new RoutedEventHandler(ResourcePreviewChildWindow_Loaded);
 
 
@@ -55,7 +55,7 @@ namespace questnotesWebSite.Controls.Master.Window
             {
                 this.Title = string.Format("ResourcePreview[{0}]", this.ResoruceName);
 
-                if (this.Type == Utility.ResourceType.Picture)
+                if (this.Type == ResourceType.Picture)
                 {
                     this.imagePreview.Visibility = System.Windows.Visibility.Visible;
 
@@ -65,7 +65,7 @@ namespace questnotesWebSite.Controls.Master.Window
                     this.textBlockNotice.Text = this.Name;
                     this.textBlockNotice.Visibility = System.Windows.Visibility.Visible;
                 }
-                else if (this.Type == Utility.ResourceType.Sound)
+                else if (this.Type == ResourceType.Sound)
                 {
                     // The sound player has a fixed layout, so resizing is disabled for sound
                     // previews only.

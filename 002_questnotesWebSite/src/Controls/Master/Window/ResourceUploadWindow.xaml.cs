@@ -119,7 +119,7 @@ namespace questnotesWebSite.Controls.Master.Window
 				VisualStateManager.GoToState(this, "Finished", true);
 				NotifyChildWindow.ShowDialog("アップロードが完了しました。",
 					 NotifyChildWindowButton.OK,
-					 NotifyChildWindowType.Information,
+					 NotifyChildWindowType.Info,
 					 (s, eventArgs) =>
 					 {
 						 this.DialogResult = true;
