@@ -9,14 +9,12 @@ using System.Collections;
 using QuestNotesCommon.Utility;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
-using QuestNotesCommon.ViewModel;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Extend;
 using System.Windows.Media.Imaging;
 using System.IO;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
-using QuestNotesCommon.ViewModel._2;
 namespace questnotesWebSite
 {
     public partial class CreateCharacterChildWindow : ChildWindowKeyboradControl

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
-using CoolMenu;
 using QuestNotesCommon.Attribute;
 using QuestNotesCommon.Enums;
 using questnotesWebSite.Controls;
@@ -12,8 +11,6 @@ using questnotesWebSite.Interface;
 using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
-using Attribute = QuestNotesCommon.Attribute.Attribute;
-using MessageBox = MyControls.MessageBox;
 
 namespace questnotesWebSite
 {

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using VIBlend.Silverlight.Controls;
+using ContextMenu = VIBlend.Silverlight.Controls.ContextMenu;
 
 
 namespace questnotesWebSite.Menu

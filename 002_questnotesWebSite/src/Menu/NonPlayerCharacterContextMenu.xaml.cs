@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using VIBlend.Silverlight;
-using VIBlend.Utilities;
 
 namespace questnotesWebSite.Menu
 {

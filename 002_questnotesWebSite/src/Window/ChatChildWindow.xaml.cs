@@ -299,7 +299,7 @@ namespace questnotesWebSite.Window
                 string viewContent = string.Format("(To {0}: {1})", chara.Name, content);
                 AddContent(UserDataManager.UsingCharacter.Id, viewContent, Enums.SystemColors.Private);
                 QuestNotesCommon.Message.ChatMessage chatMessage = new QuestNotesCommon.Message.ChatMessage();
-                chatMessage.BroadcastType = QuestNotesCommon.Message.BroadcastType.Client;
+                chatMessage.BroadcastType = QuestNotesCommon.Message.BroadcastType.Personal;
                 chatMessage.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Private;
                 chatMessage.Target = chara.Id;
                 chatMessage.Content = content;
@@ -351,7 +351,7 @@ namespace questnotesWebSite.Window
                     //あてなしパブリックチャット
                     QuestNotesCommon.Message.ChatMessage chatMessage = new QuestNotesCommon.Message.ChatMessage();
                     chatMessage.Content = content;
-                    chatMessage.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Public;
+                    chatMessage.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Board;
                     chatMessage.BroadcastType = QuestNotesCommon.Message.BroadcastType.Board;
 
                     UserDataManager.QuestNotesClient.SendMessage(chatMessage, true);
@@ -379,6 +379,14 @@ namespace questnotesWebSite.Window
 
 
 
+
+        /// <summary>
+        /// 通常の色で発言を追加します。
+        /// </summary>
+        public void AddContent(string characterId, string content)
+        {
+            AddContent(characterId, content, Enums.SystemColors.Normal);
+        }
 
         public void AddContent(string characterId, string content, System.Windows.Media.Color color, Interface.IDetailData data = null)
         {

@@ -96,6 +96,18 @@ namespace questnotesWebSite.Window
         }
 
         /// <summary>
+        /// ウィンドウを閉じます。閉じられなかったときはディスパッチャーでもう一度閉じます。
+        /// </summary>
+        public void CloseWithRetry()
+        {
+            this.Close();
+            if (this.Parent != null)
+            {
+                this.Dispatcher.BeginInvoke(() => this.Close());
+            }
+        }
+
+        /// <summary>
         /// ステータスにマウスポインタが来たときヘルプを表示させます。
         /// </summary>
         /// <param name="sender"></param>
@@ -114,10 +126,10 @@ namespace questnotesWebSite.Window
         {
             if (this.CheckCommand != null)
             {
-                UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3");
+                UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3", false, ActionUtility.GetSoundId(), 1, true);
 
                 this.textBlockMessage.Text = this.CheckCommand.Message.ReplaceAllSpecialText(this.CheckCommand.Invoker);
-                this.textBlockType.Text = this.CheckCommand.RefferedStatus.GetStatusType();
+                this.textBlockType.Text = EnumUtility.GetStatusType(this.CheckCommand.RefferedStatus);
 
                 if (this.CheckCommand.IsCancelAllowed && !this.CheckCommand.IsPartyCheck)
                 {
@@ -475,9 +487,9 @@ namespace questnotesWebSite.Window
                 var result = actionData.CreateResultData();
                 if (result != null)
                 {
-                    ResultUtility.StartShowResultAsync(result);
+                    ResultUtility.StartShowResultAsync(result, false);
 
-                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.BroadcastEffectAsync(UserDataManager.UserToken, result));
+                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.BroadcastEffectAsync(UserDataManager.UserToken, result, false));
                 }
 
             }
@@ -540,7 +552,7 @@ namespace questnotesWebSite.Window
 
                 if (hitResult == QuestNotesCommon.Action.HitResult.Critical)
                 {
-                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3");
+                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3", false, ActionUtility.GetSoundId(), 1, true);
                     window.MessageContent = "クリティカル！";
                     window.MessageContent = window.MessageContent + Environment.NewLine + "判定に成功しました";
                     window.Tag = true;
@@ -548,7 +560,7 @@ namespace questnotesWebSite.Window
                 }
                 else if (hitResult == QuestNotesCommon.Action.HitResult.ProxyCritical)
                 {
-                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/fumble.mp3");
+                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/fumble.mp3", false, ActionUtility.GetSoundId(), 1, true);
                     window.MessageContent = "クリティカルされました";
                     window.MessageContent = window.MessageContent + Environment.NewLine + "判定に失敗しました";
                     window.Tag = false;
@@ -556,7 +568,7 @@ namespace questnotesWebSite.Window
                 }
                 else if (hitResult == QuestNotesCommon.Action.HitResult.Fumble)
                 {
-                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/fumble.mp3");
+                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/fumble.mp3", false, ActionUtility.GetSoundId(), 1, true);
                     window.MessageContent = "ファンブル！";
                     window.MessageContent = window.MessageContent + Environment.NewLine + "判定に失敗しました";
                     window.Tag = false;
@@ -564,7 +576,7 @@ namespace questnotesWebSite.Window
                 }
                 else if (hitResult == QuestNotesCommon.Action.HitResult.ProxyFumble)
                 {
-                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3");
+                    UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3", false, ActionUtility.GetSoundId(), 1, true);
                     window.MessageContent = "ファンブルされました";
                     window.MessageContent = window.MessageContent + Environment.NewLine + "判定に成功しました";
                     window.Tag = true;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
 using System.Reactive.Linq;
-using questnotesWebSite.Extensions;
 using questnotesWebSite.Utility;
 using System.Threading.Tasks;
 using questnotesWebSite.Data;
@@ -14,7 +13,6 @@ using QuestNotesCommon;
 using questnotesWebSite.ServiceReference1;
 using System.Xml.Serialization;
 using System.IO.IsolatedStorage;
-using questnotesWebSite.Controls.Chat;
 using System.Windows.Resources;
 using questnotesWebSite.Manager;
 

@@ -134,7 +134,7 @@ namespace questnotesWebSite.Window
             if (listboxItem != null)
             {
                 ItemMessage iMessage = new ItemMessage();
-                iMessage.ItemMessageType = ItemMessageType.CharacterItemAdd;
+                iMessage.ItemMessageType = ItemMessageType.Drop;
                 iMessage.CharacterItemId = listboxItem.CastCharacterItem().Id;
 
                 iMessage.TargetCharacterId = UserDataManager.UsingCharacter.Id;

@@ -132,7 +132,7 @@ namespace questnotesWebSite.Window
             }
             // Auto and Skip apply only to plain read messages with no options; input messages or
             // messages with options always wait for the player.
-            if (MessageCommand.InputDataType == InputDataType.Read && MessageCommand.Options.Count == 0)
+            if (MessageCommand.InputDataType == InputDataType.None && MessageCommand.Options.Count == 0)
             {
                 //スキップ
                 if(MessageCommand.Invoker.EventProcessMode == EventProcessMode.Skip)

@@ -104,7 +104,7 @@ namespace questnotesWebSite.Window
                 {
                     string message = string.Format("現在のボード({0})をブックマークに追加しますか？", UserDataManager.UsingCharacter.Board.Name);
 
-                    NotifyChildWindow.Show(message, NotifyChildWindowButton.OKCancel, NotifyChildWindowType.Question, true, (s, e2)=> {
+                    NotifyChildWindow.Show(message, NotifyChildWindowButton.OKCancel, NotifyChildWindowType.Info, true, (s, e2)=> {
                         FloatableWindow window = s as FloatableWindow;
                         if (window.DialogResult == true)
                         {

@@ -115,7 +115,7 @@ namespace questnotesWebSite.Window
                 var message = new ChatMessage();
                 message.Content = content;
                 message.BroadcastType = BroadcastType.Room;
-                message.ChatMessageType = ChatMessageType.Default;
+                message.ChatMessageType = ChatMessageType.Room;
                 UserDataManager.QuestNotesClient.SendMessage(message, true);
                 // The box is cleared right after the send call, whatever the server later does
                 // with the message.

@@ -14,10 +14,8 @@ using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Extend;
 using Microsoft.Windows;
-using QuestNotesCommon.Data;
 using questnotesWebSite.Utility;
 using QuestNotesCommon.Enums;
-using QuestNotesCommon.Util;
 using ItemType = questnotesWebSite.Enums.ItemType;
 
 namespace questnotesWebSite.Window

@@ -12,7 +12,6 @@ using questnotesWebSite.Manager;
 using questnotesWebSite.Extend;
 using System.Windows.Browser;
 using Ionic.Zip;
-using questnotesWebSite.Utility.InputValidation;
 using questnotesWebSite.Utility;
 
 namespace questnotesWebSite.Window
@@ -187,7 +186,7 @@ namespace questnotesWebSite.Window
             Character chara = ServiceDataManager.GetCharacter(UserDataManager.UsingCharacter.Id);
             //全回復させる場合
             if (chara != null)
-                MainPage.GetMainViewControl().ChatChildWindow.AddContent("", chara.Name + " は全回復しました。", SystemColors.System);
+                MainPage.GetMainViewControl().ChatChildWindow.AddContent("", chara.Name + " は全回復しました。", Enums.SystemColors.System);
 
             //キャラクターIDと状態を送る。
             var round = MainPage.GetMainViewControl().TacticsWindow.Round;

@@ -114,5 +114,17 @@ namespace QuestNotesCommon.Action
         /// </summary>
         [EnumMember]
         No,
+
+        /// <summary>
+        /// 相手にクリティカルされた
+        /// </summary>
+        [EnumMember]
+        ProxyCritical,
+
+        /// <summary>
+        /// 相手にファンブルされた
+        /// </summary>
+        [EnumMember]
+        ProxyFumble,
     }
 }

@@ -319,6 +319,11 @@ namespace QuestNotesCommon.Enums
         [LabeledEnum("Move")]
         [Description("移動力を指定します。")]
         Move,
+        /// <summary>
+        /// 全回復
+        /// </summary>
+        [LabeledEnum("全回復")]
+        Plenty,
     }
 
     /// <summary>
