@@ -5,7 +5,6 @@ using QuestNotesCommon.Model;
 using questnotesWebSite.Manager;
 using questnotesWebSite.Utility;
 using System.Windows.Browser;
-using System.Windows.Controls.Data;
 using System.Reactive.Linq;
 using System.Reactive.Concurrency;
 using questnotesWebSite.Extend;
@@ -13,7 +12,6 @@ using System.ComponentModel;
 using questnotesWebSite.Data;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Controls.Master.Window;
-using System.Windows.Controls.Data.Input;
 
 namespace questnotesWebSite.Controls.Master.Window
 {
