@@ -205,7 +205,7 @@ namespace questnotesWebSite.Utility
         {
             // Only character blocks matching this ID are considered. With no match, nothing is
             // sent to the service.
-            Block blockData = UserDataManager.User.Block.Where(p => p.IsCharacter == true && p.Target == character.Id).FirstOrDefault();
+            ServiceReference1.Block blockData = UserDataManager.User.Block.Where(p => p.IsCharacter == true && p.Target == character.Id).FirstOrDefault();
             if (blockData != null)
             {
                 // The local entry is removed before the service call, and the call is made without
@@ -425,39 +425,6 @@ namespace questnotesWebSite.Utility
         {
             // Stores the reference itself, not a copy.
             UserDataManager.EditClipboard = character;
-        }
-    }
-
-    /// <summary>
-    /// スキルの継承条件(Skill.Inherit に保存された SkillInheritData の一覧)の判定
-    /// </summary>
-    public static class SkillInheritCheckUtility
-    {
-        /// <summary>
-        /// 使用中のキャラクターが全ての条件を満たせば true。条件のスキルを指定レベル以上で習得していること、
-        /// IsReversed の条件は習得していないこと。
-        /// </summary>
-        public static bool CanMasterSkill(Skill skill)
-        {
-            if (string.IsNullOrEmpty(skill.Inherit))
-            {
-                return true;
-            }
-            var inherits = QuestNotesCommon.Utility.SerializeUtility.Deserialize<List<Data.SkillInheritData>>(skill.Inherit);
-            if (inherits == null)
-            {
-                return true;
-            }
-            var characterSkills = UserDataManager.UsingCharacter.CharacterBase.CharacterSkill;
-            foreach (var inherit in inherits)
-            {
-                var mastered = characterSkills.Any(p => p.Skill.Id == inherit.SkillId && p.Level >= inherit.Level);
-                if (mastered == inherit.IsReversed)
-                {
-                    return false;
-                }
-            }
-            return true;
         }
     }
 }
