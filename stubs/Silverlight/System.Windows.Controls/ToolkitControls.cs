@@ -193,6 +193,13 @@ namespace System.Windows.Controls
 
         public static TreeViewItem GetSelectedContainer(this TreeView view) { return view.selectedContainer; }
 
+        /// <summary>Selects the container of the item (the item itself when it is a TreeViewItem of the tree).</summary>
+        public static void SelectItem(this TreeView view, object item)
+        {
+            var container = view.GetContainerFromItem(item);
+            if (container != null) container.IsSelected = true;
+        }
+
         public static TreeViewItem GetContainerFromItem(this TreeView view, object item)
         {
             return Containers(view).FirstOrDefault(c => Equals(c.ParentItemsControl?.ItemFromContainer(c), item));
