@@ -139,6 +139,7 @@ namespace System.Windows.Controls
         internal override IEnumerable<DependencyObject> LogicalChildren { get { var c = presenter.Child; if (c != null) yield return c; } }
     }
 
+    [ContentProperty("Content")]
     public class UserControl : Control
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(UIElement), typeof(UserControl), new PropertyMetadata(null, (d, e) => { var u = (UserControl)d; u.RemoveChild(e.OldValue); u.AddChild(e.NewValue); }));

@@ -231,6 +231,7 @@ namespace System.Windows.Markup
         object KeyOf(object item)
         {
             if (keys.TryGetValue(item, out var k)) return k;
+            if (names.TryGetValue(item, out var n)) return n; // Silverlight keys a resource by its x:Name when it has no x:Key
             if (item is Style s && s.TargetType != null) return s.TargetType;
             if (item is DataTemplate d && d.DataType != null) return d.DataType;
             throw new XamlParseException("resource " + item.GetType().Name + " has no x:Key");
@@ -313,8 +314,11 @@ namespace System.Windows.Markup
             }
         }
 
+        readonly Dictionary<object, string> names = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
+
         void Name(object o, string name)
         {
+            names[o] = name;
             if (o is FrameworkElement f) f.Name = name;
             if (scope != null) scope.RegisterName(name, o);
             else (pendingNames ?? (pendingNames = new Dictionary<string, object>()))[name] = o;

@@ -1,6 +1,7 @@
 // Stand-in for Silverlight 5: one UI dispatcher that runs queued work in order, and its timer.
 // Nothing runs by itself: the host (or a test) calls Dispatcher.RunUntilIdle.
 using System.Collections.Generic;
+using System.Threading;
 
 namespace System.Windows.Threading
 {
@@ -44,6 +45,19 @@ namespace System.Windows.Threading
                 }
             }
         }
+    }
+
+    /// <summary>Silverlight's context of the UI thread: posted work (await continuations, WebClient events) joins the dispatcher's queue.</summary>
+    public sealed class DispatcherSynchronizationContext : SynchronizationContext
+    {
+        readonly Dispatcher dispatcher;
+
+        public DispatcherSynchronizationContext() : this(Dispatcher.Current) { }
+        public DispatcherSynchronizationContext(Dispatcher dispatcher) { this.dispatcher = dispatcher; }
+
+        public override void Post(SendOrPostCallback d, object state) { dispatcher.BeginInvoke(() => d(state)); }
+        public override void Send(SendOrPostCallback d, object state) { d(state); }
+        public override SynchronizationContext CreateCopy() { return new DispatcherSynchronizationContext(dispatcher); }
     }
 
     /// <summary>Ticks only when the host advances time (DispatcherTimer.Advance); nothing waits on a clock.</summary>

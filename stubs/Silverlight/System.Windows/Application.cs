@@ -60,6 +60,7 @@ namespace System.Windows
         public Application()
         {
             Current = this;
+            InstallSynchronizationContext();
             Host = new SilverlightHost(new Dictionary<string, string>());
         }
 
@@ -104,8 +105,16 @@ namespace System.Windows
         /// <summary>The plug-in's part: sets the init parameters and raises Startup.</summary>
         internal void Start(IDictionary<string, string> initParams)
         {
+            InstallSynchronizationContext();
             Host = new SilverlightHost(initParams);
             Startup?.Invoke(this, new StartupEventArgs(initParams));
+        }
+
+        /// <summary>As on Silverlight's UI thread: async continuations and WebClient events come back through the dispatcher.</summary>
+        static void InstallSynchronizationContext()
+        {
+            if (!(global::System.Threading.SynchronizationContext.Current is Threading.DispatcherSynchronizationContext))
+                global::System.Threading.SynchronizationContext.SetSynchronizationContext(new Threading.DispatcherSynchronizationContext());
         }
 
         internal void Stop() { Exit?.Invoke(this, EventArgs.Empty); }
