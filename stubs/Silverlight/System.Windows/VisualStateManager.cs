@@ -1,14 +1,13 @@
-// Stand-in for Silverlight's VisualStateManager: the stand-in has no control templates, so no state group defines a state.
+// Stand-in for Silverlight's VisualStateManager: the stand-in has no control templates, so no visual state is ever found.
+using System.Windows.Controls;
+
 namespace System.Windows
 {
-    using System.Windows.Controls;
-
     public class VisualStateManager : DependencyObject
     {
-        /// <summary>Moves the control to the named state; false when no state group of its template defines it.</summary>
+        /// <summary>As Silverlight does for a control whose template holds no such state: nothing changes and false is returned.</summary>
         public static bool GoToState(Control control, string stateName, bool useTransitions)
         {
-            if (control == null) throw new ArgumentNullException("control");
             return false;
         }
     }
