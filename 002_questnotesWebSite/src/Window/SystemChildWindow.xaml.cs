@@ -198,7 +198,7 @@ namespace questnotesWebSite.Window
                 // The heal is sent to the server as a Plenty status for the character in use; the
                 // chat line above is written on this client only.
                 QuestNotesCommon.Message.StatusMessage message = new QuestNotesCommon.Message.StatusMessage();
-                message.Status = QuestNotesCommon.Enums.Statuses.Plenty;
+                message.Status = QuestNotesCommon.Enums.Statuses.Refresh;
                 message.TargetCharacterId = UserDataManager.UsingCharacter.Id;
                 UserDataManager.QuestNotesClient.SendMessage(message, false);
                 //ラウンド中だったら次へ。

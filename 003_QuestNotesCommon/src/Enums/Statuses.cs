@@ -388,10 +388,6 @@ namespace QuestNotesCommon.Enums
         [LabeledEnum("迷彩")]
         [Description("迷彩の効果を指定します。")]
         Hide,
-        /// 全回復
-        /// </summary>
-        [LabeledEnum("全回復")]
-        Plenty,
     }
 
     /// <summary>
