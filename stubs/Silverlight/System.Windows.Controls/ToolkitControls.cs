@@ -205,12 +205,6 @@ namespace System.Windows.Controls
             return Containers(view).FirstOrDefault(c => Equals(c.ParentItemsControl?.ItemFromContainer(c), item));
         }
 
-        public static void SelectItem(this TreeView view, object item)
-        {
-            var container = GetContainerFromItem(view, item);
-            if (container != null) container.IsSelected = true;
-        }
-
         public static IEnumerable<TreeViewItem> GetContainers(this ItemsControl control)
         {
             return control.LogicalChildren.OfType<TreeViewItem>();
