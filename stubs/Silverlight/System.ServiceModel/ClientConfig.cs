@@ -12,7 +12,7 @@ namespace System.ServiceModel
         const string FileName = "ServiceReferences.ClientConfig";
 
         /// <summary>
-        /// The endpoint of the given name, or with no name the one endpoint for the contract.
+        /// The endpoint of the given name, or with no name the first endpoint for the contract.
         /// </summary>
         internal static ServiceEndpoint Load(Type client, Type contract, string endpointName)
         {
@@ -27,7 +27,7 @@ namespace System.ServiceModel
             var endpoints = model?.Element("client")?.Elements("endpoint").ToList() ?? new Collections.Generic.List<XElement>();
             var found = endpointName != null
                 ? endpoints.Where(e => (string)e.Attribute("name") == endpointName).ToList()
-                : endpoints.Where(e => (string)e.Attribute("contract") == contractName).ToList();
+                : endpoints.Where(e => (string)e.Attribute("contract") == contractName).Take(1).ToList();
             if (found.Count != 1)
                 throw new InvalidOperationException(endpointName != null
                     ? "Could not find endpoint element with name '" + endpointName + "' and contract '" + contractName + "' in the ServiceModel client configuration section."
