@@ -35,9 +35,9 @@ namespace questnotesWebSite.Data
         protected override Task<CharacterScenario> LoadCharacterScenario(string value)
         {
             string url = GetNonQueryUrl(value);
-            Task<CharacterScenario> task = null;
-            // Without a signed-in user this returns a null task and WhenAll in the base class
-            // throws, leading to the error dialog.
+            // Without a signed-in user (the stand-alone start) the character scenario that App
+            // registered under the scenario data URL is used.
+            Task<CharacterScenario> task = TaskEx.FromResult(Manager.UserDataManager.GetCharacterScenario(value));
             if (Manager.UserDataManager.User != null)
             {
                 task = Manager.UserDataManager.QuestNotesClient.GetCharacterScenarioTaskAsync(

@@ -9,5 +9,6 @@ namespace System.Threading.Tasks
         public static Task WhenAll(IEnumerable<Task> tasks) { return Task.WhenAll(tasks); }
         public static Task<TResult[]> WhenAll<TResult>(params Task<TResult>[] tasks) { return Task.WhenAll(tasks); }
         public static Task<TResult[]> WhenAll<TResult>(IEnumerable<Task<TResult>> tasks) { return Task.WhenAll(tasks); }
+        public static Task<TResult> FromResult<TResult>(TResult result) { return Task.FromResult(result); }
     }
 }
