@@ -55,7 +55,12 @@ namespace System.Windows.Threading
         public DispatcherSynchronizationContext() : this(Dispatcher.Current) { }
         public DispatcherSynchronizationContext(Dispatcher dispatcher) { this.dispatcher = dispatcher; }
 
+        /// <summary>Asynchronous operations begun on the UI thread (WebClient's) whose completion is still to come back.</summary>
+        internal static int Pending;
+
         public override void Post(SendOrPostCallback d, object state) { dispatcher.BeginInvoke(() => d(state)); }
+        public override void OperationStarted() { Interlocked.Increment(ref Pending); }
+        public override void OperationCompleted() { Interlocked.Decrement(ref Pending); }
         public override void Send(SendOrPostCallback d, object state) { d(state); }
         public override SynchronizationContext CreateCopy() { return new DispatcherSynchronizationContext(dispatcher); }
     }

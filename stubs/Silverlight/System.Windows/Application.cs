@@ -83,7 +83,8 @@ namespace System.Windows
             {
                 if (rootVisual != null) return; // Silverlight sets the root visual only once.
                 rootVisual = value;
-                (value as FrameworkElement)?.RaiseLoaded();
+                // Loaded comes from the plug-in's next layout pass, after Startup has returned.
+                if (value is FrameworkElement f) Threading.Dispatcher.Current.BeginInvoke(f.RaiseLoaded);
             }
         }
 
@@ -174,6 +175,13 @@ namespace System.Windows
         {
             app.Start(initParams);
             Threading.Dispatcher.RunUntilIdle();
+            // Downloads begun at start (such as the stand-alone player's scenario) come back within a bounded wait.
+            var watch = global::System.Diagnostics.Stopwatch.StartNew();
+            while (Threading.DispatcherSynchronizationContext.Pending > 0 && watch.ElapsedMilliseconds < 10000)
+            {
+                global::System.Threading.Thread.Sleep(10);
+                Threading.Dispatcher.RunUntilIdle();
+            }
         }
 
         public static void RunUntilIdle() { Threading.Dispatcher.RunUntilIdle(); }

@@ -85,7 +85,7 @@ namespace System.Windows
 
         protected DependencyObject() { Dispatcher = Dispatcher.Current; }
 
-        public Dispatcher Dispatcher { get; private set; }
+        public Dispatcher Dispatcher { get; }
 
         public bool CheckAccess() { return true; }
 
