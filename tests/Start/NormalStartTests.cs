@@ -1,0 +1,90 @@
+using System.ServiceModel;
+using System.Windows.Automation.Peers;
+using System.Windows.Automation.Provider;
+using System.Windows.Controls;
+using questnotesWebSite;
+using questnotesWebSite.Utility;
+using Xunit;
+
+namespace QuestNotes.Tests.Start
+{
+    public class NormalStartTests
+    {
+        const string TcpAddress = "net.tcp://localhost:4502/QuestNotesService.svc";
+        const string HttpAddress = "http://localhost/QuestNotesService.svc";
+
+        static void Press(Button button)
+        {
+            ((IInvokeProvider)new ButtonAutomationPeer(button).GetPattern(PatternInterface.Invoke)).Invoke();
+        }
+
+        static MainPage StartPage()
+        {
+            QuestNotesClientFactory.CurrentBindingConfigurationName = "CustomTcpBinding_IQuestNotesService";
+            var app = AppRunner.Start();
+            return Assert.IsType<MainPage>(app.RootVisual);
+        }
+
+        [Fact]
+        public void LoginSendsTheTypedIdAndPasswordAndARefusalEnablesTheFormAgain()
+        {
+            object[] sent = null;
+            InProcessServices.Register(TcpAddress, (operation, args) =>
+            {
+                if (operation == "ValidateUser") sent = args;
+                return false;
+            });
+            try
+            {
+                var page = StartPage();
+                ((TextBox)page.FindName("idTextbox")).Text = "alice";
+                ((PasswordBox)page.FindName("passwordTextbox")).Password = "secret";
+                var login = (Button)page.FindName("buttonLogin");
+                Press(login);
+                Assert.False(login.IsEnabled);
+
+                Assert.True(AppRunner.RunUntil(() => sent != null && login.IsEnabled));
+                Assert.Equal("alice", sent[0]);
+                Assert.Equal("secret", sent[1]);
+                Assert.Equal("Login", login.Content);
+            }
+            finally { InProcessServices.Unregister(TcpAddress); }
+        }
+
+        [Fact]
+        public void WithNoServerTheLoginRetriesOverHttp()
+        {
+            string httpOperation = null;
+            InProcessServices.Register(HttpAddress, (operation, args) => { httpOperation = operation; return false; });
+            try
+            {
+                var page = StartPage();
+                ((TextBox)page.FindName("idTextbox")).Text = "bob";
+                Press((Button)page.FindName("buttonLogin"));
+
+                Assert.True(AppRunner.RunUntil(() => httpOperation != null));
+                Assert.Equal("ValidateUser", httpOperation);
+                Assert.Equal("CustomHttpBinding_IQuestNotesService", QuestNotesClientFactory.CurrentBindingConfigurationName);
+            }
+            finally { InProcessServices.Unregister(HttpAddress); }
+        }
+
+        [Fact]
+        public void AnEmptyIdShowsThePlaceholderAgain()
+        {
+            var page = StartPage();
+            var id = (TextBox)page.FindName("idTextbox");
+            id.Focus();
+            Assert.Equal("", id.Text);
+            ((Button)page.FindName("buttonLogin")).Focus();
+            Assert.Equal("Your ID", id.Text);
+        }
+
+        [Fact]
+        public void TheInstallStartShowsTheInstaller()
+        {
+            var app = AppRunner.Start(("install", "1"));
+            Assert.IsType<InstallOOBControl>(app.RootVisual);
+        }
+    }
+}
