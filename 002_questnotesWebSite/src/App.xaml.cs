@@ -73,7 +73,7 @@ namespace questnotesWebSite
             UserDataManager.UsingCharacter.CharacterBase.CharacterSkill = new ObservableCollection<ServiceReference1.CharacterSkill>();
             UserDataManager.UsingCharacter.Condition = new ObservableCollection<ServiceReference1.Condition>();
             UserDataManager.UsingCharacter.CharacterBase.CharacterClass = new ObservableCollection<ServiceReference1.CharacterClass>();
-            UserDataManager.UsingCharacter.Board = new ServiceReference1.Board() { Id = scenarioDataUrl };
+            UserDataManager.UsingCharacter.Board = new ServiceReference1.Board() { Id = scenarioDataUrl, BoardVariable = new ObservableCollection<ServiceReference1.BoardVariable>() };
             UserDataManager.BoardData = new Data.BoardData();
             UserDataManager.QuestNotesClient = new ServiceReference1.QuestNotesServiceClient();
             var mainView = new Controls.MainViewControl();

@@ -83,7 +83,8 @@ namespace System.Windows
             {
                 if (rootVisual != null) return; // Silverlight sets the root visual only once.
                 rootVisual = value;
-                (value as FrameworkElement)?.RaiseLoaded();
+                // As in the plug-in, Loaded follows once Startup has returned.
+                Threading.Dispatcher.Current.BeginInvoke(() => (value as FrameworkElement)?.RaiseLoaded());
             }
         }
 
