@@ -88,7 +88,7 @@ namespace questnotesWebSite.Controls {
                 questnotesWebSite.Manager.UserDataManager.QuestNotesClient.CreateScenarioCompleted += this.QuestNotesClient_CreateScenarioCompleted;
             }
             // Only administrators see the series database menu.
-            if (UserDataManager.User.UserType != UserType.Administrator) menuSeries.Visibility = Visibility.Collapsed;
+            if (UserDataManager.User == null || UserDataManager.User.UserType != UserType.Administrator) menuSeries.Visibility = Visibility.Collapsed;
 
         }
 

@@ -27,7 +27,7 @@ namespace questnotesWebSite.Utility
             commandList.Add(new NoticeScriptCommand());
             commandList.Add(new DiceScriptCommand());
 
-            if (UserDataManager.User.UserType == UserType.Administrator)
+            if (UserDataManager.User != null && UserDataManager.User.UserType == UserType.Administrator)
             {
                 commandList.Add(new ClearBackgroundScriptCommand());
                 commandList.Add(new ActionManagerScriptCommand());

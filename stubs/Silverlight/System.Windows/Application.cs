@@ -83,7 +83,8 @@ namespace System.Windows
             {
                 if (rootVisual != null) return; // Silverlight sets the root visual only once.
                 rootVisual = value;
-                (value as FrameworkElement)?.RaiseLoaded();
+                // As in Silverlight, Loaded comes with the first layout, after Startup returns.
+                Threading.Dispatcher.Current.BeginInvoke(() => (value as FrameworkElement)?.RaiseLoaded());
             }
         }
 
