@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Controls;
+using questnotesWebSite.Attribute;
 using questnotesWebSite.Command;
 using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Manager;
@@ -17,22 +22,59 @@ namespace QuestNotes.Tests.Editor
         static void Press(object button) =>
             ((IInvokeProvider)new ButtonAutomationPeer((Button)button).GetPattern(PatternInterface.Invoke)).Invoke();
 
+        static AutoCompleteBox ShowIntervalBox(CommandChildWindow window)
+        {
+            WindowManager.ShowStaticWindow(window);
+            return (AutoCompleteBox)window.CommandControl.FindName("textBoxInterval");
+        }
+
         [Fact]
         public void CommandWindowEditsTheCommandThroughItsEditor()
         {
             StartEditor();
             var command = new WaitCommand { Interval = "1000" };
             var window = new CommandChildWindow { CommandData = command };
-            WindowManager.ShowStaticWindow(window);
-            Assert.True(AppRunner.RunUntil(() => window.CommandControl != null));
 
-            var box = (AutoCompleteBox)window.CommandControl.FindName("textBoxInterval");
+            ShowIntervalBox(window).Text = "250";
+            Press(window.FindName("CancelButton"));
+            Assert.False(window.DialogResult);
+            Assert.Same(command, window.CommandData);
+            Assert.Equal("1000", command.Interval);
+
+            var box = ShowIntervalBox(window);
+            Assert.Equal("1000", box.Text);
             box.Text = "250";
             Press(window.FindName("OKButton"));
-
             Assert.True(window.DialogResult);
             Assert.Equal("250", Assert.IsType<WaitCommand>(window.CommandData).Interval);
             Assert.Equal("1000", command.Interval);
+        }
+
+        [Fact]
+        public void EveryCommandThatNamesAnEditorOpensItInTheCommandWindow()
+        {
+            StartEditor();
+            var window = new CommandChildWindow();
+            var failures = new List<string>();
+            string current = null;
+            EventHandler<ApplicationUnhandledExceptionEventArgs> unhandled = (s, e) => failures.Add(current + ": " + e.ExceptionObject);
+            Application.Current.UnhandledException += unhandled;
+            foreach (XmlIncludeAttribute include in typeof(BaseCommand).GetCustomAttributes(typeof(XmlIncludeAttribute), false))
+            {
+                var editor = include.Type.GetCustomAttributes(typeof(EditableControlAttribute), false).Length != 0;
+                if (!editor || include.Type.IsAbstract) continue;
+                try
+                {
+                    current = include.Type.Name;
+                    window.CommandData = (BaseCommand)Activator.CreateInstance(include.Type);
+                    WindowManager.ShowStaticWindow(window);
+                    PluginHost.RunUntilIdle();
+                    if (window.CommandControl?.EditableDataPreview?.GetType() != include.Type) failures.Add(include.Type.Name + ": no editor");
+                }
+                catch (Exception e) { failures.Add(include.Type.Name + ": " + e); }
+            }
+            Application.Current.UnhandledException -= unhandled;
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
     }
 }
