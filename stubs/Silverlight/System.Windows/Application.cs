@@ -83,8 +83,8 @@ namespace System.Windows
             {
                 if (rootVisual != null) return; // Silverlight sets the root visual only once.
                 rootVisual = value;
-                // As in Silverlight, Loaded comes with the first layout, after Startup returns.
-                Threading.Dispatcher.Current.BeginInvoke(() => (value as FrameworkElement)?.RaiseLoaded());
+                // Loaded comes from the plug-in's next layout pass, after Startup has returned.
+                if (value is FrameworkElement f) Threading.Dispatcher.Current.BeginInvoke(f.RaiseLoaded);
             }
         }
 
