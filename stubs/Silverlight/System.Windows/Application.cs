@@ -83,8 +83,8 @@ namespace System.Windows
             {
                 if (rootVisual != null) return; // Silverlight sets the root visual only once.
                 rootVisual = value;
-                // Loaded comes from the plug-in's next layout pass, after Startup has returned.
-                if (value is FrameworkElement f) Threading.Dispatcher.Current.BeginInvoke(f.RaiseLoaded);
+                // As in the plug-in, Loaded follows once Startup has returned.
+                Threading.Dispatcher.Current.BeginInvoke(() => (value as FrameworkElement)?.RaiseLoaded());
             }
         }
 
