@@ -1,6 +1,6 @@
 // Stand-in for the Silverlight browser plug-in: creates App, raises Startup with the init
-// parameters given as name=value arguments, runs the dispatcher until idle and prints the root
-// visual's element tree.
+// parameters given as name=value arguments, runs the dispatcher until idle (downloads begun at
+// start included, at most 10 s) and prints the root visual's element tree.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -22,6 +22,7 @@ namespace Host
             }
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, initParams);
+            PluginHost.RunUntilDone(10000);
             Print(app.RootVisual, 0);
             return 0;
         }

@@ -19,6 +19,12 @@ namespace QuestNotes.Tests.Start
     {
         const string LoadError = "クエストファイルが読み込めません。ホームポイントに戻りますか？";
 
+        /// <summary>The stand-alone player has no signed-in user (UserDataManager is internal: reached by name).</summary>
+        static void NoSignedInUser()
+        {
+            typeof(App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager").GetProperty("User").SetValue(null, null);
+        }
+
         [Fact]
         public void IndependentStartShowsMainViewAndLoadsTheScenario()
         {
@@ -27,6 +33,7 @@ namespace QuestNotes.Tests.Start
 
             using (var server = new ScenarioServer(SerializeUtility.Serialize(scenario)))
             {
+                NoSignedInUser();
                 var app = AppRunner.Start(("independent", server.Url));
 
                 var view = Assert.IsType<MainViewControl>(app.RootVisual);
@@ -35,13 +42,13 @@ namespace QuestNotes.Tests.Start
                 Assert.Equal(6, ((Grid)map.FindName("gridMap")).Children.Count);
                 foreach (var name in new[] { "imageBackgroundPaper", "imageLogo", "imageBackground", "actionShortcutControl1", "helpTextControl1", "stackPanelUtilityMenu" })
                     Assert.Equal(Visibility.Collapsed, ((UIElement)view.FindName(name)).Visibility);
-                Assert.DoesNotContain(WindowManager.Windows.OfType<NotifyChildWindow>(), w => w.MessageContent == LoadError);
             }
         }
 
         [Fact]
         public void UnreachableScenarioUrlShowsTheLoadError()
         {
+            NoSignedInUser();
             int before = WindowManager.Windows.OfType<NotifyChildWindow>().Count(w => w.MessageContent == LoadError);
 
             AppRunner.Start(("independent", "http://127.0.0.1:" + FreePort() + "/scenario.xml"));

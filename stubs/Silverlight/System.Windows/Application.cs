@@ -175,16 +175,21 @@ namespace System.Windows
         {
             app.Start(initParams);
             Threading.Dispatcher.RunUntilIdle();
-            // Downloads begun at start (such as the stand-alone player's scenario) come back within a bounded wait.
+        }
+
+        public static void RunUntilIdle() { Threading.Dispatcher.RunUntilIdle(); }
+
+        /// <summary>Runs queued work until none is left and no asynchronous operation begun on the UI thread (a download) is still to come back, or the time is up.</summary>
+        public static void RunUntilDone(int milliseconds)
+        {
             var watch = global::System.Diagnostics.Stopwatch.StartNew();
-            while (Threading.DispatcherSynchronizationContext.Pending > 0 && watch.ElapsedMilliseconds < 10000)
+            Threading.Dispatcher.RunUntilIdle();
+            while (Threading.DispatcherSynchronizationContext.Pending > 0 && watch.ElapsedMilliseconds < milliseconds)
             {
                 global::System.Threading.Thread.Sleep(10);
                 Threading.Dispatcher.RunUntilIdle();
             }
         }
-
-        public static void RunUntilIdle() { Threading.Dispatcher.RunUntilIdle(); }
     }
 }
 
