@@ -17,7 +17,6 @@ namespace mpost.SilverlightMultiFileUpload.Utils.Constants.Enums
         UploadingFile,
         UploadCompleteWaitingForFile,
         Finished,
-        Success,
         Error,
         Aborted,
         Deleted

@@ -147,8 +147,8 @@ namespace questnotesWebSite.Controls {
             scenario.ScenarioId = UserDataManager.ScenarioData.Id;
             scenario.FileStream = stream;
             var state = await scenario.UploadScenario(this.Dispatcher);
-            // Any upload state other than Success shows the error dialog.
-            if (state == mpost.SilverlightMultiFileUpload.Utils.Constants.Enums.FileStates.Success) {
+            // A finished upload ends in UploadCompleteWaitingForFile; any other state shows the error dialog.
+            if (state == mpost.SilverlightMultiFileUpload.Utils.Constants.Enums.FileStates.UploadCompleteWaitingForFile) {
                 MainPage.GetMainViewControl().ChatChildWindow.AddContent("", "シナリオを保存しました。", Enums.SystemColors.System);
                 string message = "シナリオを保存しました。";
                 NotifyChildWindow.ShowDialog(message, Enums.NotifyChildWindowButton.OK, questnotesWebSite.Enums.NotifyChildWindowType.Info);
