@@ -128,7 +128,9 @@ namespace System.Windows.Data
                 }
                 var p = current.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
                 if (p == null) return DependencyProperty.UnsetValue;
-                current = p.GetValue(current);
+                // As in Silverlight, a getter that throws gives no value instead of failing the binding.
+                try { current = p.GetValue(current); }
+                catch (Reflection.TargetInvocationException) { return DependencyProperty.UnsetValue; }
             }
             return current;
         }
