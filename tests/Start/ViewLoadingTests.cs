@@ -33,7 +33,7 @@ namespace QuestNotes.Tests.Start
                     try
                     {
                         Activator.CreateInstance(view);
-                        PluginHost.RunUntilIdle();
+                        System.Windows.PluginHost.RunUntilIdle();
                     }
                     catch (Exception e)
                     {
