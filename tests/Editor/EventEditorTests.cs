@@ -17,7 +17,7 @@ namespace QuestNotes.Tests.Editor
     public class EventEditorTests
     {
         /// <summary>The editor windows read the main view; a stand-alone start builds one.</summary>
-        static void StartEditor() => AppRunner.Start(("independent", "editor-test"));
+        static void StartEditor() => AppRunner.Start(("independent", "http://localhost:1/editor-test.qns"));
 
         static void Press(object button) =>
             ((IInvokeProvider)new ButtonAutomationPeer((Button)button).GetPattern(PatternInterface.Invoke)).Invoke();

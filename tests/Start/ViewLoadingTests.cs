@@ -19,7 +19,7 @@ namespace QuestNotes.Tests.Start
         public void EveryViewBuildsFromItsXaml()
         {
             var manager = typeof(App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager");
-            AppRunner.Start(("independent", "view-test"));
+            AppRunner.Start(("independent", "http://localhost:1/view-test.qns"));
             // The character selection window asks the service for the signed-in user's characters.
             manager.GetProperty("User").SetValue(null, new User { Id = "tester", Favorite = new ObservableCollection<Favorite>() });
             var failures = new List<string>();
