@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Windows;
-using System.Windows.Automation.Peers;
-using System.Windows.Automation.Provider;
 using System.Windows.Controls;
 using questnotesWebSite.Attribute;
 using questnotesWebSite.Command;
@@ -19,8 +17,6 @@ namespace QuestNotes.Tests.Editor
         /// <summary>The editor windows read the main view; a stand-alone start builds one.</summary>
         static void StartEditor() => AppRunner.Start(("independent", "http://localhost:1/editor-test.qns"));
 
-        static void Press(object button) =>
-            ((IInvokeProvider)new ButtonAutomationPeer((Button)button).GetPattern(PatternInterface.Invoke)).Invoke();
 
         static AutoCompleteBox ShowIntervalBox(CommandChildWindow window)
         {
@@ -36,7 +32,7 @@ namespace QuestNotes.Tests.Editor
             var window = new CommandChildWindow { CommandData = command };
 
             ShowIntervalBox(window).Text = "250";
-            Press(window.FindName("CancelButton"));
+            AppRunner.Press(window.FindName("CancelButton"));
             Assert.False(window.DialogResult);
             Assert.Same(command, window.CommandData);
             Assert.Equal("1000", command.Interval);
@@ -44,7 +40,7 @@ namespace QuestNotes.Tests.Editor
             var box = ShowIntervalBox(window);
             Assert.Equal("1000", box.Text);
             box.Text = "250";
-            Press(window.FindName("OKButton"));
+            AppRunner.Press(window.FindName("OKButton"));
             Assert.True(window.DialogResult);
             Assert.Equal("250", Assert.IsType<WaitCommand>(window.CommandData).Interval);
             Assert.Equal("1000", command.Interval);

@@ -23,10 +23,8 @@ namespace QuestNotes.Tests.Script
         // The stand-alone player's scenario address: loopback, nothing listens there.
         const string ScenarioId = "http://localhost:1/script-test.qns";
 
-        // UserDataManager is internal to the program: its statics are reached by name.
-        static readonly Type Manager = typeof(App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager");
-        static object Get(string name) => Manager.GetProperty(name).GetValue(null);
-        static void Set(string name, object value) => Manager.GetProperty(name).SetValue(null, value);
+        static object Get(string name) => AppRunner.Get(name);
+        static void Set(string name, object value) => AppRunner.Set(name, value);
 
         /// <summary>
         /// The stand-alone start (character, board, character scenario and main view as App sets them),

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows;
+using System.Windows.Automation.Peers;
+using System.Windows.Automation.Provider;
+using System.Windows.Controls;
 
 namespace QuestNotes.Tests.Start
 {
@@ -17,6 +20,17 @@ namespace QuestNotes.Tests.Start
             PluginHost.Start(app, p);
             return app;
         }
+
+        /// <summary>Presses a button as a user does (its Click and command).</summary>
+        public static void Press(object button)
+        {
+            ((IInvokeProvider)new ButtonAutomationPeer((Button)button).GetPattern(PatternInterface.Invoke)).Invoke();
+        }
+
+        // UserDataManager is internal to the program: its statics are reached by name.
+        static readonly Type Manager = typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager");
+        public static object Get(string name) => Manager.GetProperty(name).GetValue(null);
+        public static void Set(string name, object value) => Manager.GetProperty(name).SetValue(null, value);
 
         /// <summary>Runs queued work until the condition holds (work from other threads, such as downloads, included).</summary>
         public static bool RunUntil(Func<bool> condition, int milliseconds = 10000)

@@ -1,6 +1,4 @@
 using System.ServiceModel;
-using System.Windows.Automation.Peers;
-using System.Windows.Automation.Provider;
 using System.Windows.Controls;
 using questnotesWebSite;
 using questnotesWebSite.Utility;
@@ -12,11 +10,6 @@ namespace QuestNotes.Tests.Start
     {
         const string TcpAddress = "net.tcp://localhost:4502/QuestNotesService.svc";
         const string HttpAddress = "http://localhost/QuestNotesService.svc";
-
-        static void Press(Button button)
-        {
-            ((IInvokeProvider)new ButtonAutomationPeer(button).GetPattern(PatternInterface.Invoke)).Invoke();
-        }
 
         static MainPage StartPage()
         {
@@ -40,7 +33,7 @@ namespace QuestNotes.Tests.Start
                 ((TextBox)page.FindName("idTextbox")).Text = "alice";
                 ((PasswordBox)page.FindName("passwordTextbox")).Password = "secret";
                 var login = (Button)page.FindName("buttonLogin");
-                Press(login);
+                AppRunner.Press(login);
                 Assert.False(login.IsEnabled);
 
                 Assert.True(AppRunner.RunUntil(() => sent != null && login.IsEnabled));
@@ -60,7 +53,7 @@ namespace QuestNotes.Tests.Start
             {
                 var page = StartPage();
                 ((TextBox)page.FindName("idTextbox")).Text = "bob";
-                Press((Button)page.FindName("buttonLogin"));
+                AppRunner.Press((Button)page.FindName("buttonLogin"));
 
                 Assert.True(AppRunner.RunUntil(() => httpOperation != null));
                 Assert.Equal("ValidateUser", httpOperation);

@@ -22,7 +22,7 @@ namespace QuestNotes.Tests.Start
         /// <summary>The stand-alone player has no signed-in user (UserDataManager is internal: reached by name).</summary>
         static void NoSignedInUser()
         {
-            typeof(App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager").GetProperty("User").SetValue(null, null);
+            AppRunner.Set("User", null);
         }
 
         [Fact]

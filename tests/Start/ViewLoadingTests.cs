@@ -18,10 +18,9 @@ namespace QuestNotes.Tests.Start
         [Fact]
         public void EveryViewBuildsFromItsXaml()
         {
-            var manager = typeof(App).Assembly.GetType("questnotesWebSite.Manager.UserDataManager");
             AppRunner.Start(("independent", "http://localhost:1/view-test.qns"));
             // The character selection window asks the service for the signed-in user's characters.
-            manager.GetProperty("User").SetValue(null, new User { Id = "tester", Favorite = new ObservableCollection<Favorite>() });
+            AppRunner.Set("User", new User { Id = "tester", Favorite = new ObservableCollection<Favorite>() });
             var failures = new List<string>();
             try
             {
@@ -42,7 +41,7 @@ namespace QuestNotes.Tests.Start
                     }
                 }
             }
-            finally { manager.GetProperty("User").SetValue(null, null); }
+            finally { AppRunner.Set("User", null); }
             Assert.Empty(failures);
         }
     }
