@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using QuestNotes.Tests.Start;
+using static QuestNotes.Tests.Start.AppRunner;
 using QuestNotesCommon.Interface;
 using QuestNotesCommon.Utility;
 using QuestNotesCommon.Variable;
@@ -22,9 +23,6 @@ namespace QuestNotes.Tests.Script
     {
         // The stand-alone player's scenario address: loopback, nothing listens there.
         const string ScenarioId = "http://localhost:1/script-test.qns";
-
-        static object Get(string name) => AppRunner.Get(name);
-        static void Set(string name, object value) => AppRunner.Set(name, value);
 
         /// <summary>
         /// The stand-alone start (character, board, character scenario and main view as App sets them),
