@@ -238,7 +238,7 @@ namespace questnotesWebSite.Command
 		{
 			base.Break();
 			// Break also closes any open check window.
-			if (CheckWindow != null) CheckWindow.Close();
+			if (CheckWindow != null) CheckWindow.CloseWithRetry();
 		}
 
 		public override Task<Boolean> Invoke(EventInvoker eventInvoker)

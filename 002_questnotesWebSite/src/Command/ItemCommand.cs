@@ -70,7 +70,7 @@ namespace questnotesWebSite.Command {
         /// </summary>
         public ItemCommand() {
             ItemId = "";
-            Type = ItemMessageType.Take;
+            Type = ItemMessageType.Get;
             TargetCharacterId = "";
 			IsLocal = true;
         }

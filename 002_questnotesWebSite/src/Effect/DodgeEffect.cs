@@ -58,7 +58,7 @@ namespace questnotesWebSite.Effect
             // for a critical dodge, 1 for a dodge and 0 for a failure.
             EffectData.ActualValue = GetEffectValue(currentData);
 
-            // Only a hitting attack whose reaction is not marked undodgeable is checked. Otherwise
+            // Only a hitting attack whose reacting data is not a fumble is checked. Otherwise
             // ActualValue keeps the bonus.
             if (QuestNotesCommon.Utility.ActionUtility.IsHit(actionData.HitResult) && currentData.HitResult != QuestNotesCommon.Action.HitResult.Fumble)
             {

@@ -227,7 +227,7 @@ namespace questnotesWebSite.ServiceReference1 {
 
                 if (result != null) {
                     MainPage.GetMainViewControl().TacticsWindow.WaitWindow.Visibility = System.Windows.Visibility.Visible;
-                    ResultUtility.StartShowResultAsync(result, true);
+                    ResultUtility.StartShowResultAsync(result);
                     // The broadcast runs on a worker while the result display starts. Its last
                     // flag is true here for an own target and false for other targets.
                     AsyncUtility.InvokeByWorker(() => {
@@ -264,7 +264,7 @@ namespace questnotesWebSite.ServiceReference1 {
 
                     if (result != null) {
                         MainPage.GetMainViewControl().TacticsWindow.WaitWindow.Visibility = System.Windows.Visibility.Visible;
-                        ResultUtility.StartShowResultAsync(result, false);
+                        ResultUtility.StartShowResultAsync(result);
                         AsyncUtility.InvokeByWorker(() => {
                             UserDataManager.QuestNotesClient.BroadcastEffectAsync(UserDataManager.UserToken, result, false);
                         });

@@ -571,4 +571,8 @@ namespace questnotesWebSite.ServiceReference1 {
         
         IdentifyToken EndLogin(System.IAsyncResult result);
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface IQuestNotesServiceChannel : questnotesWebSite.ServiceReference1.IQuestNotesService, System.ServiceModel.IClientChannel {
+    }
 }

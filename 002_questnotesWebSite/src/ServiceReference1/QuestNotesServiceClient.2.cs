@@ -20,13 +20,13 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         /// <summary>
-        /// Each call builds its own worker, so concurrent sends never share message state. isIgnore
+        /// Each call builds its own worker, so concurrent sends never share message state. canSaveMessage
         /// is passed through to AsyncUtility unchanged.
         /// </summary>
-        public void SendMessage(MessageBase message, bool isIgnore = false) {
+        public void SendMessage(MessageBase message, bool canSaveMessage = false) {
             var worker = new SendMessageWorker();
             worker.message = message;
-            AsyncUtility.InvokeByWorker(worker.Run, isIgnore);
+            AsyncUtility.InvokeByWorker(worker.Run, canSaveMessage);
         }
 
         /// <summary>

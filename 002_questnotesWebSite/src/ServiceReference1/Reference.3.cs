@@ -1,81 +1,3 @@
-namespace questnotesWebSite.ServiceReference1 {
-    using System.Runtime.Serialization;
-    using System;
-    
-    
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CharacterQuestComplete", Namespace="http://schemas.datacontract.org/2004/07/QuestNotesService")]
-    public partial class CharacterQuestComplete : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
-        
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private int GetItemCntField;
-        
-        private int GetMoneyField;
-        
-        private int QuestIDField;
-        
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int GetItemCnt {
-            get {
-                return this.GetItemCntField;
-            }
-            set {
-                if ((this.GetItemCntField.Equals(value) != true)) {
-                    this.GetItemCntField = value;
-                    this.RaisePropertyChanged("GetItemCnt");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int GetMoney {
-            get {
-                return this.GetMoneyField;
-            }
-            set {
-                if ((this.GetMoneyField.Equals(value) != true)) {
-                    this.GetMoneyField = value;
-                    this.RaisePropertyChanged("GetMoney");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int QuestID {
-            get {
-                return this.QuestIDField;
-            }
-            set {
-                if ((this.QuestIDField.Equals(value) != true)) {
-                    this.QuestIDField = value;
-                    this.RaisePropertyChanged("QuestID");
-                }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
-    }
-}
-
-
 #pragma warning disable 1591
 
 namespace questnotesWebSite.ServiceReference1 {
@@ -150,10 +72,6 @@ namespace questnotesWebSite.ServiceReference1 {
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="http://tempuri.org/IQuestNotesService/Logout")]
         void Logout();
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IQuestNotesServiceChannel : questnotesWebSite.ServiceReference1.IQuestNotesService, System.ServiceModel.IClientChannel {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -262,10 +180,6 @@ namespace questnotesWebSite.ServiceReference1 {
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="http://tempuri.org/IQuestNotesService/RequestRefreshNpcLocation", ReplyAction="http://tempuri.org/IQuestNotesService/RequestRefreshNpcLocationResponse")]
         void RequestRefreshNpcLocation(string mySessionID);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IQuestNotesServiceCallbackChannel : questnotesWebSite.ServiceReference1.IQuestNotesServiceCallback, System.ServiceModel.IClientChannel {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -150,6 +150,10 @@ namespace questnotesWebSite.ServiceReference1 {
         void LeaveRoom(string characterId, string ownerId);
     }
     
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface IQuestNotesServiceCallbackChannel : questnotesWebSite.ServiceReference1.IQuestNotesServiceCallback, System.ServiceModel.IClientChannel {
+    }
+    
     public interface IVariable {
         
         bool IsTemp { get; set; }

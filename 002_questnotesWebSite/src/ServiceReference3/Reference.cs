@@ -67,17 +67,6 @@ namespace questnotesWebSite.ServiceReference3 {
         }
         
         private global::System.Data.Services.Client.DataServiceQuery<CharacterBase> _CharacterBase;
-        
-        public global::System.Data.Services.Client.DataServiceQuery<CharacterSkill> CharacterSkill {
-            get {
-                if ((this._CharacterSkill == null)) {
-                    this._CharacterSkill = base.CreateQuery<CharacterSkill>("CharacterSkill");
-                }
-                return this._CharacterSkill;
-            }
-        }
-        
-        private global::System.Data.Services.Client.DataServiceQuery<CharacterSkill> _CharacterSkill;
     }
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Services.Design", "1.0.0")]

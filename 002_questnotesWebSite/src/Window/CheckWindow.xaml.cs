@@ -129,7 +129,7 @@ namespace questnotesWebSite.Window
                 UserDataManager.SoundManager.Play("/questnotesWebSite;component/Sound/critical.mp3", false, ActionUtility.GetSoundId(), 1, true);
 
                 this.textBlockMessage.Text = this.CheckCommand.Message.ReplaceAllSpecialText(this.CheckCommand.Invoker);
-                this.textBlockType.Text = EnumUtility.GetStatusType(this.CheckCommand.RefferedStatus);
+                this.textBlockType.Text = this.CheckCommand.RefferedStatus.GetStatusType();
 
                 if (this.CheckCommand.IsCancelAllowed && !this.CheckCommand.IsPartyCheck)
                 {

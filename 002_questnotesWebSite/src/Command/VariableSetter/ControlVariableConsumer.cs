@@ -26,12 +26,12 @@ namespace questnotesWebSite.Command.VariableSetter
         public override string GetValue(EventInvoker eventInvoker)
         {
             // The control id may contain special text, so it is expanded with the current event
-            // state before lookup. IdList ignores it.
+            // state before lookup. List ignores it.
             string id = TextUtility.ReplaceAllSpecialText(this.Variable.Value, eventInvoker, 0);
             if (this.Variable.Type == ControlVariableType.List)
             {
                 #region IDリスト取得処理
-                // IdList returns every registered control key serialized as one list string,
+                // List returns every registered control key serialized as one list string,
                 // without reading any single control.
                 return SerializeUtility.SerializeList(UserDataManager.ControlDictionary.Select(p => p.Key));
                 #endregion

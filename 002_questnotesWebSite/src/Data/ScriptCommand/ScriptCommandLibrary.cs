@@ -131,13 +131,14 @@ namespace questnotesWebSite.Data.ScriptCommand
             if (string.IsNullOrEmpty(text) == false)
             {
                 QuestNotesCommon.Message.ChatMessage message = new QuestNotesCommon.Message.ChatMessage();
-                // The message is sent as type Notice with Atmosphere broadcast; an empty argument
+                // The message is sent as type Speak with Atmosphere broadcast; an empty argument
                 // sends nothing.
-                message.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Notice;
+                message.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Speak;
                 message.BroadcastType = QuestNotesCommon.Message.BroadcastType.Atmosphere;
                 message.Content = text;
 
-                Manager.UserDataManager.QuestNotesClient.SendMessage(message, true);
+                // canSaveMessage asks for the message to be kept with the saved chat.
+                Manager.UserDataManager.QuestNotesClient.SendMessage(message, canSaveMessage: true);
             }
         }
     }
