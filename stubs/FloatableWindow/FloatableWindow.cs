@@ -83,6 +83,7 @@ namespace System.Windows.Controls
         void ShowWindow()
         {
             Visibility = Visibility.Visible;
+            if (!PluginHost.OpenWindows.Contains(this)) PluginHost.OpenWindows.Add(this);
             if (ParentLayoutRoot != null)
             {
                 if (!ParentLayoutRoot.Children.Contains(this)) ParentLayoutRoot.Children.Add(this);
@@ -101,6 +102,7 @@ namespace System.Windows.Controls
             var args = new CancelEventArgs();
             OnClosing(args);
             if (args.Cancel) return;
+            PluginHost.OpenWindows.Remove(this);
             if (Parent is Panel panel) panel.Children.Remove(this);
             else if (hostParent != null) { hostParent = null; RaiseUnloaded(); }
             IsModal = false;

@@ -1,5 +1,5 @@
 // Stand-in for the Silverlight browser plug-in: creates App, raises Startup with the init
-// parameters given as name=value arguments, runs the dispatcher until idle (downloads begun at
+// parameters given as name=value arguments (after --server, with the game server's stand-in started), runs the dispatcher until idle (downloads begun at
 // start included, at most 10 s) and prints the root visual's element tree.
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ namespace Host
             var initParams = new Dictionary<string, string>();
             foreach (var arg in args)
             {
+                if (arg == "--server") { GameServer.Server.Start(); continue; }
                 int eq = arg.IndexOf('=');
                 if (eq <= 0) { Console.Error.WriteLine("init parameters are name=value: " + arg); return 2; }
                 initParams[arg.Substring(0, eq)] = arg.Substring(eq + 1);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Automation.Peers;
@@ -25,6 +26,22 @@ namespace QuestNotes.Tests.Start
         public static void Press(object button)
         {
             ((IInvokeProvider)new ButtonAutomationPeer((Button)button).GetPattern(PatternInterface.Invoke)).Invoke();
+        }
+
+        /// <summary>Clicks an element with the left mouse button (its down and up events).</summary>
+        public static void Click(UIElement element)
+        {
+            foreach (var name in new[] { "RaiseMouseLeftButtonDown", "RaiseMouseLeftButtonUp" })
+                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
+        }
+
+        /// <summary>The newest open window of the type, once one is open.</summary>
+        public static T Window<T>(int milliseconds = 10000) where T : UIElement
+        {
+            T found = null;
+            RunUntil(() => (found = PluginHost.OpenWindows.OfType<T>().LastOrDefault()) != null, milliseconds);
+            return found;
         }
 
         // UserDataManager is internal to the program: its statics are reached by name.

@@ -39,6 +39,7 @@ namespace System.Windows.Controls
         {
             if (open) return;
             open = true;
+            PluginHost.OpenWindows.Add(this);
             if (Parent == null) hostParent = Application.Current?.RootVisual;
             RaiseLoaded();
             OnOpened();
@@ -51,6 +52,7 @@ namespace System.Windows.Controls
             OnClosing(e);
             if (e.Cancel) { dialogResult = null; return; }
             open = false;
+            PluginHost.OpenWindows.Remove(this);
             RaiseUnloaded();
             if (Parent == null) hostParent = null;
             OnClosed(EventArgs.Empty);

@@ -173,11 +173,15 @@ namespace System.Windows
     {
         public static void Start(Application app, IDictionary<string, string> initParams)
         {
+            OpenWindows.Clear();
             app.Start(initParams);
             Threading.Dispatcher.RunUntilIdle();
         }
 
         public static void RunUntilIdle() { Threading.Dispatcher.RunUntilIdle(); }
+
+        /// <summary>The windows shown (ChildWindow, FloatableWindow) and not closed, oldest first: what the user sees open.</summary>
+        public static readonly List<UIElement> OpenWindows = new List<UIElement>();
 
         /// <summary>Runs queued work until none is left and no asynchronous operation begun on the UI thread (a download) is still to come back, or the time is up.</summary>
         public static void RunUntilDone(int milliseconds)

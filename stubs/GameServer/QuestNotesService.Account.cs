@@ -1,0 +1,58 @@
+// Part of the game server's stand-in: users (register, validate, get, log in and out).
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using questnotesWebSite.ServiceReference1;
+
+namespace GameServer
+{
+    public partial class QuestNotesService
+    {
+        public void RegisterUser(string id, string password, string mailAddress)
+        {
+            if (store.FindUser(id) != null) throw new System.ServiceModel.CommunicationException("The user id " + id + " is taken.");
+            store.Users.Add(new Store.UserRecord
+            {
+                User = new User { Id = id, Name = id, UserType = UserType.Free, PlayerCharacter = new ObservableCollection<PlayerCharacter>(), Block = new ObservableCollection<Block>(), Favorite = new ObservableCollection<Favorite>() },
+                Password = password,
+                MailAddress = mailAddress,
+                Key = Guid.NewGuid().ToString("N"),
+            });
+        }
+
+        public bool ValidateUser(string id, string password)
+        {
+            var user = store.FindUser(id);
+            return user != null && user.Password == password;
+        }
+
+        /// <summary>The user, with its player characters when asked; null for an unknown id.</summary>
+        public User GetUser(string id, bool isLoadCharacter)
+        {
+            var user = store.FindUser(id);
+            if (user == null) return null;
+            var copy = Wire.Copy(user.User);
+            if (isLoadCharacter)
+                copy.PlayerCharacter = new ObservableCollection<PlayerCharacter>(store.PlayerCharactersOf(user.User.Id));
+            else copy.PlayerCharacter = new ObservableCollection<PlayerCharacter>();
+            return copy;
+        }
+
+        /// <summary>Signs the user in with one of its characters; the token names both.</summary>
+        public IdentifyToken Login(string id, string password, string characterId)
+        {
+            if (!ValidateUser(id, password)) throw new System.ServiceModel.CommunicationException("The user id or password is wrong.");
+            var user = store.FindUser(id);
+            user.Token = new IdentifyToken { Id = Guid.NewGuid().ToString("N"), CharacterId = characterId };
+            user.Callback = caller;
+            return user.Token;
+        }
+
+        public void Logout(IdentifyToken token)
+        {
+            var user = Authorize(token);
+            user.Token = null;
+            user.Callback = null;
+        }
+    }
+}
