@@ -23,7 +23,10 @@ namespace GameServer
         {
             var method = GetType().GetMethod(operation, BindingFlags.Public | BindingFlags.Instance);
             if (method == null || method.DeclaringType != GetType() || method.GetParameters().Length != arguments.Length)
+            {
+                Console.Error.WriteLine("server stand-in: no operation " + operation);
                 throw new CommunicationException("The server stand-in does not answer " + operation + ".");
+            }
             caller = callbackInstance as IQuestNotesServiceCallback;
             try
             {

@@ -3,6 +3,8 @@ using System.Windows.Controls;
 using questnotesWebSite;
 using questnotesWebSite.Utility;
 using questnotesWebSite.Window;
+using questnotesWebSite.Controls;
+using System.Linq;
 using QuestNotes.Tests.Start;
 using Xunit;
 
@@ -42,6 +44,62 @@ namespace QuestNotes.Tests.Account
             ((PasswordBox)page.FindName("passwordTextbox")).Password = password;
             AppRunner.Press((Button)page.FindName("buttonLogin"));
             return AppRunner.Window<CharacterSelectChildWindow>();
+        }
+    
+        /// <summary>Answers the newest notice window with OK.</summary>
+        public static void AnswerNotice()
+        {
+            AppRunner.Press((Button)AppRunner.Window<NotifyChildWindow>().FindName("OKButton"));
+            AppRunner.RunUntil(() => false, 0);
+        }
+
+        /// <summary>Creates a character in the selected empty slot through the creation window.</summary>
+        public static CreateCharacterChildWindow CreateCharacter(CharacterSelectChildWindow select, int slot, string name)
+        {
+            var list = (ListBox)select.FindName("listboxView");
+            AppRunner.RunUntil(() => list.Items.Count == 3);
+            list.SelectedIndex = slot;
+            AppRunner.Press((Button)select.FindName("OKButton"));
+            var create = AppRunner.Window<CreateCharacterChildWindow>();
+            ((TextBox)create.FindName("textboxName")).Text = name;
+            var tabs = (TabControl)create.FindName("tabControl");
+            var ok = (Button)create.FindName("OKButton");
+            while (tabs.SelectedIndex < tabs.Items.Count - 1) AppRunner.Press(ok);
+            AppRunner.Press(ok);
+            // The unused skill point is turned into character points when asked.
+            if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) AnswerNotice();
+            AppRunner.RunUntil(() => !PluginHost.OpenWindows.Contains(create));
+            return create;
+        }
+
+        /// <summary>The home point that a new character starts from.</summary>
+        public const string HomeUrl = "http://service.example/clientBin/lean.qns";
+
+        /// <summary>Serves a scenario from the stand-in's HTTP side, as the game's site hosts it.</summary>
+        public static void Host(string url, string scenarioXml)
+        {
+            GameServer.Server.Store.Files[GameServer.Store.FileKey(new System.Uri(url))] = System.Text.Encoding.UTF8.GetBytes(scenarioXml);
+        }
+
+        /// <summary>A home scenario of one 3x2 board.</summary>
+        public const string HomeScenario = "<ScenarioData><BoardDataList><BoardData><Id>board:1</Id><Name>Home</Name><Size><X>3</X><Y>2</Y></Size></BoardData></BoardDataList><Id>home</Id><EntryBoardId>board:1</EntryBoardId></ScenarioData>";
+
+        /// <summary>Registers, logs in, creates a character in slot 0, selects it and enters the game on the home board.</summary>
+        public static MainViewControl EnterGame(string id = "alice", string character = "Alice")
+        {
+            var page = Start();
+            Host(HomeUrl, HomeScenario);
+            Register(page, id, "secret1");
+            var select = LogIn(page, id, "secret1");
+            CreateCharacter(select, 0, character);
+            if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) AnswerNotice();
+            var list = (ListBox)select.FindName("listboxView");
+            AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
+            list.SelectedIndex = 0;
+            AppRunner.Press((Button)select.FindName("OKButton"));
+            MainViewControl view = null;
+            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
+            return view;
         }
     }
 }
