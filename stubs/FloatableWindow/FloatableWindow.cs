@@ -91,7 +91,8 @@ namespace System.Windows.Controls
             else if (Parent == null)
             {
                 hostParent = Application.Current?.RootVisual as FrameworkElement;
-                RaiseLoaded();
+                // As in Silverlight, Loaded comes after Show has returned.
+                Dispatcher.BeginInvoke(() => { if (hostParent != null) RaiseLoaded(); });
             }
             BringToFront(true);
         }

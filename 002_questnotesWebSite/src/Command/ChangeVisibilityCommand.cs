@@ -89,8 +89,7 @@ namespace questnotesWebSite.Command
             // completed below.
             if (eventInvoker.IsNeedNotify(this))
             {
-                // The expanded target ID is computed here, but the message below names only the
-                // active character, not this value.
+                // The message names the target by its expanded ID.
                 string value = TextUtility.ReplaceAllSpecialText(TargetId, eventInvoker, 0);
 
                 int temp = 0;
@@ -106,7 +105,7 @@ namespace questnotesWebSite.Command
                 {
                     Status = Statuses.IsVisible,
                     Value = temp,
-                    TargetCharacterId = UserDataManager.UsingCharacter.Id
+                    TargetCharacterId = value
                 };
 
                 // The second argument is passed as false for this status send.

@@ -30,6 +30,7 @@ namespace questnotesWebSite.Window
             this.OKButton.Content = "OK";
             this.OKButton.IsEnabled = true;
             this.textBlockContent.Text = GetNextChunk();
+            OnChangedProcessMode(this.textBlockContent.Text);
         }
 
         /// <summary>
@@ -41,6 +42,7 @@ namespace questnotesWebSite.Window
             if (text != null)
             {
                 this.textBlockContent.Text = text;
+                OnChangedProcessMode(text);
                 return;
             }
 

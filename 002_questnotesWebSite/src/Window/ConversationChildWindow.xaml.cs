@@ -100,6 +100,8 @@ namespace questnotesWebSite.Window
         void ShowChunk(string text)
         {
             textBlockContent.Text = text ?? "";
+            // A message shown while Auto is on gets its countdown.
+            if (MessageCommand.Invoker != null) OnChangedProcessMode(textBlockContent.Text);
             shownCount++;
             if (SplitedContent != null && shownCount < SplitedContent.Count)
             {

@@ -137,10 +137,10 @@ namespace questnotesWebSite.Window
                 //スキップ
                 if(MessageCommand.Invoker.EventProcessMode == EventProcessMode.Skip)
                 {
-                    // Skip reads past every remaining chunk, then completes the command's task so
-                    // the event moves on without waiting for a click.
-                    MessageCommand.Break();
+                    // Skip completes the command's task, so the event moves on without waiting for
+                    // a click, then reads past every remaining chunk.
                     MessageCommand.TaskSource.TrySetResult(true);
+                    MessageCommand.Break();
                 }
                 else if((MessageCommand.Invoker.EventProcessMode == EventProcessMode.Auto)
                     ||(MessageCommand.Invoker.EventProcessMode == EventProcessMode.ManualAuto))

@@ -41,8 +41,8 @@ namespace System.Windows.Controls
             open = true;
             PluginHost.OpenWindows.Add(this);
             if (Parent == null) hostParent = Application.Current?.RootVisual;
-            RaiseLoaded();
-            OnOpened();
+            // As in Silverlight, Loaded comes after Show has returned.
+            Dispatcher.BeginInvoke(() => { if (open) { RaiseLoaded(); OnOpened(); } });
         }
 
         public void Close()

@@ -277,7 +277,7 @@ namespace System.Windows.Controls
     /// <summary>Plays nothing: it keeps the source, the volume and the play state.</summary>
     public sealed class MediaElement : FrameworkElement
     {
-        public static readonly DependencyProperty SourceProperty = DependencyProperty.Register("Source", typeof(Uri), typeof(MediaElement), new PropertyMetadata(null, (d, e) => ((MediaElement)d).Opened()));
+        public static readonly DependencyProperty SourceProperty = DependencyProperty.Register("Source", typeof(Uri), typeof(MediaElement), new PropertyMetadata(null, (d, e) => d.Dispatcher.BeginInvoke(((MediaElement)d).Opened)));
         public static readonly DependencyProperty VolumeProperty = DependencyProperty.Register("Volume", typeof(double), typeof(MediaElement), new PropertyMetadata(0.5));
         public static readonly DependencyProperty IsMutedProperty = DependencyProperty.Register("IsMuted", typeof(bool), typeof(MediaElement), null);
         public static readonly DependencyProperty AutoPlayProperty = DependencyProperty.Register("AutoPlay", typeof(bool), typeof(MediaElement), new PropertyMetadata(true));
@@ -292,7 +292,8 @@ namespace System.Windows.Controls
         public event EventHandler<ExceptionRoutedEventArgs> MediaFailed;
         public event RoutedEventHandler CurrentStateChanged;
 
-        public void SetSource(Stream stream) { Opened(); }
+        /// <summary>As in Silverlight, the media opens later, through the dispatcher.</summary>
+        public void SetSource(Stream stream) { Dispatcher.BeginInvoke(Opened); }
 
         void Opened()
         {

@@ -164,7 +164,9 @@ namespace System.Windows
     public sealed class PropertyPath
     {
         public PropertyPath(string path, params object[] pathParameters) { Path = path; }
-        public PropertyPath(object parameter) { Path = parameter is DependencyProperty dp ? dp.Name : parameter?.ToString(); }
+        public PropertyPath(object parameter) { Property = parameter as DependencyProperty; Path = Property != null ? Property.Name : parameter?.ToString(); }
         public string Path { get; private set; }
+        /// <summary>The property the path was made from, attached ones (Canvas.Left) included.</summary>
+        internal DependencyProperty Property { get; private set; }
     }
 }

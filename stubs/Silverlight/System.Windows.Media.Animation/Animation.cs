@@ -122,7 +122,13 @@ namespace System.Windows.Media.Animation
             {
                 var target = child.target ?? (child.targetName != null ? FindNamed(child.targetName) : null);
                 if (target == null || child.targetProperty == null) continue;
-                Apply(target, child.targetProperty.Path, child);
+                if (child.targetProperty.Property != null && target is DependencyObject d)
+                {
+                    // A property given as such, attached ones included: "(Canvas.Left)".
+                    var value = child.FinalValue(d.GetValue(child.targetProperty.Property));
+                    if (value != DependencyProperty.UnsetValue) d.SetValue(child.targetProperty.Property, XamlValueConverter.Convert(value, child.targetProperty.Property.PropertyType));
+                }
+                else Apply(target, child.targetProperty.Path, child);
             }
             Threading.Dispatcher.Current.BeginInvoke(() =>
             {

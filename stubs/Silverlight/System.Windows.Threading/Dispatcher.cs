@@ -7,7 +7,7 @@ namespace System.Windows.Threading
 {
     public class DispatcherOperation { }
 
-    public sealed class Dispatcher
+    public sealed partial class Dispatcher
     {
         static readonly Dispatcher current = new Dispatcher();
         readonly Queue<Action> queue = new Queue<Action>();
@@ -37,13 +37,28 @@ namespace System.Windows.Threading
                     if (current.queue.Count == 0) return;
                     a = current.queue.Dequeue();
                 }
-                try { a(); }
+                try { Fresh(); a(); }
                 catch (Exception e)
                 {
                     var inner = e is Reflection.TargetInvocationException t && t.InnerException != null ? t.InnerException : e;
                     if (!Application.RaiseUnhandled(inner)) throw;
                 }
+                finally { Fresh(); }
             }
+        }
+    }
+
+    /// <summary>
+    /// .NET runs an await's continuation inline when the task completes on the very context the
+    /// await captured; Silverlight's async pack always posts it. A new context instance around each
+    /// piece of work keeps a continuation from matching the context that completes it.
+    /// </summary>
+    partial class Dispatcher
+    {
+        static void Fresh()
+        {
+            if (SynchronizationContext.Current is DispatcherSynchronizationContext)
+                SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(current));
         }
     }
 
