@@ -67,7 +67,7 @@ namespace GameServer
             lock (store)
             {
                 var handler = name.EndsWith(".ashx", StringComparison.OrdinalIgnoreCase)
-                    ? GetType().GetMethod("Handle" + name.Substring(0, name.Length - 5), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(Uri), typeof(NameValueCollection), typeof(byte[]) }, null)
+                    ? GetType().GetMethod("Handle" + name.Substring(0, name.Length - 5), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.IgnoreCase, null, new[] { typeof(Uri), typeof(NameValueCollection), typeof(byte[]) }, null)
                     : null;
                 if (handler != null) answer = (byte[])handler.Invoke(this, new object[] { url, query, body });
                 else if (name == "maintenance.txt") answer = Encoding.UTF8.GetBytes(store.MaintenanceNotice);

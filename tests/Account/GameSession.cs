@@ -35,13 +35,13 @@ namespace QuestNotes.Tests.Account
             return window;
         }
 
-        /// <summary>Logs in from the login page; returns the character selection window.</summary>
-        public static CharacterSelectChildWindow LogIn(MainPage page, string id, string password)
+        /// <summary>Logs in from the login page; returns the character selection window (null when none opens in the time).</summary>
+        public static CharacterSelectChildWindow LogIn(MainPage page, string id, string password, int milliseconds = 10000)
         {
             ((TextBox)page.FindName("idTextbox")).Text = id;
             ((PasswordBox)page.FindName("passwordTextbox")).Password = password;
             AppRunner.Press((Button)page.FindName("buttonLogin"));
-            return AppRunner.Window<CharacterSelectChildWindow>();
+            return AppRunner.Window<CharacterSelectChildWindow>(milliseconds);
         }
     }
 }
