@@ -19,7 +19,7 @@ namespace GameServer
             if (scenario == null)
             {
                 // A scenario reached by its URL: the server records it by that URL.
-                scenario = new Scenario { Id = scenarioId, Url = scenarioId, Name = scenarioId };
+                scenario = new Scenario { Id = scenarioId, Url = scenarioId, Name = scenarioId, GlobalVariable = new ObservableCollection<GlobalVariable>() };
                 store.Scenarios.Add(scenario);
             }
             var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == scenarioId);
@@ -40,7 +40,7 @@ namespace GameServer
             var board = store.Boards.FirstOrDefault(b => b.Id == boardId);
             if (board == null)
             {
-                board = new Board { Id = boardId, Name = boardId, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
+                board = new Board { Id = boardId, Name = boardId, Round = -1, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
                 store.Boards.Add(board);
             }
             LeaveBoard(character);

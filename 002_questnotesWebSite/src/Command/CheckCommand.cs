@@ -193,11 +193,11 @@ namespace questnotesWebSite.Command
 			var result = 0;
 			result += DiceUtility.Roll(6, 3);
 			// The hit result is taken from the 3d6 part alone, before any skill dice are added. A
-			// None result counts as a normal hit.
+			// None result counts as a success, which the check window then compares with the target.
 			data.HitResult = DiceUtility.GetDiceResult(result);
 			if (data.HitResult == HitResult.None)
 			{
-				data.HitResult = HitResult.Hit;
+				data.HitResult = HitResult.Success;
 			}
 
 			var character = ServiceDataManager.GetCharacter(characterId);
