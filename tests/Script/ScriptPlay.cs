@@ -30,13 +30,29 @@ namespace QuestNotes.Tests.Script
             return scenario;
         }
 
-        /// <summary>Enters the game on the scenario's entry board; its enter event starts.</summary>
+        /// <summary>
+        /// Enters the game on the scenario's entry board; its enter event starts. The home scenario is
+        /// the game's own (its master "questnotes"), so that commands meant for quests run there too.
+        /// </summary>
         public static MainViewControl Enter(ScenarioData scenario, System.Action beforeSelect = null)
         {
-            return GameSession.EnterGame(homeScenario: SerializeUtility.Serialize(scenario), beforeSelect: beforeSelect);
+            return GameSession.EnterGame(homeScenario: SerializeUtility.Serialize(scenario), beforeSelect: () =>
+            {
+                GameServer.Server.Store.Scenarios.Add(new questnotesWebSite.ServiceReference1.Scenario { Id = GameSession.HomeUrl, Url = GameSession.HomeUrl, Name = "Home", MasterId = "questnotes",
+                    GlobalVariable = new System.Collections.ObjectModel.ObservableCollection<questnotesWebSite.ServiceReference1.GlobalVariable>() });
+                beforeSelect?.Invoke();
+            });
         }
 
         public static MainViewControl Enter(params EventData[] events) => Enter(Scenario(events));
+
+        /// <summary>The chat window's lines.</summary>
+        public static System.Collections.Generic.List<string> Chat(MainViewControl view)
+        {
+            var box = (System.Windows.Controls.RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
+            return box.Blocks.OfType<System.Windows.Documents.Paragraph>()
+                .Select(p => string.Concat(p.Inlines.OfType<System.Windows.Documents.Run>().Select(r => r.Text))).ToList();
+        }
     }
 }
 namespace QuestNotes.Tests.Script

@@ -1,0 +1,125 @@
+// Part of the game server's stand-in: what the scenario's commands ask of the server at play (items,
+// money, skills, classes, variables, board pieces, quest state, events passed on), each the plain
+// store step its name says, told back to the calling client.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.ServiceModel;
+using QuestNotesCommon.Message;
+using questnotesWebSite.ServiceReference1;
+
+namespace GameServer
+{
+    public partial class QuestNotesService
+    {
+        /// <summary>The character a command names, or the caller's own when it names none.</summary>
+        Character Target(IdentifyToken token, string characterId)
+        {
+            var character = store.FindCharacter(string.IsNullOrEmpty(characterId) ? token.CharacterId : characterId);
+            if (character == null) throw new CommunicationException("No character " + characterId + ".");
+            return character;
+        }
+
+        /// <summary>A message passed on to the players, after the store step an item message asks (the item given or taken).</summary>
+        public void SendMessage(IdentifyToken token, MessageBase message)
+        {
+            Authorize(token);
+            if (message is CallbackMessageBase callback) callback.FromCharacterId = token.CharacterId;
+            if (message is ItemMessage item && (item.ItemMessageType == ItemMessageType.Get || item.ItemMessageType == ItemMessageType.Delete))
+            {
+                var items = Target(token, item.TargetCharacterId).CharacterBase.CharacterItem;
+                if (item.ItemMessageType == ItemMessageType.Get)
+                {
+                    var source = store.Items.FirstOrDefault(i => i.Id == item.CharacterItemId);
+                    if (source == null) throw new CommunicationException("No item " + item.CharacterItemId + ".");
+                    var given = new CharacterItem { Id = store.NewId("characteritem"), Item = source, Name = source.Name, Effect = source.Effect, EquipEffect = source.EquipEffect, Level = 1 };
+                    items.Add(given);
+                    item.CharacterItemId = given.Id;
+                }
+                else
+                {
+                    var taken = items.FirstOrDefault(i => i.Id == item.CharacterItemId || i.Item != null && i.Item.Id == item.CharacterItemId);
+                    if (taken == null) return;
+                    items.Remove(taken);
+                    item.CharacterItemId = taken.Id;
+                }
+            }
+            if (message is EquipMessage equip)
+            {
+                // The slot's property of the character (EquipRight, EquipProtective2...) names the item.
+                var slot = equip.EquipPosition.ToString().Replace("ProtectiveHead", "Protective2").Replace("ProtectiveFoot", "Protective3");
+                typeof(CharacterBase).GetProperty("Equip" + slot).SetValue(Target(token, equip.TargetCharacterId).CharacterBase, equip.CharacterItemId);
+            }
+            if (message is StatusMessage status && status.Status == QuestNotesCommon.Enums.Statuses.Refresh)
+            {
+                var character = Target(token, status.TargetCharacterId);
+                character.DamageHP = character.DamageSP = character.DamageWill = 0;
+            }
+            Push(cb => cb.ReceiveCallbackMessage(message));
+        }
+
+        /// <summary>Replaces a part of the caller's character's profile (its descriptions, images or AI lists).</summary>
+        public void CharacterUpdate(IdentifyToken token, ProfileType type, ObservableCollection<string> datas)
+        {
+            Authorize(token);
+            var character = Target(token, null);
+            var b = character.CharacterBase;
+            switch (type)
+            {
+                case ProfileType.Descriptions: b.Description = datas[0]; b.Message = datas[1]; break;
+                case ProfileType.Images: b.FaceImage = datas[0]; b.Image = datas[1]; b.Illustrator = datas[2]; break;
+                case ProfileType.AIAction: b.AI = datas[0]; break;
+                case ProfileType.AIReactions: b.AIReaction = datas[0]; break;
+                case ProfileType.AIDefault: b.AIDefault = datas[0]; break;
+            }
+            Push(cb => cb.CharacterChangedProfile(character.Id, type, datas));
+        }
+
+        public CharacterItem GetCharacterItem(string id)
+        {
+            return store.Characters.Where(c => c.CharacterBase != null && c.CharacterBase.CharacterItem != null)
+                .SelectMany(c => c.CharacterBase.CharacterItem).FirstOrDefault(i => i.Id == id);
+        }
+
+        /// <summary>Adds the amount (a loss when negative) to the character's money.</summary>
+        public void CharacterGetMoney(IdentifyToken token, string targetId, int value)
+        {
+            Authorize(token);
+            Target(token, targetId).PlayerCharacter.Money += value;
+            Push(cb => cb.CharacterGotMoney(value));
+        }
+
+        public void CharacterGetSkill(IdentifyToken token, string targetId, string skillId)
+        {
+            Authorize(token);
+            var character = Target(token, targetId);
+            var skill = store.Skills.FirstOrDefault(s => s.Id == skillId);
+            if (skill == null) throw new CommunicationException("No skill " + skillId + ".");
+            var learned = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = 1 };
+            character.CharacterBase.CharacterSkill.Add(learned);
+            Push(cb => cb.CharacterSkillChange(character.Id, learned.Id, learned, 1));
+        }
+
+        public void CharacterDeleteSkill(IdentifyToken token, string targetId, string skillId)
+        {
+            Authorize(token);
+            var character = Target(token, targetId);
+            var forgotten = character.CharacterBase.CharacterSkill.FirstOrDefault(s => s.Id == skillId || s.Skill != null && s.Skill.Id == skillId);
+            if (forgotten == null) return;
+            character.CharacterBase.CharacterSkill.Remove(forgotten);
+            Push(cb => cb.CharacterSkillChange(character.Id, forgotten.Id, forgotten, -1));
+        }
+
+        /// <summary>The caller's character takes up the class at level 1.</summary>
+        public void CharacterGetClass(IdentifyToken token, string classId)
+        {
+            Authorize(token);
+            var character = Target(token, null);
+            var source = store.Classes.FirstOrDefault(c => c.Id == classId);
+            if (source == null) throw new CommunicationException("No class " + classId + ".");
+            var taken = new CharacterClass { Id = store.NewId("characterclass"), Class = source, Level = 1 };
+            character.CharacterBase.CharacterClass.Add(taken);
+            Push(cb => cb.CharacterGotClass(taken));
+        }
+    }
+}
