@@ -121,5 +121,47 @@ namespace GameServer
             character.CharacterBase.CharacterClass.Add(taken);
             Push(cb => cb.CharacterGotClass(taken));
         }
+    
+        /// <summary>Puts the piece at the point; the board's players see it move.</summary>
+        public void CharacterMove(IdentifyToken token, string characterId, int x, int y, bool isJump, bool isBroadcastCallback)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(characterId);
+            if (character == null) return;
+            character.LocationX = x;
+            character.LocationY = y;
+            Push(cb => cb.BoardOjbectMove(characterId, token.CharacterId, x, y, isJump));
+        }
+
+        /// <summary>Records where the character asks to go and sends it there (a withdrawn request, null, sends it nowhere).</summary>
+        public void CharacterNavigateRequest(IdentifyToken token, string urlOrId, int x, int y)
+        {
+            Authorize(token);
+            var player = Target(token, null).PlayerCharacter;
+            player.NavigateRequest = urlOrId;
+            player.NavigateRequestLocationX = x;
+            player.NavigateRequestLocationY = y;
+            if (urlOrId == null) return;
+            player.NavigateRequest = null;
+            Push(cb => cb.Navigate(urlOrId, x, y));
+        }
+
+        public void CharacterSetHomePoint(IdentifyToken token, string url)
+        {
+            Authorize(token);
+            Target(token, null).PlayerCharacter.HomePoint = url;
+        }
+    
+        /// <summary>Records the state of the quest (the one the character is on, unless named); the player is told.</summary>
+        public void CharacterQuestStateChange(IdentifyToken token, QuestState stateType, string boardId, string scenarioId)
+        {
+            Authorize(token);
+            var character = Target(token, null);
+            var quest = scenarioId ?? character.PlayerCharacter.CurrentScenarioId;
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == quest);
+            if (record == null) throw new CommunicationException("The character is on no quest " + quest + ".");
+            record.QuestState = stateType;
+            Push(cb => cb.QuestStateChanged(character.Id, stateType));
+        }
     }
 }

@@ -19,16 +19,28 @@ namespace QuestNotes.Tests.Script
             return ev;
         }
 
-        /// <summary>The home scenario: one 3x2 board with the events, the first run when the board is entered.</summary>
-        public static ScenarioData Scenario(params EventData[] events)
+        /// <summary>A board of floor tiles with the events, the first run when the board is entered.</summary>
+        public static BoardData Board(string id, string name, int width, int height, params EventData[] events)
         {
-            var board = new BoardData { Id = "board:1", Name = "Home", Size = new Point(3, 2) };
+            var board = new BoardData { Id = id, Name = name, Size = new Point(width, height) };
+            for (int x = 0; x < width; x++)
+                for (int y = 0; y < height; y++)
+                    board.TipDataList.Add(new TipData { Location = new Point(x, y), Type = questnotesWebSite.Enums.BoardTipType.Normal });
             foreach (var e in events) board.EventList.Add(e);
             if (events.Length > 0) board.EnterEvent = events[0].Id;
-            var scenario = new ScenarioData { Id = "home", EntryBoardId = board.Id };
-            scenario.BoardDataList.Add(board);
+            return board;
+        }
+
+        /// <summary>The home scenario: its boards, the first the entry board.</summary>
+        public static ScenarioData Scenario(params BoardData[] boards)
+        {
+            var scenario = new ScenarioData { Id = "home", EntryBoardId = boards[0].Id };
+            foreach (var b in boards) scenario.BoardDataList.Add(b);
             return scenario;
         }
+
+        /// <summary>The home scenario of one 3x2 board with the events.</summary>
+        public static ScenarioData Scenario(params EventData[] events) => Scenario(Board("board:1", "Home", 3, 2, events));
 
         /// <summary>
         /// Enters the game on the scenario's entry board; its enter event starts. The home scenario is
@@ -45,6 +57,27 @@ namespace QuestNotes.Tests.Script
         }
 
         public static MainViewControl Enter(params EventData[] events) => Enter(Scenario(events));
+
+        /// <summary>Enters the game on a quest that the character is on (a creator's scenario, kept where the game keeps quests).</summary>
+        public static MainViewControl EnterQuest(ScenarioData quest)
+        {
+            quest.Id = "quest:1";
+            return GameSession.EnterGame(beforeSelect: () =>
+            {
+                GameSession.Host("http://scenario-storage.example/scenario/quest:1", SerializeUtility.Serialize(quest));
+                GameServer.Server.Store.Scenarios.Add(new questnotesWebSite.ServiceReference1.Scenario { Id = "quest:1", Name = "Quest", MasterId = "bob",
+                    GlobalVariable = new System.Collections.ObjectModel.ObservableCollection<questnotesWebSite.ServiceReference1.GlobalVariable>() });
+                GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter.CurrentScenarioId = "quest:1";
+            });
+        }
+
+        /// <summary>Declines tutorials when the game first asks about them.</summary>
+        public static void AnswerTutorialPrompt()
+        {
+            // Each tutorial met before the answer asks again.
+            while (AppRunner.Window<questnotesWebSite.NotifyChildWindow>(500) is questnotesWebSite.NotifyChildWindow prompt && prompt.MessageContent == "チュートリアルを表示しますか？")
+                AppRunner.Press(prompt.FindName("CancelButton"));
+        }
 
         /// <summary>The chat window's lines.</summary>
         public static System.Collections.Generic.List<string> Chat(MainViewControl view)

@@ -83,12 +83,5 @@ namespace QuestNotes.Tests.Script
             Assert.True(AppRunner.RunUntil(() => Text(bar).Length > 0));
             Assert.Matches("^" + (success ? "open" : "shut") + @" \d+$", Text(bar));
         }
-
-        /// <summary>Declines tutorials when the game first asks about them.</summary>
-        static void AnswerTutorialPrompt()
-        {
-            if (AppRunner.Window<NotifyChildWindow>(500) is NotifyChildWindow prompt && prompt.MessageContent == "チュートリアルを表示しますか？")
-                AppRunner.Press(prompt.FindName("CancelButton"));
-        }
     }
 }

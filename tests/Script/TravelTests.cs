@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Start;
+using questnotesWebSite;
+using questnotesWebSite.Command;
+using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
+using Xunit;
+using static QuestNotes.Tests.Script.ScriptPlay;
+
+namespace QuestNotes.Tests.Script
+{
+    /// <summary>Jobs 82-85: the story moves the character, ends quests, starts battle scenes and changes the party.</summary>
+    public class TravelTests
+    {
+        static Character Me => (Character)AppRunner.Get("UsingCharacter");
+
+        static void Answer(string message, bool ok = true)
+        {
+            var window = AppRunner.Window<NotifyChildWindow>();
+            Assert.Equal(message, window.MessageContent);
+            AppRunner.Press(window.FindName(ok ? "OKButton" : "CancelButton"));
+        }
+
+        [Fact]
+        public void TheStoryStopsAWalkSendsTheCharacterToAnotherBoardAndMakesItHome()
+        {
+            var home = Board("board:1", "Home", 6, 1, Event("enter",
+                new HomePointCommand(),
+                new MoveCommand { TargetId = "alice@0", LocationX = "5", LocationY = "0" },
+                new StopCommand(),
+                new MessageCommand { Content = "Stopped." },
+                new NavigateCommand { Destination = "board:2", LocationX = "1", LocationY = "1" }));
+            home.IsIsolatedByParty = false;
+            var camp = Board("board:2", "Camp", 3, 2, Event("camp", new HomePointCommand(), new MessageCommand { Content = "Welcome to the camp." }));
+            var view = Enter(Scenario(home, camp));
+
+            // A board shared by all is no home.
+            Answer("[Home]はホームポイントに設定できません。");
+            var conversation = AppRunner.Window<ConversationChildWindow>();
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)conversation.FindName("textBlockContent")).Text == "Stopped."));
+            // The walk to the far end was cut short.
+            var x = ((System.Collections.Generic.List<questnotesWebSite.Controls.BoardObjectControl>)AppRunner.Get("ObjectDataControlList")).Single(o => o.ObjectData.Id == "alice@0").Location.X;
+            Assert.InRange(x, 1, 4);
+            AppRunner.Press(conversation.FindName("OKButton"));
+
+            Answer("[Camp]をホームポイントに設定しますか？");
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)conversation.FindName("textBlockContent")).Text == "Welcome to the camp."));
+            var stored = GameServer.Server.Store.FindCharacter("alice@0");
+            Assert.Contains("board:2", stored.Board.Id);
+            Assert.Equal((1, 1), (stored.LocationX, stored.LocationY));
+            Assert.True(AppRunner.RunUntil(() => stored.PlayerCharacter.HomePoint == stored.Board.Id.Split('@')[0]));
+        }
+    
+        [Fact]
+        public void TheStoryClearsFailsOrCancelsTheQuestItIsOn()
+        {
+            foreach (var state in new[] { QuestState.Failed, QuestState.Canceled, QuestState.Cleared })
+            {
+                var view = EnterQuest(Scenario(Event("enter", new QuestStateCommand { QuestState = state }, new MessageCommand { Content = "Never shown" })));
+                AnswerTutorialPrompt();
+                var record = GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "quest:1");
+                Assert.True(AppRunner.RunUntil(() => record.QuestState == state && !Me.IsVisible));
+                if (state == QuestState.Cleared)
+                {
+                    Assert.NotNull(AppRunner.Window<QuestCompleteChildWindow>());
+                    Assert.Contains("クエストをクリアしました。", Chat(view));
+                }
+                else if (state == QuestState.Canceled)
+                {
+                    Assert.Equal("クエストをキャンセルします。", AppRunner.Window<NotifyChildWindow>().MessageContent);
+                }
+                // The command ends the event.
+                Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ConversationChildWindow && w.Visibility == Visibility.Visible);
+            }
+        }
+    }
+}
