@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
 using QuestNotesCommon.Message;
+using QuestNotesCommon.Message.Callback;
 using questnotesWebSite.ServiceReference1;
 
 namespace GameServer
@@ -24,7 +25,17 @@ namespace GameServer
         public void SendMessage(IdentifyToken token, MessageBase message)
         {
             Authorize(token);
-            if (message is CallbackMessageBase callback) callback.FromCharacterId = token.CharacterId;
+            if (message is RoundInitializeMessage start)
+            {
+                // A battle scene begins: the board's round is 0, told as the round's change.
+                StoodOn(token).Round = 0;
+                message = new RoundChangeCallbackMessage { Round = 0, FromCharacterId = start.CharacterId };
+            }
+            if (message is CallbackMessageBase callback)
+            {
+                callback.FromCharacterId = callback.FromCharacterId ?? token.CharacterId;
+                callback.BoardId = callback.BoardId ?? StoodOn(token)?.Id;
+            }
             if (message is ItemMessage item && (item.ItemMessageType == ItemMessageType.Get || item.ItemMessageType == ItemMessageType.Delete))
             {
                 var items = Target(token, item.TargetCharacterId).CharacterBase.CharacterItem;
@@ -73,6 +84,24 @@ namespace GameServer
                 case ProfileType.AIDefault: b.AIDefault = datas[0]; break;
             }
             Push(cb => cb.CharacterChangedProfile(character.Id, type, datas));
+        }
+
+        /// <summary>The board the caller's character stands on, as stored.</summary>
+        Board StoodOn(IdentifyToken token)
+        {
+            var character = Target(token, null);
+            return character.Board == null ? null : store.Boards.FirstOrDefault(b => b.Id == character.Board.Id);
+        }
+
+        /// <summary>The battle scene on the caller's board ends (its round is -1), told as the round's change.</summary>
+        public void EndRound(IdentifyToken token)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            board.Round = -1;
+            board.Step = null;
+            board.StepCount = null;
+            Push(cb => cb.ReceiveCallbackMessage(new RoundChangeCallbackMessage { Round = -1, FromCharacterId = token.CharacterId, BoardId = board.Id }));
         }
 
         public CharacterItem GetCharacterItem(string id)
@@ -163,5 +192,77 @@ namespace GameServer
             record.QuestState = stateType;
             Push(cb => cb.QuestStateChanged(character.Id, stateType));
         }
+    
+        /// <summary>Tells the player of the character (its signed-in client), wherever the call came from.</summary>
+        void TellPlayer(string characterId, System.Action<IQuestNotesServiceCallback> push)
+        {
+            var user = store.Users.FirstOrDefault(u => u.Token != null && u.Token.CharacterId == characterId);
+            var target = user == null ? null : user.Callback;
+            if (target != null) System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => push(target));
+        }
+
+        /// <summary>The party the character is in, as stored; null when it is in none.</summary>
+        Party PartyHolding(string characterId)
+        {
+            return store.Parties.FirstOrDefault(p => p.Character != null && p.Character.Any(c => c.Id == characterId));
+        }
+
+        /// <summary>Keeps the invitation; the invited player is told.</summary>
+        public void CharacterInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            Target(token, targetCharacterId);
+            store.Invitations.Add(new Store.Invitation { From = token.CharacterId, To = targetCharacterId, Type = inviteType });
+            TellPlayer(targetCharacterId, cb => cb.Invite(token.CharacterId, inviteType, null));
+        }
+
+        /// <summary>Accepts a party invitation: the caller joins the inviter's party (made with the inviter as owner when it has none); the party is told.</summary>
+        public void CharacterAcceptInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            var invitation = store.Invitations.FirstOrDefault(i => i.From == targetCharacterId && i.To == token.CharacterId && i.Type == inviteType);
+            if (invitation == null) throw new CommunicationException("There is no invitation from " + targetCharacterId + ".");
+            store.Invitations.Remove(invitation);
+            if (inviteType != InviteType.Party) return;
+            var party = PartyHolding(targetCharacterId);
+            if (party == null)
+            {
+                party = new Party { Id = store.NewId("party"), OwnerId = targetCharacterId, OperatorId = targetCharacterId, Character = new ObservableCollection<Character> { new Character { Id = targetCharacterId } } };
+                store.Parties.Add(party);
+            }
+            party.Character.Add(new Character { Id = token.CharacterId });
+            foreach (var member in party.Character.ToList()) TellPlayer(member.Id, cb => cb.AcceptInvite(token.CharacterId, party.Id, inviteType));
+        }
+
+        /// <summary>The party with its members loaded.</summary>
+        public Party GetParty(string id)
+        {
+            var party = store.Parties.FirstOrDefault(p => p.Id == id);
+            if (party == null) return null;
+            var view = Wire.Copy(party);
+            view.Character = new ObservableCollection<Character>(party.Character.Select(c => store.Loaded(store.FindCharacter(c.Id))));
+            return view;
+        }
+
+        /// <summary>Takes the character out of the caller's party: the one kicked and those who stay are told.</summary>
+        public void CharacterKick(IdentifyToken token, string targetCharacterId, KickType kickType)
+        {
+            Authorize(token);
+            if (kickType != KickType.Party) return;
+            var party = PartyHolding(token.CharacterId);
+            var kicked = party == null ? null : party.Character.FirstOrDefault(c => c.Id == targetCharacterId);
+            if (kicked == null) throw new CommunicationException(targetCharacterId + " is not in the party.");
+            party.Character.Remove(kicked);
+            TellPlayer(targetCharacterId, cb => cb.Kicked(kickType));
+            foreach (var member in party.Character.ToList()) TellPlayer(member.Id, cb => cb.LeaveParty(targetCharacterId, party.OperatorId, party.OwnerId));
+        }
+    }
+
+    public partial class Store
+    {
+        /// <summary>An invitation not yet answered.</summary>
+        public class Invitation { public string From; public string To; public InviteType Type; }
+
+        public readonly List<Invitation> Invitations = new List<Invitation>();
     }
 }

@@ -71,6 +71,31 @@ namespace QuestNotes.Tests.Script
             });
         }
 
+        /// <summary>The host page's script runs the event, through the object the program registered for it.</summary>
+        public static void PageRunsEvent(string eventId)
+        {
+            var bridge = System.Windows.Browser.HtmlPage.GetScriptableObject("ScriptableObject");
+            bridge.GetType().GetMethod("InvokeEvent").Invoke(bridge, new object[] { eventId });
+            AppRunner.RunUntil(() => false, 0);
+        }
+
+        /// <summary>
+        /// A second player (there is one client here): registered with a character through the service's own calls
+        /// and signed in without a client of its own.
+        /// </summary>
+        public static questnotesWebSite.ServiceReference1.IdentifyToken OtherPlayer(string id, string name)
+        {
+            var service = GameServer.Server.Service;
+            var characterId = id + "@0";
+            service.RegisterUser(id, "secret2", id + "@mail.test");
+            service.RegisterCharacter(SerializeUtility.Serialize(new questnotesWebSite.ServiceReference1.CharacterBase { Id = characterId, Name = name, Level = 1 }),
+                SerializeUtility.Serialize(new questnotesWebSite.ServiceReference1.PlayerCharacter { Id = characterId, HomePoint = GameSession.HomeUrl }),
+                new System.Collections.ObjectModel.ObservableCollection<string>(), id, "secret2");
+            var token = service.Login(id, "secret2", characterId);
+            GameServer.Server.Store.FindUser(id).Callback = null;
+            return token;
+        }
+
         /// <summary>Declines tutorials when the game first asks about them.</summary>
         public static void AnswerTutorialPrompt()
         {

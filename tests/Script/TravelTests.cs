@@ -76,5 +76,55 @@ namespace QuestNotes.Tests.Script
                 Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ConversationChildWindow && w.Visibility == Visibility.Visible);
             }
         }
+    
+        [Fact]
+        public void TheStoryStartsABattleSceneAndEndsIt()
+        {
+            var arena = Board("board:1", "Arena", 3, 2,
+                Event("enter", new SceneCommand(), new MessageCommand { Content = "Never shown" }),
+                Event("end", new SceneCommand { IsActivate = false }),
+                Event("again", new SceneCommand { IsActivate = false }, new MessageCommand { Content = "Never shown" }));
+            arena.IsAllowActivate = true;
+            var view = Enter(Scenario(arena));
+            var tactics = view.TacticsWindow;
+            var board = GameServer.Server.Store.Boards.Single();
+
+            Assert.True(AppRunner.RunUntil(() => tactics.Round == 1 && tactics.Mode == TacticsWindowMode.Action));
+            Assert.Equal(0, board.Round);
+            Assert.Contains("Aliceによってアクティブシーンになりました。", Chat(view));
+
+            // The scene's end comes from an event the host page runs.
+            PageRunsEvent("end");
+            Assert.True(AppRunner.RunUntil(() => tactics.Round == 0 && tactics.Mode == TacticsWindowMode.None));
+            Assert.Equal(-1, board.Round);
+            Assert.Contains("アクティブシーンが終了しました。", Chat(view));
+
+            // Out of battle there is no scene to end: the event stops there.
+            PageRunsEvent("again");
+            Assert.False(AppRunner.RunUntil(() => PluginHost.OpenWindows.OfType<ConversationChildWindow>().Any(w => w.Visibility == Visibility.Visible), 1000));
+            Assert.Equal(-1, board.Round);
+        }
+    
+        [Fact]
+        public void TheStoryInvitesACharacterToThePartyAndSendsItAway()
+        {
+            IdentifyToken bob = null;
+            var view = Enter(Scenario(Event("enter",
+                new PartyCommand { IsJoin = true, CharacterId = "bob@0" },
+                new MessageCommand { Content = "Bob thinks it over." },
+                new PartyCommand { CharacterId = "bob@0" })), () => bob = OtherPlayer("bob", "Bob"));
+            var conversation = AppRunner.Window<ConversationChildWindow>();
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Invitations.Any(i => i.From == "alice@0" && i.To == "bob@0")));
+
+            // The other player answers the invitation.
+            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            Assert.True(AppRunner.RunUntil(() => Me.Party != null && Me.Party.Character.Count == 2));
+            Assert.Equal(new[] { "alice@0", "bob@0" }, Me.Party.Character.Select(c => c.Id).OrderBy(i => i));
+
+            AppRunner.Press(conversation.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => Me.Party.Character.Count == 1));
+            Assert.Equal("alice@0", Me.Party.Character.Single().Id);
+            Assert.Equal(new[] { "alice@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
+        }
     }
 }
