@@ -66,6 +66,8 @@ namespace GameServer
                 var character = Target(token, status.TargetCharacterId);
                 character.DamageHP = character.DamageSP = character.DamageWill = 0;
             }
+            if (message is StatusMessage shown && shown.Status == QuestNotesCommon.Enums.Statuses.IsVisible)
+                Piece(token, shown.TargetCharacterId).IsVisible = shown.Value != 0;
             Push(cb => cb.ReceiveCallbackMessage(message));
         }
 
@@ -255,6 +257,56 @@ namespace GameServer
             party.Character.Remove(kicked);
             TellPlayer(targetCharacterId, cb => cb.Kicked(kickType));
             foreach (var member in party.Character.ToList()) TellPlayer(member.Id, cb => cb.LeaveParty(targetCharacterId, party.OperatorId, party.OwnerId));
+        }
+
+        /// <summary>A piece on the caller's board named by its id or by the id the scenario gave it.</summary>
+        Character Piece(IdentifyToken token, string id)
+        {
+            var board = StoodOn(token);
+            var piece = board == null ? null : board.Character.FirstOrDefault(c => c.Id == id) ?? board.Character.FirstOrDefault(c => c.PrivateId == id);
+            return piece ?? Target(token, id);
+        }
+
+        /// <summary>Puts a new piece (a character the scenario made) on the caller's board; the board's players see it.</summary>
+        public void BoardCreateCharacter(IdentifyToken token, Character character, BoardObject boardObject)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            character.Id = store.NewId("boardcharacter");
+            character.BoardObject = boardObject;
+            boardObject.Id = character.Id;
+            character.Board = new Board { Id = board.Id };
+            character.IsVisible = true;
+            store.Characters.Add(character);
+            board.Character.Add(character);
+            var shown = store.Loaded(character);
+            Push(cb => cb.ShowBoardCharacter(shown));
+        }
+
+        /// <summary>Takes the piece off the caller's board; the board's players see it go.</summary>
+        public void BoardDeleteCharacter(IdentifyToken token, string objectId)
+        {
+            Authorize(token);
+            var piece = Piece(token, objectId);
+            StoodOn(token).Character.Remove(piece);
+            store.Characters.Remove(piece);
+            Push(cb => cb.DeleteBoardCharacter(piece.Id));
+        }
+
+        /// <summary>Gives the piece the board object's settings; the board's players see the change.</summary>
+        public void CharacterChangeBoardObject(IdentifyToken token, string targetId, BoardObject boardObject)
+        {
+            Authorize(token);
+            var piece = Piece(token, targetId);
+            piece.BoardObject = boardObject;
+            Push(cb => cb.CharacterChangedBoardObject(targetId, boardObject));
+        }
+
+        /// <summary>An effect shown to the board's players.</summary>
+        public void BroadcastEffect(IdentifyToken token, ResultData resultData, bool isIncrementStep)
+        {
+            var user = Authorize(token);
+            Push(cb => cb.ResultNotify(resultData, user.User.Id, isIncrementStep));
         }
     }
 
