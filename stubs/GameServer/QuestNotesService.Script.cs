@@ -259,6 +259,24 @@ namespace GameServer
             foreach (var member in party.Character.ToList()) TellPlayer(member.Id, cb => cb.LeaveParty(targetCharacterId, party.OperatorId, party.OwnerId));
         }
 
+        /// <summary>Writes one field of the caller's board; the board's players are told.</summary>
+        public void BoardDataUpdate(IdentifyToken token, string value, BoardDataType dataType)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            if (board == null) return;
+            switch (dataType)
+            {
+                case BoardDataType.Name: board.Name = value; break;
+                case BoardDataType.Sound: board.Sound = value; break;
+                case BoardDataType.Image: board.Image = value; break;
+                case BoardDataType.OwnerScenarioId: board.OwnerScenarioId = value; break;
+                case BoardDataType.ActiveSound: board.ActiveSound = value; break;
+                case BoardDataType.IsAllowActivate: board.IsAllowActivate = bool.Parse(value); break;
+            }
+            Push(cb => cb.UpdateBoardData(dataType, value));
+        }
+
         /// <summary>A piece on the caller's board named by its id or by the id the scenario gave it.</summary>
         Character Piece(IdentifyToken token, string id)
         {
