@@ -7,6 +7,7 @@ using QuestNotes.Tests.Start;
 using questnotesWebSite;
 using questnotesWebSite.Command;
 using questnotesWebSite.Controls;
+using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Window;
 using Xunit;
 using static QuestNotes.Tests.Script.ScriptPlay;
@@ -89,6 +90,28 @@ namespace QuestNotes.Tests.Script
             Assert.True(AppRunner.RunUntil(() => ((TextBlock)conversation.FindName("textBlockContent")).Text == "Quiet."));
             Assert.Equal(MediaElementState.Stopped, Player(bell).CurrentState);
             Assert.Equal(MediaElementState.Playing, Player(rain).CurrentState);
+        }
+    
+        [Fact]
+        public void TheStoryOpensWindowsForThePlayer()
+        {
+            const string rules = "http://service.example/clientBin/rules.txt";
+            var view = Enter(Scenario(Event("enter",
+                new WindowCommand { WindowCommandType = WindowCommandType.TextWindow, TargetId = rules },
+                // A notice that is not there opens nothing.
+                new WindowCommand { WindowCommandType = WindowCommandType.TextWindow, TargetId = "http://service.example/clientBin/missing.txt" },
+                new WindowCommand { WindowCommandType = WindowCommandType.DetailWindowForCharacter, TargetId = "alice@0" },
+                new WindowCommand { WindowCommandType = WindowCommandType.ItemWindow },
+                new WindowCommand { WindowCommandType = WindowCommandType.ConfigWindowBookmark })),
+                () => GameSession.Host(rules, "No running in the inn."));
+
+            var notice = AppRunner.Window<NotifyChildWindow>();
+            Assert.Equal("No running in the inn.", ((TextBlock)((ScrollViewer)((Panel)notice.FindName("gridContent")).Children.Single()).Content).Text);
+            Assert.Equal("alice@0", ((Character)AppRunner.Window<DetailChildWindow>().Data).Id);
+            Assert.Contains(view.ItemWindow, PluginHost.OpenWindows);
+            Assert.True(AppRunner.RunUntil(() => PluginHost.OpenWindows.Contains(view.ConfigWindow)));
+            Assert.Same(view.ConfigWindow.FindName("tabItemFavorite"), ((TabControl)view.ConfigWindow.FindName("tabControl1")).SelectedItem);
+            Assert.Single(PluginHost.OpenWindows.OfType<NotifyChildWindow>());
         }
     }
 }

@@ -280,6 +280,11 @@ namespace questnotesWebSite.Command
                 MainPage.GetMainViewControl().ConfigWindow.tabControl1.SelectedItem = MainPage.GetMainViewControl().ConfigWindow.tabItemBasic;
                 Manager.WindowManager.ShowStaticWindow(MainPage.GetMainViewControl().ConfigWindow, Manager.WindowPositionHorizontal.Center, Manager.WindowPositionVertical.Center);
             }
+            else if (WindowCommandType == WindowCommandType.ConfigWindowBookmark)
+            {
+                MainPage.GetMainViewControl().ConfigWindow.tabControl1.SelectedItem = MainPage.GetMainViewControl().ConfigWindow.tabItemFavorite;
+                Manager.WindowManager.ShowStaticWindow(MainPage.GetMainViewControl().ConfigWindow, Manager.WindowPositionHorizontal.Center, Manager.WindowPositionVertical.Center);
+            }
             else if (WindowCommandType == WindowCommandType.ConfigWindowBlock)
             {
                 MainPage.GetMainViewControl().ConfigWindow.tabControl1.SelectedItem = MainPage.GetMainViewControl().ConfigWindow.tabItemBlock;
