@@ -326,6 +326,72 @@ namespace GameServer
             var user = Authorize(token);
             Push(cb => cb.ResultNotify(resultData, user.User.Id, isIncrementStep));
         }
+
+        // Variables the story keeps on the server: the character's (its record of the scenario),
+        // the scenario's (global) and the board's. A variable is stored under "<owner id>@<name>",
+        // as the client looks it up. A write names the lock it holds ("@nolock" for none); a
+        // variable written since under another lock is not overwritten (null is answered), else
+        // it takes a new lock, which is answered.
+
+        /// <summary>The caller's record of the scenario it is on (else the one it opened last).</summary>
+        CharacterScenario ScenarioRecord(IdentifyToken token)
+        {
+            var character = Target(token, null);
+            var records = store.CharacterScenarios.Where(r => r.PlayerCharacter.Id == character.Id).ToList();
+            return records.LastOrDefault(r => r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId) ?? records.LastOrDefault();
+        }
+
+        static string Write<T>(ObservableCollection<T> variables, string key, string value, string locker) where T : class, IVariable, new()
+        {
+            var stored = variables.FirstOrDefault(v => v.Id == key);
+            if (stored != null && !string.IsNullOrEmpty(stored.Locker) && locker != "@nolock" && locker != stored.Locker) return null;
+            var newLock = System.Guid.NewGuid().ToString("N");
+            if (value == null)
+            {
+                if (stored != null) variables.Remove(stored);
+                return newLock;
+            }
+            if (stored == null) variables.Add(stored = new T { Id = key });
+            stored.Value = value;
+            stored.Locker = newLock;
+            return newLock;
+        }
+
+        public void SetCharacterVariable(IdentifyToken token, string variableId, string value)
+        {
+            Authorize(token);
+            var record = ScenarioRecord(token);
+            Write(record.CharacterVariable, record.Id + "@" + variableId, value, "@nolock");
+        }
+
+        public string SetGlobalVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            Authorize(token);
+            var scenario = store.Scenarios.First(s => s.Id == ScenarioRecord(token).Scenario.Id);
+            scenario.GlobalVariable = scenario.GlobalVariable ?? new ObservableCollection<GlobalVariable>();
+            return Write(scenario.GlobalVariable, scenario.Id + "@" + variableId, value, locker);
+        }
+
+        public GlobalVariable GetGlobalVariable(IdentifyToken token, string variableId)
+        {
+            Authorize(token);
+            var scenario = store.Scenarios.First(s => s.Id == ScenarioRecord(token).Scenario.Id);
+            return scenario.GlobalVariable?.FirstOrDefault(v => v.Id == scenario.Id + "@" + variableId);
+        }
+
+        public string SetBoardVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            return Write(board.BoardVariable, board.Id + "@" + variableId, value, locker);
+        }
+
+        public BoardVariable GetBoardVariable(IdentifyToken token, string variableId)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            return board.BoardVariable.FirstOrDefault(v => v.Id == board.Id + "@" + variableId);
+        }
     }
 
     public partial class Store

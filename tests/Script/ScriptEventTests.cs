@@ -15,114 +15,114 @@ using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Utility;
+using questnotesWebSite.Window;
 using Xunit;
 
 namespace QuestNotes.Tests.Script
 {
     public class ScriptEventTests
     {
-        // The stand-alone player's scenario address: loopback, nothing listens there.
-        const string ScenarioId = "http://localhost:1/script-test.qns";
-
-        /// <summary>
-        /// The stand-alone start (character, board, character scenario and main view as App sets them),
-        /// a signed-in user (the main view and IsNeedNotify need one) and the scenario the loader would set.
-        /// </summary>
-        static void StartStandAlone()
-        {
-            Set("User", new User { Favorite = new ObservableCollection<Favorite>() });
-            Set("CurrentEventInvoker", null);
-            ((ObservableCollection<CharacterScenario>)Get("CharacterScenarioList")).Clear();
-            AppRunner.Start(("independent", ScenarioId));
-            Set("ScenarioData", new ScenarioData { Id = ScenarioId });
-        }
-
-        static EventData Event(string id, params BaseCommand[] commands)
-        {
-            var ev = new EventData { Id = id };
-            foreach (var c in commands) ev.CommandList.Add(c);
-            return ev;
-        }
-
-        static EventInvoker Run(EventData ev)
-        {
-            var invoker = new EventInvoker(ev, ScenarioId, null);
-            Task<bool> task = invoker.LoadEvent(true);
-            Assert.True(AppRunner.RunUntil(() => task.IsCompleted, 5000));
-            Assert.True(task.Result);
-            return invoker;
-        }
-
         static VariableCommand Assign(string id, string value) => new VariableCommand { VariableId = id, Value = value };
+
+        /// <summary>Enters the game on a board whose enter event is the event; its last command shows the text on the message bar, which is returned.</summary>
+        static string Run(EventData ev, string shown)
+        {
+            ev.CommandList.Add(new MessageCommand { Type = questnotesWebSite.Command.MessageType.Bar, Content = shown });
+            ScriptPlay.Enter(ev);
+            var bar = AppRunner.Window<BarMessageWindow>();
+            var text = (System.Windows.Controls.TextBlock)bar.FindName("textBlockContent");
+            Assert.True(AppRunner.RunUntil(() => !string.IsNullOrEmpty(text.Text)));
+            return text.Text;
+        }
 
         [Fact]
         public void AnEventCountsInALoopBranchesOnTheCountAndShowsIt()
         {
-            StartStandAlone();
-            var ev = Event("main",
+            var ev = ScriptPlay.Event("main",
                 Assign("count", "0"),
                 new LoopCommand { VariableId = "count", ComparisonOperator = ComparisonOperator.Less, Value = "3", EventId = "body" },
                 new IfCommand { VariableId = "count", Value = "3", TrueEventId = "yes", FalseEventId = "no", IsFalseEventNodeEnabled = true });
-            ev.ChildEvent.Add(Event("body", new VariableCommand { VariableId = "count", OperationType = VariableCommandBase.VariableOperationType.Plus, Value = "1" }));
-            ev.ChildEvent.Add(Event("yes", Assign("shown", @"count is \v[count]")));
-            ev.ChildEvent.Add(Event("no", Assign("shown", "no")));
+            ev.ChildEvent.Add(ScriptPlay.Event("body", new VariableCommand { VariableId = "count", OperationType = VariableCommandBase.VariableOperationType.Plus, Value = "1" }));
+            ev.ChildEvent.Add(ScriptPlay.Event("yes", Assign("shown", @"count is \v[count]")));
+            ev.ChildEvent.Add(ScriptPlay.Event("no", Assign("shown", "no")));
 
-            var invoker = Run(ev);
-
-            Assert.Equal("3", VariableUtility.GetVariableData("count", invoker));
-            Assert.Equal("count is 3", TextUtility.ReplaceAllSpecialText("%shown", invoker));
+            Assert.Equal("3|count is 3", Run(ev, @"\v[count]|%shown"));
         }
 
         [Fact]
         public void IfTakesTheBranchThatItsComparisonSelects()
         {
-            StartStandAlone();
-            var ev = Event("main",
+            var ev = ScriptPlay.Event("main",
                 Assign("n", "5"),
                 new IfCommand { VariableId = "n", ComparisonOperator = ComparisonOperator.GreaterOrEqual, Value = "5", TrueEventId = "t1", FalseEventId = "f1", IsFalseEventNodeEnabled = true },
                 new IfCommand { VariableId = "n", ComparisonOperator = ComparisonOperator.Equal, Value = "5.0", TrueEventId = "t2", FalseEventId = "f2", IsFalseEventNodeEnabled = true },
                 new IfCommand { VariableId = "n", ComparisonOperator = ComparisonOperator.Less, Value = "abc", TrueEventId = "t3", FalseEventId = "f3", IsFalseEventNodeEnabled = true });
             foreach (var id in new[] { "t1", "f1", "t2", "f2", "t3", "f3" })
-                ev.ChildEvent.Add(Event(id, Assign(id.Substring(1), id)));
+                ev.ChildEvent.Add(ScriptPlay.Event(id, Assign(id.Substring(1), id)));
 
-            var invoker = Run(ev);
-
-            Assert.Equal("t1", VariableUtility.GetVariableData("1", invoker));
             // Equal compares the texts, so "5" is not "5.0"; an ordering against a non-number is false.
-            Assert.Equal("f2", VariableUtility.GetVariableData("2", invoker));
-            Assert.Equal("f3", VariableUtility.GetVariableData("3", invoker));
+            Assert.Equal("t1 f2 f3", Run(ev, @"\v[1] \v[2] \v[3]"));
         }
 
         [Fact]
         public void ALoopWhoseConditionFailsAtTheStartRunsNoPassAndAForLoopRunsItsCount()
         {
-            StartStandAlone();
-            var ev = Event("main",
+            var ev = ScriptPlay.Event("main",
                 Assign("n", "7"),
                 new LoopCommand { VariableId = "n", ComparisonOperator = ComparisonOperator.Less, Value = "3", EventId = "add" },
                 new LoopCommand { Type = LoopType.For, Value = "3", EventId = "collect" });
-            ev.ChildEvent.Add(Event("add", new VariableCommand { VariableId = "n", OperationType = VariableCommandBase.VariableOperationType.Plus, Value = "1" }));
-            ev.ChildEvent.Add(Event("collect",
+            ev.ChildEvent.Add(ScriptPlay.Event("add", new VariableCommand { VariableId = "n", OperationType = VariableCommandBase.VariableOperationType.Plus, Value = "1" }));
+            ev.ChildEvent.Add(ScriptPlay.Event("collect",
                 new VariableCommand { VariableId = "passes", OperationType = VariableCommandBase.VariableOperationType.Plus, Value = "1" },
                 Assign("last", "@argument")));
 
-            var invoker = Run(ev);
-
-            Assert.Equal("7", VariableUtility.GetVariableData("n", invoker));
             // For hands the zero-based pass number to the body: passes 0, 1 and 2.
-            Assert.Equal("3", VariableUtility.GetVariableData("passes", invoker));
-            Assert.Equal("2", VariableUtility.GetVariableData("last", invoker));
+            Assert.Equal("7 3 2", Run(ev, @"\v[n] \v[passes] \v[last]"));
         }
 
         [Fact]
         public void SpecialTextShowsVariablesAndGettersAndEmptiesUnknownOnes()
         {
-            StartStandAlone();
-            var invoker = Run(Event("main", Assign("gold", "12")));
-
-            Assert.Equal("gold 12 12 none() 100%", TextUtility.ReplaceAllSpecialText(@"gold \v[gold] %gold none(\v[nothing]) 100\%", invoker));
             // random with a maximum of 1 can only give 0
-            Assert.Equal("roll 0", TextUtility.ReplaceAllSpecialText(@"roll \random[1].value", invoker));
+            Assert.Equal("gold 12 12 none() 100% roll 0", Run(ScriptPlay.Event("main", Assign("gold", "12")), @"gold \v[gold] %gold none(\v[nothing]) 100\% roll \random[1].value"));
+        }
+
+        [Fact]
+        public void TheStoryKeepsArraysWaitsLoadsDataAndSavesVariablesOnTheServer()
+        {
+            var store = (System.Func<GameServer.Store>)(() => GameServer.Server.Store);
+            var ev = ScriptPlay.Event("enter",
+                new VariableCollectionCommand { VariableId = "bag", Value = "apple" },
+                new VariableCollectionCommand { VariableId = "bag", Value = "pear" },
+                new VariableCollectionCommand { VariableId = "bag", Value = "fig", OperationType = VariableCommandBase.VariableOperationType.Insert, Index = "0" },
+                // An index below 0 is passed over.
+                new VariableCollectionCommand { VariableId = "bag", OperationType = VariableCommandBase.VariableOperationType.RemoveAt, Index = "-1" },
+                new VariableCollectionCommand { VariableId = "bag", OperationType = VariableCommandBase.VariableOperationType.Count, TargetVariableId = "n" },
+                new WaitCommand { Interval = "50" },
+                new LoadDataCommand { LoadType = LoadDataCommand.LoadDataType.CharacterItem, TargetId = "characteritem:lamp" },
+                new VariableCommand { VariableId = "visitors", OperationType = VariableCommandBase.VariableOperationType.LoadGlobal },
+                new VariableSpecialCommand { VariableId = "roll", Setter = new RandomVariableSetter { Max = "1" } },
+                // A save keeps the variable's value on the server: the character's, the scenario's or the board's.
+                Assign("met", "yes"), Assign("last", "alice"), Assign("door", "open"),
+                new VariableCommand { VariableId = "met", OperationType = VariableCommandBase.VariableOperationType.Save },
+                new VariableCommand { VariableId = "last", OperationType = VariableCommandBase.VariableOperationType.SaveGlobal },
+                new VariableCommand { VariableId = "door", OperationType = VariableCommandBase.VariableOperationType.SaveBoard, ResponseId = "saved" },
+                new MessageCommand { Type = questnotesWebSite.Command.MessageType.Bar, Content = @"\v[bag][0] \v[bag][1] \v[bag][2] \v[n] \item[characteritem:lamp].Name \v[visitors] \v[roll] \v[saved]" });
+            ScriptPlay.EnterQuest(ScriptPlay.Scenario(ev), () =>
+            {
+                ScriptPlay.OtherPlayer("bob", "Bob");
+                store().FindCharacter("bob@0").CharacterBase.CharacterItem.Add(new CharacterItem { Id = "characteritem:lamp", Name = "Lamp", Item = new Item { Id = "item:lamp", Name = "Lamp" } });
+                store().Scenarios.Single(q => q.Id == "quest:1").GlobalVariable.Add(new GlobalVariable { Id = "quest:1@visitors", Value = "4" });
+            });
+            var text = (System.Windows.Controls.TextBlock)AppRunner.Window<BarMessageWindow>().FindName("textBlockContent");
+            Assert.True(AppRunner.RunUntil(() => !string.IsNullOrEmpty(text.Text)));
+
+            Assert.Equal("fig apple pear 3 Lamp 4 0 True", text.Text);
+            var record = store().CharacterScenarios.Single(r => r.Scenario.Id == "quest:1");
+            Assert.True(AppRunner.RunUntil(() => record.CharacterVariable.Any(v => v.Id == record.Id + "@met" && v.Value == "yes")));
+            Assert.Equal("alice", store().Scenarios.Single(q => q.Id == "quest:1").GlobalVariable.Single(v => v.Id == "quest:1@last").Value);
+            var board = store().Boards.Single();
+            Assert.Equal("open", board.BoardVariable.Single(v => v.Id == board.Id + "@door").Value);
         }
 
         [Fact]

@@ -59,7 +59,7 @@ namespace QuestNotes.Tests.Script
         public static MainViewControl Enter(params EventData[] events) => Enter(Scenario(events));
 
         /// <summary>Enters the game on a quest that the character is on (a creator's scenario, kept where the game keeps quests).</summary>
-        public static MainViewControl EnterQuest(ScenarioData quest)
+        public static MainViewControl EnterQuest(ScenarioData quest, System.Action beforeSelect = null)
         {
             quest.Id = "quest:1";
             return GameSession.EnterGame(beforeSelect: () =>
@@ -68,6 +68,7 @@ namespace QuestNotes.Tests.Script
                 GameServer.Server.Store.Scenarios.Add(new questnotesWebSite.ServiceReference1.Scenario { Id = "quest:1", Name = "Quest", MasterId = "bob",
                     GlobalVariable = new System.Collections.ObjectModel.ObservableCollection<questnotesWebSite.ServiceReference1.GlobalVariable>() });
                 GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter.CurrentScenarioId = "quest:1";
+                beforeSelect?.Invoke();
             });
         }
 
