@@ -65,7 +65,7 @@ namespace QuestNotes.Tests.Script
 
             AppRunner.Press(conversation.FindName("OKButton"));
             Assert.True(AppRunner.RunUntil(() => PieceOf("guard") == null));
-            Assert.DoesNotContain(store.Characters, c => c.PrivateId == "guard");
+            Assert.True(AppRunner.RunUntil(() => !store.Characters.Any(c => c.PrivateId == "guard")));
         }
     }
 }
