@@ -48,6 +48,8 @@ namespace GameServer
             character.LocationX = x;
             character.LocationY = y;
             board.Character.Add(character);
+            // The first player on the board runs its events for everyone (its operator).
+            if (!board.Character.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = character.Id.Split('@')[0];
             var joined = store.Loaded(character);
             Push(cb => cb.LoginCharacter(joined));
             return store.BoardView(board);

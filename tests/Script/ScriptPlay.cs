@@ -48,7 +48,7 @@ namespace QuestNotes.Tests.Script
         /// </summary>
         public static MainViewControl Enter(ScenarioData scenario, System.Action beforeSelect = null)
         {
-            return GameSession.EnterGame(homeScenario: SerializeUtility.Serialize(scenario), beforeSelect: () =>
+            return Play(SerializeUtility.Serialize(scenario), () =>
             {
                 GameServer.Server.Store.Scenarios.Add(new questnotesWebSite.ServiceReference1.Scenario { Id = GameSession.HomeUrl, Url = GameSession.HomeUrl, Name = "Home", MasterId = "questnotes",
                     GlobalVariable = new System.Collections.ObjectModel.ObservableCollection<questnotesWebSite.ServiceReference1.GlobalVariable>() });
@@ -62,7 +62,7 @@ namespace QuestNotes.Tests.Script
         public static MainViewControl EnterQuest(ScenarioData quest, System.Action beforeSelect = null)
         {
             quest.Id = "quest:1";
-            return GameSession.EnterGame(beforeSelect: () =>
+            return Play(GameSession.HomeScenario, () =>
             {
                 GameSession.Host("http://scenario-storage.example/scenario/quest:1", SerializeUtility.Serialize(quest));
                 GameServer.Server.Store.Scenarios.Add(new questnotesWebSite.ServiceReference1.Scenario { Id = "quest:1", Name = "Quest", MasterId = "bob",
@@ -70,6 +70,25 @@ namespace QuestNotes.Tests.Script
                 GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter.CurrentScenarioId = "quest:1";
                 beforeSelect?.Invoke();
             });
+        }
+
+        /// <summary>
+        /// Enters the game and waits until the character stands on the board, in the store and in the new
+        /// main view. An event left waiting by an earlier test in this process is not the new session's
+        /// (a new process starts without one).
+        /// </summary>
+        static MainViewControl Play(string homeScenario, System.Action beforeSelect)
+        {
+            AppRunner.Set("CurrentEventInvoker", null);
+            // Nor are the calls an earlier test made, which the program counts against its limit of calls a minute.
+            var utility = typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility");
+            utility.GetField("requestCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
+            var earlier = questnotesWebSite.MainPage.GetMainViewControl();
+            GameSession.EnterGame(homeScenario: homeScenario, beforeSelect: beforeSelect);
+            var ok = AppRunner.RunUntil(() => questnotesWebSite.MainPage.GetMainViewControl() != earlier && GameServer.Server.Store.FindCharacter("alice@0")?.Board != null
+                && ((questnotesWebSite.ServiceReference1.Character)AppRunner.Get("UsingCharacter"))?.Board?.Character != null && AppRunner.Get("BoardData") != null, 30000);
+            Xunit.Assert.True(ok);
+            return questnotesWebSite.MainPage.GetMainViewControl();
         }
 
         /// <summary>The host page's script runs the event, through the object the program registered for it.</summary>

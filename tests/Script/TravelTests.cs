@@ -57,7 +57,7 @@ namespace QuestNotes.Tests.Script
         [Fact]
         public void TheStoryClearsFailsOrCancelsTheQuestItIsOn()
         {
-            foreach (var state in new[] { QuestState.Failed, QuestState.Canceled, QuestState.Cleared })
+            foreach (var state in new[] { QuestState.Failed, QuestState.Cleared, QuestState.Canceled })
             {
                 var view = EnterQuest(Scenario(Event("enter", new QuestStateCommand { QuestState = state }, new MessageCommand { Content = "Never shown" })));
                 AnswerTutorialPrompt();
