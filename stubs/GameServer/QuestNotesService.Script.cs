@@ -392,6 +392,44 @@ namespace GameServer
             var board = StoodOn(token);
             return board.BoardVariable.FirstOrDefault(v => v.Id == board.Id + "@" + variableId);
         }
+
+        // Events shared by the board's players (or the party's): the server starts them for all,
+        // passes each step on and records where a personal event stands.
+
+        /// <summary>Starts the event for the players it is for: a board event marks the board as in one; a personal one goes to its target.</summary>
+        public void CharacterInvokeEvent(IdentifyToken token, string invokerCharacterId, EventInvokerType type, string targetCharacterId, string eventId, string argument, string retrunValue, bool isBackground)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            if (type == EventInvokerType.Board && board != null) board.IsInvokedEvent = true;
+            System.Action<IQuestNotesServiceCallback> push = cb => cb.InvokeEvent(type, eventId, targetCharacterId, invokerCharacterId, argument, retrunValue, isBackground);
+            if (type == EventInvokerType.Personal && !string.IsNullOrEmpty(targetCharacterId)) TellPlayer(targetCharacterId, push);
+            else Push(push);
+        }
+
+        /// <summary>A step of a shared event (an answer, a sync point) passed on to its players.</summary>
+        public void CharacterInvokeEventGoNext(IdentifyToken token, EventInvokerType type, string commandId, string value)
+        {
+            Authorize(token);
+            Push(cb => cb.InvokeEventGoNext(type, token.CharacterId, commandId, value));
+        }
+
+        /// <summary>The shared event is over: the board is no longer in one; its players are told.</summary>
+        public void EndEvent(IdentifyToken token, string characterId)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            if (board != null) board.IsInvokedEvent = false;
+            Target(token, null).PlayerCharacter.EventPosition = null;
+            Push(cb => cb.EndedEvent(characterId));
+        }
+
+        /// <summary>Keeps where the character's event stands, to go on from there.</summary>
+        public void CharacterSendEventPosition(IdentifyToken token, string xml)
+        {
+            Authorize(token);
+            Target(token, null).PlayerCharacter.EventPosition = xml;
+        }
     }
 
     public partial class Store

@@ -1,0 +1,46 @@
+using System.Linq;
+using System.Windows.Controls;
+using QuestNotes.Tests.Start;
+using questnotesWebSite.Command;
+using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
+using Xunit;
+using static QuestNotes.Tests.Script.ScriptPlay;
+
+namespace QuestNotes.Tests.Script
+{
+    /// <summary>Job 91: events the board's players go through together, through the server.</summary>
+    public class SharedEventTests
+    {
+        [Fact]
+        public void ABoardEventWaitsAtItsSyncPointAndBreaksOffWhereThePersonalEventIsKept()
+        {
+            var view = Enter(Scenario(Board("board:1", "Square", 3, 2,
+                Event("enter",
+                    // Where the personal event stands is kept on the server.
+                    new EventSenderCommand(),
+                    new EventIvokeCommand { InvokerType = EventInvokerType.Board, EventId = "together" }),
+                Event("together",
+                    new EventSyncCommand { SyncId = "gathered", Type = EventSyncType.Board },
+                    // A board event cannot be kept.
+                    new EventSenderCommand(),
+                    new MessageCommand { Content = "Together now." },
+                    new EventOperationCommand { Type = EventOperationType.Break },
+                    new MessageCommand { Content = "Never shown." }))));
+            var store = GameServer.Server.Store;
+            var alice = store.FindCharacter("alice@0");
+            Assert.True(AppRunner.RunUntil(() => alice.PlayerCharacter.EventPosition != null && alice.PlayerCharacter.EventPosition.Contains("<EventIdOrUrl>enter</EventIdOrUrl>")));
+
+            var conversation = AppRunner.Window<ConversationChildWindow>();
+            var text = (TextBlock)conversation.FindName("textBlockContent");
+            Assert.True(AppRunner.RunUntil(() => text.Text == "Together now."));
+            Assert.Equal("[Board]Message", conversation.Title);
+            Assert.True(store.Boards.Single().IsInvokedEvent);
+            Assert.Contains("現在は保存できません。", Chat(view));
+
+            AppRunner.Press(conversation.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => !store.Boards.Single().IsInvokedEvent && AppRunner.Get("CurrentEventInvoker") == null));
+            Assert.NotEqual("Never shown.", text.Text);
+        }
+    }
+}
