@@ -16,6 +16,8 @@ namespace QuestNotes.Tests.Account
         public static MainPage Start()
         {
             GameServer.Server.Start();
+            // As in a new process: no character is in use yet (an earlier test may have left one).
+            AppRunner.Set("UsingCharacter", null);
             System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Remove("userId");
             QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.TcpBindingConfigurationName;
             return Assert.IsType<MainPage>(AppRunner.Start().RootVisual);
@@ -98,7 +100,8 @@ namespace QuestNotes.Tests.Account
             list.SelectedIndex = 0;
             AppRunner.Press((Button)select.FindName("OKButton"));
             MainViewControl view = null;
-            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
+            var root = (Panel)page.FindName("LayoutRoot");
+            AppRunner.RunUntil(() => (view = root.Children.OfType<MainViewControl>().FirstOrDefault()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
             return view;
         }
     }

@@ -24,8 +24,6 @@ namespace QuestNotes.Tests.CharacterSlots
         static CharacterSelectChildWindow LogInWithCharacter(int slot, string name)
         {
             var page = GameSession.Start();
-            // As in a new process: no character is in use yet (an earlier test may have left one).
-            AppRunner.Set("UsingCharacter", null);
             GameSession.Host(GameSession.HomeUrl, GameSession.HomeScenario);
             GameSession.Register(page, "alice", "secret1");
             var select = GameSession.LogIn(page, "alice", "secret1");
