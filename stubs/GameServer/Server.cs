@@ -36,7 +36,8 @@ namespace GameServer
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
             // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
-            var proxy = new WebProxy(Http.Address);
+            // Loopback addresses (servers of this machine, as the stand-alone player's) are not the site.
+            var proxy = new WebProxy(Http.Address) { BypassProxyOnLocal = true };
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;
         }

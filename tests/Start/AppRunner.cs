@@ -36,6 +36,18 @@ namespace QuestNotes.Tests.Start
                     .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
         }
 
+        /// <summary>Presses a key on an element with the modifier keys held.</summary>
+        public static void KeyDown(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
+        {
+            System.Windows.Input.Keyboard.Modifiers = modifiers;
+            try
+            {
+                typeof(UIElement).GetMethod("RaiseKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.KeyEventArgs(key) });
+            }
+            finally { System.Windows.Input.Keyboard.Modifiers = System.Windows.Input.ModifierKeys.None; }
+        }
+
         /// <summary>The newest open window of the type, once one is open.</summary>
         public static T Window<T>(int milliseconds = 10000) where T : UIElement
         {
