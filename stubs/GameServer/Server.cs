@@ -36,7 +36,8 @@ namespace GameServer
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
             // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
-            var proxy = new WebProxy(Http.Address);
+            // Addresses on this machine (a test's own loopback server) are reached directly.
+            var proxy = new WebProxy(Http.Address, true);
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;
         }

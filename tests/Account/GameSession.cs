@@ -84,8 +84,9 @@ namespace QuestNotes.Tests.Account
         /// <summary>A home scenario of one 3x2 board.</summary>
         public const string HomeScenario = "<ScenarioData><BoardDataList><BoardData><Id>board:1</Id><Name>Home</Name><Size><X>3</X><Y>2</Y></Size></BoardData></BoardDataList><Id>home</Id><EntryBoardId>board:1</EntryBoardId></ScenarioData>";
 
-        /// <summary>Registers, logs in, creates a character in slot 0, selects it and enters the game on the home board.</summary>
-        public static MainViewControl EnterGame(string id = "alice", string character = "Alice")
+        /// <summary>Registers, logs in, creates a character in slot 0, selects it and enters the game on the home board.
+        /// <paramref name="created"/>, when given, runs once the character is stored and before it is selected (the test's own store steps).</summary>
+        public static MainViewControl EnterGame(string id = "alice", string character = "Alice", System.Action created = null)
         {
             var page = Start();
             Host(HomeUrl, HomeScenario);
@@ -93,6 +94,7 @@ namespace QuestNotes.Tests.Account
             var select = LogIn(page, id, "secret1");
             CreateCharacter(select, 0, character);
             if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) AnswerNotice();
+            created?.Invoke();
             var list = (ListBox)select.FindName("listboxView");
             AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
             list.SelectedIndex = 0;

@@ -36,6 +36,14 @@ namespace QuestNotes.Tests.Start
                     .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
         }
 
+        /// <summary>Clicks an element with the right mouse button (its down and up events).</summary>
+        public static void RightClick(UIElement element)
+        {
+            foreach (var name in new[] { "RaiseMouseRightButtonDown", "RaiseMouseRightButtonUp" })
+                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
+        }
+
         /// <summary>The newest open window of the type, once one is open.</summary>
         public static T Window<T>(int milliseconds = 10000) where T : UIElement
         {
