@@ -1,5 +1,8 @@
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite.ServiceReference1;
+using QuestNotes.Tests.Items;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
 using QuestNotes.Tests.Account;
@@ -37,6 +40,47 @@ namespace QuestNotes.Tests.Battle
             Assert.Equal(0, tactics.Round);
             Assert.Equal(Visibility.Collapsed, tactics.Visibility);
             Assert.Equal(-1, board.Round);
+        }
+
+        [Fact]
+        public void ARoundRunsEachChosenSkillInItsStepAfterTheReactionsThenAnEmptyRoundEndsTheScene()
+        {
+            // Each hurts its user by 3; the second asks more AP than a round gives (7).
+            var strain = Gear.Skill("skill:strain", "Strain", SkillTimingType.Action, ap: 2, Gear.Effect("Damage", "3"));
+            var overreach = Gear.Skill("skill:overreach", "Overreach", SkillTimingType.Action, ap: 8, Gear.Effect("Damage", "3"));
+            var view = GameSession.EnterGame(homeScenario: Arena, beforeSelect: () => { Gear.GiveSkill(strain); Gear.GiveSkill(overreach); });
+            var tactics = view.TacticsWindow;
+            var actions = (ListBox)tactics.FindName("listBoxAction");
+            var board = GameServer.Server.Store.Boards.Single();
+            ClickUtility(view, "buttonActivate");
+            Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Action && tactics.Visibility == Visibility.Visible));
+
+            Gear.OpenFromMenu(view, 2);
+            var skills = (SkillListBoxControl)view.SkillWindow.FindName("listBoxSkill");
+            foreach (SkillViewItem item in skills.Items)
+            {
+                skills.SelectedItem = item;
+                Press(view.SkillWindow.FindName("buttonUse"));
+            }
+            Assert.Equal(2, actions.Items.Count);
+
+            Press(tactics.FindName("buttonOK"));
+            Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Reaction && tactics.Step == 0));
+            Assert.Equal(2, GameServer.Server.Store.RoundOf(board, "alice@0").ActionDataList.Count);
+            Press(tactics.FindName("buttonOK"));
+            Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Reaction && tactics.Step == 1));
+            Press(tactics.FindName("buttonOK"));
+            Assert.True(RunUntil(() => tactics.Round == 2 && tactics.Mode == TacticsWindowMode.Action));
+            Assert.Equal(1, board.Round);
+            Assert.Equal(3, ((Character)Get("UsingCharacter")).DamageHP);
+            var chat = Gear.Chat(view);
+            Assert.Contains("Aliceに3のダメージ", chat);
+            Assert.Contains("Aliceの行動はAPで失敗している", chat);
+
+            Press(tactics.FindName("buttonOK"));
+            Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.None));
+            Assert.Equal(-1, board.Round);
+            Assert.Contains("アクティブシーンが終了しました。", Gear.Chat(view));
         }
     }
 }

@@ -96,6 +96,8 @@ namespace questnotesWebSite.Data
 
         private int WeightField;
 
+        private int HideField;
+
         private ElementType ElementTypeField;
 
         private DamageType DamageTypeField;
@@ -315,6 +317,12 @@ namespace questnotesWebSite.Data
         public int Weight
         {
             get { return this.WeightField; }
+        }
+
+        public int Hide
+        {
+            get { return this.HideField; }
+            set { this.HideField = value; }
         }
 
         public ElementType ElementType

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite.Controls;
+using questnotesWebSite.ServiceReference1;
+using static QuestNotes.Tests.Start.AppRunner;
+
+namespace QuestNotes.Tests.Items
+{
+    /// <summary>Gives the character in the stand-in's store what a test needs (the test's own setup), and opens the main menu's windows.</summary>
+    static class Gear
+    {
+        public static Character Stored(string characterId = "alice@0") => GameServer.Server.Store.FindCharacter(characterId);
+
+        /// <summary>A skill as its creator registers it, with the effects given.</summary>
+        public static Skill Skill(string id, string name, SkillTimingType timing, int ap, params EffectData[] effects)
+        {
+            return new Skill { Id = id, Name = name, SkillTimingType = timing, Range = -1, AP = ap, MaxLevel = 5, IsEnableUserLevelup = true,
+                Effect = QuestNotesCommon.Utility.SerializeUtility.SerializeList(effects.ToList()) };
+        }
+
+        /// <summary>An effect of the type (Damage, Recover...) with its value, shown in the chat.</summary>
+        public static EffectData Effect(string type, string value) => new EffectData { EffectTypeClient = type, Value = value, IsVisibleEffectText = true };
+
+        /// <summary>Registers the skill in the store and gives it to the character.</summary>
+        public static CharacterSkill GiveSkill(Skill skill, int level = 1, string characterId = "alice@0")
+        {
+            var store = GameServer.Server.Store;
+            store.Skills.Add(skill);
+            var characterSkill = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Level = level };
+            Stored(characterId).CharacterBase.CharacterSkill.Add(characterSkill);
+            return characterSkill;
+        }
+
+        /// <summary>Clicks the main menu's item (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
+        public static void OpenFromMenu(MainViewControl view, int index)
+        {
+            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
+            Click((UIElement)menu.Items[index]);
+        }
+
+        static IEnumerable<DependencyObject> Descendants(DependencyObject root)
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                var child = VisualTreeHelper.GetChild(root, i);
+                yield return child;
+                foreach (var d in Descendants(child)) yield return d;
+            }
+        }
+
+        /// <summary>The chat window's lines, one text a line.</summary>
+        public static List<string> Chat(MainViewControl view)
+        {
+            var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
+            return box.Blocks.OfType<System.Windows.Documents.Paragraph>()
+                .Select(p => string.Concat(p.Inlines.OfType<System.Windows.Documents.Run>().Select(r => r.Text))).ToList();
+        }
+
+        /// <summary>Presses a key on the main view with the modifiers held (Alt+D the skill window, Alt+S the item window, Ctrl+digit a shortcut).</summary>
+        public static void PressKey(MainViewControl view, Key key, ModifierKeys modifiers)
+        {
+            Keyboard.Modifiers = modifiers;
+            try
+            {
+                typeof(UIElement).GetMethod("RaiseKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view.FindName("LayoutRoot"), new object[] { new KeyEventArgs(key) });
+            }
+            finally { Keyboard.Modifiers = ModifierKeys.None; }
+        }
+    }
+}
