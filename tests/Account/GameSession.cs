@@ -16,6 +16,8 @@ namespace QuestNotes.Tests.Account
         public static MainPage Start()
         {
             GameServer.Server.Start();
+            // As in a new process: no character is in use yet (an earlier test may have left one).
+            AppRunner.Set("UsingCharacter", null);
             System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Remove("userId");
             QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.TcpBindingConfigurationName;
             return Assert.IsType<MainPage>(AppRunner.Start().RootVisual);
@@ -37,13 +39,13 @@ namespace QuestNotes.Tests.Account
             return window;
         }
 
-        /// <summary>Logs in from the login page; returns the character selection window.</summary>
-        public static CharacterSelectChildWindow LogIn(MainPage page, string id, string password)
+        /// <summary>Logs in from the login page; returns the character selection window (null when none opens in the time).</summary>
+        public static CharacterSelectChildWindow LogIn(MainPage page, string id, string password, int milliseconds = 10000)
         {
             ((TextBox)page.FindName("idTextbox")).Text = id;
             ((PasswordBox)page.FindName("passwordTextbox")).Password = password;
             AppRunner.Press((Button)page.FindName("buttonLogin"));
-            return AppRunner.Window<CharacterSelectChildWindow>();
+            return AppRunner.Window<CharacterSelectChildWindow>(milliseconds);
         }
     
         /// <summary>Answers the newest notice window with OK.</summary>
@@ -99,7 +101,8 @@ namespace QuestNotes.Tests.Account
             list.SelectedIndex = 0;
             AppRunner.Press((Button)select.FindName("OKButton"));
             MainViewControl view = null;
-            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
+            var root = (Panel)page.FindName("LayoutRoot");
+            AppRunner.RunUntil(() => (view = root.Children.OfType<MainViewControl>().FirstOrDefault()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
             return view;
         }
     }
