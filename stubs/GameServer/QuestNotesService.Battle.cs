@@ -37,13 +37,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Passes a message on to the board's players. A round's start sets the board's round to 0;
-        /// a round's actions are kept for GetRoundData and go to the other players only, as their
-        /// sender records them itself.
+        /// The board's side of a message a player passes on (SendMessage); false when it goes to no
+        /// one else here. A round's start sets the board's round to 0 and goes on as the round's
+        /// change; a round's actions are kept for GetRoundData and go to the other players only, as
+        /// their sender records them itself.
         /// </summary>
-        public void SendMessage(IdentifyToken token, MessageBase message)
+        bool KeepBoardMessage(IdentifyToken token, ref MessageBase message)
         {
-            Authorize(token);
             var board = BoardOf(token);
             if (message is RoundInitializeMessage start)
             {
@@ -56,7 +56,7 @@ namespace GameServer
             var callback = message as CallbackMessageBase;
             if (callback != null)
             {
-                callback.FromCharacterId = token.CharacterId;
+                callback.FromCharacterId = callback.FromCharacterId ?? token.CharacterId;
                 callback.BoardId = callback.BoardId ?? board?.Id;
             }
             if (message is RoundActionMessage action)
@@ -64,10 +64,10 @@ namespace GameServer
                 var round = store.RoundOf(board, action.TargetCharacterId);
                 if (action.Type == RoundActionType.Action) round.ActionDataList = new ObservableCollection<ActionData>(SerializeUtility.DeserializeList<ActionData>(action.SerializedData));
                 else round.ReactionDataList = new ObservableCollection<ReactionData>(SerializeUtility.DeserializeList<ReactionData>(action.SerializedData));
-                return;
+                return false;
             }
             KeepItemMessage(token, message);
-            Push(cb => cb.ReceiveCallbackMessage(message));
+            return true;
         }
 
         /// <summary>An action taken outside a round starts one by surprise: the board's players are asked to react to it.</summary>

@@ -25,6 +25,7 @@ namespace GameServer
                 property.SetValue(b, (int)property.GetValue(b) + 1);
                 status.Value = (int)property.GetValue(b);
             }
+            if (!KeepBoardMessage(token, ref message)) return;
             Push(cb => cb.ReceiveCallbackMessage(message));
         }
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows;
 using System.Windows.Controls;
@@ -60,18 +58,6 @@ namespace QuestNotes.Tests.Items
             var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
             return box.Blocks.OfType<System.Windows.Documents.Paragraph>()
                 .Select(p => string.Concat(p.Inlines.OfType<System.Windows.Documents.Run>().Select(r => r.Text))).ToList();
-        }
-
-        /// <summary>Presses a key on the main view with the modifiers held (Alt+D the skill window, Alt+S the item window, Ctrl+digit a shortcut).</summary>
-        public static void PressKey(MainViewControl view, Key key, ModifierKeys modifiers)
-        {
-            Keyboard.Modifiers = modifiers;
-            try
-            {
-                typeof(UIElement).GetMethod("RaiseKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(view.FindName("LayoutRoot"), new object[] { new KeyEventArgs(key) });
-            }
-            finally { Keyboard.Modifiers = ModifierKeys.None; }
         }
     }
 }
