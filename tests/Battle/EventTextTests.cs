@@ -1,0 +1,52 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite;
+using questnotesWebSite.Command;
+using questnotesWebSite.Data;
+using questnotesWebSite.Window;
+using QuestNotesCommon.Utility;
+using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Items;
+using static QuestNotes.Tests.Start.AppRunner;
+using Xunit;
+
+namespace QuestNotes.Tests.Battle
+{
+    public class EventTextTests
+    {
+        static readonly string[] Lines = { "The gate creaks.", "A voice calls.", "Nobody is there.", "The wind picks up." };
+
+        /// <summary>A home board whose enter event tells the lines of story, each in the message window.</summary>
+        static string StoryScenario()
+        {
+            var story = new EventData { Id = "story" };
+            foreach (var line in Lines)
+                story.CommandList.Add(new MessageCommand { Content = line, Type = MessageType.Window });
+            var board = new BoardData { Id = "board:1", Name = "Gate", EnterEvent = "story", Size = new Point(3, 2) };
+            board.EventList.Add(story);
+            var scenario = new ScenarioData { Id = "home", EntryBoardId = "board:1" };
+            scenario.BoardDataList.Add(board);
+            return SerializeUtility.Serialize(scenario);
+        }
+
+        [Fact]
+        public void AutoAdvancesTheStoryByItselfAndSkipReadsTheRestIntoTheLogAfterItsConfirmation()
+        {
+            var view = GameSession.EnterGame(homeScenario: StoryScenario());
+            Assert.True(RunUntil(() => ConversationChildWindow.Instance != null));
+            var window = ConversationChildWindow.Instance;
+            var text = (TextBlock)window.FindName("textBlockContent");
+            Assert.Equal(Lines[0], text.Text);
+
+            BattleTests.ClickUtility(view, "buttonAuto");
+            Assert.True(RunUntil(() => text.Text == Lines[1]));
+            BattleTests.ClickUtility(view, "buttonAuto");
+
+            BattleTests.ClickUtility(view, "buttonSkip");
+            GameSession.AnswerNotice();
+            Assert.True(RunUntil(() => Get("CurrentEventInvoker") == null));
+            Assert.Equal(Lines, Gear.Chat(view).Where(Lines.Contains));
+        }
+    }
+}
