@@ -66,8 +66,7 @@ namespace GameServer
                 else round.ReactionDataList = new ObservableCollection<ReactionData>(SerializeUtility.DeserializeList<ReactionData>(action.SerializedData));
                 return false;
             }
-            KeepItemMessage(token, message);
-            return true;
+            return KeepItemMessage(token, message);
         }
 
         /// <summary>An action taken outside a round starts one by surprise: the board's players are asked to react to it.</summary>

@@ -1,5 +1,5 @@
-// Part of the game server's stand-in: the characters' items and skills (registered, given, used,
-// equipped, dropped, dealt at shops, levelled up), each call the plain store step its name says.
+// Part of the game server's stand-in: the characters' items and skills (looked up, used, equipped,
+// dropped on the board, dealt at shops, levelled up), each call the plain store step its name says.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -10,9 +10,71 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        /// <summary>The store's side of an item or equip message that a player passes on.</summary>
-        void KeepItemMessage(IdentifyToken token, MessageBase message)
+        public CharacterItem GetCharacterItem(string id) { return store.FindCharacterItem(id); }
+
+        public ObservableCollection<CharacterItem> GetCharacterItems(ObservableCollection<string> ids)
         {
+            return new ObservableCollection<CharacterItem>(ids.Select(store.FindCharacterItem).Where(i => i != null));
+        }
+
+        public Item GetItem(string id) { return store.Items.FirstOrDefault(i => i.Id == id); }
+
+        public ObservableCollection<Item> GetItems(ObservableCollection<string> ids)
+        {
+            return new ObservableCollection<Item>(store.Items.Where(i => ids.Contains(i.Id)));
+        }
+
+        /// <summary>
+        /// The store's side of an item or equip message that a player passes on; false when it goes
+        /// on as something else. A deleted item leaves its holder; an equipped one takes its slot;
+        /// a dropped one leaves its holder for the board, where it lies at the holder's place, and
+        /// the board's players are told of it (DropItem).
+        /// </summary>
+        bool KeepItemMessage(IdentifyToken token, MessageBase message)
+        {
+            if (message is EquipMessage equip)
+            {
+                var b = store.FindCharacter(equip.TargetCharacterId).CharacterBase;
+                typeof(CharacterBase).GetProperty(EquipProperty[equip.EquipPosition]).SetValue(b, string.IsNullOrEmpty(equip.CharacterItemId) ? null : equip.CharacterItemId);
+                return true;
+            }
+            var item = message as ItemMessage;
+            if (item == null) return true;
+            var holder = store.FindCharacter(item.TargetCharacterId);
+            var held = holder?.CharacterBase.CharacterItem.FirstOrDefault(i => i.Id == item.CharacterItemId);
+            if (item.ItemMessageType == ItemMessageType.Delete && held != null)
+            {
+                holder.CharacterBase.CharacterItem.Remove(held);
+            }
+            else if (item.ItemMessageType == ItemMessageType.Drop && held != null)
+            {
+                holder.CharacterBase.CharacterItem.Remove(held);
+                var board = BoardOf(token);
+                board.BoardItem.Add(new BoardItem { Id = store.NewId("boarditem"), CharacterItem = held, LocationX = holder.LocationX, LocationY = holder.LocationY });
+                var dropped = Wire.Copy(held);
+                Push(cb => cb.DropItem(dropped, holder.Id, holder.LocationX, holder.LocationY));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>The CharacterBase property that holds each equip slot's item id.</summary>
+        static readonly Dictionary<EquipPositions, string> EquipProperty = new Dictionary<EquipPositions, string>
+        {
+            { EquipPositions.Right, "EquipRight" }, { EquipPositions.Left, "EquipLeft" },
+            { EquipPositions.Sub, "EquipSub" }, { EquipPositions.Sub2, "EquipSub2" }, { EquipPositions.Sub3, "EquipSub3" },
+            { EquipPositions.Protective, "EquipProtective" }, { EquipPositions.ProtectiveHead, "EquipProtective2" }, { EquipPositions.ProtectiveFoot, "EquipProtective3" },
+        };
+    }
+
+    public partial class Store
+    {
+        /// <summary>A character's item, wherever it is: held by a character or lying on a board.</summary>
+        public CharacterItem FindCharacterItem(string id)
+        {
+            return Characters.Where(c => c.CharacterBase?.CharacterItem != null).SelectMany(c => c.CharacterBase.CharacterItem)
+                .Concat(Boards.SelectMany(b => b.BoardItem).Select(i => i.CharacterItem))
+                .FirstOrDefault(i => i != null && i.Id == id);
         }
     }
 }

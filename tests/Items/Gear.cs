@@ -35,6 +35,23 @@ namespace QuestNotes.Tests.Items
             return characterSkill;
         }
 
+        /// <summary>An item as its creator registers it, used with the effects given.</summary>
+        public static Item Item(string id, string name, questnotesWebSite.Enums.ItemType type, int price, params EffectData[] useEffects)
+        {
+            return new Item { Id = id, Name = name, ItemType = type, Price = price, CanOnShop = true,
+                Effect = useEffects.Length == 0 ? null : QuestNotesCommon.Utility.SerializeUtility.SerializeList(useEffects.ToList()) };
+        }
+
+        /// <summary>Registers the item in the store (once) and gives the character one of it.</summary>
+        public static CharacterItem GiveItem(Item item, string characterId = "alice@0")
+        {
+            var store = GameServer.Server.Store;
+            if (!store.Items.Any(i => i.Id == item.Id)) store.Items.Add(item);
+            var characterItem = new CharacterItem { Id = store.NewId("characteritem"), Item = item, Name = item.Name, Level = 1 };
+            Stored(characterId).CharacterBase.CharacterItem.Add(characterItem);
+            return characterItem;
+        }
+
         /// <summary>Clicks the main menu's item (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
         public static void OpenFromMenu(MainViewControl view, int index)
         {

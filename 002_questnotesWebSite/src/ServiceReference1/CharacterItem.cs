@@ -608,6 +608,7 @@ namespace questnotesWebSite.ServiceReference1 {
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public System.Collections.Generic.List<EffectData> EffectList
         {
             get
