@@ -69,6 +69,32 @@ namespace QuestNotes.Tests.Items
             }
         }
 
+        /// <summary>
+        /// Drags items from a drop target onto another by the Toolkit's steps: the drag starts on
+        /// the source (which may cancel it), drops on the target when it allows drops, is dropped
+        /// on the target (or back on its source) and completes on the source.
+        /// </summary>
+        public static void Drag(Control source, IEnumerable<object> items, Control target)
+        {
+            var selection = new SelectionCollection();
+            foreach (var item in items) selection.Add(new Selection(item));
+            var drag = new ItemDragEventArgs(selection, source) { Effects = Microsoft.Windows.DragDropEffects.Move };
+            Step(source, "OnItemDragStarting", drag);
+            if (!drag.Cancel && target.AllowDrop)
+            {
+                var drop = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { Effects = Microsoft.Windows.DragDropEffects.Move };
+                Step(target, "OnDrop", drop);
+                if (target == source) Step(source, "OnItemDroppedOnSource", drop);
+                else Step(source, "OnItemDroppedOnTarget", drag);
+            }
+            Step(source, "OnItemDragCompleted", drag);
+        }
+
+        static void Step(Control target, string name, object args)
+        {
+            target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(target, new[] { args });
+        }
+
         /// <summary>The chat window's lines, one text a line.</summary>
         public static List<string> Chat(MainViewControl view)
         {

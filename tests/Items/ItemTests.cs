@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.ServiceReference1;
 using QuestNotes.Tests.Account;
@@ -42,5 +43,36 @@ namespace QuestNotes.Tests.Items
             Assert.Equal(new[] { "Stone" }, Names(view));
             Assert.Equal("Stone", Gear.Stored().CharacterBase.CharacterItem.Single().Item.Name);
         }
+
+        [Fact]
+        public void ItemsDraggedOntoTheBoardOrDroppedByTheButtonLieOnItButNotWhileTheCharacterWindowIsOpen()
+        {
+            var potion = Gear.Item("item:potion", "Potion", ItemType.UseItem, 10, Gear.Effect("Recover", "5"));
+            var stone = Gear.Item("item:stone", "Stone", ItemType.None, 1);
+            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveItem(potion); Gear.GiveItem(stone); Gear.Stored().CharacterBase.Level = 5; });
+            var source = (Control)ItemList(view).FindName("listBoxDropTarget");
+            var board = (Control)((UserControl)view.FindName("mapContainer1")).FindName("panelDragDropTarget");
+            Gear.OpenFromMenu(view, 1);
+
+            Gear.OpenFromMenu(view, 0);
+            Gear.Drag(source, new[] { Row(view, "Potion") }, board);
+            Assert.Contains("キャラクターウィンドウを開いていると、ドロップすることはできません。", Gear.Chat(view));
+            Assert.Equal(new[] { "Potion", "Stone" }, Names(view).OrderBy(n => n));
+
+            Gear.OpenFromMenu(view, 0);
+            Gear.Drag(source, new[] { Row(view, "Potion") }, board);
+            ItemList(view).SelectedItem = Row(view, "Stone");
+            Press(view.ItemWindow.FindName("buttonDrop"));
+            Assert.Empty(Names(view));
+            var stored = GameServer.Server.Store.Boards.Single();
+            Assert.True(RunUntil(() => OnBoard().Count() == 2));
+            Assert.Equal(new[] { "Potion", "Stone" }, stored.BoardItem.Select(i => i.CharacterItem.Item.Name));
+            Assert.Equal(new[] { "Potion", "Stone" }, OnBoard().Select(o => ((CharacterItem)o.ObjectData.DetailData).Item.Name));
+            Assert.Empty(Gear.Stored().CharacterBase.CharacterItem);
+        }
+
+        /// <summary>The items lying on the board as the map shows them.</summary>
+        static System.Collections.Generic.IEnumerable<BoardObjectControl> OnBoard() =>
+            ((System.Collections.Generic.IEnumerable<BoardObjectControl>)Get("ObjectDataControlList")).Where(o => o.ObjectType == ObjectType.Item);
     }
 }
