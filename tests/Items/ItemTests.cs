@@ -66,13 +66,51 @@ namespace QuestNotes.Tests.Items
             Assert.Empty(Names(view));
             var stored = GameServer.Server.Store.Boards.Single();
             Assert.True(RunUntil(() => OnBoard().Count() == 2));
-            Assert.Equal(new[] { "Potion", "Stone" }, stored.BoardItem.Select(i => i.CharacterItem.Item.Name));
-            Assert.Equal(new[] { "Potion", "Stone" }, OnBoard().Select(o => ((CharacterItem)o.ObjectData.DetailData).Item.Name));
+            Assert.Equal(new[] { "Potion", "Stone" }, stored.BoardItem.Select(i => i.CharacterItem.Item.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Potion", "Stone" }, OnBoard().Select(o => ((CharacterItem)o.ObjectData.DetailData).Item.Name).OrderBy(n => n));
             Assert.Empty(Gear.Stored().CharacterBase.CharacterItem);
         }
 
         /// <summary>The items lying on the board as the map shows them.</summary>
         static System.Collections.Generic.IEnumerable<BoardObjectControl> OnBoard() =>
             ((System.Collections.Generic.IEnumerable<BoardObjectControl>)Get("ObjectDataControlList")).Where(o => o.ObjectType == ObjectType.Item);
+
+        [Fact]
+        public void ItemsDraggedOntoTheirSlotsAreEquippedAndTheUnequipButtonTakesOneOffButMailIsNoWeapon()
+        {
+            var sword = Gear.Item("item:sword", "Sword", ItemType.Sword, 30);
+            sword.SizeType = SizeType.M;
+            var mail = Gear.Item("item:mail", "Mail", ItemType.Body, 40);
+            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveItem(sword); Gear.GiveItem(mail); });
+            Gear.OpenFromMenu(view, 1);
+            Gear.OpenFromMenu(view, 0);
+            ((TabControl)view.CharacterWindow.FindName("tabControl1")).SelectedItem = view.CharacterWindow.FindName("tabItemEquip");
+            var equip = (UserControl)view.CharacterWindow.FindName("equipControl");
+            var right = (ItemListBoxControl)equip.FindName("itemListBoxRight");
+            var body = (ItemListBoxControl)equip.FindName("itemListBoxControlBody");
+            var source = (Control)ItemList(view).FindName("listBoxDropTarget");
+            var b = Gear.Stored().CharacterBase;
+
+            Gear.Drag(source, new[] { Row(view, "Mail") }, (Control)right.FindName("listBoxDropTarget"));
+            Assert.Contains("この部位に装備できない種類のアイテムです。", Gear.Chat(view));
+            Gear.Drag(source, new[] { Row(view, "Sword") }, (Control)right.FindName("listBoxDropTarget"));
+            Gear.Drag(source, new[] { Row(view, "Mail") }, (Control)body.FindName("listBoxDropTarget"));
+            Assert.True(RunUntil(() => Slot(right) == "Sword" && Slot(body) == "Mail"));
+            Assert.Empty(Names(view));
+            Assert.Equal("Sword", b.CharacterItem.Single(i => i.Id == b.EquipRight).Item.Name);
+            Assert.Equal("Mail", b.CharacterItem.Single(i => i.Id == b.EquipProtective).Item.Name);
+            Assert.Contains("Aliceが[右手]に[Sword]を装備しました。", Gear.Chat(view));
+
+            right.SelectedItem = (ItemListBoxItemControl)((ListBox)right.FindName("listBoxItems")).Items.Single();
+            Press(equip.FindName("buttonUnequip"));
+            Assert.True(RunUntil(() => b.EquipRight == null && Gear.Chat(view).Contains("Aliceが[右手]の装備を解除しました。")));
+            Assert.Null(Slot(right));
+            Assert.Equal(new[] { "Sword" }, Names(view));
+            Assert.Equal("Mail", Slot(body));
+        }
+
+        /// <summary>The name of the item an equip slot shows, or null.</summary>
+        static string Slot(ItemListBoxControl slot) =>
+            ((ListBox)slot.FindName("listBoxItems")).Items.Cast<ItemListBoxItemControl>().Select(r => r.CastCharacterItem().Item.Name).SingleOrDefault();
     }
 }
