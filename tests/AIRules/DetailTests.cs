@@ -32,7 +32,7 @@ namespace QuestNotes.Tests.AIRules
         public void DetailsOfACharacterAndAnItemAreShown()
         {
             // The character carries an item from the server.
-            var view = GameSession.EnterGame(created: () => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.CharacterItem.Add(
+            var view = GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.CharacterItem.Add(
                 new CharacterItem { Id = "characteritem:1", Item = new Item { Id = "item:1", Name = "Herb", Illustrator = "Bob" } }));
 
             // The character's own piece: right click, then the menu's detail entry.
