@@ -351,7 +351,7 @@ namespace questnotesWebSite.Window
                     //あてなしパブリックチャット
                     QuestNotesCommon.Message.ChatMessage chatMessage = new QuestNotesCommon.Message.ChatMessage();
                     chatMessage.Content = content;
-                    chatMessage.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Board;
+                    chatMessage.ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Room;
                     chatMessage.BroadcastType = QuestNotesCommon.Message.BroadcastType.Board;
 
                     UserDataManager.QuestNotesClient.SendMessage(chatMessage, true);
