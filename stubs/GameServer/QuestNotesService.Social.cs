@@ -57,7 +57,233 @@ namespace GameServer
             Tell(to, cb => cb.ReceiveCallbackMessage(Wire.Copy(message)));
         }
 
-        IEnumerable<string> PartyMembers(string characterId) { return new string[0]; }
+        /// <summary>The dice the client rolled, told to the characters on the caller's board.</summary>
+        public void SayDice(IdentifyToken token, string content, ObservableCollection<int> value)
+        {
+            Authorize(token);
+            var from = store.FindCharacter(token.CharacterId);
+            Tell(BoardMembers(from), cb => cb.ReceiveMessageDice(from.Id, content, Wire.Copy(value)));
+        }
+
+        // Parties: a party keeps its members as Character entries (ids).
+
+        Party PartyOf(string characterId)
+        {
+            return store.Parties.FirstOrDefault(p => p.Character.Any(c => c.Id == characterId));
+        }
+
+        IEnumerable<string> PartyMembers(string characterId)
+        {
+            var party = PartyOf(characterId);
+            return party == null ? new string[0] : party.Character.Select(c => c.Id);
+        }
+
+        /// <summary>The party as sent: its members loaded.</summary>
+        Party PartyView(Party party)
+        {
+            var view = Wire.Copy(party);
+            view.Character = new ObservableCollection<Character>(party.Character.Select(c => store.Loaded(store.FindCharacter(c.Id))));
+            foreach (var c in view.Character) c.IsPartyMember = true;
+            return view;
+        }
+
+        /// <summary>A new party with the caller in it (the name is the client's own label).</summary>
+        public Party CharacterCreateParty(IdentifyToken token, string name)
+        {
+            Authorize(token);
+            LeaveParty(token.CharacterId);
+            var party = new Party { Id = store.NewId("party"), OwnerId = token.CharacterId, OperatorId = token.CharacterId, Character = new ObservableCollection<Character> { new Character { Id = token.CharacterId } } };
+            store.Parties.Add(party);
+            return PartyView(party);
+        }
+
+        public Party GetParty(string id)
+        {
+            var party = store.Parties.FirstOrDefault(p => p.Id == id);
+            return party == null ? null : PartyView(party);
+        }
+
+        public void CharacterLeaveParty(IdentifyToken token)
+        {
+            Authorize(token);
+            LeaveParty(token.CharacterId);
+        }
+
+        /// <summary>Takes the character out of its party; the others are told (the first of them owns it when its owner left), and an empty party is gone.</summary>
+        void LeaveParty(string characterId)
+        {
+            var party = PartyOf(characterId);
+            if (party == null) return;
+            party.Character.Remove(party.Character.First(c => c.Id == characterId));
+            if (party.Character.Count == 0) { store.Parties.Remove(party); return; }
+            if (party.OwnerId == characterId) party.OwnerId = party.Character[0].Id;
+            if (party.OperatorId == characterId) party.OperatorId = party.Character[0].Id;
+            Tell(party.Character.Select(c => c.Id), cb => cb.LeaveParty(characterId, party.OperatorId, party.OwnerId));
+        }
+
+        /// <summary>Takes the character out of the caller's party or room, or off the caller's board; the character is told.</summary>
+        public void CharacterKick(IdentifyToken token, string targetCharacterId, KickType kickType)
+        {
+            Authorize(token);
+            if (kickType == KickType.Party)
+            {
+                if (!PartyMembers(token.CharacterId).Contains(targetCharacterId)) throw new CommunicationException("The character is not in the caller's party.");
+                LeaveParty(targetCharacterId);
+            }
+            else if (kickType == KickType.Room)
+            {
+                if (!RoomMembers(token.CharacterId).Contains(targetCharacterId)) throw new CommunicationException("The character is not in the caller's room.");
+                LeaveRoom(targetCharacterId);
+            }
+            else
+            {
+                var target = store.FindCharacter(targetCharacterId);
+                if (target == null || !BoardMembers(store.FindCharacter(token.CharacterId)).Contains(targetCharacterId)) throw new CommunicationException("The character is not on the caller's board.");
+                LeaveBoard(target);
+            }
+            Tell(targetCharacterId, cb => cb.Kicked(kickType));
+        }
+
+        // Invitations: the invited player is told; accepting joins the party, makes friends or
+        // starts and closes a trade.
+
+        public void CharacterInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            if (store.FindCharacter(targetCharacterId) == null) throw new CommunicationException("There is no character " + targetCharacterId + ".");
+            store.Invitations.RemoveAll(i => i.From == token.CharacterId && i.To == targetCharacterId && i.Type == inviteType);
+            store.Invitations.Add(new Store.Invitation { From = token.CharacterId, To = targetCharacterId, Type = inviteType });
+            Tell(targetCharacterId, cb => cb.Invite(token.CharacterId, inviteType, null));
+        }
+
+        public void CharacterCancelInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            store.Invitations.RemoveAll(i => (i.From == token.CharacterId && i.To == targetCharacterId || i.From == targetCharacterId && i.To == token.CharacterId) && (i.Type == inviteType || inviteType == InviteType.Trade && i.Type == InviteType.TradeStart));
+            store.Trades.RemoveAll(t => t.Has(token.CharacterId, targetCharacterId));
+            Tell(targetCharacterId, cb => cb.Cancel(token.CharacterId, inviteType, null));
+        }
+
+        /// <summary>Accepts the other character's invitation (for a trade: opens it, then closes it once both sides accepted).</summary>
+        public void CharacterAcceptInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            var me = token.CharacterId;
+            if (inviteType == InviteType.Trade)
+            {
+                var trade = store.Trades.FirstOrDefault(t => t.Has(me, targetCharacterId));
+                if (trade == null) throw new CommunicationException("There is no trade with " + targetCharacterId + ".");
+                trade.Accepted.Add(me);
+                if (trade.Accepted.Count < 2) return;
+                store.Trades.Remove(trade);
+                Exchange(trade, trade.A, trade.B);
+                Exchange(trade, trade.B, trade.A);
+                Tell(me, cb => cb.AcceptInvite(targetCharacterId, null, inviteType));
+                Tell(targetCharacterId, cb => cb.AcceptInvite(me, null, inviteType));
+                return;
+            }
+            var asked = inviteType == InviteType.TradeStart ? InviteType.Trade : inviteType;
+            var invitation = store.Invitations.FirstOrDefault(i => i.From == targetCharacterId && i.To == me && i.Type == asked);
+            if (invitation == null) throw new CommunicationException("There is no invitation from " + targetCharacterId + ".");
+            store.Invitations.Remove(invitation);
+            string id = null;
+            if (inviteType == InviteType.Party)
+            {
+                var party = PartyOf(targetCharacterId);
+                if (party == null) throw new CommunicationException("The inviting character is in no party.");
+                LeaveParty(me);
+                Tell(party.Character.Select(c => c.Id), cb => cb.AcceptInvite(me, party.Id, inviteType));
+                party.Character.Add(new Character { Id = me });
+                id = party.Id;
+            }
+            else if (inviteType == InviteType.Friend)
+            {
+                AddFriend(me, targetCharacterId);
+                AddFriend(targetCharacterId, me);
+                Tell(targetCharacterId, cb => cb.AcceptInvite(me, null, inviteType));
+            }
+            else if (inviteType == InviteType.TradeStart)
+            {
+                store.Trades.RemoveAll(t => t.Has(me, targetCharacterId));
+                store.Trades.Add(new Store.Trade { A = targetCharacterId, B = me });
+                Tell(targetCharacterId, cb => cb.AcceptInvite(me, null, inviteType));
+                return;
+            }
+            Tell(me, cb => cb.AcceptInvite(targetCharacterId, id, inviteType));
+        }
+
+        /// <summary>What the caller offers in the trade: its items and money, shown to the other side.</summary>
+        public void CharacterTradeOrder(IdentifyToken token, string targetCharacterId, ObservableCollection<string> characterItemIds, int money)
+        {
+            Authorize(token);
+            var trade = store.Trades.FirstOrDefault(t => t.Has(token.CharacterId, targetCharacterId));
+            if (trade == null) throw new CommunicationException("There is no trade with " + targetCharacterId + ".");
+            var items = store.FindCharacter(token.CharacterId).CharacterBase.CharacterItem.Where(i => characterItemIds.Contains(i.Id)).ToList();
+            trade.Items[token.CharacterId] = items;
+            trade.Money[token.CharacterId] = money;
+            trade.Accepted.Clear();
+            var offered = Wire.Copy(new ObservableCollection<CharacterItem>(items));
+            Tell(targetCharacterId, cb => cb.TradeOrder(token.CharacterId, offered, money));
+        }
+
+        /// <summary>Moves what one side offered to the other.</summary>
+        void Exchange(Store.Trade trade, string from, string to)
+        {
+            var giver = store.FindCharacter(from);
+            var taker = store.FindCharacter(to);
+            List<CharacterItem> items;
+            if (trade.Items.TryGetValue(from, out items))
+                foreach (var item in items)
+                {
+                    giver.CharacterBase.CharacterItem.Remove(item);
+                    taker.CharacterBase.CharacterItem.Add(item);
+                }
+            int money;
+            if (trade.Money.TryGetValue(from, out money))
+            {
+                giver.PlayerCharacter.Money -= money;
+                taker.PlayerCharacter.Money += money;
+            }
+        }
+
+        // Friends and blocks: a player's friends are kept on its PlayerCharacter, a user's blocks on its User.
+
+        void AddFriend(string characterId, string friendId)
+        {
+            var player = store.FindCharacter(characterId).PlayerCharacter;
+            if (player.CharacterFriend.Any(f => f.Character == friendId)) return;
+            player.CharacterFriend.Add(new CharacterFriend { Id = store.NewId("friend"), Character = friendId });
+        }
+
+        /// <summary>Ends the friendship on both sides.</summary>
+        public void DeleteFriend(IdentifyToken token, string target)
+        {
+            Authorize(token);
+            foreach (var pair in new[] { new[] { token.CharacterId, target }, new[] { target, token.CharacterId } })
+            {
+                var character = store.FindCharacter(pair[0]);
+                if (character == null) continue;
+                var friend = character.PlayerCharacter.CharacterFriend.FirstOrDefault(f => f.Character == pair[1]);
+                if (friend != null) character.PlayerCharacter.CharacterFriend.Remove(friend);
+            }
+        }
+
+        /// <summary>Adds a block (a character id or a word) to the caller's user.</summary>
+        public Block AddBlockData(IdentifyToken token, string target, bool isBlockUserUsingTargetCharacter)
+        {
+            var user = Authorize(token);
+            var block = new Block { Id = store.NewId("block"), Target = target, IsCharacter = isBlockUserUsingTargetCharacter };
+            user.User.Block.Add(block);
+            return block;
+        }
+
+        public void RemoveBlockData(IdentifyToken token, string blockId)
+        {
+            var user = Authorize(token);
+            var block = user.User.Block.FirstOrDefault(b => b.Id == blockId);
+            if (block == null) throw new CommunicationException("There is no block " + blockId + ".");
+            user.User.Block.Remove(block);
+        }
 
         // Rooms: a room keeps its members as PlayerCharacter entries (ids); the password is kept beside it.
 
@@ -156,6 +382,23 @@ namespace GameServer
 
     public partial class Store
     {
+        /// <summary>An invitation not yet answered.</summary>
+        public class Invitation { public string From; public string To; public InviteType Type; }
+
+        public readonly List<Invitation> Invitations = new List<Invitation>();
+
+        /// <summary>An open trade between two characters: what each offers and who accepted.</summary>
+        public class Trade
+        {
+            public string A, B;
+            public readonly Dictionary<string, List<CharacterItem>> Items = new Dictionary<string, List<CharacterItem>>();
+            public readonly Dictionary<string, int> Money = new Dictionary<string, int>();
+            public readonly HashSet<string> Accepted = new HashSet<string>();
+            public bool Has(string one, string other) { return A == one && B == other || A == other && B == one; }
+        }
+
+        public readonly List<Trade> Trades = new List<Trade>();
+
         /// <summary>Each room's password (empty for an open room).</summary>
         public readonly Dictionary<string, string> RoomPasswords = new Dictionary<string, string>();
     }

@@ -11,40 +11,36 @@ namespace QuestNotes.Tests.Social
 {
     public class ChatTests
     {
-        static void Say(ChatChildWindow chat, string target, string content)
+        internal static void Say(ChatChildWindow chat, string target, string content)
         {
             ((ComboBoxExtend)chat.FindName("comboBoxExtend1")).Text = target;
             ((TextBox)chat.FindName("textBoxContent")).Text = content;
             AppRunner.Press(chat.FindName("buttonSend"));
         }
 
-        static bool Shows(ChatChildWindow chat, string line)
-        {
-            return AppRunner.RunUntil(() => OtherPlayer.Lines((RichTextBox)chat.FindName("linkTextBox")).Contains(line), 3000);
-        }
 
         [Fact]
         public void WhispersGoBetweenPlayersAndUntargetedChatReachesTheRoom()
         {
             var view = GameSession.EnterGame();
-            var bob = OtherPlayer.Enter("bob", "Bob");
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
             var chat = view.ChatChildWindow;
 
             Say(chat, "Bob", "hi Bob");
-            Assert.True(Shows(chat, "(To Bob: hi Bob)"));
+            Assert.True(SocialSession.Shows(chat, "(To Bob: hi Bob)"));
             Say(chat, "Carol", "hi Carol");
-            Assert.True(Shows(chat, "指定したキャラクターは同一ボードに存在していません。"));
+            Assert.True(SocialSession.Shows(chat, "指定したキャラクターは同一ボードに存在していません。"));
 
             GameServer.Server.Service.SendMessage(bob, new ChatMessage { BroadcastType = BroadcastType.Personal, ChatMessageType = ChatMessageType.Private, Target = "alice@0", Content = "hello Alice" });
-            Assert.True(Shows(chat, "(From Bob : hello Alice )"));
+            Assert.True(SocialSession.Shows(chat, "(From Bob : hello Alice )"));
 
             // Untargeted chat is the room's talk: it shows in the room window of those in a room.
-            var rooms = (RoomManagerControl)OtherPlayer.Community(view).FindName("roomManagerControl1");
+            var rooms = (RoomManagerControl)SocialSession.Community(view).FindName("roomManagerControl1");
             ((TextBox)rooms.FindName("textBoxName")).Text = "Tea";
             AppRunner.Press(rooms.FindName("buttonCreate"));
             Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
             Say(chat, "", "hello board");
-            Assert.True(AppRunner.RunUntil(() => OtherPlayer.Lines(view.RoomWindow).Contains("Alice : hello board"), 3000));
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(view.RoomWindow).Contains("Alice : hello board"), 3000));
         }
     }
 }

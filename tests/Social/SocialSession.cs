@@ -1,0 +1,102 @@
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Start;
+using QuestNotesCommon.Utility;
+using questnotesWebSite;
+using questnotesWebSite.Controls;
+using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
+
+namespace QuestNotes.Tests.Social
+{
+    /// <summary>What the social jobs' tests share: a second player, the community window, the chat logs, a character's menu.</summary>
+    static class SocialSession
+    {
+        /// <summary>As GameSession.EnterGame, with the user made an administrator (the test's own call) before logging in.</summary>
+        public static MainViewControl EnterGameAsAdministrator(string id = "alice", string character = "Alice")
+        {
+            var page = GameSession.Start();
+            GameSession.Host(GameSession.HomeUrl, GameSession.HomeScenario);
+            GameSession.Register(page, id, "secret1");
+            GameServer.Server.MakeAdministrator(id);
+            var select = GameSession.LogIn(page, id, "secret1");
+            GameSession.CreateCharacter(select, 0, character);
+            if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) GameSession.AnswerNotice();
+            var list = (ListBox)select.FindName("listboxView");
+            AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
+            list.SelectedIndex = 0;
+            AppRunner.Press((Button)select.FindName("OKButton"));
+            MainViewControl view = null;
+            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
+            return view;
+        }
+
+        /// <summary>
+        /// A second player (there is one client here): registered with a character through the service's own calls,
+        /// signed in without a client of its own and put on the board the first character stands on.
+        /// </summary>
+        public static IdentifyToken OtherPlayer(string id, string name, string besideCharacterId = "alice@0")
+        {
+            var service = GameServer.Server.Service;
+            var characterId = id + "@0";
+            service.RegisterUser(id, "secret2", id + "@mail.test");
+            service.RegisterCharacter(SerializeUtility.Serialize(new CharacterBase { Id = characterId, Name = name, Level = 1 }),
+                SerializeUtility.Serialize(new PlayerCharacter { Id = characterId, Money = 200 }), new ObservableCollection<string>(), id, "secret2");
+            var token = service.Login(id, "secret2", characterId);
+            GameServer.Server.Store.FindUser(id).Callback = null;
+            GameServer.Server.Store.FindCharacter(characterId).IsLogin = true;
+            service.CharacterJoin(token, GameServer.Server.Store.FindCharacter(besideCharacterId).Board.Id, 1, 0);
+            var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
+            AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));
+            return token;
+        }
+
+        /// <summary>Opens the community window from the main menu.</summary>
+        public static CommunityChildWindow Community(MainViewControl view)
+        {
+            var menu = (SilverlightContrib.Controls.CoolMenu)((UserControl)view.FindName("mainMenu")).FindName("coolMenu");
+            AppRunner.Click((UIElement)menu.Items[3]);
+            AppRunner.RunUntil(() => false, 0);
+            return view.CommunityWindow;
+        }
+
+        /// <summary>Right-clicks the character's piece on the board and chooses the item of the menu that opens.</summary>
+        public static void Choose(string characterId, string menuItem)
+        {
+            var piece = ((IEnumerable)AppRunner.Get("ObjectDataControlList")).Cast<BoardObjectControl>().First(b => b.ObjectData.DetailData.Id == characterId);
+            var root = (UIElement)piece.FindName("LayoutRoot");
+            foreach (var name in new[] { "RaiseMouseRightButtonDown", "RaiseMouseRightButtonUp" })
+                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(root, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
+            // The character menu is one shared instance, opened where the user clicked.
+            var menu = (FrameworkElement)typeof(questnotesWebSite.Menu.CharacterContextMenu).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            var item = (UIElement)menu.FindName(menuItem);
+            Xunit.Assert.Equal(Visibility.Visible, item.Visibility);
+            AppRunner.Click(item);
+            AppRunner.RunUntil(() => false, 0);
+        }
+
+        /// <summary>Whether the chat window's log shows the line (waiting a little for it).</summary>
+        public static bool Shows(ChatChildWindow chat, string line)
+        {
+            return AppRunner.RunUntil(() => Lines(chat).Contains(line), 3000);
+        }
+
+        /// <summary>The lines of the chat window's log, as text.</summary>
+        public static string[] Lines(ChatChildWindow chat)
+        {
+            return ((RichTextBox)chat.FindName("linkTextBox")).Blocks.OfType<Paragraph>().Select(p => string.Concat(p.Inlines.OfType<Run>().Select(r => r.Text))).ToArray();
+        }
+
+        /// <summary>The lines of a room window's log.</summary>
+        public static string[] Lines(RoomChildWindow room)
+        {
+            return ((StackPanel)room.FindName("stackPanelContent")).Children.OfType<TextBlock>().Select(t => t.Text).ToArray();
+        }
+    }
+}
