@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using QuestNotes.Tests.Start;
+using questnotesWebSite.Controls;
+using questnotesWebSite.Window;
+using Xunit;
+
+namespace QuestNotes.Tests.Social
+{
+    public class ChatCommandTests
+    {
+        [Fact]
+        public void SlashCommandsRunFromTheChatWindowAndAnAdministratorHasMore()
+        {
+            var view = SocialSession.EnterGameAsAdministrator();
+            var chat = view.ChatChildWindow;
+
+            ChatTests.Say(chat, "/dice", "3d4");
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(chat).Any(l => l.StartsWith("(Aliceのダイスロール)") && l.Contains("(3d4)")), 3000));
+            ChatTests.Say(chat, "/dice", "many");
+            Assert.True(SocialSession.Shows(chat, "入力形式が正しくありません。\"ダイス数\"または、\"ダイス数dダイスタイプ\"と入力してください。"));
+
+            ChatTests.Say(chat, "/notice", "hear ye");
+            Assert.True(SocialSession.Shows(chat, "Alice hear ye"));
+
+            var party = (PartyControl)SocialSession.Community(view).FindName("partyControl");
+            ((TextBox)party.FindName("textBoxName")).Text = "Heroes";
+            AppRunner.Press(party.FindName("buttonCreate"));
+            Assert.True(SocialSession.Shows(chat, "パーティーを作成しました。"));
+            ChatTests.Say(chat, "/party", "hi team");
+            Assert.True(SocialSession.Shows(chat, "Alice : hi team"));
+
+            ChatTests.Say(chat, "/clearbackground", "");
+            Assert.Equal(Visibility.Collapsed, ((UIElement)view.FindName("imageBackground")).Visibility);
+            ChatTests.Say(chat, "/actionmanager", "");
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(chat).Any(l => l.StartsWith("Alice:Action=")), 3000));
+            Assert.Equal("Test Exception", Assert.Throws<System.Exception>(() => ChatTests.Say(chat, "/throw", "")).Message);
+        }
+    }
+}
