@@ -24,10 +24,7 @@ namespace QuestNotes.Tests.Social
             ChatTests.Say(chat, "/notice", "hear ye");
             Assert.True(SocialSession.Shows(chat, "Alice hear ye"));
 
-            var party = (PartyControl)SocialSession.Community(view).FindName("partyControl");
-            ((TextBox)party.FindName("textBoxName")).Text = "Heroes";
-            AppRunner.Press(party.FindName("buttonCreate"));
-            Assert.True(SocialSession.Shows(chat, "パーティーを作成しました。"));
+            SocialSession.CreateParty(view, "Heroes");
             ChatTests.Say(chat, "/party", "hi team");
             Assert.True(SocialSession.Shows(chat, "Alice : hi team"));
 

@@ -3,7 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
+using questnotesWebSite;
 using questnotesWebSite.Controls;
+using questnotesWebSite.ServiceReference1;
 using Xunit;
 
 namespace QuestNotes.Tests.Social
@@ -26,6 +28,27 @@ namespace QuestNotes.Tests.Social
             Assert.Equal("Heroes", ((TextBlock)party.FindName("textBlockName")).Text);
             Assert.Equal("alice@0", GameServer.Server.Store.Parties.Single().Character.Single().Id);
             Assert.Equal(new[] { "Alice" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<questnotesWebSite.ServiceReference1.Character>().Select(c => c.Name));
+        }
+
+        static string[] Members() { return SocialSession.Party.Character.Select(c => c.Id).OrderBy(i => i).ToArray(); }
+
+        [Fact]
+        public void TheOwnerInvitesAPlayerWhoAcceptsAndAnotherInvitationFindsThePartyFull()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var carol = SocialSession.OtherPlayer("carol", "Carol");
+            SocialSession.CreateParty(view, "Heroes");
+
+            SocialSession.Choose("bob@0", "menuInviteToParty");
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "パーティー申請しました。"));
+            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "bob@0" })));
+            Assert.Equal(new[] { "Alice", "Bob" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<Character>().Select(c => c.Name));
+
+            GameServer.Server.Service.CharacterCreateParty(carol, "Reds");
+            GameServer.Server.Service.CharacterInvite(carol, "alice@0", InviteType.Party);
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "Carolからパーティー申請されましたが、既にパーティーに参加しています。"));
         }
     }
 }

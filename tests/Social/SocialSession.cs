@@ -65,6 +65,27 @@ namespace QuestNotes.Tests.Social
             return view.CommunityWindow;
         }
 
+        /// <summary>The newest window of the type that the program shows through its window manager (not a dialog), once one matching is open.</summary>
+        public static T Shown<T>(System.Func<T, bool> matching) where T : System.Windows.Controls.FloatableWindow
+        {
+            T found = null;
+            AppRunner.RunUntil(() => (found = questnotesWebSite.Manager.WindowManager.Windows.OfType<T>().LastOrDefault(matching)) != null);
+            return found;
+        }
+
+        /// <summary>Creates a party from the community window's party tab.</summary>
+        public static PartyControl CreateParty(MainViewControl view, string name)
+        {
+            var party = (PartyControl)Community(view).FindName("partyControl");
+            ((TextBox)party.FindName("textBoxName")).Text = name;
+            AppRunner.Press(party.FindName("buttonCreate"));
+            AppRunner.RunUntil(() => Party != null);
+            return party;
+        }
+
+        /// <summary>The using character's party on the client.</summary>
+        public static Party Party { get { return ((Character)AppRunner.Get("UsingCharacter")).Party; } }
+
         /// <summary>Right-clicks the character's piece on the board and chooses the item of the menu that opens.</summary>
         public static void Choose(string characterId, string menuItem)
         {
