@@ -50,5 +50,31 @@ namespace QuestNotes.Tests.Social
             GameServer.Server.Service.CharacterInvite(carol, "alice@0", InviteType.Party);
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "Carolからパーティー申請されましたが、既にパーティーに参加しています。"));
         }
+
+        [Fact]
+        public void AnInvitedPlayerAcceptsThenOthersAndItLeaveTheParty()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var carol = SocialSession.OtherPlayer("carol", "Carol");
+            var service = GameServer.Server.Service;
+            service.CharacterCreateParty(bob, "Blues");
+            service.CharacterInvite(bob, "alice@0", InviteType.Party);
+            var notify = SocialSession.Shown<NotifyChildWindow>(w => w.MessageContent == "Bobからパーティー申請されました。" + System.Environment.NewLine + "承諾しますか？");
+            AppRunner.Press(notify.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Party != null && Members().SequenceEqual(new[] { "alice@0", "bob@0" })));
+            service.CharacterInvite(bob, "carol@0", InviteType.Party);
+            service.CharacterAcceptInvite(carol, "bob@0", InviteType.Party);
+            Assert.True(AppRunner.RunUntil(() => Members().Length == 3));
+
+            service.CharacterLeaveParty(carol);
+            Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "bob@0" })));
+            var party = (PartyControl)SocialSession.Community(view).FindName("partyControl");
+            AppRunner.Press(party.FindName("buttonLeave"));
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "パーティーから離脱しました。"));
+            Assert.Null(SocialSession.Party);
+            Assert.Equal(Visibility.Visible, ((UIElement)party.FindName("gridCreateParty")).Visibility);
+            Assert.Equal(new[] { "bob@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
+        }
     }
 }
