@@ -76,5 +76,20 @@ namespace QuestNotes.Tests.Social
             Assert.Equal(Visibility.Visible, ((UIElement)party.FindName("gridCreateParty")).Visibility);
             Assert.Equal(new[] { "bob@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
         }
+
+        [Fact]
+        public void TheOwnerKicksAMember()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            SocialSession.CreateParty(view, "Heroes");
+            SocialSession.Choose("bob@0", "menuInviteToParty");
+            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            Assert.True(AppRunner.RunUntil(() => Members().Length == 2));
+
+            SocialSession.Choose("bob@0", "menuKickFromParty");
+            Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0" })));
+            Assert.Equal(new[] { "alice@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
+        }
     }
 }
