@@ -56,13 +56,31 @@ namespace QuestNotes.Tests.Social
             return token;
         }
 
+        /// <summary>A whisper from the other player to the character (the test's own call).</summary>
+        public static void Whisper(IdentifyToken from, string toCharacterId, string content)
+        {
+            GameServer.Server.Service.SendMessage(from, new QuestNotesCommon.Message.ChatMessage { BroadcastType = QuestNotesCommon.Message.BroadcastType.Personal, ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Private, Target = toCharacterId, Content = content });
+        }
+
         /// <summary>Opens the community window from the main menu.</summary>
         public static CommunityChildWindow Community(MainViewControl view)
         {
-            var menu = (SilverlightContrib.Controls.CoolMenu)((UserControl)view.FindName("mainMenu")).FindName("coolMenu");
-            AppRunner.Click((UIElement)menu.Items[3]);
-            AppRunner.RunUntil(() => false, 0);
+            Menu(view, 3);
             return view.CommunityWindow;
+        }
+
+        /// <summary>Opens the config window from the main menu.</summary>
+        public static ConfigChildWindow Config(MainViewControl view)
+        {
+            Menu(view, 4);
+            return view.ConfigWindow;
+        }
+
+        static void Menu(MainViewControl view, int item)
+        {
+            var menu = (SilverlightContrib.Controls.CoolMenu)((UserControl)view.FindName("mainMenu")).FindName("coolMenu");
+            AppRunner.Click((UIElement)menu.Items[item]);
+            AppRunner.RunUntil(() => false, 0);
         }
 
         /// <summary>The newest window of the type that the program shows through its window manager (not a dialog), once one matching is open.</summary>
