@@ -35,8 +35,9 @@ namespace GameServer
             }
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
-            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
-            var proxy = new WebProxy(Http.Address);
+            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side
+            // (loopback addresses, this machine's own servers, stay direct).
+            var proxy = new WebProxy(Http.Address) { BypassProxyOnLocal = true };
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;
         }
