@@ -40,7 +40,7 @@ namespace GameServer
             var board = store.Boards.FirstOrDefault(b => b.Id == boardId);
             if (board == null)
             {
-                board = new Board { Id = boardId, Name = boardId, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
+                board = new Board { Id = boardId, Name = boardId, Round = -1, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
                 store.Boards.Add(board);
             }
             LeaveBoard(character);

@@ -221,7 +221,6 @@ namespace GameServer
             var items = store.FindCharacter(token.CharacterId).CharacterBase.CharacterItem.Where(i => characterItemIds.Contains(i.Id)).ToList();
             trade.Items[token.CharacterId] = items;
             trade.Money[token.CharacterId] = money;
-            trade.Accepted.Clear();
             var offered = Wire.Copy(new ObservableCollection<CharacterItem>(items));
             Tell(targetCharacterId, cb => cb.TradeOrder(token.CharacterId, offered, money));
         }

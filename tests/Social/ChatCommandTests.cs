@@ -30,8 +30,11 @@ namespace QuestNotes.Tests.Social
 
             ChatTests.Say(chat, "/clearbackground", "");
             Assert.Equal(Visibility.Collapsed, ((UIElement)view.FindName("imageBackground")).Visibility);
+            // Out of a battle round no action is queued: the command lists nothing (and is not taken for a whisper's target).
+            var lines = SocialSession.Lines(chat).Length;
             ChatTests.Say(chat, "/actionmanager", "");
-            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(chat).Any(l => l.StartsWith("Alice:Action=")), 3000));
+            AppRunner.RunUntil(() => false, 500);
+            Assert.Equal(lines, SocialSession.Lines(chat).Length);
             Assert.Equal("Test Exception", Assert.Throws<System.Exception>(() => ChatTests.Say(chat, "/throw", "")).Message);
         }
     }

@@ -1,0 +1,54 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
+using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Start;
+using questnotesWebSite.Manager;
+using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
+using Xunit;
+
+namespace QuestNotes.Tests.Social
+{
+    public class TradeTests
+    {
+        [Fact]
+        public void ATradeAskedFromTheMenuClosesOnceBothSidesAcceptOrWhenTheOtherCancels()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var service = GameServer.Server.Service;
+            var store = GameServer.Server.Store;
+            store.FindCharacter("bob@0").CharacterBase.CharacterItem.Add(new CharacterItem { Id = "characteritem:potion", Item = new Item { Id = "item:potion", Name = "Potion" } });
+
+            SocialSession.Choose("bob@0", "menuTrade");
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "トレードを要請しました。"));
+            service.CharacterAcceptInvite(bob, "alice@0", InviteType.TradeStart);
+            var trade = SocialSession.Shown<TradeChildWindow>(w => w.TargetId == "bob@0");
+            Assert.Equal("Bob", trade.TargetName);
+            service.CharacterTradeOrder(bob, "alice@0", new ObservableCollection<string> { "characteritem:potion" }, 50);
+            Assert.True(AppRunner.RunUntil(() => ((TextBox)trade.FindName("textBoxMoney")).Text == "50"));
+            var button = (Button)trade.FindName("buttonTrade");
+            Assert.False(button.IsEnabled);
+            AppRunner.Press(trade.FindName("OKButton"));
+            Assert.True(button.IsEnabled);
+            AppRunner.Press(button);
+            Assert.True(AppRunner.RunUntil(() => store.Trades.Single().Accepted.Contains("alice@0")));
+            service.CharacterAcceptInvite(bob, "alice@0", InviteType.Trade);
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "トレードが成立しました。"));
+            Assert.DoesNotContain(trade, WindowManager.Windows);
+            Assert.Equal(new[] { "characteritem:potion" }, store.FindCharacter("alice@0").CharacterBase.CharacterItem.Select(i => i.Id));
+            Assert.Empty(store.FindCharacter("bob@0").CharacterBase.CharacterItem);
+            Assert.Equal(250, store.FindCharacter("alice@0").PlayerCharacter.Money);
+            Assert.Equal(150, store.FindCharacter("bob@0").PlayerCharacter.Money);
+
+            SocialSession.Choose("bob@0", "menuTrade");
+            service.CharacterAcceptInvite(bob, "alice@0", InviteType.TradeStart);
+            trade = SocialSession.Shown<TradeChildWindow>(w => w.TargetId == "bob@0");
+            service.CharacterCancelInvite(bob, "alice@0", InviteType.Trade);
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "キャンセルされました。"));
+            Assert.True(AppRunner.RunUntil(() => !WindowManager.Windows.Contains(trade)));
+            Assert.Empty(store.Trades);
+        }
+    }
+}
