@@ -185,7 +185,7 @@ namespace questnotesWebSite.Controls
             {
                 var characterList = value as IEnumerable<PlayerCharacter>;
 
-                return characterList.Select(p => p.Character);
+                return characterList.Select(p => new ListItemCommunityCharacterControl { Character = p.Character });
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
