@@ -68,5 +68,40 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => StoredMembers().SequenceEqual(new[] { "alice@0" })));
             Assert.Equal(new[] { "Alice" }, Members(rooms));
         }
+
+        [Fact]
+        public void APlayerFindsARoomInTheSearchWindowAndJoinsIt()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            GameServer.Server.Service.CreateRoom(bob, "Chess club", "", 3);
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)Piece("bob@0").FindName("textBlockRoom")).Text == "Chess club"));
+
+            // The story opens the room search window.
+            var ev = new EventData { Id = "event:rooms" };
+            ev.CommandList.Add(new questnotesWebSite.Command.WindowCommand { WindowCommandType = questnotesWebSite.Command.WindowCommandType.RoomSeachWindow });
+            var invoker = new EventInvoker(ev, GameSession.HomeUrl, null);
+            invoker.LoadEvent(true);
+            var search = SocialSession.Shown<RoomSearchWindow>(w => true);
+            var control = (RoomSearchControl)search.FindName("roomSearchControl1");
+            var found = (ListBox)control.FindName("listBoxSearch");
+            foreach (var (query, count) in new[] { ("Chess", 1), ("Bob", 1), ("Go", 0) })
+            {
+                ((TextBox)control.FindName("textBoxQuery")).Text = query;
+                AppRunner.Press(control.FindName("buttonSearch"));
+                Assert.Equal(count, found.Items.Count);
+            }
+            ((TextBox)control.FindName("textBoxQuery")).Text = "Bob";
+            AppRunner.Press(control.FindName("buttonSearch"));
+            found.SelectedIndex = 0;
+            var item = (RoomItemControl)control.FindName("roomItemControlSearch");
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)item.FindName("textblockCharacterCount")).Text == "1 / 3"));
+            Assert.Equal("Bob", ((TextBlock)item.FindName("textblockOwner")).Text);
+
+            AppRunner.Click((UIElement)item.FindName("hyperLinkButtonRoomName"));
+            Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
+            Assert.Equal("[Room]Chess club", view.RoomWindow.Title);
+            Assert.Equal(new[] { "alice@0", "bob@0" }, StoredMembers());
+        }
     }
 }

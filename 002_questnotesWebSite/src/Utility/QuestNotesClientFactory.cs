@@ -753,10 +753,10 @@ namespace questnotesWebSite.Utility
             {
                 AsyncUtility.DispatcherBeginInvoke(() =>
                 {
-                    var callback = e.UserState as IServiceAsync<IEnumerable<string>>;
+                    var callback = e.UserState as IServiceAsync<List<string>>;
                     if (callback != null)
                     {
-                        callback.SetServiceData(e.Result);
+                        callback.SetServiceData(e.Result.ToList());
                     }
                 });
             }
