@@ -103,5 +103,34 @@ namespace QuestNotes.Tests.Social
             Assert.Equal("[Room]Chess club", view.RoomWindow.Title);
             Assert.Equal(new[] { "alice@0", "bob@0" }, StoredMembers());
         }
+
+        [Fact]
+        public void PlayersTalkInARoomAndLeaveIt()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var rooms = CreateRoom(view, "Tea", "", 4);
+            GameServer.Server.Service.CharacterJoinRoom(bob, StoredRoom().Id, "");
+            var room = view.RoomWindow;
+
+            ((TextBox)room.FindName("textBoxContent")).Text = "hi all";
+            AppRunner.Press(room.FindName("buttonSend"));
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(room).Contains("Alice : hi all")));
+            Assert.Equal("", ((TextBox)room.FindName("textBoxContent")).Text);
+            var lines = SocialSession.Lines(room).Length;
+            AppRunner.Press(room.FindName("buttonSend"));
+            AppRunner.RunUntil(() => false, 300);
+            Assert.Equal(lines, SocialSession.Lines(room).Length);
+            GameServer.Server.Service.SendMessage(bob, new QuestNotesCommon.Message.ChatMessage { BroadcastType = QuestNotesCommon.Message.BroadcastType.Room, ChatMessageType = QuestNotesCommon.Message.ChatMessageType.Room, Content = "hello Alice" });
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(room).Contains("Bob : hello Alice")));
+
+            GameServer.Server.Service.CharacterLeaveRoom(bob);
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(room).Contains("Bobが離脱しました。")));
+            AppRunner.Press(rooms.FindName("buttonLeave"));
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "ルームから離脱しました。"));
+            Assert.Null(view.RoomWindow);
+            Assert.Equal(Visibility.Visible, ((UIElement)rooms.FindName("buttonCreate")).Visibility);
+            Assert.Empty(GameServer.Server.Store.Rooms);
+        }
     }
 }
