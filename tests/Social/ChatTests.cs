@@ -2,23 +2,13 @@ using System.Linq;
 using System.Windows.Controls;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
-using QuestNotesCommon.Message;
 using questnotesWebSite.Controls;
-using questnotesWebSite.Window;
 using Xunit;
 
 namespace QuestNotes.Tests.Social
 {
     public class ChatTests
     {
-        internal static void Say(ChatChildWindow chat, string target, string content)
-        {
-            ((ComboBoxExtend)chat.FindName("comboBoxExtend1")).Text = target;
-            ((TextBox)chat.FindName("textBoxContent")).Text = content;
-            AppRunner.Press(chat.FindName("buttonSend"));
-        }
-
-
         [Fact]
         public void WhispersGoBetweenPlayersAndUntargetedChatReachesTheRoom()
         {
@@ -26,12 +16,12 @@ namespace QuestNotes.Tests.Social
             var bob = SocialSession.OtherPlayer("bob", "Bob");
             var chat = view.ChatChildWindow;
 
-            Say(chat, "Bob", "hi Bob");
+            SocialSession.Say(chat, "Bob", "hi Bob");
             Assert.True(SocialSession.Shows(chat, "(To Bob: hi Bob)"));
-            Say(chat, "Carol", "hi Carol");
+            SocialSession.Say(chat, "Carol", "hi Carol");
             Assert.True(SocialSession.Shows(chat, "指定したキャラクターは同一ボードに存在していません。"));
 
-            GameServer.Server.Service.SendMessage(bob, new ChatMessage { BroadcastType = BroadcastType.Personal, ChatMessageType = ChatMessageType.Private, Target = "alice@0", Content = "hello Alice" });
+            SocialSession.Whisper(bob, "alice@0", "hello Alice");
             Assert.True(SocialSession.Shows(chat, "(From Bob : hello Alice )"));
 
             // Untargeted chat is the room's talk: it shows in the room window of those in a room.
@@ -39,7 +29,7 @@ namespace QuestNotes.Tests.Social
             ((TextBox)rooms.FindName("textBoxName")).Text = "Tea";
             AppRunner.Press(rooms.FindName("buttonCreate"));
             Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
-            Say(chat, "", "hello board");
+            SocialSession.Say(chat, "", "hello board");
             Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(view.RoomWindow).Contains("Alice : hello board"), 3000));
         }
     }

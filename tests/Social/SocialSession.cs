@@ -120,6 +120,14 @@ namespace QuestNotes.Tests.Social
             AppRunner.RunUntil(() => false, 0);
         }
 
+        /// <summary>Sends from the chat window: the target (a character's name, a slash command or nothing) and the text.</summary>
+        public static void Say(ChatChildWindow chat, string target, string content)
+        {
+            ((ComboBoxExtend)chat.FindName("comboBoxExtend1")).Text = target;
+            ((TextBox)chat.FindName("textBoxContent")).Text = content;
+            AppRunner.Press(chat.FindName("buttonSend"));
+        }
+
         /// <summary>Whether the chat window's log shows the line (waiting a little for it).</summary>
         public static bool Shows(ChatChildWindow chat, string line)
         {
