@@ -71,8 +71,8 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "bob@0" })));
             var party = (PartyControl)SocialSession.Community(view).FindName("partyControl");
             AppRunner.Press(party.FindName("buttonLeave"));
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Party == null));
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "パーティーから離脱しました。"));
-            Assert.Null(SocialSession.Party);
             Assert.Equal(Visibility.Visible, ((UIElement)party.FindName("gridCreateParty")).Visibility);
             Assert.Equal(new[] { "bob@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
         }

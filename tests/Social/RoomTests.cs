@@ -127,10 +127,10 @@ namespace QuestNotes.Tests.Social
             GameServer.Server.Service.CharacterLeaveRoom(bob);
             Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(room).Contains("Bobが離脱しました。")));
             AppRunner.Press(rooms.FindName("buttonLeave"));
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Rooms.Count == 0));
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "ルームから離脱しました。"));
             Assert.Null(view.RoomWindow);
             Assert.Equal(Visibility.Visible, ((UIElement)rooms.FindName("buttonCreate")).Visibility);
-            Assert.Empty(GameServer.Server.Store.Rooms);
         }
     }
 }
