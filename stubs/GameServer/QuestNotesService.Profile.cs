@@ -11,8 +11,8 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        /// <summary>Passes the message on to the players (the calling client). A base stat's status
-        /// message raises the stat by one, and goes on with the raised value.</summary>
+        /// <summary>Passes the message on to the players it names. A base stat's status message raises
+        /// the stat by one, and goes on with the raised value; the board's own messages take their store step.</summary>
         public void SendMessage(IdentifyToken token, MessageBase message)
         {
             Authorize(token);
@@ -26,7 +26,7 @@ namespace GameServer
                 status.Value = (int)property.GetValue(b);
             }
             if (!KeepBoardMessage(token, ref message)) return;
-            Push(cb => cb.ReceiveCallbackMessage(message));
+            HandOn(token, message);
         }
 
         static bool BaseStatus(Statuses status)
