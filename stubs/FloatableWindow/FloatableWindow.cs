@@ -18,6 +18,9 @@ namespace System.Windows.Controls
         public FloatableWindow()
         {
             ChildWindows = new List<FloatableWindow>();
+            // A window put into a panel of the live tree (as the window manager shows it) is open too.
+            Loaded += (s, e) => { if (!PluginHost.OpenWindows.Contains(this)) PluginHost.OpenWindows.Add(this); };
+            Unloaded += (s, e) => PluginHost.OpenWindows.Remove(this);
         }
 
         public object Title { get { return GetValue(TitleProperty); } set { SetValue(TitleProperty, value); } }

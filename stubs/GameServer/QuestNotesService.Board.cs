@@ -40,7 +40,7 @@ namespace GameServer
             var board = store.Boards.FirstOrDefault(b => b.Id == boardId);
             if (board == null)
             {
-                board = new Board { Id = boardId, Name = boardId, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
+                board = new Board { Id = boardId, Name = boardId, Round = -1, Character = new ObservableCollection<Character>(), BoardItem = new ObservableCollection<BoardItem>(), BoardVariable = new ObservableCollection<BoardVariable>(), Room = new ObservableCollection<Room>() };
                 store.Boards.Add(board);
             }
             LeaveBoard(character);
@@ -48,6 +48,8 @@ namespace GameServer
             character.LocationX = x;
             character.LocationY = y;
             board.Character.Add(character);
+            // The first player on the board runs its events for everyone (its operator).
+            if (!board.Character.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = character.Id.Split('@')[0];
             var joined = store.Loaded(character);
             Push(cb => cb.LoginCharacter(joined));
             return store.BoardView(board);

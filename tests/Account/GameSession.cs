@@ -84,15 +84,16 @@ namespace QuestNotes.Tests.Account
         /// <summary>A home scenario of one 3x2 board.</summary>
         public const string HomeScenario = "<ScenarioData><BoardDataList><BoardData><Id>board:1</Id><Name>Home</Name><Size><X>3</X><Y>2</Y></Size></BoardData></BoardDataList><Id>home</Id><EntryBoardId>board:1</EntryBoardId></ScenarioData>";
 
-        /// <summary>Registers, logs in, creates a character in slot 0, selects it and enters the game on the home board.</summary>
-        public static MainViewControl EnterGame(string id = "alice", string character = "Alice")
+        /// <summary>Registers, logs in, creates a character in slot 0, selects it and enters the game on the home board (of the scenario given, or the one-board home); the test's own setup of the store may run before the character is selected.</summary>
+        public static MainViewControl EnterGame(string id = "alice", string character = "Alice", string homeScenario = HomeScenario, System.Action beforeSelect = null)
         {
             var page = Start();
-            Host(HomeUrl, HomeScenario);
+            Host(HomeUrl, homeScenario);
             Register(page, id, "secret1");
             var select = LogIn(page, id, "secret1");
             CreateCharacter(select, 0, character);
             if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) AnswerNotice();
+            beforeSelect?.Invoke();
             var list = (ListBox)select.FindName("listboxView");
             AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
             list.SelectedIndex = 0;

@@ -1,0 +1,82 @@
+// Part of the game server's stand-in: play on the board (board data, moves, travel requests, going home).
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using questnotesWebSite.ServiceReference1;
+
+namespace GameServer
+{
+    public partial class QuestNotesService
+    {
+        /// <summary>The board the caller's character stands on, as stored.</summary>
+        Board BoardOf(Character character)
+        {
+            return character.Board == null ? null : store.Boards.FirstOrDefault(b => b.Id == character.Board.Id);
+        }
+
+        /// <summary>Writes one field of the caller's board; image and sound are shown to the board's players.</summary>
+        public void BoardDataUpdate(IdentifyToken token, string value, BoardDataType dataType)
+        {
+            Authorize(token);
+            var board = BoardOf(store.FindCharacter(token.CharacterId));
+            if (board == null) return;
+            switch (dataType)
+            {
+                case BoardDataType.Name: board.Name = value; break;
+                case BoardDataType.Sound: board.Sound = value; break;
+                case BoardDataType.Image: board.Image = value; break;
+                case BoardDataType.OwnerScenarioId: board.OwnerScenarioId = value; break;
+                case BoardDataType.ActiveSound: board.ActiveSound = value; break;
+                case BoardDataType.IsAllowActivate: board.IsAllowActivate = bool.Parse(value); break;
+            }
+            Push(cb => cb.UpdateBoardData(dataType, value));
+        }
+
+        /// <summary>Puts the piece at the point; the board's players see it move.</summary>
+        public void CharacterMove(IdentifyToken token, string characterId, int x, int y, bool isJump, bool isBroadcastCallback)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(characterId);
+            if (character == null) return;
+            character.LocationX = x;
+            character.LocationY = y;
+            Push(cb => cb.BoardOjbectMove(characterId, token.CharacterId, x, y, isJump));
+        }
+
+        /// <summary>
+        /// Records where the character asks to go (null withdraws the request). A character
+        /// without a party, or whose party all ask for the same place, is sent there.
+        /// </summary>
+        public void CharacterNavigateRequest(IdentifyToken token, string urlOrId, int x, int y)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var player = character.PlayerCharacter;
+            player.NavigateRequest = urlOrId;
+            player.NavigateRequestLocationX = x;
+            player.NavigateRequestLocationY = y;
+            var members = PartyMembersOf(character);
+            if (urlOrId != null && members.All(m => Destination(m.PlayerCharacter.NavigateRequest) == Destination(urlOrId)))
+            {
+                foreach (var m in members) m.PlayerCharacter.NavigateRequest = null;
+                Push(cb => cb.Navigate(urlOrId, x, y));
+            }
+            else Push(cb => cb.NotifyCharacterAction(character.Id, BoardActionType.Navigate, urlOrId, x, y));
+        }
+
+        /// <summary>A request's place without the mark that it may be withdrawn.</summary>
+        static string Destination(string request)
+        {
+            return request != null && request.StartsWith("%") ? request.Substring(1) : request;
+        }
+
+        /// <summary>The stored characters of the character's party (only itself without one).</summary>
+        List<Character> PartyMembersOf(Character character)
+        {
+            var party = store.Parties.FirstOrDefault(p => p.Character != null && p.Character.Any(c => c.Id == character.Id));
+            if (party == null) return new List<Character> { character };
+            return party.Character.Select(c => store.FindCharacter(c.Id)).Where(c => c != null && c.PlayerCharacter != null).ToList();
+        }
+    }
+}

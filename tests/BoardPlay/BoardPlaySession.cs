@@ -1,0 +1,118 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using QuestNotes.Tests.Start;
+using QuestNotesCommon.Utility;
+using QuestNotes.Tests.Account;
+using questnotesWebSite;
+using questnotesWebSite.Controls;
+using questnotesWebSite.Window;
+using questnotesWebSite.Data;
+using questnotesWebSite.Enums;
+
+namespace QuestNotes.Tests.BoardPlay
+{
+    /// <summary>Scenarios to host and the board's clicks, for the play-on-the-board tests.</summary>
+    static class BoardPlaySession
+    {
+        /// <summary>A board whose tiles are all walkable.</summary>
+        public static BoardData Board(string id, string name, int width = 3, int height = 2)
+        {
+            var board = new BoardData { Id = id, Name = name, Size = new Point(width, height) };
+            for (int x = 0; x < width; x++)
+                for (int y = 0; y < height; y++)
+                    board.TipDataList.Add(new TipData { Location = new Point(x, y), Type = BoardTipType.Normal });
+            return board;
+        }
+
+        /// <summary>A scenario of the boards, entered on the first.</summary>
+        public static ScenarioData Scenario(string id, params BoardData[] boards)
+        {
+            var scenario = new ScenarioData { Id = id, EntryBoardId = boards[0].Id };
+            foreach (var b in boards) scenario.BoardDataList.Add(b);
+            return scenario;
+        }
+
+        public static string Xml(ScenarioData scenario) { return SerializeUtility.Serialize(scenario); }
+
+        /// <summary>Serves the scenario at the URL from the stand-in's HTTP side.</summary>
+        public static void Host(string url, ScenarioData scenario)
+        {
+            GameSession.Host(url, Xml(scenario));
+        }
+
+        /// <summary>The text of the view's chat window.</summary>
+        public static string ChatText(MainViewControl view)
+        {
+            var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
+            box.SelectAll();
+            return box.Selection.Text;
+        }
+
+        /// <summary>Opens the travel window from the board's button, types the place and presses OK.</summary>
+        public static void TravelTo(MainViewControl view, string url)
+        {
+            ClickIcon((IconButtonControl)Bar(view).FindName("buttonNavigate"));
+            var window = AppRunner.Window<NavigateWindow>();
+            ((AutoCompleteBox)((UserControl)window.FindName("comboBoxExtend1")).FindName("myAutoCompleteBox1")).Text = url;
+            AppRunner.Press(window.FindName("OKButton"));
+        }
+
+        /// <summary>The board's button bar.</summary>
+        public static UserControl Bar(MainViewControl view) { return (UserControl)view.FindName("utilityButtonMenu"); }
+
+        /// <summary>Returns to the title from the system window, logs in again and selects the character; returns the new view once it shows a board.</summary>
+        public static MainViewControl LeaveAndComeBack(MainViewControl view, string id = "alice")
+        {
+            ClickIcon((IconButtonControl)Bar(view).FindName("buttonSystem"));
+            AppRunner.Press(AppRunner.Window<SystemChildWindow>().FindName("buttonTitle"));
+            var root = (Panel)((FrameworkElement)Application.Current.RootVisual).FindName("LayoutRoot");
+            AppRunner.RunUntil(() => root.Children.OfType<MainPage>().Any());
+            var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");
+            var list = (ListBox)select.FindName("listboxView");
+            AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
+            list.SelectedIndex = 0;
+            AppRunner.Press(select.FindName("OKButton"));
+            MainViewControl fresh = null;
+            AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null);
+            return fresh;
+        }
+
+        /// <summary>The id of the board the view shows (null while none is loaded).</summary>
+        public static string BoardShown(MainViewControl view)
+        {
+            var map = (UIElement)view.FindName("mapContainer1");
+            var data = (BoardData)AppRunner.Get("BoardData");
+            return map.Visibility == Visibility.Visible && data != null ? data.Id : null;
+        }
+
+        /// <summary>Waits until the view shows the board.</summary>
+        public static bool WaitForBoard(MainViewControl view, string boardId)
+        {
+            return AppRunner.RunUntil(() => questnotesWebSite.MainPage.GetMainViewControl() is MainViewControl v && BoardShown(v) == boardId);
+        }
+
+        /// <summary>Clicks a tile of the board: the click goes up from the tile to the map's grid, as Silverlight routes it.</summary>
+        public static void ClickTile(MainViewControl view, int x, int y)
+        {
+            var map = (MapViewControl)((UserControl)view.FindName("mapContainer1")).FindName("map1");
+            var grid = (Grid)map.FindName("gridMap");
+            var tip = grid.Children.OfType<BoardTipControl>().First(t => t.Location == new Point(x, y));
+            var source = (UIElement)tip.FindName("rectangle");
+            foreach (var name in new[] { "RaiseMouseLeftButtonDown", "RaiseMouseLeftButtonUp" })
+                for (DependencyObject e = source; e != null; e = System.Windows.Media.VisualTreeHelper.GetParent(e))
+                {
+                    var args = new MouseButtonEventArgs { OriginalSource = source };
+                    typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(e, new object[] { args });
+                    if (args.Handled || e == grid) break;
+                }
+        }
+
+        /// <summary>Clicks one of the view's icon buttons.</summary>
+        public static void ClickIcon(IconButtonControl button)
+        {
+            AppRunner.Click((UIElement)button.FindName("imageIcon"));
+        }
+    }
+}
