@@ -6,6 +6,7 @@ using QuestNotes.Tests.Start;
 using QuestNotesCommon.Utility;
 using QuestNotes.Tests.Account;
 using questnotesWebSite;
+using questnotesWebSite.Command;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
 using questnotesWebSite.Data;
@@ -24,6 +25,14 @@ namespace QuestNotes.Tests.BoardPlay
                 for (int y = 0; y < height; y++)
                     board.TipDataList.Add(new TipData { Location = new Point(x, y), Type = BoardTipType.Normal });
             return board;
+        }
+
+        /// <summary>An event that writes the text to the chat log.</summary>
+        public static EventData Say(string id, string text)
+        {
+            var e = new EventData { Id = id };
+            e.CommandList.Add(new MessageCommand { Type = questnotesWebSite.Command.MessageType.Log, Content = text });
+            return e;
         }
 
         /// <summary>A scenario of the boards, entered on the first.</summary>
@@ -67,7 +76,7 @@ namespace QuestNotes.Tests.BoardPlay
         {
             ClickIcon((IconButtonControl)Bar(view).FindName("buttonSystem"));
             AppRunner.Press(AppRunner.Window<SystemChildWindow>().FindName("buttonTitle"));
-            var root = (Panel)((FrameworkElement)Application.Current.RootVisual).FindName("LayoutRoot");
+            var root = MainPage.GetLayoutRoot();
             AppRunner.RunUntil(() => root.Children.OfType<MainPage>().Any());
             var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");
             var list = (ListBox)select.FindName("listboxView");
@@ -91,6 +100,12 @@ namespace QuestNotes.Tests.BoardPlay
         public static bool WaitForBoard(MainViewControl view, string boardId)
         {
             return AppRunner.RunUntil(() => questnotesWebSite.MainPage.GetMainViewControl() is MainViewControl v && BoardShown(v) == boardId);
+        }
+
+        /// <summary>The piece on the board of the object (character, item) with the id.</summary>
+        public static BoardObjectControl Piece(string id)
+        {
+            return ((System.Collections.Generic.IEnumerable<BoardObjectControl>)AppRunner.Get("ObjectDataControlList")).FirstOrDefault(c => c.ObjectData.Id == id);
         }
 
         /// <summary>Clicks a tile of the board: the click goes up from the tile to the map's grid, as Silverlight routes it.</summary>

@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Windows;
+using questnotesWebSite.Command;
+using questnotesWebSite.ServiceReference1;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
 using Xunit;
@@ -28,6 +31,44 @@ namespace QuestNotes.Tests.BoardPlay
             view = LeaveAndComeBack(view);
             Assert.Equal("board:1", BoardShown(view));
             Assert.Contains("指定したボードは直接参加できません。", ChatText(view));
+        }
+    
+        [Fact]
+        public void ClickingATileWalksTheCharacterThereButNotOntoAnUnpaintedTile()
+        {
+            var board = Board("board:1", "Home", 4, 2);
+            board.TipDataList.RemoveAll(t => t.Location == new Point(3, 0));
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", board)));
+            var me = GameServer.Server.Store.FindCharacter("alice@0");
+
+            ClickTile(view, 2, 1);
+            Assert.True(AppRunner.RunUntil(() => Piece("alice@0").Location == new Point(2, 1) && me.LocationX == 2 && me.LocationY == 1));
+
+            ClickTile(view, 3, 0);
+            AppRunner.RunUntil(() => false, 300);
+            Assert.Equal(new Point(2, 1), Piece("alice@0").Location);
+            Assert.Equal((2, 1), (me.LocationX, me.LocationY));
+        }
+
+        [Fact]
+        public void ATileObjectsEventRunsWhenClickedWhereTheCharacterStandsAndAnEnterEventWhenSteppedOn()
+        {
+            var board = Board("board:1", "Home");
+            board.TipObjectList.Add(new CreateTipObjectCommand { LocationX = "1", LocationY = "0", BoardObject = new BoardObject { EventId = "sign" } });
+            board.TipObjectList.Add(new CreateTipObjectCommand { LocationX = "2", LocationY = "1", BoardObject = new BoardObject { EnterEventId = "trap" } });
+            board.EventList.Add(Say("sign", "The sign reads: home."));
+            board.EventList.Add(Say("trap", "A trap springs!"));
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", board)));
+
+            // From afar the click walks the character to the sign; standing there, it reads it.
+            ClickTile(view, 1, 0);
+            Assert.True(AppRunner.RunUntil(() => Piece("alice@0").Location == new Point(1, 0)));
+            Assert.DoesNotContain("The sign reads", ChatText(view));
+            ClickTile(view, 1, 0);
+            Assert.True(AppRunner.RunUntil(() => ChatText(view).Contains("The sign reads: home.")));
+
+            ClickTile(view, 2, 1);
+            Assert.True(AppRunner.RunUntil(() => ChatText(view).Contains("A trap springs!")));
         }
     }
 }
