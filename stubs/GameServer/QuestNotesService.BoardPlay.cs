@@ -65,6 +65,15 @@ namespace GameServer
             else Push(cb => cb.NotifyCharacterAction(character.Id, BoardActionType.Navigate, urlOrId, x, y));
         }
 
+        /// <summary>Adds a bookmark (a bought board's information is kept the same way) to the user's favorites.</summary>
+        public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
+        {
+            var user = Authorize(token);
+            var favorite = new Favorite { Id = store.NewId("favorite"), Name = name, Url = url };
+            user.User.Favorite.Add(favorite);
+            return favorite;
+        }
+
         /// <summary>A request's place without the mark that it may be withdrawn.</summary>
         static string Destination(string request)
         {

@@ -11,6 +11,7 @@ using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
 using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
+using questnotesWebSite.ServiceReference1;
 
 namespace QuestNotes.Tests.BoardPlay
 {
@@ -59,13 +60,45 @@ namespace QuestNotes.Tests.BoardPlay
             return box.Selection.Text;
         }
 
-        /// <summary>Opens the travel window from the board's button, types the place and presses OK.</summary>
+        /// <summary>Opens the travel window from the board's button.</summary>
+        public static NavigateWindow OpenTravelWindow(MainViewControl view)
+        {
+            var before = PluginHost.OpenWindows.OfType<NavigateWindow>().LastOrDefault();
+            ClickIcon((IconButtonControl)Bar(view).FindName("buttonNavigate"));
+            NavigateWindow window = null;
+            AppRunner.RunUntil(() => (window = PluginHost.OpenWindows.OfType<NavigateWindow>().LastOrDefault()) != before);
+            return window;
+        }
+
+        static AutoCompleteBox PlaceBox(NavigateWindow window)
+        {
+            return (AutoCompleteBox)((UserControl)window.FindName("comboBoxExtend1")).FindName("myAutoCompleteBox1");
+        }
+
+        /// <summary>Types the place in the travel window and presses OK.</summary>
         public static void TravelTo(MainViewControl view, string url)
         {
-            ClickIcon((IconButtonControl)Bar(view).FindName("buttonNavigate"));
-            var window = AppRunner.Window<NavigateWindow>();
-            ((AutoCompleteBox)((UserControl)window.FindName("comboBoxExtend1")).FindName("myAutoCompleteBox1")).Text = url;
+            var window = OpenTravelWindow(view);
+            PlaceBox(window).Text = url;
             AppRunner.Press(window.FindName("OKButton"));
+        }
+
+        /// <summary>Picks the place (home point or a bookmark) from the travel window's suggestions and presses OK.</summary>
+        public static void TravelBy(MainViewControl view, System.Func<Favorite, bool> pick)
+        {
+            var window = OpenTravelWindow(view);
+            var box = PlaceBox(window);
+            box.SelectedItem = box.ItemsSource.Cast<Favorite>().First(pick);
+            AppRunner.Press(window.FindName("OKButton"));
+        }
+
+        /// <summary>Clicks the link with the text in the chat window.</summary>
+        public static void ClickLink(MainViewControl view, string text)
+        {
+            var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
+            var link = box.Blocks.OfType<System.Windows.Documents.Paragraph>().SelectMany(p => p.Inlines).OfType<System.Windows.Documents.Hyperlink>()
+                .Last(h => h.Inlines.OfType<System.Windows.Documents.Run>().Any(r => r.Text == text));
+            typeof(System.Windows.Documents.Hyperlink).GetMethod("RaiseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, null);
         }
 
         /// <summary>The board's button bar.</summary>

@@ -2,6 +2,8 @@ using System.Linq;
 using System.Windows;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
+using questnotesWebSite;
+using questnotesWebSite.Window;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
 using Xunit;
@@ -69,6 +71,35 @@ namespace QuestNotes.Tests.BoardPlay
 
             ClickTile(view, 2, 1);
             Assert.True(AppRunner.RunUntil(() => ChatText(view).Contains("A trap springs!")));
+        }
+    
+        [Fact]
+        public void TheCharacterTravelsByALinkInTheChatByABookmarkAndHomeButNotToATypedNonAddress()
+        {
+            const string FieldUrl = "http://service.example/clientBin/field.qns";
+            var home = Board("board:1", "Home");
+            home.EnterEvent = "welcome";
+            home.EventList.Add(Say("welcome", "The field: " + FieldUrl));
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            Host(FieldUrl, Scenario("field", Board("board:f", "Field")));
+
+            ClickLink(view, FieldUrl);
+            Assert.True(WaitForBoard(view, "board:f"));
+
+            // Bookmark the field, go home, then back by the bookmark.
+            var window = OpenTravelWindow(view);
+            AppRunner.Press(window.FindName("buttonFavorite"));
+            AppRunner.Press(AppRunner.Window<NotifyChildWindow>().FindName("OKButton"));
+            AppRunner.RunUntil(() => GameServer.Server.Store.FindUser("alice").User.Favorite.Any());
+            Assert.Equal(FieldUrl + "?id=board:f", GameServer.Server.Store.FindUser("alice").User.Favorite.Single().Url);
+            AppRunner.Press(window.FindName("CancelButton"));
+            TravelBy(view, f => f.Name == "ホームポイント");
+            Assert.True(WaitForBoard(view, "board:1"));
+            TravelBy(view, f => f.Name == "Field");
+            Assert.True(WaitForBoard(view, "board:f"));
+
+            TravelTo(view, "field");
+            Assert.Equal("入力した値が正しくありません。", AppRunner.Window<NotifyChildWindow>().MessageContent);
         }
     }
 }
