@@ -65,6 +65,24 @@ namespace GameServer
             else Push(cb => cb.NotifyCharacterAction(character.Id, BoardActionType.Navigate, urlOrId, x, y));
         }
 
+        /// <summary>Sends the character to its home point; it leaves the quest it was on.</summary>
+        public void CharacterReturnHomePoint(IdentifyToken token)
+        {
+            Authorize(token);
+            var player = store.FindCharacter(token.CharacterId).PlayerCharacter;
+            player.CurrentScenarioId = null;
+            var home = player.HomePoint;
+            Push(cb => cb.Navigate(home, -1, -1));
+        }
+
+        /// <summary>Sends the character back to the quest it is on (the client enters it at the quest's entry board).</summary>
+        public void CharacterReturnQuestEnterBoard(IdentifyToken token)
+        {
+            Authorize(token);
+            var quest = store.FindCharacter(token.CharacterId).PlayerCharacter.CurrentScenarioId;
+            Push(cb => cb.Navigate(quest, -1, -1));
+        }
+
         /// <summary>Adds a bookmark (a bought board's information is kept the same way) to the user's favorites.</summary>
         public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
         {

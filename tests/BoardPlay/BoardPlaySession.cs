@@ -36,6 +36,35 @@ namespace QuestNotes.Tests.BoardPlay
             return e;
         }
 
+        /// <summary>A tile at the point whose stepping on sends the character to the place (a board, a quest, an address).</summary>
+        public static BoardData Portal(BoardData board, int x, int y, string to)
+        {
+            board.TipObjectList.Add(new CreateTipObjectCommand { LocationX = x.ToString(), LocationY = y.ToString(), BoardObject = new BoardObject { EnterEventId = "to " + to } });
+            var e = new EventData { Id = "to " + to };
+            e.CommandList.Add(new NavigateCommand { Destination = to });
+            board.EventList.Add(e);
+            return board;
+        }
+
+        /// <summary>Serves a quest's scenario where the game's scenario storage keeps it.</summary>
+        public static void HostQuest(string id, ScenarioData scenario)
+        {
+            GameSession.Host("http://scenario-storage.example/scenario/" + id, Xml(scenario));
+        }
+
+        /// <summary>Answers the newest notice window with OK or Cancel.</summary>
+        public static void Answer(bool ok)
+        {
+            AppRunner.Press(AppRunner.Window<NotifyChildWindow>().FindName(ok ? "OKButton" : "CancelButton"));
+        }
+
+        /// <summary>Opens the system window from the board's button.</summary>
+        public static SystemChildWindow OpenSystemWindow(MainViewControl view)
+        {
+            ClickIcon((IconButtonControl)Bar(view).FindName("buttonSystem"));
+            return AppRunner.Window<SystemChildWindow>();
+        }
+
         /// <summary>A scenario of the boards, entered on the first.</summary>
         public static ScenarioData Scenario(string id, params BoardData[] boards)
         {
@@ -107,8 +136,7 @@ namespace QuestNotes.Tests.BoardPlay
         /// <summary>Returns to the title from the system window, logs in again and selects the character; returns the new view once it shows a board.</summary>
         public static MainViewControl LeaveAndComeBack(MainViewControl view, string id = "alice")
         {
-            ClickIcon((IconButtonControl)Bar(view).FindName("buttonSystem"));
-            AppRunner.Press(AppRunner.Window<SystemChildWindow>().FindName("buttonTitle"));
+            AppRunner.Press(OpenSystemWindow(view).FindName("buttonTitle"));
             var root = MainPage.GetLayoutRoot();
             AppRunner.RunUntil(() => root.Children.OfType<MainPage>().Any());
             var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");

@@ -101,5 +101,33 @@ namespace QuestNotes.Tests.BoardPlay
             TravelTo(view, "field");
             Assert.Equal("入力した値が正しくありません。", AppRunner.Window<NotifyChildWindow>().MessageContent);
         }
+    
+        [Fact]
+        public void FromAQuestTheCharacterGoesBackToItsEntryBoardAndHomeOnlyOnceConfirmed()
+        {
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", Portal(Board("board:1", "Home"), 2, 1, "q1"))));
+            HostQuest("q1", Scenario("q1", Portal(Board("board:q1", "Gate"), 2, 1, "board:q2"), Board("board:q2", "Cave")));
+            ClickTile(view, 2, 1);
+            Assert.True(WaitForBoard(view, "board:q1"));
+            ClickTile(view, 2, 1);
+            Assert.True(WaitForBoard(view, "board:q2"));
+            var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
+            Assert.Equal("q1", me.CurrentScenarioId);
+
+            var system = OpenSystemWindow(view);
+            AppRunner.Press(system.FindName("buttonReturnEnter"));
+            Answer(true);
+            Assert.True(WaitForBoard(view, "board:q1"));
+
+            // Going home cancels the quest: the warning's Cancel keeps the character where it is.
+            AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
+            Answer(false);
+            AppRunner.RunUntil(() => false, 300);
+            Assert.Equal("board:q1", BoardShown(view));
+            AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
+            Answer(true);
+            Assert.True(WaitForBoard(view, "board:1"));
+            Assert.Null(me.CurrentScenarioId);
+        }
     }
 }
