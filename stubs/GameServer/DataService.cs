@@ -19,6 +19,7 @@ namespace GameServer
         {
             var method = GetType().GetMethod(entitySet, BindingFlags.Public | BindingFlags.Instance, null, new[] { typeof(IList<string>) }, null);
             if (method == null) throw new CommunicationException("The server stand-in has no entity set " + entitySet + ".");
+            options = arguments[0] as IDictionary<string, string> ?? new Dictionary<string, string>();
             lock (store) return (IEnumerable)method.Invoke(this, new object[] { arguments[1] as IList<string> ?? new List<string>() });
         }
     }

@@ -83,6 +83,15 @@ namespace GameServer
             Push(cb => cb.Navigate(quest, -1, -1));
         }
 
+        /// <summary>Registers a new scenario of the user (its master).</summary>
+        public Scenario CreateScenario(IdentifyToken token, string name, string description)
+        {
+            var user = Authorize(token);
+            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
+            store.Scenarios.Add(scenario);
+            return scenario;
+        }
+
         /// <summary>Adds a bookmark (a bought board's information is kept the same way) to the user's favorites.</summary>
         public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
         {

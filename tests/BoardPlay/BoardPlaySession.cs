@@ -46,6 +46,34 @@ namespace QuestNotes.Tests.BoardPlay
             return board;
         }
 
+        /// <summary>A tile object at the point whose event opens the window (a notice board).</summary>
+        public static BoardData Sign(BoardData board, int x, int y, WindowCommandType window)
+        {
+            var id = "open " + window;
+            board.TipObjectList.Add(new CreateTipObjectCommand { LocationX = x.ToString(), LocationY = y.ToString(), BoardObject = new BoardObject { EventId = id } });
+            var e = new EventData { Id = id };
+            e.CommandList.Add(new WindowCommand { WindowCommandType = window });
+            board.EventList.Add(e);
+            return board;
+        }
+
+        /// <summary>Walks to the tile and clicks it again to use what stands there.</summary>
+        public static void Use(MainViewControl view, int x, int y)
+        {
+            ClickTile(view, x, y);
+            AppRunner.RunUntil(() => Piece(UsingCharacterId).Location == new Point(x, y));
+            ClickTile(view, x, y);
+        }
+
+        static string UsingCharacterId { get { return ((Character)AppRunner.Get("UsingCharacter")).Id; } }
+
+        /// <summary>Registers a user on the stand-in by the service's own calls (another player, here a quests' master) and signs it in.</summary>
+        public static IdentifyToken OtherUser(string id)
+        {
+            GameServer.Server.Service.RegisterUser(id, "secret2", id + "@mail.test");
+            return GameServer.Server.Service.Login(id, "secret2", id + "@0");
+        }
+
         /// <summary>Serves a quest's scenario where the game's scenario storage keeps it.</summary>
         public static void HostQuest(string id, ScenarioData scenario)
         {

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite;
@@ -128,6 +129,39 @@ namespace QuestNotes.Tests.BoardPlay
             Answer(true);
             Assert.True(WaitForBoard(view, "board:1"));
             Assert.Null(me.CurrentScenarioId);
+        }
+    
+        static string[] Search(QuestSearchWindow window, string text)
+        {
+            var control = (UserControl)window.FindName("questSearchControl1");
+            ((TextBox)control.FindName("textBoxQuery")).Text = text;
+            AppRunner.Press(control.FindName("buttonSearch"));
+            var list = (ListBox)control.FindName("listBoxSearch");
+            AppRunner.RunUntil(() => list.ItemsSource != null && ((UIElement)control.FindName("loadingControlSearch")).Visibility != Visibility.Visible, 2000);
+            return list.Items.Cast<questnotesWebSite.ServiceReference3.Scenario>().Select(s => s.Name).ToArray();
+        }
+
+        [Fact]
+        public void TheQuestSearchFindsQuestsByTheirTextAndTheBoardSearchOnlyBoards()
+        {
+            var home = Sign(Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow), 2, 0, WindowCommandType.BoardSearchWindow);
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            var bob = OtherUser("bob");
+            GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
+            GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
+
+            Use(view, 1, 0);
+            var quests = AppRunner.Window<QuestSearchWindow>();
+            Assert.Equal(new[] { "Dragon Hunt" }, Search(quests, "dragon"));
+            Assert.Equal(new[] { "Herb Picking" }, Search(quests, "healer"));
+            Assert.Empty(Search(quests, "castle"));
+            AppRunner.Press(quests.FindName("CancelButton"));
+
+            Use(view, 2, 0);
+            var boards = AppRunner.Window<QuestSearchWindow>();
+            Assert.True(boards.IsBoardSearch);
+            Assert.Equal(new[] { GameSession.HomeUrl }, Search(boards, "lean"));
+            Assert.Empty(Search(boards, "dragon"));
         }
     }
 }
