@@ -92,6 +92,16 @@ namespace GameServer
             return scenario;
         }
 
+        /// <summary>Records the user's review of the scenario; the scenario's totals count it.</summary>
+        public void ReviewScenario(IdentifyToken token, string scenarioId, int rate, string description, string title)
+        {
+            var user = Authorize(token);
+            var scenario = store.Scenarios.First(s => s.Id == scenarioId);
+            store.Reviews.Add(new Store.ReviewRecord { ScenarioId = scenarioId, Review = new questnotesWebSite.ServiceReference3.Review { Id = store.NewId("review"), Date = DateTime.Now, Name = user.User.Id, Rate = rate, Text = description, Title = title } });
+            scenario.TotalRate += rate;
+            scenario.RateCount += 1;
+        }
+
         /// <summary>Adds a bookmark (a bought board's information is kept the same way) to the user's favorites.</summary>
         public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
         {

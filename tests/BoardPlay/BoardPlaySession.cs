@@ -213,6 +213,14 @@ namespace QuestNotes.Tests.BoardPlay
                 }
         }
 
+        /// <summary>The element and everything under it.</summary>
+        public static System.Collections.Generic.IEnumerable<DependencyObject> Descendants(DependencyObject element)
+        {
+            yield return element;
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(element); i++)
+                foreach (var d in Descendants(System.Windows.Media.VisualTreeHelper.GetChild(element, i))) yield return d;
+        }
+
         /// <summary>Clicks one of the view's icon buttons.</summary>
         public static void ClickIcon(IconButtonControl button)
         {

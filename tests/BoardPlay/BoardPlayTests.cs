@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite;
+using questnotesWebSite.Controls;
 using questnotesWebSite.Window;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
@@ -162,6 +163,51 @@ namespace QuestNotes.Tests.BoardPlay
             Assert.True(boards.IsBoardSearch);
             Assert.Equal(new[] { GameSession.HomeUrl }, Search(boards, "lean"));
             Assert.Empty(Search(boards, "dragon"));
+        }
+    
+        /// <summary>Uses the notice board at (1, 0), searches and clicks the quest's name: its page.</summary>
+        static QuestWindow OpenQuestPage(MainViewControl view, string search, string name)
+        {
+            Use(view, 1, 0);
+            var window = AppRunner.Window<QuestSearchWindow>();
+            Assert.Contains(name, Search(window, search));
+            var list = (ListBox)((UserControl)window.FindName("questSearchControl1")).FindName("listBoxSearch");
+            var item = list.Items.Cast<questnotesWebSite.ServiceReference3.Scenario>().First(s => s.Name == name);
+            var before = PluginHost.OpenWindows.OfType<QuestWindow>().LastOrDefault();
+            AppRunner.Click((UIElement)Descendants((FrameworkElement)list.ItemContainerGenerator.ContainerFromItem(item)).OfType<ScenarioItemControl>().Single().FindName("hyperlinkButtonName"));
+            QuestWindow page = null;
+            AppRunner.RunUntil(() => (page = PluginHost.OpenWindows.OfType<QuestWindow>().LastOrDefault()) != before && ((TextBlock)page.FindName("textBlockName")).Text == name);
+            return page;
+        }
+
+        static string Text(FrameworkElement window, string name) { return ((TextBlock)window.FindName(name)).Text; }
+
+        [Fact]
+        public void AQuestsPageShowsItsDetailsAndReviewsAndRefusesWhileAnotherQuestIsOn()
+        {
+            var home = Portal(Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow), 2, 1, "scenario:2");
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            var bob = OtherUser("bob");
+            var dragon = GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
+            GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
+            GameServer.Server.Service.ReviewScenario(OtherUser("carol"), dragon.Id, 40, "Loved the dragon.", "Great");
+            HostQuest("scenario:2", Scenario("scenario:2", Sign(Board("board:h", "Meadow"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
+
+            var page = OpenQuestPage(view, "dragon", "Dragon Hunt");
+            Assert.Equal("Slay the dragon of the north.", Text(page, "textBlockDescription"));
+            Assert.Equal("bob", Text(page, "textBlockId"));
+            Assert.Equal("1", Text(page, "textBlockReviewCount"));
+            Assert.Equal(Visibility.Visible, ((UIElement)page.FindName("OKButton")).Visibility);
+            AppRunner.Press(page.FindName("buttonMore"));
+            var reviews = AppRunner.Window<ReviewListChildWindow>();
+            Assert.True(AppRunner.RunUntil(() => Text(reviews, "textBlockMessage") == "1件のレビュー"));
+            Assert.Equal("Loved the dragon.", Text((FrameworkElement)((Panel)reviews.FindName("stackPanelReview")).Children.Single(), "textBlockDescription"));
+
+            ClickTile(view, 2, 1);
+            Assert.True(WaitForBoard(view, "board:h"));
+            page = OpenQuestPage(view, "dragon", "Dragon Hunt");
+            Assert.Equal("他のクエストに参加中です。", Text(page, "textBlockNotify"));
+            Assert.Equal(Visibility.Collapsed, ((UIElement)page.FindName("OKButton")).Visibility);
         }
     }
 }
