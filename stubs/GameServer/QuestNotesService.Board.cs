@@ -19,7 +19,7 @@ namespace GameServer
             if (scenario == null)
             {
                 // A scenario reached by its URL: the server records it by that URL.
-                scenario = new Scenario { Id = scenarioId, Url = scenarioId, Name = scenarioId };
+                scenario = new Scenario { Id = scenarioId, Url = scenarioId, Name = scenarioId, GlobalVariable = new ObservableCollection<GlobalVariable>(), Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
                 store.Scenarios.Add(scenario);
             }
             var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == scenarioId);

@@ -87,9 +87,19 @@ namespace GameServer
         public Scenario CreateScenario(IdentifyToken token, string name, string description)
         {
             var user = Authorize(token);
-            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
+            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, GlobalVariable = new ObservableCollection<GlobalVariable>(), Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
             store.Scenarios.Add(scenario);
             return scenario;
+        }
+
+        /// <summary>Stores the scenario's settings as its master sent them; its master, tags and reviews stay as stored.</summary>
+        public void UpdateScenario(IdentifyToken token, Scenario scenario)
+        {
+            var user = Authorize(token);
+            var stored = store.Scenarios.FirstOrDefault(s => s.Id == scenario.Id && s.MasterId == user.User.Id);
+            if (stored == null) throw new System.ServiceModel.CommunicationException("The scenario " + scenario.Id + " is not yours.");
+            foreach (var p in typeof(Scenario).GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(System.Runtime.Serialization.DataMemberAttribute), true) && p.Name != "MasterId" && p.Name != "Review" && p.Name != "ScenarioTag"))
+                p.SetValue(stored, p.GetValue(scenario));
         }
 
         /// <summary>Records the user's review of the scenario; the scenario's totals count it.</summary>
@@ -111,6 +121,73 @@ namespace GameServer
             return favorite;
         }
 
+        // Parties, as far as travelling and quests together need them: a player makes one and
+        // invites another, who joins it by accepting; a quest's call goes to the party.
+
+        /// <summary>A new party with the caller in it, its owner and operator.</summary>
+        public Party CharacterCreateParty(IdentifyToken token, string name)
+        {
+            Authorize(token);
+            var party = new Party { Id = store.NewId("party"), OwnerId = token.CharacterId, OperatorId = token.CharacterId, Character = new ObservableCollection<Character> { new Character { Id = token.CharacterId } } };
+            store.Parties.Add(party);
+            return GetParty(party.Id);
+        }
+
+        /// <summary>The party with its members loaded.</summary>
+        public Party GetParty(string id)
+        {
+            var party = store.Parties.FirstOrDefault(p => p.Id == id);
+            if (party == null) return null;
+            var view = Wire.Copy(party);
+            view.Character = new ObservableCollection<Character>(party.Character.Select(c => store.Loaded(store.FindCharacter(c.Id))));
+            return view;
+        }
+
+        /// <summary>Invites the character (to the caller's party); it is told.</summary>
+        public void CharacterInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            store.Invitations.Add(new Store.Invitation { From = token.CharacterId, To = targetCharacterId, Type = inviteType });
+            Push(cb => cb.Invite(token.CharacterId, inviteType, null));
+        }
+
+        /// <summary>Calls the caller's party to the quest: the caller asks to go there, the others are told.</summary>
+        public void CharacterInviteScenario(IdentifyToken token, string scenarioId)
+        {
+            Authorize(token);
+            store.FindCharacter(token.CharacterId).PlayerCharacter.NavigateRequest = scenarioId;
+            Push(cb => cb.Invite(token.CharacterId, InviteType.Scenario, scenarioId));
+        }
+
+        /// <summary>
+        /// Accepts: a party invitation of the character (the caller joins its party; the party is
+        /// told), or the call to the quest (the caller asks to go there; once the whole party
+        /// asks, it is sent there).
+        /// </summary>
+        public void CharacterAcceptInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
+        {
+            Authorize(token);
+            var me = store.FindCharacter(token.CharacterId);
+            if (inviteType == InviteType.Scenario)
+            {
+                me.PlayerCharacter.NavigateRequest = targetCharacterId;
+                var members = PartyMembersOf(me);
+                if (members.All(m => Destination(m.PlayerCharacter.NavigateRequest) == targetCharacterId))
+                {
+                    foreach (var m in members) m.PlayerCharacter.NavigateRequest = null;
+                    Push(cb => cb.Navigate(targetCharacterId, -1, -1));
+                }
+                return;
+            }
+            var invitation = store.Invitations.FirstOrDefault(i => i.From == targetCharacterId && i.To == me.Id && i.Type == inviteType);
+            if (invitation == null) throw new System.ServiceModel.CommunicationException("There is no invitation from " + targetCharacterId + ".");
+            store.Invitations.Remove(invitation);
+            var party = store.Parties.FirstOrDefault(p => p.Character.Any(c => c.Id == targetCharacterId));
+            if (inviteType != InviteType.Party || party == null) return;
+            party.Character.Add(new Character { Id = me.Id });
+            Push(cb => cb.AcceptInvite(me.Id, party.Id, inviteType));
+        }
+
         /// <summary>A request's place without the mark that it may be withdrawn.</summary>
         static string Destination(string request)
         {
@@ -124,5 +201,13 @@ namespace GameServer
             if (party == null) return new List<Character> { character };
             return party.Character.Select(c => store.FindCharacter(c.Id)).Where(c => c != null && c.PlayerCharacter != null).ToList();
         }
+    }
+
+    public partial class Store
+    {
+        /// <summary>An invitation not yet answered.</summary>
+        public class Invitation { public string From; public string To; public InviteType Type; }
+
+        public readonly List<Invitation> Invitations = new List<Invitation>();
     }
 }

@@ -74,6 +74,35 @@ namespace QuestNotes.Tests.BoardPlay
             return GameServer.Server.Service.Login(id, "secret2", id + "@0");
         }
 
+        /// <summary>
+        /// A second player (there is one client here): registered with a character through the service's own calls,
+        /// signed in without a client of its own and put on the board alice stands on.
+        /// </summary>
+        public static IdentifyToken OtherPlayer(string id, string name)
+        {
+            var service = GameServer.Server.Service;
+            var characterId = id + "@0";
+            service.RegisterUser(id, "secret2", id + "@mail.test");
+            service.RegisterCharacter(SerializeUtility.Serialize(new CharacterBase { Id = characterId, Name = name, Level = 1 }),
+                SerializeUtility.Serialize(new PlayerCharacter { Id = characterId, HomePoint = GameSession.HomeUrl }), new System.Collections.ObjectModel.ObservableCollection<string>(), id, "secret2");
+            var token = service.Login(id, "secret2", characterId);
+            GameServer.Server.Store.FindUser(id).Callback = null;
+            GameServer.Server.Store.FindCharacter(characterId).IsLogin = true;
+            service.CharacterJoin(token, GameServer.Server.Store.FindCharacter("alice@0").Board.Id, 1, 1);
+            var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
+            AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));
+            return token;
+        }
+
+        /// <summary>The other player makes a party and invites alice, who accepts in the notice that asks her.</summary>
+        public static void PartyWith(IdentifyToken other)
+        {
+            GameServer.Server.Service.CharacterCreateParty(other, "party");
+            GameServer.Server.Service.CharacterInvite(other, "alice@0", InviteType.Party);
+            Answer(true);
+            AppRunner.RunUntil(() => ((Character)AppRunner.Get("UsingCharacter")).Party != null);
+        }
+
         /// <summary>Serves a quest's scenario where the game's scenario storage keeps it.</summary>
         public static void HostQuest(string id, ScenarioData scenario)
         {

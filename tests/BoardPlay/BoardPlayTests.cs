@@ -5,6 +5,7 @@ using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Data;
 using questnotesWebSite.Window;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
@@ -208,6 +209,44 @@ namespace QuestNotes.Tests.BoardPlay
             page = OpenQuestPage(view, "dragon", "Dragon Hunt");
             Assert.Equal("他のクエストに参加中です。", Text(page, "textBlockNotify"));
             Assert.Equal(Visibility.Collapsed, ((UIElement)page.FindName("OKButton")).Visibility);
+        }
+    
+        [Fact]
+        public void AQuestStartsAloneAtOnceAndWithAPartyWhenTheCallIsAnswered()
+        {
+            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow))));
+            var carol = OtherUser("carol");
+            var dragon = GameServer.Server.Service.CreateScenario(carol, "Dragon Hunt", "Slay the dragon of the north.");
+            var herbs = GameServer.Server.Service.CreateScenario(carol, "Herb Picking", "Pick herbs, alone or together.");
+            var together = new EventData { Id = "requirement" };
+            together.CommandList.Add(new VariableCommand { VariableId = "@return", Value = "1" });
+            herbs.RequirementEvent = together;
+            GameServer.Server.Service.UpdateScenario(carol, herbs);
+            HostQuest(dragon.Id, Scenario(dragon.Id, Board("board:d", "Lair")));
+            HostQuest(herbs.Id, Scenario(herbs.Id, Board("board:h", "Meadow")));
+            var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
+
+            // Alone: the quest loads on its entry board.
+            AppRunner.Press(OpenQuestPage(view, "dragon", "Dragon Hunt").FindName("OKButton"));
+            Assert.True(WaitForBoard(view, "board:d"));
+            Assert.Equal(dragon.Id, me.CurrentScenarioId);
+            AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
+            Answer(true);
+            Assert.True(WaitForBoard(view, "board:1"));
+
+            // In a party of two players a quest for one refuses; bob's call to the other opens its page, and answering it starts it for the party.
+            var bob = OtherPlayer("bob", "Bob");
+            PartyWith(bob);
+            var page = OpenQuestPage(view, "dragon", "Dragon Hunt");
+            Assert.Equal("このクエストはシングルプレイ専用です。", Text(page, "textBlockNotify"));
+            GameServer.Server.Service.CharacterInviteScenario(bob, herbs.Id);
+            QuestWindow call = null;
+            Assert.True(AppRunner.RunUntil(() => (call = PluginHost.OpenWindows.OfType<QuestWindow>().LastOrDefault(w => w.IsInvited)) != null
+                && ((UIElement)call.FindName("OKButton")).Visibility == Visibility.Visible));
+            Assert.Equal("Herb Picking", Text(call, "textBlockName"));
+            AppRunner.Press(call.FindName("OKButton"));
+            Assert.True(WaitForBoard(view, "board:h"));
+            Assert.Equal(herbs.Id, me.CurrentScenarioId);
         }
     }
 }
