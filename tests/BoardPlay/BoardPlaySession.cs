@@ -130,6 +130,19 @@ namespace QuestNotes.Tests.BoardPlay
             return scenario;
         }
 
+        /// <summary>
+        /// GameSession.EnterGame on the home scenario given. What a freshly started program does
+        /// not have yet is dropped first: the static main view (the previous test's) and the count
+        /// of requests made in the last 40 seconds (the previous tests').
+        /// </summary>
+        public static MainViewControl Enter(ScenarioData home)
+        {
+            var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            typeof(MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
+            typeof(questnotesWebSite.Utility.AsyncUtility).GetField("time", statics).SetValue(null, System.DateTime.MinValue);
+            return GameSession.EnterGame(homeScenario: Xml(home));
+        }
+
         public static string Xml(ScenarioData scenario) { return SerializeUtility.Serialize(scenario); }
 
         /// <summary>Serves the scenario at the URL from the stand-in's HTTP side.</summary>
@@ -202,7 +215,7 @@ namespace QuestNotes.Tests.BoardPlay
             list.SelectedIndex = 0;
             AppRunner.Press(select.FindName("OKButton"));
             MainViewControl fresh = null;
-            AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null);
+            AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null && ((Control)fresh.FindName("mapContainer1")).IsEnabled);
             return fresh;
         }
 
@@ -214,10 +227,10 @@ namespace QuestNotes.Tests.BoardPlay
             return map.Visibility == Visibility.Visible && data != null ? data.Id : null;
         }
 
-        /// <summary>Waits until the view shows the board.</summary>
+        /// <summary>Waits until the view shows the board, ready to play on.</summary>
         public static bool WaitForBoard(MainViewControl view, string boardId)
         {
-            return AppRunner.RunUntil(() => questnotesWebSite.MainPage.GetMainViewControl() is MainViewControl v && BoardShown(v) == boardId);
+            return AppRunner.RunUntil(() => MainPage.GetMainViewControl() is MainViewControl v && BoardShown(v) == boardId && ((Control)v.FindName("mapContainer1")).IsEnabled);
         }
 
         /// <summary>The piece on the board of the object (character, item) with the id.</summary>

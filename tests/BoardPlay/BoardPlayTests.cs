@@ -15,14 +15,17 @@ using static QuestNotes.Tests.BoardPlay.BoardPlaySession;
 namespace QuestNotes.Tests.BoardPlay
 {
     /// <summary>Play on the board (jobs 17–28 of jobs.md), from the program's start through the stand-in.</summary>
-    public class BoardPlayTests
+    public class BoardPlayTests : System.IDisposable
     {
-        static readonly string TwoBoards = Xml(Scenario("home", Board("board:1", "Home"), Board("board:2", "Field")));
+        /// <summary>Lets the calls the program still has under way finish against this test's stand-in, not the next test's.</summary>
+        public void Dispose() { AppRunner.RunUntil(() => false, 500); }
+
+        static readonly ScenarioData TwoBoards = Scenario("home", Board("board:1", "Home"), Board("board:2", "Field"));
 
         [Fact]
         public void ACharacterEntersOnTheEntryBoardAndComesBackToTheBoardItLeftOn()
         {
-            var view = GameSession.EnterGame(homeScenario: TwoBoards);
+            var view = Enter(TwoBoards);
             Assert.Equal("board:1", BoardShown(view));
             Assert.Contains("board:1", GameServer.Server.Store.FindCharacter("alice@0").Board.Id);
 
@@ -43,7 +46,7 @@ namespace QuestNotes.Tests.BoardPlay
         {
             var board = Board("board:1", "Home", 4, 2);
             board.TipDataList.RemoveAll(t => t.Location == new Point(3, 0));
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", board)));
+            var view = Enter(Scenario("home", board));
             var me = GameServer.Server.Store.FindCharacter("alice@0");
 
             ClickTile(view, 2, 1);
@@ -63,7 +66,7 @@ namespace QuestNotes.Tests.BoardPlay
             board.TipObjectList.Add(new CreateTipObjectCommand { LocationX = "2", LocationY = "1", BoardObject = new BoardObject { EnterEventId = "trap" } });
             board.EventList.Add(Say("sign", "The sign reads: home."));
             board.EventList.Add(Say("trap", "A trap springs!"));
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", board)));
+            var view = Enter(Scenario("home", board));
 
             // From afar the click walks the character to the sign; standing there, it reads it.
             ClickTile(view, 1, 0);
@@ -83,7 +86,7 @@ namespace QuestNotes.Tests.BoardPlay
             var home = Board("board:1", "Home");
             home.EnterEvent = "welcome";
             home.EventList.Add(Say("welcome", "The field: " + FieldUrl));
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            var view = Enter(Scenario("home", home));
             Host(FieldUrl, Scenario("field", Board("board:f", "Field")));
 
             ClickLink(view, FieldUrl);
@@ -108,7 +111,7 @@ namespace QuestNotes.Tests.BoardPlay
         [Fact]
         public void FromAQuestTheCharacterGoesBackToItsEntryBoardAndHomeOnlyOnceConfirmed()
         {
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", Portal(Board("board:1", "Home"), 2, 1, "q1"))));
+            var view = Enter(Scenario("home", Portal(Board("board:1", "Home"), 2, 1, "q1")));
             HostQuest("q1", Scenario("q1", Portal(Board("board:q1", "Gate"), 2, 1, "board:q2"), Board("board:q2", "Cave")));
             ClickTile(view, 2, 1);
             Assert.True(WaitForBoard(view, "board:q1"));
@@ -147,7 +150,7 @@ namespace QuestNotes.Tests.BoardPlay
         public void TheQuestSearchFindsQuestsByTheirTextAndTheBoardSearchOnlyBoards()
         {
             var home = Sign(Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow), 2, 0, WindowCommandType.BoardSearchWindow);
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            var view = Enter(Scenario("home", home));
             var bob = OtherUser("bob");
             GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
             GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
@@ -187,7 +190,7 @@ namespace QuestNotes.Tests.BoardPlay
         public void AQuestsPageShowsItsDetailsAndReviewsAndRefusesWhileAnotherQuestIsOn()
         {
             var home = Portal(Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow), 2, 1, "scenario:2");
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", home)));
+            var view = Enter(Scenario("home", home));
             var bob = OtherUser("bob");
             var dragon = GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
             GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
@@ -214,7 +217,7 @@ namespace QuestNotes.Tests.BoardPlay
         [Fact]
         public void AQuestStartsAloneAtOnceAndWithAPartyWhenTheCallIsAnswered()
         {
-            var view = GameSession.EnterGame(homeScenario: Xml(Scenario("home", Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow))));
+            var view = Enter(Scenario("home", Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
             var carol = OtherUser("carol");
             var dragon = GameServer.Server.Service.CreateScenario(carol, "Dragon Hunt", "Slay the dragon of the north.");
             var herbs = GameServer.Server.Service.CreateScenario(carol, "Herb Picking", "Pick herbs, alone or together.");
