@@ -36,7 +36,7 @@ namespace GameServer
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
             // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
-            var proxy = new WebProxy(Http.Address);
+            var proxy = new WebProxy(Http.Address, true);
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;
         }

@@ -133,12 +133,14 @@ namespace QuestNotes.Tests.BoardPlay
         /// <summary>
         /// GameSession.EnterGame on the home scenario given. What a freshly started program does
         /// not have yet is dropped first: the static main view (the previous test's) and the count
-        /// of requests made in the last 40 seconds (the previous tests').
+        /// of requests made in the last 40 seconds and the windows the window manager keeps (the
+        /// previous tests').
         /// </summary>
         public static MainViewControl Enter(ScenarioData home)
         {
             var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
+            questnotesWebSite.Manager.WindowManager.Windows.Clear();
             typeof(questnotesWebSite.Utility.AsyncUtility).GetField("time", statics).SetValue(null, System.DateTime.MinValue);
             return GameSession.EnterGame(homeScenario: Xml(home));
         }
@@ -191,12 +193,13 @@ namespace QuestNotes.Tests.BoardPlay
             AppRunner.Press(window.FindName("OKButton"));
         }
 
-        /// <summary>Clicks the link with the text in the chat window.</summary>
+        /// <summary>Clicks the link with the text in the chat window, once it is there.</summary>
         public static void ClickLink(MainViewControl view, string text)
         {
             var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
-            var link = box.Blocks.OfType<System.Windows.Documents.Paragraph>().SelectMany(p => p.Inlines).OfType<System.Windows.Documents.Hyperlink>()
-                .Last(h => h.Inlines.OfType<System.Windows.Documents.Run>().Any(r => r.Text == text));
+            System.Windows.Documents.Hyperlink link = null;
+            AppRunner.RunUntil(() => (link = box.Blocks.OfType<System.Windows.Documents.Paragraph>().SelectMany(p => p.Inlines).OfType<System.Windows.Documents.Hyperlink>()
+                .LastOrDefault(h => h.Inlines.OfType<System.Windows.Documents.Run>().Any(r => r.Text == text))) != null);
             typeof(System.Windows.Documents.Hyperlink).GetMethod("RaiseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, null);
         }
 

@@ -23,6 +23,7 @@ namespace QuestNotes.Tests.Start
         static void NoSignedInUser()
         {
             AppRunner.Set("User", null);
+            AppRunner.Set("UserId", null);
         }
 
         [Fact]
