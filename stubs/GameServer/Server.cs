@@ -35,7 +35,8 @@ namespace GameServer
             }
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
-            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
+            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side
+            // (local addresses, such as a test's own server, are reached directly).
             var proxy = new WebProxy(Http.Address, true);
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;

@@ -251,5 +251,27 @@ namespace QuestNotes.Tests.BoardPlay
             Assert.True(WaitForBoard(view, "board:h"));
             Assert.Equal(herbs.Id, me.CurrentScenarioId);
         }
+    
+        [Fact]
+        public void ABoardsInformationIsBoughtOnceForTwentyAndKeptAsABookmark()
+        {
+            var view = Enter(Scenario("home", Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.BoardSearchWindow)));
+            var me = (Character)AppRunner.Get("UsingCharacter");
+            var money = me.PlayerCharacter.Money;
+
+            var page = OpenQuestPage(view, "lean", GameSession.HomeUrl);
+            Assert.True(page.IsBoard);
+            Assert.Equal("ボードの情報を買う", ((Button)page.FindName("OKButton")).Content);
+            AppRunner.Press(page.FindName("OKButton"));
+            Answer(true);
+            Assert.True(AppRunner.RunUntil(() => ChatText(view).Contains("をブックマークに追加しました。")));
+            Assert.Equal(money - 20, me.PlayerCharacter.Money);
+            Assert.Equal(GameSession.HomeUrl, GameServer.Server.Store.FindUser("alice").User.Favorite.Single().Url);
+
+            // Bought already: the page says so and offers no purchase.
+            page = OpenQuestPage(view, "lean", GameSession.HomeUrl);
+            Assert.Equal("既に購入済みです。", Text(page, "textBlockNotify"));
+            Assert.Equal(Visibility.Collapsed, ((UIElement)page.FindName("OKButton")).Visibility);
+        }
     }
 }
