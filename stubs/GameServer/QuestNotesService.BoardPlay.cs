@@ -112,6 +112,36 @@ namespace GameServer
             scenario.RateCount += 1;
         }
 
+        /// <summary>The state of the caller's quest (the one named, or the one it is on); the board's players are told.</summary>
+        public void CharacterQuestStateChange(IdentifyToken token, QuestState stateType, string boardId, string scenarioId)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var quest = scenarioId ?? character.PlayerCharacter.CurrentScenarioId;
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == quest);
+            if (record != null) record.QuestState = stateType;
+            Push(cb => cb.QuestStateChanged(character.Id, stateType));
+        }
+
+        /// <summary>Ends the caller's quest as completed: the money and experience it brought are the character's, and it goes to its home point.</summary>
+        public bool CharacterQuestComplete(IdentifyToken token, string scenarioId, int money, int experience)
+        {
+            Authorize(token);
+            var player = store.FindCharacter(token.CharacterId).PlayerCharacter;
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == player.Id && r.Scenario.Id == scenarioId);
+            if (record != null)
+            {
+                record.IsCompleted = true;
+                record.PlayCount += 1;
+            }
+            player.Money += money;
+            player.Experience += experience;
+            player.CurrentScenarioId = null;
+            var home = player.HomePoint;
+            Push(cb => cb.Navigate(home, -1, -1));
+            return true;
+        }
+
         /// <summary>Adds a bookmark (a bought board's information is kept the same way) to the user's favorites.</summary>
         public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
         {

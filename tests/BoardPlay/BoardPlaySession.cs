@@ -136,13 +136,13 @@ namespace QuestNotes.Tests.BoardPlay
         /// of requests made in the last 40 seconds and the windows the window manager keeps (the
         /// previous tests').
         /// </summary>
-        public static MainViewControl Enter(ScenarioData home)
+        public static MainViewControl Enter(ScenarioData home, System.Action beforeSelect = null)
         {
             var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
             questnotesWebSite.Manager.WindowManager.Windows.Clear();
             typeof(questnotesWebSite.Utility.AsyncUtility).GetField("time", statics).SetValue(null, System.DateTime.MinValue);
-            return GameSession.EnterGame(homeScenario: Xml(home));
+            return GameSession.EnterGame(homeScenario: Xml(home), beforeSelect: beforeSelect);
         }
 
         public static string Xml(ScenarioData scenario) { return SerializeUtility.Serialize(scenario); }

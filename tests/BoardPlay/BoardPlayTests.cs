@@ -189,13 +189,16 @@ namespace QuestNotes.Tests.BoardPlay
         [Fact]
         public void AQuestsPageShowsItsDetailsAndReviewsAndRefusesWhileAnotherQuestIsOn()
         {
-            var home = Portal(Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow), 2, 1, "scenario:2");
-            var view = Enter(Scenario("home", home));
-            var bob = OtherUser("bob");
-            var dragon = GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
-            GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
-            GameServer.Server.Service.ReviewScenario(OtherUser("carol"), dragon.Id, 40, "Loved the dragon.", "Great");
-            HostQuest("scenario:2", Scenario("scenario:2", Sign(Board("board:h", "Meadow"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
+            var home = Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow);
+            var view = Enter(Scenario("home", home), () =>
+            {
+                var bob = OtherUser("bob");
+                var dragon = GameServer.Server.Service.CreateScenario(bob, "Dragon Hunt", "Slay the dragon of the north.");
+                var herbs = GameServer.Server.Service.CreateScenario(bob, "Herb Picking", "Pick herbs for the healer.");
+                GameServer.Server.Service.ReviewScenario(OtherUser("carol"), dragon.Id, 8, "Loved the dragon.", "Great");
+                HostQuest(herbs.Id, Scenario(herbs.Id, Sign(Board("board:h", "Meadow"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
+                Host(GameSession.HomeUrl, Scenario("home", Portal(home, 2, 1, herbs.Id)));
+            });
 
             var page = OpenQuestPage(view, "dragon", "Dragon Hunt");
             Assert.Equal("Slay the dragon of the north.", Text(page, "textBlockDescription"));
@@ -272,6 +275,50 @@ namespace QuestNotes.Tests.BoardPlay
             page = OpenQuestPage(view, "lean", GameSession.HomeUrl);
             Assert.Equal("既に購入済みです。", Text(page, "textBlockNotify"));
             Assert.Equal(Visibility.Collapsed, ((UIElement)page.FindName("OKButton")).Visibility);
+        }
+    
+        [Fact]
+        public void AClearedQuestPaysItsRewardAndTakesAReviewOnlyWithARating()
+        {
+            Scenario dragon = null;
+            var view = Enter(Scenario("home", Board("board:1", "Home")), () =>
+            {
+                dragon = GameServer.Server.Service.CreateScenario(OtherUser("carol"), "Dragon Hunt", "Slay the dragon of the north.");
+                var lair = Board("board:d", "Lair");
+                lair.TipObjectList.Add(new CreateTipObjectCommand { LocationX = "2", LocationY = "1", BoardObject = new BoardObject { EnterEventId = "slain" } });
+                var slain = new EventData { Id = "slain" };
+                slain.CommandList.Add(new QuestStateCommand { QuestState = QuestState.Cleared });
+                lair.EventList.Add(slain);
+                var quest = Scenario(dragon.Id, lair);
+                quest.RewardMoney = 50;
+                HostQuest(dragon.Id, quest);
+                Host(GameSession.HomeUrl, Scenario("home", Portal(Board("board:1", "Home"), 2, 1, dragon.Id)));
+            });
+            var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
+            var money = me.Money;
+
+            ClickTile(view, 2, 1);
+            Assert.True(WaitForBoard(view, "board:d"));
+            ClickTile(view, 2, 1);
+            var done = AppRunner.Window<QuestCompleteChildWindow>();
+            var ok = (Button)done.FindName("OKButton");
+            Assert.True(AppRunner.RunUntil(() => ok.IsEnabled, 5000));
+            Assert.Contains("50ルド手に入れた。", ChatText(view));
+
+            // A review needs a rating.
+            ((CheckBox)done.FindName("checkBoxHasreview")).IsChecked = true;
+            ((TextBox)done.FindName("textBoxContent")).Text = "A fine dragon.";
+            AppRunner.Press(ok);
+            Assert.Equal(Visibility.Visible, ((UIElement)done.FindName("textBlockValidationRate")).Visibility);
+            ((Rating)done.FindName("rating1")).Value = 0.8;
+            AppRunner.Press(ok);
+
+            Assert.True(WaitForBoard(view, "board:1"));
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Reviews.Any()));
+            var review = GameServer.Server.Store.Reviews.Single();
+            Assert.Equal((dragon.Id, 8, "A fine dragon."), (review.ScenarioId, review.Review.Rate, review.Review.Text));
+            Assert.Equal((money + 50, 20, null), (me.Money, me.Experience, me.CurrentScenarioId));
+            Assert.True(GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == dragon.Id).IsCompleted);
         }
     }
 }
