@@ -87,10 +87,13 @@ namespace GameServer
         public Scenario CreateScenario(IdentifyToken token, string name, string description)
         {
             var user = Authorize(token);
-            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, GlobalVariable = new ObservableCollection<GlobalVariable>(), Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
+            // A scenario's id names its folder in a player's local storage: no colon in it.
+            var scenario = new Scenario { Id = Guid.NewGuid().ToString(), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, GlobalVariable = new ObservableCollection<GlobalVariable>(), Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
             store.Scenarios.Add(scenario);
             return scenario;
         }
+
+        public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }
 
         /// <summary>Stores the scenario's settings as its master sent them; its master, tags and reviews stay as stored.</summary>
         public void UpdateScenario(IdentifyToken token, Scenario scenario)

@@ -320,5 +320,67 @@ namespace QuestNotes.Tests.BoardPlay
             Assert.Equal((money + 50, 20, null), (me.Money, me.Experience, me.CurrentScenarioId));
             Assert.True(GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == dragon.Id).IsCompleted);
         }
+    
+        /// <summary>The program's local storage of installed packages, emptied (as on a machine that has none).</summary>
+        static void NoPackagesInstalled()
+        {
+            using (var storage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                if (!storage.DirectoryExists("scenario")) return;
+                foreach (var id in storage.GetDirectoryNames("scenario/*"))
+                {
+                    foreach (var file in storage.GetFileNames("scenario/" + id + "/*")) storage.DeleteFile("scenario/" + id + "/" + file);
+                    storage.DeleteDirectory("scenario/" + id);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnInstalledPackageIsPlayedFromLocalStorageAndInstallsOnlyOnce()
+        {
+            NoPackagesInstalled();
+            var package = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".qnp");
+            try
+            {
+                Scenario dragon = null;
+                var view = Enter(Scenario("home", Sign(Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow)), () =>
+                {
+                    dragon = GameServer.Server.Service.CreateScenario(OtherUser("carol"), "Dragon Hunt", "Slay the dragon of the north.");
+                    // The package is all the player has of the quest: the game's storage does not serve it.
+                    using (var zip = new Ionic.Zip.ZipFile())
+                    {
+                        zip.AddEntry("scenario.qns", Xml(Scenario(dragon.Id, Board("board:d", "Lair"))));
+                        zip.Save(package);
+                    }
+                });
+                Use(view, 1, 0);
+                var control = (UserControl)AppRunner.Window<QuestSearchWindow>().FindName("questSearchControl1");
+                ((TabControl)control.FindName("tabControl1")).SelectedItem = control.FindName("tabItemLocal");
+
+                System.Windows.Controls.OpenFileDialog.NextChoice = new System.IO.FileInfo(package);
+                AppRunner.Press(control.FindName("buttonAddLocal"));
+                Assert.Equal("パッケージを読み込みました。", AppRunner.Window<NotifyChildWindow>().MessageContent);
+                Answer(true);
+                var list = (ListBox)control.FindName("listBoxLocal");
+                Assert.True(AppRunner.RunUntil(() => list.Items.Count == 1));
+                System.Windows.Controls.OpenFileDialog.NextChoice = new System.IO.FileInfo(package);
+                AppRunner.Press(control.FindName("buttonAddLocal"));
+                Assert.Equal("このパッケージは既に読み込まれています。", AppRunner.Window<NotifyChildWindow>().MessageContent);
+                Answer(true);
+
+                var item = list.Items.Cast<questnotesWebSite.ServiceReference3.Scenario>().Single();
+                AppRunner.Click((UIElement)Descendants((FrameworkElement)list.ItemContainerGenerator.ContainerFromItem(item)).OfType<ScenarioItemControl>().Single().FindName("hyperlinkButtonName"));
+                var page = AppRunner.Window<QuestWindow>();
+                Assert.True(AppRunner.RunUntil(() => ((UIElement)page.FindName("OKButton")).Visibility == Visibility.Visible));
+                AppRunner.Press(page.FindName("OKButton"));
+                Assert.True(WaitForBoard(view, "board:d"));
+                Assert.True(((ScenarioData)AppRunner.Get("ScenarioData")).IsLocal);
+            }
+            finally
+            {
+                NoPackagesInstalled();
+                System.IO.File.Delete(package);
+            }
+        }
     }
 }

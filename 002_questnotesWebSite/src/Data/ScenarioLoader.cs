@@ -38,9 +38,9 @@ namespace questnotesWebSite.Data
             {
                 using (var storage = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    string key = "Scenario/" + value + "/scenario.qns";
+                    string key = "scenario/" + value + "/scenario.qns";
                     // The result of this listing is not used.
-                    storage.GetFileNames("Scenario/*");
+                    storage.GetFileNames("scenario/*");
                     if (storage.FileExists(key))
                     {
                         // Returned as an already-completed task so local and server loads share

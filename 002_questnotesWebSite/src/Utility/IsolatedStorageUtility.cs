@@ -63,7 +63,7 @@ namespace questnotesWebSite.Utility
 				var fileName = System.IO.Path.GetFileName(id);
 				// Only the file name part of the id is used, so two ids sharing a file name map to
 				// the same cached file.
-				var directoryPath = "Scenario/" + UserDataManager.ScenarioData.Id + "/" + fileName;
+				var directoryPath = "scenario/" + UserDataManager.ScenarioData.Id + "/" + fileName;
 				if (filestorage.FileExists(directoryPath))
 				{
 					var stream = new IsolatedStorageFileStream(directoryPath,FileMode.Open,filestorage);

@@ -515,8 +515,16 @@ namespace System.Windows.Controls
         public FileInfo File { get; private set; }
         public IEnumerable<FileInfo> Files { get { return File == null ? Enumerable.Empty<FileInfo>() : new[] { File }; } }
 
-        /// <summary>No user is here to choose a file: the dialog is cancelled.</summary>
-        public bool? ShowDialog() { return false; }
+        /// <summary>The file the user picks in the next dialog (the host's or a test's choice).</summary>
+        public static FileInfo NextChoice { get; set; }
+
+        /// <summary>The dialog gives the file chosen for it; with none chosen it is cancelled.</summary>
+        public bool? ShowDialog()
+        {
+            File = NextChoice;
+            NextChoice = null;
+            return File != null;
+        }
     }
 
     public sealed class SaveFileDialog
