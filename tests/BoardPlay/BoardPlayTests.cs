@@ -382,5 +382,35 @@ namespace QuestNotes.Tests.BoardPlay
                 System.IO.File.Delete(package);
             }
         }
+    
+        [Fact]
+        public void InAPartyATravelRequestWaitsAndCanBeWithdrawnAndAMembersRequestIsFollowedFromItsTag()
+        {
+            var view = Enter(TwoBoards);
+            var bob = OtherPlayer("bob", "Bob");
+            PartyWith(bob);
+            var field = GameSession.HomeUrl + "?id=board:2";
+            var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
+
+            // Alice's request waits for the party; she withdraws it.
+            TravelTo(view, field);
+            var waiting = AppRunner.Window<WatingWindow>();
+            Assert.True(AppRunner.RunUntil(() => me.NavigateRequest == "%" + field));
+            Assert.Equal(Visibility.Visible, ((UIElement)waiting.FindName("CancelButton")).Visibility);
+            AppRunner.Press(waiting.FindName("CancelButton"));
+            Assert.True(AppRunner.RunUntil(() => me.NavigateRequest == null));
+            Assert.Contains("キャンセルしました。", ChatText(view));
+            Assert.True(AppRunner.RunUntil(() => ((Control)view.FindName("mapContainer1")).IsEnabled));
+            Assert.Equal("board:1", BoardShown(view));
+
+            // Bob asks to go; his tag in the party list shows it, and a click on its notice follows him.
+            GameServer.Server.Service.CharacterNavigateRequest(bob, "%" + field, -1, -1);
+            var party = (ItemsControl)view.FindName("listBoxParty");
+            CharacterTagControl tag = null;
+            Assert.True(AppRunner.RunUntil(() => (tag = Descendants(party).OfType<CharacterTagControl>().FirstOrDefault(t => t.Character.Id == "bob@0")) != null
+                && tag.Character.NotifyIconUrl == "/questnotesWebSite;component/Image/movenext.png"));
+            AppRunner.Click((UIElement)tag.FindName("imageNotice"));
+            Assert.True(WaitForBoard(view, "board:2"));
+        }
     }
 }

@@ -193,6 +193,8 @@ namespace questnotesWebSite.Controls
             }
             else if (character != null)
             {
+                // 通知アイコン(移動リクエストなど)も更新する
+                character.RefreshNotify();
                 this.Visibility = character.IsVisible ? Visibility.Visible : Visibility.Collapsed;
                 if (character.IsKnockedOut() || (this.ObjectType == ObjectType.Player && !this.IsLogin))
                 {
