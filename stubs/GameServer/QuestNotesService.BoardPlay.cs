@@ -1,4 +1,4 @@
-// Part of the game server's stand-in: play on the board (board data, moves, travel requests, going home).
+// Part of the game server's stand-in: play on the board (board data, moves, travel requests, going home, quests, their calls and completion, parties as far as these need them, bookmarks, reviews).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
