@@ -82,7 +82,6 @@ namespace GameServer
         {
             var view = Wire.Copy(party);
             view.Character = new ObservableCollection<Character>(party.Character.Select(c => store.Loaded(store.FindCharacter(c.Id))));
-            foreach (var c in view.Character) c.IsPartyMember = true;
             return view;
         }
 
@@ -167,6 +166,7 @@ namespace GameServer
         public void CharacterAcceptInvite(IdentifyToken token, string targetCharacterId, InviteType inviteType)
         {
             Authorize(token);
+            if (inviteType == InviteType.Scenario) { AcceptQuestCall(token, targetCharacterId); return; }
             var me = token.CharacterId;
             if (inviteType == InviteType.Trade)
             {
