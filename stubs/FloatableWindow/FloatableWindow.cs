@@ -18,6 +18,9 @@ namespace System.Windows.Controls
         public FloatableWindow()
         {
             ChildWindows = new List<FloatableWindow>();
+            // Put in a live panel (as WindowManager does) the window is shown there; taken out, it is gone.
+            Loaded += (s, e) => { if (!PluginHost.OpenWindows.Contains(this)) PluginHost.OpenWindows.Add(this); };
+            Unloaded += (s, e) => PluginHost.OpenWindows.Remove(this);
         }
 
         public object Title { get { return GetValue(TitleProperty); } set { SetValue(TitleProperty, value); } }

@@ -319,14 +319,14 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Skill>>(e.Result, e.UserState);
             }
         }
         static void client_GetCharactersFromCreatorCompleted(object sender, GetCharactersFromCreatorCompletedEventArgs e)
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<CharacterBase>>(e.Result, e.UserState);
             }
         }
 
@@ -334,7 +334,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Item>>(e.Result, e.UserState);
             }
         }
 
@@ -874,7 +874,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Scenario>>(e.Result, e.UserState);
             }
         }
         static void client_GetScenarioCompleted(object sender, GetScenarioCompletedEventArgs e)

@@ -1,0 +1,61 @@
+// Part of the game server's stand-in: the scenario editor's operations (scenarios of their master,
+// the character's navigation request, the creators' NPCs, items, skills and item series).
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.ServiceModel;
+using questnotesWebSite.ServiceReference1;
+
+namespace GameServer
+{
+    public partial class QuestNotesService
+    {
+        /// <summary>Registers a new scenario whose master is the signed-in user.</summary>
+        public Scenario CreateScenario(IdentifyToken token, string name, string description)
+        {
+            var user = Authorize(token);
+            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now };
+            store.Scenarios.Add(scenario);
+            return scenario;
+        }
+
+        /// <summary>The scenarios the user is master of.</summary>
+        public ObservableCollection<Scenario> GetScenarioFromUserId(IdentifyToken token, string userId)
+        {
+            Authorize(token);
+            return new ObservableCollection<Scenario>(store.Scenarios.Where(s => s.MasterId == userId));
+        }
+
+        public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }
+
+        public void DeleteScenario(IdentifyToken token, string id)
+        {
+            store.Scenarios.Remove(OwnScenario(Authorize(token), id));
+        }
+
+        /// <summary>Stores the scenario's record as its master sent it.</summary>
+        public void UpdateScenario(IdentifyToken token, Scenario scenario)
+        {
+            var stored = OwnScenario(Authorize(token), scenario.Id);
+            scenario.MasterId = stored.MasterId;
+            store.Scenarios[store.Scenarios.IndexOf(stored)] = scenario;
+            foreach (var record in store.CharacterScenarios.Where(r => r.Scenario.Id == scenario.Id)) record.Scenario = scenario;
+        }
+
+        /// <summary>The stored scenario of that id, refused unless the user is its master.</summary>
+        Scenario OwnScenario(Store.UserRecord user, string id)
+        {
+            var scenario = store.Scenarios.FirstOrDefault(s => s.Id == id);
+            if (scenario == null || scenario.MasterId != user.User.Id) throw new CommunicationException("The scenario " + id + " is not yours.");
+            return scenario;
+        }
+
+        /// <summary>The character asks to go to a board, URL or scenario: it is sent there.</summary>
+        public void CharacterNavigateRequest(IdentifyToken token, string urlOrId, int x, int y)
+        {
+            Authorize(token);
+            Push(cb => cb.Navigate(urlOrId, x, y));
+        }
+    }
+}

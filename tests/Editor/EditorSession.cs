@@ -1,0 +1,94 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite;
+using questnotesWebSite.Controls;
+using questnotesWebSite.Controls.Master.Window;
+using questnotesWebSite.Data;
+using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Start;
+using Xunit;
+
+namespace QuestNotes.Tests.Editor
+{
+    /// <summary>Takes a signed-in user into the scenario editor: the master menu of the main view on a scenario of its own.</summary>
+    static class EditorSession
+    {
+        public static MasterMenuControl Menu => (MasterMenuControl)MainPage.GetMainViewControl().FindName("masterMenu");
+
+        /// <summary>Chooses an item of the master menu.</summary>
+        public static void Choose(string item) => AppRunner.Click((UIElement)Menu.FindName(item));
+
+        public static ScenarioData Scenario => (ScenarioData)AppRunner.Get("ScenarioData");
+
+        /// <summary>The board data shown.</summary>
+        public static BoardData Board => (BoardData)AppRunner.Get("BoardData");
+
+        /// <summary>Answers the newest notice window with OK, once one is open.</summary>
+        public static string AnswerNotice()
+        {
+            var notice = AppRunner.Window<NotifyChildWindow>();
+            var text = notice.MessageContent;
+            GameSession.AnswerNotice();
+            return text;
+        }
+
+        /// <summary>Creates a scenario through the new-scenario window; returns the window once the scenario's entry board is shown.</summary>
+        public static CreateNewChildWindow NewScenario(string name, string description = "")
+        {
+            var before = Scenario;
+            Choose("menuNew");
+            var window = AppRunner.Window<CreateNewChildWindow>();
+            ((TextBox)window.FindName("textBoxName")).Text = name;
+            ((TextBox)window.FindName("textBoxDescription")).Text = description;
+            AppRunner.Press(window.FindName("OKButton"));
+            var view = MainPage.GetMainViewControl();
+            Assert.True(AppRunner.RunUntil(() => Scenario != before && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible
+                && Board != null && Board.Id == Scenario.EntryBoardId));
+            return window;
+        }
+
+        /// <summary>The first element of the type under the root that matches.</summary>
+        public static T Find<T>(DependencyObject root, System.Func<T, bool> match = null) where T : DependencyObject
+        {
+            if (root is T t && (match == null || match(t))) return t;
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                var found = Find(System.Windows.Media.VisualTreeHelper.GetChild(root, i), match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>The button under the root that shows the text.</summary>
+        public static Button Button(DependencyObject root, string content) => Find<Button>(root, b => (b.Content as string) == content);
+
+        /// <summary>Presses a key with the modifiers held, on the element that has the focus.</summary>
+        public static void Key(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
+        {
+            System.Windows.Input.Keyboard.Modifiers = modifiers;
+            try
+            {
+                typeof(UIElement).GetMethod("RaiseKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.KeyEventArgs(key) });
+            }
+            finally { System.Windows.Input.Keyboard.Modifiers = System.Windows.Input.ModifierKeys.None; }
+        }
+
+        /// <summary>The stored file of the scenario (what the editor saved), as text; null when there is none.</summary>
+        public static string StoredScenario(string id)
+        {
+            byte[] bytes;
+            return GameServer.Server.Store.Files.TryGetValue(GameServer.Store.FileKey(new System.Uri("http://scenario-storage.example/scenario/" + id)), out bytes)
+                ? System.Text.Encoding.UTF8.GetString(bytes) : null;
+        }
+
+        /// <summary>Enters the game and creates a scenario of the user's own; the editor's menu is then shown.</summary>
+        public static MainViewControl EnterEditor(string name = "Cave")
+        {
+            var view = GameSession.EnterGame();
+            NewScenario(name);
+            return view;
+        }
+    }
+}
