@@ -9,8 +9,8 @@ namespace GameServer
 {
     public partial class HttpSide
     {
-        /// <summary>The hosts the client reads stored files from (UploadUtility, ScenarioLoader, ResourceUserFile).</summary>
-        static readonly string[] StorageHosts = { "storage.gamehub.example", "scenario-storage.example", "storage.files.example" };
+        /// <summary>The hosts the client reads stored files from (UploadUtility, ScenarioLoader, ResourceUserFile, ScenarioPackager).</summary>
+        static readonly string[] StorageHosts = { "storage.gamehub.example", "scenario-storage.example", "storage.files.example", "storage.example" };
 
         /// <summary>
         /// Stores the uploaded bytes: whole, or in parts (offset, first, last) appended in order.

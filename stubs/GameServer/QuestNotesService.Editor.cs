@@ -15,7 +15,8 @@ namespace GameServer
         public Scenario CreateScenario(IdentifyToken token, string name, string description)
         {
             var user = Authorize(token);
-            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now };
+            var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now,
+                ScenarioTag = new ObservableCollection<ScenarioTag>(), Review = new ObservableCollection<Review>() };
             store.Scenarios.Add(scenario);
             return scenario;
         }
@@ -34,11 +35,13 @@ namespace GameServer
             store.Scenarios.Remove(OwnScenario(Authorize(token), id));
         }
 
-        /// <summary>Stores the scenario's record as its master sent it.</summary>
+        /// <summary>Stores the scenario's record as its master sent it; its tags and reviews stay as stored.</summary>
         public void UpdateScenario(IdentifyToken token, Scenario scenario)
         {
             var stored = OwnScenario(Authorize(token), scenario.Id);
             scenario.MasterId = stored.MasterId;
+            scenario.ScenarioTag = stored.ScenarioTag;
+            scenario.Review = stored.Review;
             store.Scenarios[store.Scenarios.IndexOf(stored)] = scenario;
             foreach (var record in store.CharacterScenarios.Where(r => r.Scenario.Id == scenario.Id)) record.Scenario = scenario;
         }

@@ -63,6 +63,25 @@ namespace QuestNotes.Tests.Editor
         /// <summary>The button under the root that shows the text.</summary>
         public static Button Button(DependencyObject root, string content) => Find<Button>(root, b => (b.Content as string) == content);
 
+        /// <summary>Raises a mouse event of the element (MouseEnter, MouseLeftButtonDown, MouseRightButtonUp...) as if over the source.</summary>
+        public static void Mouse(UIElement element, string name, object source = null)
+        {
+            var args = name == "MouseEnter" || name == "MouseLeave" || name == "MouseMove" ? new System.Windows.Input.MouseEventArgs() : new System.Windows.Input.MouseButtonEventArgs();
+            args.OriginalSource = source ?? element;
+            typeof(UIElement).GetMethod("Raise" + name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(element, new object[] { args });
+        }
+
+        /// <summary>The program's one instance of a context menu (its static "instance").</summary>
+        public static T ContextMenu<T>() where T : VIBlend.Silverlight.Controls.ContextMenu
+            => (T)typeof(T).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+
+        /// <summary>Chooses an item of an open context menu.</summary>
+        public static void ChooseFrom(VIBlend.Silverlight.Controls.ContextMenu menu, string item)
+        {
+            Assert.True(menu.IsOpen);
+            AppRunner.Click((UIElement)menu.FindName(item));
+        }
+
         /// <summary>Presses a key with the modifiers held, on the element that has the focus.</summary>
         public static void Key(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
         {
