@@ -60,5 +60,48 @@ namespace GameServer
             Authorize(token);
             Push(cb => cb.Navigate(urlOrId, x, y));
         }
+        /// <summary>The board the signed-in character stands on.</summary>
+        Board CallersBoard(IdentifyToken token)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var id = character == null || character.Board == null ? null : character.Board.Id;
+            var board = store.Boards.FirstOrDefault(b => b.Id == id);
+            if (board == null) throw new CommunicationException("The character is on no board.");
+            return board;
+        }
+
+        /// <summary>Puts a new NPC on the master's board (a local one names its scenario's character) and shows it there.</summary>
+        public void BoardCreateCharacter(IdentifyToken token, Character character, BoardObject boardObject)
+        {
+            var board = CallersBoard(token);
+            character.Id = store.NewId("npc");
+            character.BoardObject = boardObject;
+            character.Board = new Board { Id = board.Id };
+            character.IsVisible = true;
+            store.Characters.Add(character);
+            board.Character.Add(character);
+            var shown = store.Loaded(character);
+            Push(cb => cb.ShowBoardCharacter(shown));
+        }
+
+        /// <summary>Puts a new NPC made from a registered character on the master's board and shows it there.</summary>
+        public void BoardCreateCharacterByBaseCharacterId(IdentifyToken token, string baseCharacterId, BoardObject boardObject, string privateId, int x, int y, bool isBoss)
+        {
+            var source = store.FindCharacter(baseCharacterId);
+            if (source == null) throw new CommunicationException("No character " + baseCharacterId + ".");
+            BoardCreateCharacter(token, new Character { BaseCharacterId = baseCharacterId, CharacterBase = source.CharacterBase, PrivateId = privateId, LocationX = x, LocationY = y }, boardObject);
+        }
+
+        /// <summary>Takes an NPC off the master's board.</summary>
+        public void BoardDeleteCharacter(IdentifyToken token, string objectId)
+        {
+            var board = CallersBoard(token);
+            var character = board.Character.FirstOrDefault(c => c.Id == objectId && !c.IsPlayerCharacter);
+            if (character == null) return;
+            board.Character.Remove(character);
+            store.Characters.Remove(character);
+            Push(cb => cb.DeleteBoardCharacter(objectId));
+        }
     }
 }

@@ -81,25 +81,21 @@ namespace QuestNotes.Tests.Editor
         [Fact]
         public void TilesArePaintedWhileTheButtonIsHeldAndErased()
         {
-            var view = EditorSession.EnterEditor("Cave");
-            var utility = (FrameworkElement)view.FindName("utilityButtonMenu");
-            var map = (FrameworkElement)((FrameworkElement)view.FindName("mapContainer1")).FindName("map1");
-            var grid = (Grid)map.FindName("gridMap");
-            UIElement Tip(int x, int y) => (UIElement)grid.Children.OfType<BoardTipControl>().Single(t => t.Location == new Point(x, y)).FindName("rectangle");
+            EditorSession.EnterEditor("Cave");
+            var grid = EditorSession.Map;
             var tips = EditorSession.Board.TipDataList;
 
-            AppRunner.Click((UIElement)utility.FindName("toggleButton"));
-            EditorSession.Mouse(Tip(1, 1), "MouseEnter");
+            EditorSession.Tool("toggleButton");
+            EditorSession.Mouse(EditorSession.Tile(1, 1), "MouseEnter");
             Assert.Empty(tips);
 
-            EditorSession.Mouse(grid, "MouseLeftButtonDown", Tip(1, 1));
-            EditorSession.Mouse(Tip(2, 1), "MouseEnter");
-            EditorSession.Mouse(grid, "MouseLeftButtonUp", Tip(2, 1));
+            EditorSession.Mouse(grid, "MouseLeftButtonDown", EditorSession.Tile(1, 1));
+            EditorSession.Mouse(EditorSession.Tile(2, 1), "MouseEnter");
+            EditorSession.Mouse(grid, "MouseLeftButtonUp", EditorSession.Tile(2, 1));
             Assert.Equal(new[] { new Point(1, 1), new Point(2, 1) }, tips.Select(t => t.Location));
 
-            AppRunner.Click((UIElement)utility.FindName("toggleButtonEraser"));
-            EditorSession.Mouse(grid, "MouseLeftButtonDown", Tip(1, 1));
-            EditorSession.Mouse(grid, "MouseLeftButtonUp", Tip(1, 1));
+            EditorSession.Tool("toggleButtonEraser");
+            EditorSession.ClickTile(1, 1);
             Assert.Equal(new Point(2, 1), tips.Single().Location);
         }
     }

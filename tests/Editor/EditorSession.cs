@@ -71,6 +71,24 @@ namespace QuestNotes.Tests.Editor
             typeof(UIElement).GetMethod("Raise" + name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(element, new object[] { args });
         }
 
+        /// <summary>The grid of tiles of the board shown.</summary>
+        public static Grid Map => (Grid)((FrameworkElement)((FrameworkElement)MainPage.GetMainViewControl().FindName("mapContainer1")).FindName("map1")).FindName("gridMap");
+
+        /// <summary>The face of the tile at the point (what the mouse is over).</summary>
+        public static UIElement Tile(int x, int y)
+            => (UIElement)Map.Children.OfType<BoardTipControl>().Single(t => t.Location == new Point(x, y)).FindName("rectangle");
+
+        /// <summary>Clicks the tile at the point.</summary>
+        public static void ClickTile(int x, int y)
+        {
+            Mouse(Map, "MouseLeftButtonDown", Tile(x, y));
+            Mouse(Map, "MouseLeftButtonUp", Tile(x, y));
+        }
+
+        /// <summary>Chooses a tool of the board's tool bar (toggleButtonPointer, toggleButton, toggleButtonEraser, toggleButtonObject).</summary>
+        public static void Tool(string name)
+            => AppRunner.Click((UIElement)((FrameworkElement)MainPage.GetMainViewControl().FindName("utilityButtonMenu")).FindName(name));
+
         /// <summary>The program's one instance of a context menu (its static "instance").</summary>
         public static T ContextMenu<T>() where T : VIBlend.Silverlight.Controls.ContextMenu
             => (T)typeof(T).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);

@@ -162,7 +162,7 @@ namespace questnotesWebSite.Menu
 
             var command = new CreateObjectCommand();
 
-            command.PrivateId = character.PrivateId;
+            command.PrivateId = name;
 
             command.LocationX = this.Location.X.ToString();
             command.LocationY = this.Location.Y.ToString();

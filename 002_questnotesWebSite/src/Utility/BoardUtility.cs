@@ -35,11 +35,11 @@ namespace questnotesWebSite.Utility
             BoardObjectControl deletingObject;
             if (!string.IsNullOrEmpty(privateId))
             {
-                deletingObject = UserDataManager.ObjectDataControlList.Where(p => p.PrivateId == privateId && (p.ObjectData.ObjectType == ObjectType.Character || p.ObjectData.ObjectType == ObjectType.Object)).FirstOrDefault();
+                deletingObject = UserDataManager.ObjectDataControlList.Where(p => p.PrivateId == privateId && (p.ObjectData.ObjectType == ObjectType.NonPlayer || p.ObjectData.ObjectType == ObjectType.Object)).FirstOrDefault();
             }
             else
             {
-                deletingObject = UserDataManager.ObjectDataControlList.Where(p => p.Location == location && (p.ObjectData.ObjectType == ObjectType.Character || p.ObjectData.ObjectType == ObjectType.Object)).FirstOrDefault();
+                deletingObject = UserDataManager.ObjectDataControlList.Where(p => p.Location == location && (p.ObjectData.ObjectType == ObjectType.NonPlayer || p.ObjectData.ObjectType == ObjectType.Object)).FirstOrDefault();
             }
 
             if (deletingObject != null)
