@@ -103,5 +103,21 @@ namespace GameServer
             store.Characters.Remove(character);
             Push(cb => cb.DeleteBoardCharacter(objectId));
         }
+        /// <summary>Sends a character away: kicked from the board, it leaves the board, and the board's player is told it left.</summary>
+        public void CharacterKick(IdentifyToken token, string targetCharacterId, KickType kickType)
+        {
+            Authorize(token);
+            var target = store.FindCharacter(targetCharacterId);
+            if (target == null || kickType != KickType.Board) return;
+            LeaveBoard(target);
+            Push(cb => cb.LogoutCharacter(targetCharacterId, token.CharacterId, true));
+        }
+
+        /// <summary>A message to the board (a status change, a word): handed to the board's player as sent.</summary>
+        public void SendMessage(IdentifyToken token, QuestNotesCommon.Message.MessageBase message)
+        {
+            Authorize(token);
+            Push(cb => cb.ReceiveCallbackMessage(message));
+        }
     }
 }
