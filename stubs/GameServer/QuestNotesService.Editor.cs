@@ -11,13 +11,16 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        /// <summary>Registers a new scenario whose master is the signed-in user.</summary>
+        /// <summary>Registers a new scenario whose master is the signed-in user; the user's character now plays it.</summary>
         public Scenario CreateScenario(IdentifyToken token, string name, string description)
         {
             var user = Authorize(token);
             var scenario = new Scenario { Id = store.NewId("scenario"), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now,
-                ScenarioTag = new ObservableCollection<ScenarioTag>(), Review = new ObservableCollection<Review>() };
+                ScenarioTag = new ObservableCollection<ScenarioTag>(), Review = new ObservableCollection<Review>(), GlobalVariable = new ObservableCollection<GlobalVariable>() };
             store.Scenarios.Add(scenario);
+            // The creator goes straight into the new scenario (CreateScenarioLoader makes it current).
+            var character = store.FindCharacter(token.CharacterId);
+            if (character != null && character.PlayerCharacter != null) character.PlayerCharacter.CurrentScenarioId = scenario.Id;
             return scenario;
         }
 
@@ -42,6 +45,7 @@ namespace GameServer
             scenario.MasterId = stored.MasterId;
             scenario.ScenarioTag = stored.ScenarioTag;
             scenario.Review = stored.Review;
+            scenario.GlobalVariable = stored.GlobalVariable;
             store.Scenarios[store.Scenarios.IndexOf(stored)] = scenario;
             foreach (var record in store.CharacterScenarios.Where(r => r.Scenario.Id == scenario.Id)) record.Scenario = scenario;
         }
@@ -118,6 +122,48 @@ namespace GameServer
         {
             Authorize(token);
             Push(cb => cb.ReceiveCallbackMessage(message));
+        }
+        /// <summary>Runs an event sent by a player: the board's player (the caller) is handed it to run.</summary>
+        public void CharacterInvokeEventData(IdentifyToken token, EventInvokerType type, string targetCharacterId, string eventData, string argument, string retrunValue, bool isBackground)
+        {
+            Authorize(token);
+            Push(cb => cb.InvokeEventData(eventData, token.CharacterId, argument, retrunValue, isBackground));
+        }
+        /// <summary>Stores a variable of the character's current scenario (kept as "record id@variable id", as the client keys it).</summary>
+        public void SetCharacterVariable(IdentifyToken token, string variableId, string value)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
+            if (record == null) throw new CommunicationException("No scenario is played.");
+            Stored(record.CharacterVariable, record.Id + "@" + variableId, value);
+        }
+
+        /// <summary>Stores a variable of the board the character stands on; returns the value stored.</summary>
+        public string SetBoardVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            var board = CallersBoard(token);
+            Stored(board.BoardVariable, board.Id + "@" + variableId, value);
+            return value;
+        }
+
+        /// <summary>Stores a variable of the character's current scenario shared by all players; returns the value stored.</summary>
+        public string SetGlobalVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            Authorize(token);
+            var scenario = store.Scenarios.FirstOrDefault(s => s.Id == store.FindCharacter(token.CharacterId).PlayerCharacter.CurrentScenarioId);
+            if (scenario == null) throw new CommunicationException("No scenario is played.");
+            if (scenario.GlobalVariable == null) scenario.GlobalVariable = new ObservableCollection<GlobalVariable>();
+            Stored(scenario.GlobalVariable, scenario.Id + "@" + variableId, value);
+            return value;
+        }
+
+        static void Stored<T>(ObservableCollection<T> variables, string id, string value) where T : IVariable, new()
+        {
+            var variable = variables.FirstOrDefault(v => v.Id == id);
+            if (variable == null) variables.Add(variable = new T { Id = id });
+            variable.Value = value;
+            variable.IsTemp = false;
         }
     }
 }
