@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
+using QuestNotesCommon.Utility;
 using questnotesWebSite.ServiceReference1;
 
 namespace GameServer
@@ -164,6 +165,99 @@ namespace GameServer
             if (variable == null) variables.Add(variable = new T { Id = id });
             variable.Value = value;
             variable.IsTemp = false;
+        }
+        /// <summary>The registered NPC, item or skill of its creator, or of an administrator for "@Administrator".</summary>
+        bool CreatedBy(string creator, string userId)
+        {
+            if (userId != "@Administrator") return creator == userId;
+            var user = creator == null ? null : store.FindUser(creator);
+            return user != null && user.User.UserType == UserType.Administrator;
+        }
+
+        /// <summary>Registers (or replaces) an NPC of the database, made by the user, with its skills and drops.</summary>
+        public CharacterBase RegisterNPC(IdentifyToken token, string characterSerialized, ObservableCollection<string> skillId, ObservableCollection<Drop> drops)
+        {
+            var user = Authorize(token);
+            var npc = SerializeUtility.Deserialize<CharacterBase>(characterSerialized);
+            npc.Creator = user.User.Id;
+            if (string.IsNullOrEmpty(npc.Id)) npc.Id = store.NewId("npcbase");
+            npc.CharacterSkill = new ObservableCollection<CharacterSkill>(store.Skills.Where(k => skillId.Contains(k.Id)).Select(k => new CharacterSkill { Id = store.NewId("characterskill"), Skill = k, Level = 1 }));
+            npc.Drop = drops ?? new ObservableCollection<Drop>();
+            store.Characters.RemoveAll(c => c.Id == npc.Id && c.PlayerCharacter == null);
+            store.Characters.Add(new Character { Id = npc.Id, CharacterBase = npc });
+            return npc;
+        }
+
+        public void DeleteNPC(IdentifyToken token, string id)
+        {
+            Authorize(token);
+            store.Characters.RemoveAll(c => c.Id == id && c.PlayerCharacter == null && c.Board == null);
+        }
+
+        /// <summary>The database NPCs (registered, not standing on a board) of the creator.</summary>
+        public ObservableCollection<CharacterBase> GetCharactersFromCreator(IdentifyToken token, string userId)
+        {
+            Authorize(token);
+            return new ObservableCollection<CharacterBase>(store.Characters
+                .Where(c => c.PlayerCharacter == null && c.Board == null && c.CharacterBase != null && c.Id == c.CharacterBase.Id && CreatedBy(c.CharacterBase.Creator, userId))
+                .Select(c => c.CharacterBase));
+        }
+
+        /// <summary>Registers (or replaces) an item of the database, made by the user.</summary>
+        public Item RegisterItem(IdentifyToken token, string itemSerialized)
+        {
+            var user = Authorize(token);
+            var item = SerializeUtility.Deserialize<Item>(itemSerialized);
+            item.Creator = user.User.Id;
+            if (string.IsNullOrEmpty(item.Id)) item.Id = store.NewId("item");
+            store.Items.RemoveAll(i => i.Id == item.Id);
+            store.Items.Add(item);
+            return item;
+        }
+
+        public void DeleteItem(IdentifyToken token, string id) { Authorize(token); store.Items.RemoveAll(i => i.Id == id); }
+
+        public ObservableCollection<Item> GetItemsFromCreator(IdentifyToken token, string userId)
+        {
+            Authorize(token);
+            return new ObservableCollection<Item>(store.Items.Where(i => CreatedBy(i.Creator, userId)));
+        }
+
+        /// <summary>Registers (or replaces) a skill of the database, made by the user.</summary>
+        public Skill RegisterSkill(IdentifyToken token, string skillSerialized)
+        {
+            var user = Authorize(token);
+            var skill = SerializeUtility.Deserialize<Skill>(skillSerialized);
+            skill.Creator = user.User.Id;
+            if (string.IsNullOrEmpty(skill.Id)) skill.Id = store.NewId("skill");
+            store.Skills.RemoveAll(k => k.Id == skill.Id);
+            store.Skills.Add(skill);
+            return skill;
+        }
+
+        public void DeleteSkill(IdentifyToken token, string id) { Authorize(token); store.Skills.RemoveAll(k => k.Id == id); }
+
+        public ObservableCollection<Skill> GetSkillsFromCreator(IdentifyToken token, string userId)
+        {
+            Authorize(token);
+            return new ObservableCollection<Skill>(store.Skills.Where(k => CreatedBy(k.Creator, userId)));
+        }
+
+        /// <summary>Registers (or replaces) an item series; only an administrator may.</summary>
+        public ItemSeries RegisterItemSeries(IdentifyToken token, string itemSerialized)
+        {
+            if (Authorize(token).User.UserType != UserType.Administrator) throw new CommunicationException("Only an administrator registers item series.");
+            var series = SerializeUtility.Deserialize<ItemSeries>(itemSerialized);
+            if (string.IsNullOrEmpty(series.Id)) series.Id = store.NewId("itemseries");
+            store.ItemSeries.RemoveAll(i => i.Id == series.Id);
+            store.ItemSeries.Add(series);
+            return series;
+        }
+
+        public void DeleteItemSeries(IdentifyToken token, string id)
+        {
+            if (Authorize(token).User.UserType != UserType.Administrator) throw new CommunicationException("Only an administrator deletes item series.");
+            store.ItemSeries.RemoveAll(i => i.Id == id);
         }
     }
 }

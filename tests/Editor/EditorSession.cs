@@ -120,6 +120,26 @@ namespace QuestNotes.Tests.Editor
                 ? System.Text.Encoding.UTF8.GetString(bytes) : null;
         }
 
+        /// <summary>As EnterEditor, for a user that the test makes administrator once registered.</summary>
+        public static MainViewControl EnterEditorAsAdministrator(string name = "Cave")
+        {
+            var page = GameSession.Start();
+            GameSession.Host(GameSession.HomeUrl, GameSession.HomeScenario);
+            GameSession.Register(page, "alice", "secret1");
+            GameServer.Server.MakeAdministrator("alice");
+            var select = GameSession.LogIn(page, "alice", "secret1");
+            GameSession.CreateCharacter(select, 0, "Alice");
+            if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) GameSession.AnswerNotice();
+            var list = (ListBox)select.FindName("listboxView");
+            AppRunner.RunUntil(() => list.Items.Count == 3 && ((questnotesWebSite.Controls.SelectCharacterItem)list.Items[0]).Character != null);
+            list.SelectedIndex = 0;
+            AppRunner.Press(select.FindName("OKButton"));
+            MainViewControl view = null;
+            Assert.True(AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible));
+            NewScenario(name);
+            return view;
+        }
+
         /// <summary>Enters the game and creates a scenario of the user's own; the editor's menu is then shown.</summary>
         public static MainViewControl EnterEditor(string name = "Cave")
         {

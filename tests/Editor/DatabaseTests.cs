@@ -1,0 +1,131 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite.Controls.Master;
+using questnotesWebSite.Controls.Master.Window;
+using questnotesWebSite.ServiceReference1;
+using QuestNotes.Tests.Start;
+using Xunit;
+
+namespace QuestNotes.Tests.Editor
+{
+    /// <summary>The databases of the editor: NPCs, items, skills of the scenario and of the server; item series (administrator).</summary>
+    public class DatabaseTests
+    {
+        static DatabaseControl OpenDatabase(string menuItem)
+        {
+            if (menuItem != null) EditorSession.Choose(menuItem);
+            else AppRunner.Click(EditorSession.Find<VIBlend.Silverlight.Controls.MenuItem>(EditorSession.Menu, m => string.IsNullOrEmpty(m.Name)));
+            return (DatabaseControl)AppRunner.Window<DatabaseWindow>().FindName("itemDatabaseControl1");
+        }
+
+        /// <summary>The entries listed under a tree of the database (its labels).</summary>
+        static DatabaseLabel[] Listed(DatabaseControl db, string tree)
+            => ((TreeView)db.FindName(tree)).Items.OfType<TreeViewItem>().SelectMany(g => g.Items.OfType<DatabaseLabel>()).ToArray();
+
+        static void DeleteLocal(DatabaseControl db, DatabaseLabel label)
+        {
+            var group = ((TreeView)db.FindName("treeViewLocal")).Items.OfType<TreeViewItem>().Single(g => g.Items.Contains(label));
+            ((TreeViewItem)group.ItemContainerGenerator.ContainerFromItem(label)).IsSelected = true;
+            AppRunner.Press(db.FindName("buttonDeleteLocal"));
+        }
+
+        /// <summary>Writes the name in the editor's box bound to Name (when the editor has one) and saves.</summary>
+        static void Save(FrameworkElement editor, string name)
+        {
+            if (name != null) EditorSession.Find<TextBox>(editor, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = name;
+            AppRunner.Press(editor.FindName("buttonSave"));
+        }
+
+        [Fact]
+        public void NpcsAreMadeForTheScenarioAndForTheServerDatabase()
+        {
+            EditorSession.EnterEditorAsAdministrator("Cave");
+            var db = OpenDatabase("menuCharacter");
+            foreach (var name in new[] { "Guard", "Merchant" })
+            {
+                AppRunner.Press(db.FindName("buttonNewLocal"));
+                Save((FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1"), name);
+            }
+            Assert.Equal(new[] { "Guard", "Merchant" }, EditorSession.Scenario.Characters.Select(c => c.Name));
+            Assert.All(EditorSession.Scenario.Characters, c => Assert.StartsWith("local:", c.Id));
+            Assert.Equal(2, Listed(db, "treeViewLocal").Length);
+
+            DeleteLocal(db, Listed(db, "treeViewLocal").Single(l => ((CharacterBase)l.Data).Name == "Guard"));
+            Assert.Equal(new[] { "Merchant" }, EditorSession.Scenario.Characters.Select(c => c.Name));
+
+            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
+            AppRunner.Press(db.FindName("buttonNew"));
+            Save((FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1"), "Dragon");
+            Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((CharacterBase)l.Data).Name == "Dragon")));
+            Assert.Contains(GameServer.Server.Store.Characters, c => c.CharacterBase?.Name == "Dragon" && c.CharacterBase.Creator == "alice");
+            Assert.DoesNotContain(EditorSession.Scenario.Characters, c => c.Name == "Dragon");
+        }
+
+        [Fact]
+        public void ItemsAreMadeForTheScenarioAndForTheServerDatabase()
+        {
+            EditorSession.EnterEditorAsAdministrator("Cave");
+            var db = OpenDatabase(null);
+            for (int i = 0; i < 2; i++)
+            {
+                AppRunner.Press(db.FindName("buttonNewLocal"));
+                Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), null);
+            }
+            Assert.Equal(2, EditorSession.Scenario.Items.Select(i => i.Id).Distinct().Count());
+            Assert.Equal(2, Listed(db, "treeViewLocal").Length);
+            var first = EditorSession.Scenario.Items[0];
+            DeleteLocal(db, Listed(db, "treeViewLocal").Single(l => l.Data == first));
+            Assert.DoesNotContain(first, EditorSession.Scenario.Items);
+
+            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
+            AppRunner.Press(db.FindName("buttonNew"));
+            Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), null);
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Items.Count == 1 && Listed(db, "treeViewBasic").Length == 1));
+            Assert.Equal("alice", GameServer.Server.Store.Items[0].Creator);
+            Assert.Single(EditorSession.Scenario.Items);
+        }
+
+        [Fact]
+        public void SkillsAreMadeForTheScenarioAndForTheServerDatabase()
+        {
+            EditorSession.EnterEditorAsAdministrator("Cave");
+            var db = OpenDatabase("menuSkill");
+            foreach (var name in new[] { "Slash", "Heal" })
+            {
+                AppRunner.Press(db.FindName("buttonNewLocal"));
+                Save((FrameworkElement)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1"), name);
+            }
+            Assert.Equal(new[] { "Slash", "Heal" }, EditorSession.Scenario.Skills.Select(s => s.Name));
+            DeleteLocal(db, Listed(db, "treeViewLocal").Single(l => ((Skill)l.Data).Name == "Slash"));
+            Assert.Equal(new[] { "Heal" }, EditorSession.Scenario.Skills.Select(s => s.Name));
+
+            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
+            AppRunner.Press(db.FindName("buttonNew"));
+            Save((FrameworkElement)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1"), "Fireball");
+            Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((Skill)l.Data).Name == "Fireball")));
+            Assert.Contains(GameServer.Server.Store.Skills, s => s.Name == "Fireball" && s.Creator == "alice");
+        }
+
+        [Fact]
+        public void ItemSeriesAreKeptByTheAdministratorOnly()
+        {
+            EditorSession.EnterEditor("Cave");
+            Assert.Equal(Visibility.Collapsed, ((UIElement)EditorSession.Menu.FindName("menuSeries")).Visibility);
+
+            EditorSession.EnterEditorAsAdministrator("Cave");
+            Assert.Equal(Visibility.Visible, ((UIElement)EditorSession.Menu.FindName("menuSeries")).Visibility);
+            var db = OpenDatabase("menuSeries");
+            Assert.Equal(Visibility.Collapsed, ((UIElement)db.FindName("tabItemLocal")).Visibility);
+            foreach (var name in new[] { "Iron", "Silver" })
+            {
+                AppRunner.Press(db.FindName("buttonNew"));
+                var editor = (FrameworkElement)AppRunner.Window<ItemSeriaseEditWindow>().FindName("itemManagerControl1");
+                ((TextBox)editor.FindName("textBoxName")).Text = name;
+                Save(editor, null);
+                Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((ItemSeries)l.Data).Name == name)));
+            }
+            Assert.Equal(new[] { "Iron", "Silver" }, GameServer.Server.Store.ItemSeries.Select(s => s.Name));
+        }
+    }
+}
