@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using questnotesWebSite.Controls;
+using questnotesWebSite.Controls.Master;
+using questnotesWebSite.Controls.Master.Window;
+using questnotesWebSite.Data;
+using QuestNotesCommon.Utility;
+using QuestNotes.Tests.Start;
+using Xunit;
+
+namespace QuestNotes.Tests.Editor
+{
+    /// <summary>The sub-editors of a skill's effects: the effect list, a condition, targets, a trigger.</summary>
+    public class EffectEditorTests
+    {
+        /// <summary>Adds an effect of the kind through the effect window; the setup edits the kind's own editor before OK.</summary>
+        static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup)
+        {
+            AppRunner.Press(effects.FindName("buttonAdd"));
+            var window = AppRunner.Window<EffectDetailWindow>();
+            var detail = (EffectDetailControl)window.FindName("effectDetailControl1");
+            var types = (ComboBox)((FrameworkElement)detail.FindName("editManagerControl1")).FindName("comboBoxType");
+            types.SelectedItem = types.Items.Cast<object>().First(i => i.GetType().Name == kind);
+            Assert.True(AppRunner.RunUntil(() => detail.EffectControl != null && detail.EffectControl.GetType().Name == kind + "Control"));
+            setup(detail.EffectControl);
+            AppRunner.Press(window.FindName("OKButton"));
+        }
+
+        [Fact]
+        public void ASkillsEffectsCarryTheirConditionTargetsAndTrigger()
+        {
+            EditorSession.EnterEditor("Cave");
+            EditorSession.Choose("menuSkill");
+            var db = (DatabaseControl)AppRunner.Window<DatabaseWindow>().FindName("itemDatabaseControl1");
+            AppRunner.Press(db.FindName("buttonNewLocal"));
+            var editor = (SkillManagerControl)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1");
+            ((TextBox)editor.FindName("textBoxName")).Text = "Venom";
+            var effects = (EffectManagerControl)editor.FindName("effectManagerControlUse");
+
+            AddEffect(effects, "GetConditionEffect", control =>
+            {
+                AppRunner.Press(EditorSession.Find<Button>(control));
+                var window = AppRunner.Window<ConditionWindow>();
+                EditorSession.Find<TextBox>((FrameworkElement)window.FindName("conditionManagerControl1"), t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = "Poisoned";
+                AppRunner.Press(window.FindName("OKButton"));
+                Assert.Equal("Poisoned", ((TextBlock)control.FindName("textBlockCondition")).Text);
+            });
+            AddEffect(effects, "TargetEffect", control =>
+            {
+                var targets = (ListBox)control.FindName("listBoxTarget");
+                AppRunner.Press(control.FindName("buttonAddTarget"));
+                AppRunner.Press(control.FindName("buttonAddTarget"));
+                Assert.Equal(2, targets.Items.Count);
+            });
+            AddEffect(effects, "TriggerEffect", control => Assert.NotNull(((TriggerManagerControl)control.FindName("triggerManagerControl1")).FindName("editManagerControl1")));
+            Assert.Equal(3, effects.EffectDetails.Count);
+
+            AppRunner.Press(effects.FindName("buttonAdd"));
+            AppRunner.Press(AppRunner.Window<EffectDetailWindow>().FindName("CancelButton"));
+            Assert.Equal(3, effects.EffectDetails.Count);
+
+            AppRunner.Press(editor.FindName("buttonSave"));
+            var skill = EditorSession.Scenario.Skills.Single(s => s.Name == "Venom");
+            var saved = SerializeUtility.DeserializeList<questnotesWebSite.ServiceReference1.EffectData>(skill.Effect);
+            Assert.Equal(3, saved.Count);
+            Assert.Contains("Poisoned", skill.Effect);
+        }
+    }
+}
