@@ -73,25 +73,15 @@ namespace GameServer
             Push(cb => cb.Navigate(quest, -1, -1));
         }
 
-        /// <summary>Registers a new scenario of the user (its master).</summary>
-        public Scenario CreateScenario(IdentifyToken token, string name, string description)
-        {
-            var user = Authorize(token);
-            // A scenario's id names its folder in a player's local storage: no colon in it.
-            var scenario = new Scenario { Id = Guid.NewGuid().ToString(), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now, GlobalVariable = new ObservableCollection<GlobalVariable>(), Review = new ObservableCollection<Review>(), ScenarioTag = new ObservableCollection<ScenarioTag>() };
-            store.Scenarios.Add(scenario);
-            return scenario;
-        }
-
         public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }
 
-        /// <summary>Stores the scenario's settings as its master sent them; its master, tags and reviews stay as stored.</summary>
+        /// <summary>Stores the scenario's settings as its master sent them; its master, tags, reviews and variables stay as stored.</summary>
         public void UpdateScenario(IdentifyToken token, Scenario scenario)
         {
             var user = Authorize(token);
             var stored = store.Scenarios.FirstOrDefault(s => s.Id == scenario.Id && s.MasterId == user.User.Id);
             if (stored == null) throw new System.ServiceModel.CommunicationException("The scenario " + scenario.Id + " is not yours.");
-            foreach (var p in typeof(Scenario).GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(System.Runtime.Serialization.DataMemberAttribute), true) && p.Name != "MasterId" && p.Name != "Review" && p.Name != "ScenarioTag"))
+            foreach (var p in typeof(Scenario).GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(System.Runtime.Serialization.DataMemberAttribute), true) && p.Name != "MasterId" && p.Name != "Review" && p.Name != "ScenarioTag" && p.Name != "GlobalVariable"))
                 p.SetValue(stored, p.GetValue(scenario));
         }
 

@@ -138,6 +138,8 @@ namespace GameServer
                 var target = store.FindCharacter(targetCharacterId);
                 if (target == null || !BoardMembers(store.FindCharacter(token.CharacterId)).Contains(targetCharacterId)) throw new CommunicationException("The character is not on the caller's board.");
                 LeaveBoard(target);
+                // The board's player is told the character left.
+                Push(cb => cb.LogoutCharacter(targetCharacterId, token.CharacterId, true));
             }
             Tell(targetCharacterId, cb => cb.Kicked(kickType));
         }
