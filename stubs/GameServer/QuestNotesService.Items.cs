@@ -58,6 +58,27 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// A shop deal: the character gets a new item like each one bought (and is told, as of an
+        /// item it got), gives up the ones sold and its money changes by the amount the deal says.
+        /// </summary>
+        public void CharacterDealShop(IdentifyToken token, ObservableCollection<string> buyIds, ObservableCollection<string> sellIds, int changeMoney)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var items = character.CharacterBase.CharacterItem;
+            foreach (var id in buyIds)
+            {
+                var bought = Wire.Copy(store.FindCharacterItem(id));
+                bought.Id = store.NewId("characteritem");
+                items.Add(bought);
+                var got = new ItemMessage { ItemMessageType = ItemMessageType.Get, CharacterItemId = bought.Id, TargetCharacterId = character.Id, FromCharacterId = character.Id };
+                Push(cb => cb.ReceiveCallbackMessage(got));
+            }
+            foreach (var sold in items.Where(i => sellIds.Contains(i.Id)).ToList()) items.Remove(sold);
+            character.PlayerCharacter.Money += changeMoney;
+        }
+
         /// <summary>The CharacterBase property that holds each equip slot's item id.</summary>
         static readonly Dictionary<EquipPositions, string> EquipProperty = new Dictionary<EquipPositions, string>
         {
@@ -69,10 +90,13 @@ namespace GameServer
 
     public partial class Store
     {
-        /// <summary>A character's item, wherever it is: held by a character or lying on a board.</summary>
+        /// <summary>Character items that no character holds: what the creators made to sell in shops.</summary>
+        public readonly List<CharacterItem> CharacterItems = new List<CharacterItem>();
+
+        /// <summary>A character's item, wherever it is: in stock, held by a character or lying on a board.</summary>
         public CharacterItem FindCharacterItem(string id)
         {
-            return Characters.Where(c => c.CharacterBase?.CharacterItem != null).SelectMany(c => c.CharacterBase.CharacterItem)
+            return CharacterItems.Concat(Characters.Where(c => c.CharacterBase?.CharacterItem != null).SelectMany(c => c.CharacterBase.CharacterItem))
                 .Concat(Boards.SelectMany(b => b.BoardItem).Select(i => i.CharacterItem))
                 .FirstOrDefault(i => i != null && i.Id == id);
         }
