@@ -96,11 +96,14 @@ namespace QuestNotes.Tests.Items
         {
             var selection = new SelectionCollection();
             foreach (var item in items) selection.Add(new Selection(item));
-            var drag = new ItemDragEventArgs(selection, source) { Effects = Microsoft.Windows.DragDropEffects.Move };
+            // Items move when the source allows it, else they are copied.
+            var allowed = (Microsoft.Windows.DragDropEffects)source.GetType().GetProperty("AllowedSourceEffects").GetValue(source);
+            var effects = (allowed & Microsoft.Windows.DragDropEffects.Move) != 0 ? Microsoft.Windows.DragDropEffects.Move : Microsoft.Windows.DragDropEffects.Copy;
+            var drag = new ItemDragEventArgs(selection, source) { Effects = effects };
             Step(source, "OnItemDragStarting", drag);
             if (!drag.Cancel && target.AllowDrop)
             {
-                var drop = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { Effects = Microsoft.Windows.DragDropEffects.Move };
+                var drop = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { Effects = effects };
                 Step(target, "OnDrop", drop);
                 if (target == source) Step(source, "OnItemDroppedOnSource", drop);
                 else Step(source, "OnItemDroppedOnTarget", drag);

@@ -34,5 +34,32 @@ namespace QuestNotes.Tests.Items
             Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceの行動はSPで失敗している")));
             Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
         }
+
+        [Fact]
+        public void ASkillDraggedOntoTheShortcutBarRunsWithCtrlAndItsNumberButAPassiveOneIsNotTaken()
+        {
+            var heal = Gear.Skill("skill:heal", "Heal", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "3"));
+            var tough = Gear.Skill("skill:tough", "Toughness", SkillTimingType.Passive, ap: 0);
+            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveSkill(heal); Gear.GiveSkill(tough); Gear.Stored().DamageHP = 4; });
+            Gear.OpenFromMenu(view, 2);
+            var bar = (UserControl)view.FindName("actionShortcutControl1");
+            var slot = ((StackPanel)bar.FindName("stackPanelShortcut")).Children.Cast<ActionShortcutItemControl>().Single(s => s.ShortcutNumber == 1);
+            var slotTarget = (Control)slot.FindName("listBoxDropTarget");
+            var slotSkills = (ListBox)slot.FindName("listBoxSkills");
+            var source = (Control)SkillList(view).FindName("listBoxDropTarget");
+
+            SkillList(view).SelectedItem = Row(view, "Toughness");
+            Gear.Drag(source, new[] { Row(view, "Toughness") }, slotTarget);
+            Assert.Empty(slotSkills.Items);
+
+            SkillList(view).SelectedItem = Row(view, "Heal");
+            Gear.Drag(source, new[] { Row(view, "Heal") }, slotTarget);
+            Assert.Equal("Heal", ((CharacterSkill)slotSkills.Items.Single()).Skill.Name);
+            Assert.Equal(2, SkillList(view).Items.Count);
+
+            KeyDown((System.Windows.UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.D1, System.Windows.Input.ModifierKeys.Control);
+            Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceは3回復した")));
+            Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
+        }
     }
 }
