@@ -79,6 +79,18 @@ namespace GameServer
             character.PlayerCharacter.Money += changeMoney;
         }
 
+        /// <summary>The character's skill goes up one level (the way it grows is the clients' rule); the player is told.</summary>
+        public void CharacterSkillLevelUp(IdentifyToken token, string skillId, SkillLevelupType LevelupType)
+        {
+            Authorize(token);
+            var character = store.FindCharacter(token.CharacterId);
+            var skill = character.CharacterBase.CharacterSkill.FirstOrDefault(s => s.Skill != null && s.Skill.Id == skillId);
+            if (skill == null) throw new System.ServiceModel.CommunicationException("The character has no skill " + skillId + ".");
+            skill.Level++;
+            var changed = Wire.Copy(skill);
+            Push(cb => cb.CharacterSkillChange(character.Id, skillId, changed, changed.Level));
+        }
+
         /// <summary>The CharacterBase property that holds each equip slot's item id.</summary>
         static readonly Dictionary<EquipPositions, string> EquipProperty = new Dictionary<EquipPositions, string>
         {

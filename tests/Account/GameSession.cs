@@ -18,6 +18,8 @@ namespace QuestNotes.Tests.Account
             GameServer.Server.Start();
             // As in a new process: no character is in use yet (an earlier test may have left one).
             AppRunner.Set("UsingCharacter", null);
+            // Nor have any requests been counted against the API limit (a window of 40 seconds).
+            typeof(AsyncUtility).GetField("requestCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
             System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Remove("userId");
             QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.TcpBindingConfigurationName;
             return Assert.IsType<MainPage>(AppRunner.Start().RootVisual);

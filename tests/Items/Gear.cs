@@ -30,7 +30,7 @@ namespace QuestNotes.Tests.Items
         {
             var store = GameServer.Server.Store;
             store.Skills.Add(skill);
-            var characterSkill = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Level = level };
+            var characterSkill = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = level };
             Stored(characterId).CharacterBase.CharacterSkill.Add(characterSkill);
             return characterSkill;
         }
@@ -68,6 +68,14 @@ namespace QuestNotes.Tests.Items
             list.SelectedItem = row;
             typeof(UIElement).GetMethod("RaiseMouseLeftButtonDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(list, new object[] { new System.Windows.Input.MouseButtonEventArgs { ClickCount = 2 } });
+        }
+
+        /// <summary>The newest window of the type that the window manager shows, once it shows one.</summary>
+        public static T Shown<T>() where T : FloatableWindow
+        {
+            T found = null;
+            RunUntil(() => (found = questnotesWebSite.Manager.WindowManager.Windows.OfType<T>().LastOrDefault()) != null);
+            return found;
         }
 
         /// <summary>Clicks the main menu's item (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>

@@ -5,7 +5,6 @@ using questnotesWebSite.Command;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
-using questnotesWebSite.Manager;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Window;
 using QuestNotesCommon.Utility;
@@ -48,10 +47,8 @@ namespace QuestNotes.Tests.Items
                 Gear.GiveItem(stone);
                 Gear.Stored().PlayerCharacter.Money = 100;
             });
-            ShopCartWindow cart = null;
-            ShopChildWindow shop = null;
-            Assert.True(RunUntil(() => (cart = WindowManager.Windows.OfType<ShopCartWindow>().FirstOrDefault()) != null
-                && (shop = WindowManager.Windows.OfType<ShopChildWindow>().FirstOrDefault()) != null));
+            var cart = Gear.Shown<ShopCartWindow>();
+            var shop = Gear.Shown<ShopChildWindow>();
             var stock = (ItemListBoxControl)shop.FindName("itemListbox");
             var buy = (ItemListBoxControl)cart.FindName("itemListboxBuy");
             var sell = (ItemListBoxControl)cart.FindName("itemListboxSell");

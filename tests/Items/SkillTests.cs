@@ -61,5 +61,25 @@ namespace QuestNotes.Tests.Items
             Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceは3回復した")));
             Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
         }
+
+        [Fact]
+        public void ASkillLevelsUpThroughItsLevelUpWindowButAMasteredOneOffersNoLevelUp()
+        {
+            var heal = Gear.Skill("skill:heal", "Heal", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "3"));
+            var guard = Gear.Skill("skill:guard", "Guard", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "1"));
+            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveSkill(heal, level: 2); Gear.GiveSkill(guard, level: 5); Gear.Stored().PlayerCharacter.CP = 6; });
+            Gear.OpenFromMenu(view, 2);
+            var healButton = (Button)Row(view, "Heal").SkillViewControl.FindName("buttonLevelUp");
+            Assert.Equal(System.Windows.Visibility.Visible, healButton.Visibility);
+            Assert.Equal(System.Windows.Visibility.Collapsed, Row(view, "Guard").SkillViewControl.VisiblityLevelUpButton);
+
+            Press(healButton);
+            var window = Gear.Shown<questnotesWebSite.Window.SkillLevelupChildWindow>();
+            Assert.Equal(new object[] { SkillLevelupType.Value, SkillLevelupType.Hit }, ((ComboBox)window.FindName("comboBoxType")).Items.Cast<object>());
+            Press(window.FindName("OKButton"));
+            Assert.True(RunUntil(() => Gear.Chat(view).Contains("[Heal]のスキルLVが3になりました。")));
+            Assert.Equal("Lv3", ((TextBlock)Row(view, "Heal").SkillViewControl.FindName("textBlockLevel")).Text);
+            Assert.Equal(3, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Id == "skill:heal").Level);
+        }
     }
 }

@@ -166,6 +166,7 @@ namespace questnotesWebSite.Utility
             client.CharacterGotClassReceived += client_CharacterGotClassReceived;
             client.DeleteBoardCharacterReceived += client_DeleteBoardCharacterReceived;
             client.ShowBoardCharacterReceived += client_ShowBoardCharacterReceived;
+            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.NavigateReceived += client_NavigateReceived;
             client.ResultNotifyReceived += client_ResultNotifyReceived;
             client.DemandReactionReceived += client_DemandReactionReceived;
