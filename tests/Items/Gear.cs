@@ -30,7 +30,7 @@ namespace QuestNotes.Tests.Items
         {
             var store = GameServer.Server.Store;
             store.Skills.Add(skill);
-            var characterSkill = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Level = level };
+            var characterSkill = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = level };
             Stored(characterId).CharacterBase.CharacterSkill.Add(characterSkill);
             return characterSkill;
         }
@@ -50,6 +50,32 @@ namespace QuestNotes.Tests.Items
             var characterItem = new CharacterItem { Id = store.NewId("characteritem"), Item = item, Name = item.Name, Level = 1 };
             Stored(characterId).CharacterBase.CharacterItem.Add(characterItem);
             return characterItem;
+        }
+
+        /// <summary>Puts an item in the store's stock (held by no one), as a creator makes one to sell.</summary>
+        public static CharacterItem Stock(string id, Item item)
+        {
+            var store = GameServer.Server.Store;
+            if (!store.Items.Any(i => i.Id == item.Id)) store.Items.Add(item);
+            var characterItem = new CharacterItem { Id = id, Item = item, Name = item.Name, Level = 1 };
+            store.CharacterItems.Add(characterItem);
+            return characterItem;
+        }
+
+        /// <summary>Double-clicks a row of a list box (its second left press).</summary>
+        public static void DoubleClick(ListBox list, object row)
+        {
+            list.SelectedItem = row;
+            typeof(UIElement).GetMethod("RaiseMouseLeftButtonDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(list, new object[] { new System.Windows.Input.MouseButtonEventArgs { ClickCount = 2 } });
+        }
+
+        /// <summary>The newest window of the type that the window manager shows, once it shows one.</summary>
+        public static T Shown<T>() where T : FloatableWindow
+        {
+            T found = null;
+            RunUntil(() => (found = questnotesWebSite.Manager.WindowManager.Windows.OfType<T>().LastOrDefault()) != null);
+            return found;
         }
 
         /// <summary>Clicks the main menu's item (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
@@ -78,11 +104,14 @@ namespace QuestNotes.Tests.Items
         {
             var selection = new SelectionCollection();
             foreach (var item in items) selection.Add(new Selection(item));
-            var drag = new ItemDragEventArgs(selection, source) { Effects = Microsoft.Windows.DragDropEffects.Move };
+            // Items move when the source allows it, else they are copied.
+            var allowed = (Microsoft.Windows.DragDropEffects)source.GetType().GetProperty("AllowedSourceEffects").GetValue(source);
+            var effects = (allowed & Microsoft.Windows.DragDropEffects.Move) != 0 ? Microsoft.Windows.DragDropEffects.Move : Microsoft.Windows.DragDropEffects.Copy;
+            var drag = new ItemDragEventArgs(selection, source) { Effects = effects };
             Step(source, "OnItemDragStarting", drag);
             if (!drag.Cancel && target.AllowDrop)
             {
-                var drop = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { Effects = Microsoft.Windows.DragDropEffects.Move };
+                var drop = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { Effects = effects };
                 Step(target, "OnDrop", drop);
                 if (target == source) Step(source, "OnItemDroppedOnSource", drop);
                 else Step(source, "OnItemDroppedOnTarget", drag);
