@@ -35,8 +35,9 @@ namespace GameServer
             }
             addresses = endpoints.Select(e => e.Address).ToArray();
             Http = new HttpSide(Store);
-            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side.
-            var proxy = new WebProxy(Http.Address);
+            // The client names its HTTP addresses itself: the process's proxy takes them to the HTTP side
+            // (addresses on this machine go direct).
+            var proxy = new WebProxy(Http.Address, true);
             WebRequest.DefaultWebProxy = proxy;
             HttpClient.DefaultProxy = proxy;
         }

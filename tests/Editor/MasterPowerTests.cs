@@ -48,12 +48,12 @@ namespace QuestNotes.Tests.Editor
             Assert.NotNull(GameServer.Server.Store.FindCharacter("alice@0").Board);
 
             // Hurt in a fight, the master heals and goes back from the system window.
-            var alice = (Character)AppRunner.Get("UsingCharacter");
-            alice.DamageHP = 5;
+            Character Alice() => (Character)AppRunner.Get("UsingCharacter");
+            Alice().DamageHP = 5;
             EditorSession.Key((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.Escape);
             var system = AppRunner.Window<SystemChildWindow>();
             AppRunner.Press(system.FindName("buttonRecover"));
-            Assert.True(AppRunner.RunUntil(() => alice.DamageHP == 0));
+            Assert.True(AppRunner.RunUntil(() => Alice().DamageHP == 0));
             Assert.Equal(Visibility.Collapsed, system.Visibility);
         }
     }

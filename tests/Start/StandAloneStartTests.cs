@@ -19,10 +19,11 @@ namespace QuestNotes.Tests.Start
     {
         const string LoadError = "クエストファイルが読み込めません。ホームポイントに戻りますか？";
 
-        /// <summary>The stand-alone player has no signed-in user (UserDataManager is internal: reached by name).</summary>
+        /// <summary>The stand-alone player has no signed-in user (UserDataManager is internal: reached by name), as in a new process.</summary>
         static void NoSignedInUser()
         {
             AppRunner.Set("User", null);
+            AppRunner.Set("UserId", null);
         }
 
         [Fact]
