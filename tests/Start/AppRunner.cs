@@ -21,6 +21,7 @@ namespace QuestNotes.Tests.Start
             var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(questnotesWebSite.MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
             questnotesWebSite.Manager.WindowManager.Windows.Clear();
+            typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
             typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, p);
