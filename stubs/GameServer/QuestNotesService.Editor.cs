@@ -63,6 +63,7 @@ namespace GameServer
             var board = CallersBoard(token);
             character.Id = store.NewId("npc");
             character.BoardObject = boardObject;
+            boardObject.Id = character.Id;
             character.Board = new Board { Id = board.Id };
             character.IsVisible = true;
             store.Characters.Add(character);
@@ -79,51 +80,12 @@ namespace GameServer
             BoardCreateCharacter(token, new Character { BaseCharacterId = baseCharacterId, CharacterBase = source.CharacterBase, PrivateId = privateId, LocationX = x, LocationY = y }, boardObject);
         }
 
-        /// <summary>Takes an NPC off the master's board.</summary>
-        public void BoardDeleteCharacter(IdentifyToken token, string objectId)
-        {
-            var board = CallersBoard(token);
-            var character = board.Character.FirstOrDefault(c => c.Id == objectId && !c.IsPlayerCharacter);
-            if (character == null) return;
-            board.Character.Remove(character);
-            store.Characters.Remove(character);
-            Push(cb => cb.DeleteBoardCharacter(objectId));
-        }
         /// <summary>Runs an event sent by a player: the board's player (the caller) is handed it to run.</summary>
         public void CharacterInvokeEventData(IdentifyToken token, EventInvokerType type, string targetCharacterId, string eventData, string argument, string retrunValue, bool isBackground)
         {
             Authorize(token);
             Push(cb => cb.InvokeEventData(eventData, token.CharacterId, argument, retrunValue, isBackground));
         }
-        /// <summary>Stores a variable of the character's current scenario (kept as "record id@variable id", as the client keys it).</summary>
-        public void SetCharacterVariable(IdentifyToken token, string variableId, string value)
-        {
-            Authorize(token);
-            var character = store.FindCharacter(token.CharacterId);
-            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
-            if (record == null) throw new CommunicationException("No scenario is played.");
-            Stored(record.CharacterVariable, record.Id + "@" + variableId, value);
-        }
-
-        /// <summary>Stores a variable of the board the character stands on; returns the value stored.</summary>
-        public string SetBoardVariable(IdentifyToken token, string variableId, string value, string locker)
-        {
-            var board = CallersBoard(token);
-            Stored(board.BoardVariable, board.Id + "@" + variableId, value);
-            return value;
-        }
-
-        /// <summary>Stores a variable of the character's current scenario shared by all players; returns the value stored.</summary>
-        public string SetGlobalVariable(IdentifyToken token, string variableId, string value, string locker)
-        {
-            Authorize(token);
-            var scenario = store.Scenarios.FirstOrDefault(s => s.Id == store.FindCharacter(token.CharacterId).PlayerCharacter.CurrentScenarioId);
-            if (scenario == null) throw new CommunicationException("No scenario is played.");
-            if (scenario.GlobalVariable == null) scenario.GlobalVariable = new ObservableCollection<GlobalVariable>();
-            Stored(scenario.GlobalVariable, scenario.Id + "@" + variableId, value);
-            return value;
-        }
-
         static void Stored<T>(ObservableCollection<T> variables, string id, string value) where T : IVariable, new()
         {
             var variable = variables.FirstOrDefault(v => v.Id == id);
