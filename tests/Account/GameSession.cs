@@ -16,6 +16,10 @@ namespace QuestNotes.Tests.Account
         public static MainPage Start()
         {
             GameServer.Server.Start();
+            // As in a new process: no character is in use yet (an earlier test may have left one).
+            AppRunner.Set("UsingCharacter", null);
+            // Nor have any requests been counted against the API limit (a window of 40 seconds).
+            typeof(AsyncUtility).GetField("requestCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
             System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Remove("userId");
             QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.TcpBindingConfigurationName;
             return Assert.IsType<MainPage>(AppRunner.Start().RootVisual);
@@ -99,7 +103,8 @@ namespace QuestNotes.Tests.Account
             list.SelectedIndex = 0;
             AppRunner.Press((Button)select.FindName("OKButton"));
             MainViewControl view = null;
-            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
+            var root = (Panel)page.FindName("LayoutRoot");
+            AppRunner.RunUntil(() => (view = root.Children.OfType<MainViewControl>().FirstOrDefault()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
             return view;
         }
     }

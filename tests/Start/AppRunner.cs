@@ -17,6 +17,12 @@ namespace QuestNotes.Tests.Start
         {
             var p = new Dictionary<string, string>();
             foreach (var (name, value) in initParams) p[name] = value;
+            // As in a new process: no main view, window list or request count left from an earlier start.
+            var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            typeof(questnotesWebSite.MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
+            questnotesWebSite.Manager.WindowManager.Windows.Clear();
+            typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
+            typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, p);
             return app;
@@ -32,6 +38,26 @@ namespace QuestNotes.Tests.Start
         public static void Click(UIElement element)
         {
             foreach (var name in new[] { "RaiseMouseLeftButtonDown", "RaiseMouseLeftButtonUp" })
+                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
+        }
+
+        /// <summary>Presses a key on an element with the modifier keys held.</summary>
+        public static void KeyDown(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
+        {
+            System.Windows.Input.Keyboard.Modifiers = modifiers;
+            try
+            {
+                typeof(UIElement).GetMethod("RaiseKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.KeyEventArgs(key) });
+            }
+            finally { System.Windows.Input.Keyboard.Modifiers = System.Windows.Input.ModifierKeys.None; }
+        }
+
+        /// <summary>Clicks an element with the right mouse button (its down and up events).</summary>
+        public static void RightClick(UIElement element)
+        {
+            foreach (var name in new[] { "RaiseMouseRightButtonDown", "RaiseMouseRightButtonUp" })
                 typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
         }

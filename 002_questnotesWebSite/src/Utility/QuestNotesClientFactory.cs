@@ -167,6 +167,7 @@ namespace questnotesWebSite.Utility
             client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.DeleteBoardCharacterReceived += client_DeleteBoardCharacterReceived;
             client.ShowBoardCharacterReceived += client_ShowBoardCharacterReceived;
+            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.NavigateReceived += client_NavigateReceived;
             client.ResultNotifyReceived += client_ResultNotifyReceived;
             client.DemandReactionReceived += client_DemandReactionReceived;
@@ -320,14 +321,14 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Skill>>(e.Result, e.UserState);
             }
         }
         static void client_GetCharactersFromCreatorCompleted(object sender, GetCharactersFromCreatorCompletedEventArgs e)
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<CharacterBase>>(e.Result, e.UserState);
             }
         }
 
@@ -335,7 +336,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Item>>(e.Result, e.UserState);
             }
         }
 
@@ -754,10 +755,10 @@ namespace questnotesWebSite.Utility
             {
                 AsyncUtility.DispatcherBeginInvoke(() =>
                 {
-                    var callback = e.UserState as IServiceAsync<IEnumerable<string>>;
+                    var callback = e.UserState as IServiceAsync<List<string>>;
                     if (callback != null)
                     {
-                        callback.SetServiceData(e.Result);
+                        callback.SetServiceData(e.Result.ToList());
                     }
                 });
             }
@@ -875,7 +876,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Scenario>>(e.Result, e.UserState);
             }
         }
         static void client_GetScenarioCompleted(object sender, GetScenarioCompletedEventArgs e)
