@@ -1,6 +1,6 @@
 // Part of the game server's stand-in: what the scenario's commands ask of the server at play (items,
-// money, skills, classes, variables, board pieces, quest state, events passed on), each the plain
-// store step its name says, told back to the calling client.
+// money, skills, classes, variables, board pieces, quest state, events passed on) and the user's
+// bookmarks, each the plain store step its name says, told back to the calling client.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -234,6 +234,13 @@ namespace GameServer
         {
             Authorize(token);
             Target(token, null).PlayerCharacter.EventPosition = xml;
+        }
+
+        public void DeleteFavorite(IdentifyToken token, string id)
+        {
+            var user = Authorize(token);
+            var favorite = user.User.Favorite.FirstOrDefault(f => f.Id == id);
+            if (favorite != null) user.User.Favorite.Remove(favorite);
         }
     }
 

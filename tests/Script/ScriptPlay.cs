@@ -80,9 +80,6 @@ namespace QuestNotes.Tests.Script
         static MainViewControl Play(string homeScenario, System.Action beforeSelect)
         {
             AppRunner.Set("CurrentEventInvoker", null);
-            // Nor are the calls an earlier test made, which the program counts against its limit of calls a minute.
-            var utility = typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility");
-            utility.GetField("requestCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
             var earlier = questnotesWebSite.MainPage.GetMainViewControl();
             GameSession.EnterGame(homeScenario: homeScenario, beforeSelect: beforeSelect);
             var ok = AppRunner.RunUntil(() => questnotesWebSite.MainPage.GetMainViewControl() != earlier && GameServer.Server.Store.FindCharacter("alice@0")?.Board != null

@@ -1,0 +1,121 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using QuestNotes.Tests.Start;
+using questnotesWebSite;
+using questnotesWebSite.Controls;
+using questnotesWebSite.Data;
+using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
+using Xunit;
+using static QuestNotes.Tests.Script.ScriptPlay;
+
+namespace QuestNotes.Tests.Settings
+{
+    /// <summary>Jobs 92-97: settings, bookmarks, windows and shortcuts, feedback, tutorials and help, the host page.</summary>
+    public class SettingsTests
+    {
+        static ConfigData Config => (ConfigData)AppRunner.Get("ConfigData");
+        static object Sound => AppRunner.Get("SoundManager");
+        static double SoundValue(string name) => (double)Sound.GetType().GetProperty(name).GetValue(Sound);
+
+        /// <summary>Clicks an item of the main menu (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
+        static void Menu(MainViewControl view, int index)
+        {
+            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
+            AppRunner.Click((UIElement)menu.Items[index]);
+        }
+
+        static System.Collections.Generic.IEnumerable<DependencyObject> Descendants(DependencyObject root)
+        {
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                var child = System.Windows.Media.VisualTreeHelper.GetChild(root, i);
+                yield return child;
+                foreach (var d in Descendants(child)) yield return d;
+            }
+        }
+
+        static void Answer(string message, bool ok = true)
+        {
+            var window = AppRunner.Window<NotifyChildWindow>();
+            Assert.Equal(message, window.MessageContent);
+            AppRunner.Press(window.FindName(ok ? "OKButton" : "CancelButton"));
+        }
+
+        [Fact]
+        public void SoundAndDisplaySettingsTakeEffectAndWindowPlacesAreReset()
+        {
+            var view = Enter(new EventData[0]);
+            Menu(view, 4);
+            AnswerTutorialPrompt();
+            var config = view.ConfigWindow;
+            Assert.Contains(config, PluginHost.OpenWindows);
+
+            ((Slider)config.FindName("sliderVolume")).Value = 0.3;
+            Assert.Equal((0.3, 0.3), (SoundValue("BaseVolume"), Config.Volume));
+            ((CheckBox)config.FindName("checkBoxMute")).IsChecked = true;
+            Assert.Equal(0, SoundValue("BaseVolume"));
+            Assert.True(Config.IsMute);
+            // Moving the music slider takes the mute off.
+            ((Slider)config.FindName("sliderVolume")).Value = 0.4;
+            Assert.False(((CheckBox)config.FindName("checkBoxMute")).IsChecked);
+            Assert.Equal(0.4, SoundValue("BaseVolume"));
+            Assert.False(Config.IsMute);
+
+            ((Slider)config.FindName("sliderSoundVolume")).Value = 0.2;
+            ((CheckBox)config.FindName("checkBoxSoundMute")).IsChecked = true;
+            Assert.Equal(0, SoundValue("BaseSoundVolume"));
+            Assert.Equal(0.2, Config.VolumeSound);
+            ((Slider)config.FindName("sliderEffectInterval")).Value = 750.6;
+            ((CheckBox)config.FindName("checkBoxDetail")).IsChecked = true;
+            ((CheckBox)config.FindName("checkBoxSound")).IsChecked = false;
+            Assert.Equal((750, true, false), (Config.EffectInterval, Config.IsAllowShowDetailData, Config.IsAllowEffectSound));
+
+            // A window moved by the player keeps its place until the places are reset.
+            config.Location = new Point(120, 80);
+            Assert.Contains(Config.WindowConfigList, w => w.Id == config.Name && w.Location == new Point(120, 80));
+            AppRunner.Press(config.FindName("buttonReset"));
+            Assert.Equal(new Point(0, 0), config.Location);
+            Assert.Empty(Config.WindowConfigList);
+        }
+
+        [Fact]
+        public void TheBoardIsBookmarkedOnceFromTheTravelWindowAndTheBookmarkDeletedAndAddedInTheSettings()
+        {
+            var view = Enter(new EventData[0]);
+            var user = GameServer.Server.Store.FindUser("alice").User;
+            var boardId = GameServer.Server.Store.FindCharacter("alice@0").Board.Id.Split('@')[0];
+            var utility = (UtilityButtonControl)view.FindName("utilityButtonMenu");
+            AppRunner.Click((UIElement)((FrameworkElement)utility.FindName("buttonNavigate")).FindName("imageIcon"));
+            var navigate = AppRunner.Window<NavigateWindow>();
+            AppRunner.Press(navigate.FindName("buttonFavorite"));
+            var question = AppRunner.Window<NotifyChildWindow>().MessageContent;
+            Assert.StartsWith("現在のボード(", question);
+            Answer(question);
+            Assert.True(AppRunner.RunUntil(() => user.Favorite.Count == 1 && ((User)AppRunner.Get("User")).Favorite.Count == 1));
+            Assert.Equal(boardId, user.Favorite.Single().Url);
+            Assert.Contains(Chat(view), line => line.EndsWith("をブックマークに追加しました。"));
+            AppRunner.Press(navigate.FindName("buttonFavorite"));
+            Answer("既にブックマークされています。");
+
+            Menu(view, 4);
+            AnswerTutorialPrompt();
+            var config = view.ConfigWindow;
+            ((TabControl)config.FindName("tabControl1")).SelectedItem = config.FindName("tabItemFavorite");
+            AnswerTutorialPrompt();
+            var list = (ListBox)config.FindName("listBoxFavorite");
+            Assert.Single(list.Items);
+            list.SelectedIndex = 0;
+            AppRunner.Press(config.FindName("buttonDeleteFavorite"));
+            Assert.True(AppRunner.RunUntil(() => user.Favorite.Count == 0 && Chat(view).Contains("ブックマークを削除しました。")));
+            Assert.Empty(list.Items);
+
+            AppRunner.Press(config.FindName("buttonAddFavorite"));
+            Answer(question, ok: false);
+            AppRunner.Press(config.FindName("buttonAddFavorite"));
+            Answer(question);
+            Assert.True(AppRunner.RunUntil(() => user.Favorite.Count == 1 && list.Items.Count == 1));
+        }
+    }
+}
