@@ -117,5 +117,51 @@ namespace QuestNotes.Tests.Settings
             Answer(question);
             Assert.True(AppRunner.RunUntil(() => user.Favorite.Count == 1 && list.Items.Count == 1));
         }
+    
+        [Fact]
+        public void WindowsOpenAndCloseFromTheMenuAndTheKeyboardAndTheChatBoxHasItsEditMenu()
+        {
+            var view = Enter(new EventData[0]);
+            Menu(view, 1);
+            AnswerTutorialPrompt();
+            Assert.Equal(Visibility.Visible, view.ItemWindow.Visibility);
+            Assert.Contains(view.ItemWindow, PluginHost.OpenWindows);
+            // The same item again puts the window away.
+            Menu(view, 1);
+            Assert.Equal(Visibility.Collapsed, view.ItemWindow.Visibility);
+
+            var root = (UIElement)view.FindName("LayoutRoot");
+            AppRunner.KeyDown(root, System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Alt);
+            Assert.Equal(Visibility.Visible, view.ItemWindow.Visibility);
+            AppRunner.KeyDown(root, System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Alt);
+            Assert.Equal(Visibility.Collapsed, view.ItemWindow.Visibility);
+            AppRunner.KeyDown(root, System.Windows.Input.Key.O, System.Windows.Input.ModifierKeys.Alt);
+            var navigate = AppRunner.Window<NavigateWindow>();
+            AppRunner.KeyDown(root, System.Windows.Input.Key.Escape);
+            Assert.True(AppRunner.RunUntil(() => PluginHost.OpenWindows.Contains(view.SystemWindow) && view.SystemWindow.Visibility == Visibility.Visible));
+            // Alt+P puts every window away.
+            AppRunner.KeyDown(root, System.Windows.Input.Key.P, System.Windows.Input.ModifierKeys.Alt);
+            Assert.DoesNotContain(navigate, PluginHost.OpenWindows);
+            Assert.Equal(Visibility.Collapsed, view.SystemWindow.Visibility);
+
+            var box = (TextBox)view.ChatChildWindow.FindName("textBoxContent");
+            var menu = (questnotesWebSite.Menu.TextBoxContextMenu)typeof(questnotesWebSite.Menu.TextBoxContextMenu).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            box.Text = "hello world";
+            // With nothing chosen there is nothing to copy, cut or delete.
+            box.Select(0, 0);
+            AppRunner.RightClick(box);
+            Assert.True(menu.IsOpen);
+            Assert.False(((Control)menu.FindName("copyMenu")).IsEnabled);
+            menu.Close();
+            box.Select(6, 5);
+            AppRunner.RightClick(box);
+            AppRunner.Click((UIElement)menu.FindName("copyMenu"));
+            Assert.False(menu.IsOpen);
+            box.Select(0, 5);
+            AppRunner.RightClick(box);
+            Assert.True(((Control)menu.FindName("pasteMenu")).IsEnabled);
+            AppRunner.Click((UIElement)menu.FindName("pasteMenu"));
+            Assert.Equal("world world", box.Text);
+        }
     }
 }
