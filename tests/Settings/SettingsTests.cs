@@ -163,5 +163,28 @@ namespace QuestNotes.Tests.Settings
             AppRunner.Click((UIElement)menu.FindName("pasteMenu"));
             Assert.Equal("world world", box.Text);
         }
+    
+        [Fact]
+        public void FeedbackIsSentThroughTheRelayOrNotAtAll()
+        {
+            var view = Enter(new EventData[0]);
+            var feedback = Descendants(view).OfType<FeedbackControl>().Single();
+
+            AppRunner.Press(Descendants(feedback).OfType<Button>().Single());
+            var window = AppRunner.Window<FeedbackWindow>();
+            AnswerTutorialPrompt();
+            ((TextBox)window.FindName("textBoxContent")).Text = "Never mind.";
+            AppRunner.Press(window.FindName("CancelButton"));
+            Assert.DoesNotContain(window, PluginHost.OpenWindows);
+
+            AppRunner.Press(Descendants(feedback).OfType<Button>().Single());
+            window = AppRunner.Window<FeedbackWindow>();
+            ((TextBox)window.FindName("textBoxContent")).Text = "The inn's door sticks.";
+            AppRunner.Press(window.FindName("OKButton"));
+            Assert.Equal("送信しました。" + System.Environment.NewLine + "ありがとうございます。", AppRunner.Window<NotifyChildWindow>().MessageContent);
+            var store = GameServer.Server.Store;
+            Assert.True(AppRunner.RunUntil(() => { lock (store) return store.Feedback.Count == 1; }));
+            Assert.StartsWith("The inn's door sticks." + System.Environment.NewLine, store.Feedback.Single());
+        }
     }
 }
