@@ -36,6 +36,9 @@ namespace QuestNotes.Tests.Settings
             }
         }
 
+        /// <summary>A tutorial's text, as the program keeps it (its TutorialResource).</summary>
+        static string Tutorial(string key) => (string)typeof(App).Assembly.GetType("questnotesWebSite.TutorialResource").GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(null).GetType().GetMethod("GetString", new[] { typeof(string) }).Invoke(typeof(App).Assembly.GetType("questnotesWebSite.TutorialResource").GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(null), new object[] { key });
+
         static void Answer(string message, bool ok = true)
         {
             var window = AppRunner.Window<NotifyChildWindow>();
@@ -185,6 +188,53 @@ namespace QuestNotes.Tests.Settings
             var store = GameServer.Server.Store;
             Assert.True(AppRunner.RunUntil(() => { lock (store) return store.Feedback.Count == 1; }));
             Assert.StartsWith("The inn's door sticks." + System.Environment.NewLine, store.Feedback.Single());
+        }
+    
+        [Fact]
+        public void TutorialsTurnedOnAreShownOnceEachAndHoveringShowsHelp()
+        {
+            // A first-time player: no settings kept yet.
+            AppRunner.Set("ConfigData", new ConfigData());
+            var view = Enter(new EventData[0]);
+            var help = (TextBlock)((FrameworkElement)view.FindName("helpTextControl1")).FindName("ScrollText");
+            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
+            typeof(UIElement).GetMethod("RaiseMouseEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(menu.Items[1], new object[] { new System.Windows.Input.MouseEventArgs() });
+            Assert.Equal("アイテム", help.Text);
+
+            // The player turns tutorials on in the settings.
+            Menu(view, 4);
+            ((CheckBox)view.ConfigWindow.FindName("checkBoxTutorial")).IsChecked = true;
+            Assert.True(Config.IsEnableTutorial);
+            Menu(view, 4);
+            Answer(Tutorial("ConfigBasic"));
+
+            Menu(view, 1);
+            var tutorial = AppRunner.Window<NotifyChildWindow>();
+            Assert.Equal(Tutorial("Item"), tutorial.MessageContent);
+            AppRunner.Press(tutorial.FindName("OKButton"));
+            Assert.Equal(new[] { "ConfigBasic", "Item" }, Config.TutorialSet);
+            // Seen once, not shown again.
+            Menu(view, 1);
+            Menu(view, 1);
+            Assert.False(AppRunner.RunUntil(() => PluginHost.OpenWindows.OfType<NotifyChildWindow>().Any(), 500));
+            Menu(view, 2);
+            Assert.Equal(Tutorial("Skill"), AppRunner.Window<NotifyChildWindow>().MessageContent);
+        }
+    
+        [Fact]
+        public void TheHostPageSetsAVariableAndRunsAnEvent()
+        {
+            Enter(Scenario(Board("board:1", "Home", 3, 2, Event("enter"),
+                Event("greet", new questnotesWebSite.Command.MessageCommand { Type = questnotesWebSite.Command.MessageType.Bar, Content = @"Hello \v[visitor]" }))));
+            var page = System.Windows.Browser.HtmlPage.GetScriptableObject("ScriptableObject");
+            page.GetType().GetMethod("SetVariable").Invoke(page, new object[] { "visitor", "Carol" });
+            // An event the board does not hold runs nothing.
+            PageRunsEvent("nothing");
+            Assert.False(AppRunner.RunUntil(() => PluginHost.OpenWindows.OfType<BarMessageWindow>().Any(), 300));
+            PageRunsEvent("greet");
+            var bar = AppRunner.Window<BarMessageWindow>();
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)bar.FindName("textBlockContent")).Text == "Hello Carol"));
         }
     }
 }
