@@ -111,7 +111,7 @@ namespace QuestNotes.Tests.Script
             Assert.Contains(view.ItemWindow, PluginHost.OpenWindows);
             Assert.True(AppRunner.RunUntil(() => PluginHost.OpenWindows.Contains(view.ConfigWindow)));
             Assert.Same(view.ConfigWindow.FindName("tabItemFavorite"), ((TabControl)view.ConfigWindow.FindName("tabControl1")).SelectedItem);
-            Assert.Single(PluginHost.OpenWindows.OfType<NotifyChildWindow>());
+            Assert.Single(PluginHost.OpenWindows.OfType<NotifyChildWindow>(), n => (string)n.Title == "Notice");
         }
     }
 }

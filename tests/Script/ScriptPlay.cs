@@ -130,10 +130,3 @@ namespace QuestNotes.Tests.Script
         }
     }
 }
-namespace QuestNotes.Tests.Script
-{
-    static class Debugging
-    {
-        public static string Errors() => string.Join("\n----\n", System.Windows.PluginHost.OpenWindows.OfType<questnotesWebSite.Window.ErrorWindow>().Select(w => w.Error?.ToString()));
-    }
-}

@@ -13,8 +13,13 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 namespace QuestNotes.Tests.Settings
 {
     /// <summary>Jobs 92-97: settings, bookmarks, windows and shortcuts, feedback, tutorials and help, the host page.</summary>
-    public class SettingsTests
+    public class SettingsTests : System.IDisposable
     {
+        // Each test plays a first-time player (no settings kept yet); the settings of this process are put back after.
+        readonly object kept = AppRunner.Get("ConfigData");
+        public SettingsTests() { AppRunner.Set("ConfigData", new ConfigData()); }
+        public void Dispose() { AppRunner.Set("ConfigData", kept); }
+
         static ConfigData Config => (ConfigData)AppRunner.Get("ConfigData");
         static object Sound => AppRunner.Get("SoundManager");
         static double SoundValue(string name) => (double)Sound.GetType().GetProperty(name).GetValue(Sound);
@@ -193,8 +198,6 @@ namespace QuestNotes.Tests.Settings
         [Fact]
         public void TutorialsTurnedOnAreShownOnceEachAndHoveringShowsHelp()
         {
-            // A first-time player: no settings kept yet.
-            AppRunner.Set("ConfigData", new ConfigData());
             var view = Enter(new EventData[0]);
             var help = (TextBlock)((FrameworkElement)view.FindName("helpTextControl1")).FindName("ScrollText");
             var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
@@ -221,7 +224,7 @@ namespace QuestNotes.Tests.Settings
             Menu(view, 2);
             Assert.Equal(Tutorial("Skill"), AppRunner.Window<NotifyChildWindow>().MessageContent);
         }
-    
+
         [Fact]
         public void TheHostPageSetsAVariableAndRunsAnEvent()
         {
