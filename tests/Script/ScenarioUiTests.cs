@@ -78,7 +78,7 @@ namespace QuestNotes.Tests.Script
 
             var background = (Image)view.FindName("imageBackground");
             Assert.Equal(forest, ((System.Windows.Media.Imaging.BitmapImage)background.Source).UriSource.GetLeftPart(System.UriPartial.Path));
-            MediaElement Player(string url) => MainPage.GetLayoutRoot().Children.OfType<MediaElement>().Single(m => m.Source.AbsoluteUri == url);
+            MediaElement Player(string url) => MainPage.GetLayoutRoot().Children.OfType<MediaElement>().Single(m => m.Source?.OriginalString == url);
             Assert.True(Player(rain).IsMuted);
             Assert.Equal(MediaElementState.Playing, Player(rain).CurrentState);
             Assert.Equal(MediaElementState.Playing, Player(bell).CurrentState);
