@@ -69,6 +69,20 @@ namespace GameServer
             return KeepItemMessage(token, message);
         }
 
+        /// <summary>Puts a new character (a board's NPC) on the caller's board; the board's players are shown it.</summary>
+        public void BoardCreateCharacter(IdentifyToken token, Character character, BoardObject boardObject)
+        {
+            Authorize(token);
+            var board = BoardOf(token);
+            character.Id = store.NewId("character");
+            character.BoardObject = boardObject;
+            character.Board = new Board { Id = board.Id };
+            store.Characters.Add(character);
+            board.Character.Add(character);
+            var shown = store.Loaded(character);
+            Push(cb => cb.ShowBoardCharacter(shown));
+        }
+
         /// <summary>An action taken outside a round starts one by surprise: the board's players are asked to react to it.</summary>
         public void CharacterAction(IdentifyToken token, string characterId, ActionData actionData)
         {

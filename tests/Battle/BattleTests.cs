@@ -1,10 +1,17 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using questnotesWebSite.ServiceReference1;
-using QuestNotes.Tests.Items;
+using questnotesWebSite.Command;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Data;
+using questnotesWebSite.Data.AI;
+using questnotesWebSite.Data.Target;
+using questnotesWebSite.Data.Trigger;
+using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Window;
+using QuestNotesCommon.Utility;
+using QuestNotes.Tests.Items;
 using QuestNotes.Tests.Account;
 using static QuestNotes.Tests.Start.AppRunner;
 using Xunit;
@@ -15,6 +22,27 @@ namespace QuestNotes.Tests.Battle
     {
         /// <summary>A home scenario whose one board allows battle rounds.</summary>
         public const string Arena = "<ScenarioData><BoardDataList><BoardData><Id>board:1</Id><Name>Arena</Name><IsAllowActivate>true</IsAllowActivate><Size><X>3</X><Y>2</Y></Size></BoardData></BoardDataList><Id>home</Id><EntryBoardId>board:1</EntryBoardId></ScenarioData>";
+
+        /// <summary>The arena with an NPC whose AI waits in the first round only.</summary>
+        static string ArenaWithGoblin()
+        {
+            var goblin = new CharacterBase { Id = "npc:goblin", Name = "Goblin" };
+            goblin.AI = SerializeUtility.SerializeList(new List<AIItem>
+            {
+                new AIItem
+                {
+                    Targets = new List<TargetBase> { new OwnTarget() },
+                    Triggers = new List<TriggerBase> { new RoundTrigger { EveryCount = "0", StartCount = "1" } },
+                    Action = new DefaultAIAction { Type = ActionType.Wait },
+                },
+            });
+            var board = new BoardData { Id = "board:1", Name = "Arena", IsAllowActivate = true, Size = new Point(3, 2) };
+            board.ObjectList.Add(new CreateObjectCommand { IsLocal = true, BaseCharacterId = "npc:goblin", LocationX = "2", LocationY = "1", BoardObject = new BoardObject { ObjectType = ObjectType.NonPlayer } });
+            var scenario = new ScenarioData { Id = "home", EntryBoardId = "board:1" };
+            scenario.Characters.Add(goblin);
+            scenario.BoardDataList.Add(board);
+            return SerializeUtility.Serialize(scenario);
+        }
 
         /// <summary>Clicks one of the utility bar's icon buttons.</summary>
         public static void ClickUtility(MainViewControl view, string button)
@@ -43,15 +71,17 @@ namespace QuestNotes.Tests.Battle
         }
 
         [Fact]
-        public void ARoundRunsEachChosenSkillInItsStepAfterTheReactionsThenAnEmptyRoundEndsTheScene()
+        public void ARoundRunsTheSkillsChosenAndTheNpcsAiActionStepByStepAfterTheReactionsThenAnEmptyRoundEndsTheScene()
         {
             // Each hurts its user by 3; the second asks more AP than a round gives (7).
             var strain = Gear.Skill("skill:strain", "Strain", SkillTimingType.Action, ap: 2, Gear.Effect("Damage", "3"));
             var overreach = Gear.Skill("skill:overreach", "Overreach", SkillTimingType.Action, ap: 8, Gear.Effect("Damage", "3"));
-            var view = GameSession.EnterGame(homeScenario: Arena, beforeSelect: () => { Gear.GiveSkill(strain); Gear.GiveSkill(overreach); });
+            var view = GameSession.EnterGame(homeScenario: ArenaWithGoblin(), beforeSelect: () => { Gear.GiveSkill(strain); Gear.GiveSkill(overreach); });
             var tactics = view.TacticsWindow;
             var actions = (ListBox)tactics.FindName("listBoxAction");
             var board = GameServer.Server.Store.Boards.Single();
+            Assert.True(RunUntil(() => board.Character.Count == 2));
+            var goblin = board.Character.Single(c => c.Id != "alice@0").Id;
             ClickUtility(view, "buttonActivate");
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Action && tactics.Visibility == Visibility.Visible));
 
@@ -66,7 +96,9 @@ namespace QuestNotes.Tests.Battle
 
             Press(tactics.FindName("buttonOK"));
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Reaction && tactics.Step == 0));
+            Assert.Equal(new[] { "alice@0", goblin }, actions.Items.Cast<ActionData>().Select(a => a.CharacterId).OrderBy(id => id));
             Assert.Equal(2, GameServer.Server.Store.RoundOf(board, "alice@0").ActionDataList.Count);
+            Assert.Equal(ActionType.Wait, GameServer.Server.Store.RoundOf(board, goblin).ActionDataList.Single().ActionType);
             Press(tactics.FindName("buttonOK"));
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Reaction && tactics.Step == 1));
             Press(tactics.FindName("buttonOK"));
@@ -76,6 +108,7 @@ namespace QuestNotes.Tests.Battle
             var chat = Gear.Chat(view);
             Assert.Contains("Aliceに3のダメージ", chat);
             Assert.Contains("Aliceの行動はAPで失敗している", chat);
+            Assert.Contains("Goblinは待機した。", chat);
 
             Press(tactics.FindName("buttonOK"));
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.None));
