@@ -20,22 +20,6 @@ namespace GameServer
             return character == null ? null : store.Boards.FirstOrDefault(b => b.Character.Contains(character));
         }
 
-        public void BoardDataUpdate(IdentifyToken token, string value, BoardDataType dataType)
-        {
-            Authorize(token);
-            var board = BoardOf(token);
-            switch (dataType)
-            {
-                case BoardDataType.Name: board.Name = value; break;
-                case BoardDataType.Sound: board.Sound = value; break;
-                case BoardDataType.Image: board.Image = value; break;
-                case BoardDataType.OwnerScenarioId: board.OwnerScenarioId = value; break;
-                case BoardDataType.ActiveSound: board.ActiveSound = value; break;
-                case BoardDataType.IsAllowActivate: board.IsAllowActivate = bool.Parse(value); break;
-            }
-            Push(cb => cb.UpdateBoardData(dataType, value));
-        }
-
         /// <summary>
         /// The board's side of a message a player passes on (SendMessage); false when it goes to no
         /// one else here. A round's start sets the board's round to 0 and goes on as the round's

@@ -17,6 +17,11 @@ namespace QuestNotes.Tests.Start
         {
             var p = new Dictionary<string, string>();
             foreach (var (name, value) in initParams) p[name] = value;
+            // As in a new process: no main view, window list or request count left from an earlier start.
+            var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            typeof(questnotesWebSite.MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
+            questnotesWebSite.Manager.WindowManager.Windows.Clear();
+            typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, p);
             return app;
@@ -46,6 +51,14 @@ namespace QuestNotes.Tests.Start
                     .Invoke(element, new object[] { new System.Windows.Input.KeyEventArgs(key) });
             }
             finally { System.Windows.Input.Keyboard.Modifiers = System.Windows.Input.ModifierKeys.None; }
+        }
+
+        /// <summary>Clicks an element with the right mouse button (its down and up events).</summary>
+        public static void RightClick(UIElement element)
+        {
+            foreach (var name in new[] { "RaiseMouseRightButtonDown", "RaiseMouseRightButtonUp" })
+                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(element, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
         }
 
         /// <summary>The newest open window of the type, once one is open.</summary>

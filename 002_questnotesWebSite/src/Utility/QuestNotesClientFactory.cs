@@ -320,14 +320,14 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Skill>>(e.Result, e.UserState);
             }
         }
         static void client_GetCharactersFromCreatorCompleted(object sender, GetCharactersFromCreatorCompletedEventArgs e)
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<CharacterBase>>(e.Result, e.UserState);
             }
         }
 
@@ -335,7 +335,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Item>>(e.Result, e.UserState);
             }
         }
 
@@ -754,10 +754,10 @@ namespace questnotesWebSite.Utility
             {
                 AsyncUtility.DispatcherBeginInvoke(() =>
                 {
-                    var callback = e.UserState as IServiceAsync<IEnumerable<string>>;
+                    var callback = e.UserState as IServiceAsync<List<string>>;
                     if (callback != null)
                     {
-                        callback.SetServiceData(e.Result);
+                        callback.SetServiceData(e.Result.ToList());
                     }
                 });
             }
@@ -875,7 +875,7 @@ namespace questnotesWebSite.Utility
         {
             if (!ServiceErrorChecker.IsError(e))
             {
-                InvokeGetCallback(e.Result, e.UserState);
+                InvokeGetCallback<IEnumerable<Scenario>>(e.Result, e.UserState);
             }
         }
         static void client_GetScenarioCompleted(object sender, GetScenarioCompletedEventArgs e)
