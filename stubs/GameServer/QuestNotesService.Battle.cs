@@ -1,6 +1,6 @@
-// Part of the game server's stand-in: the board's data and battle rounds (start, steps, effects, end)
-// and the messages that players pass on. What a round does is worked out by the clients: the
-// stand-in records and passes on what each call carries.
+// Part of the game server's stand-in: battle rounds on a board (start, steps, effects, end) and the
+// board's side of the messages that players pass on. What a round does is worked out by the
+// clients: the stand-in records and passes on what each call carries.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -51,20 +51,6 @@ namespace GameServer
                 return false;
             }
             return KeepItemMessage(token, message);
-        }
-
-        /// <summary>Puts a new character (a board's NPC) on the caller's board; the board's players are shown it.</summary>
-        public void BoardCreateCharacter(IdentifyToken token, Character character, BoardObject boardObject)
-        {
-            Authorize(token);
-            var board = BoardOf(token);
-            character.Id = store.NewId("character");
-            character.BoardObject = boardObject;
-            character.Board = new Board { Id = board.Id };
-            store.Characters.Add(character);
-            board.Character.Add(character);
-            var shown = store.Loaded(character);
-            Push(cb => cb.ShowBoardCharacter(shown));
         }
 
         /// <summary>An action taken outside a round starts one by surprise: the board's players are asked to react to it.</summary>
