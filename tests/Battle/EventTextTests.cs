@@ -34,10 +34,8 @@ namespace QuestNotes.Tests.Battle
         public void AutoAdvancesTheStoryByItselfAndSkipReadsTheRestIntoTheLogAfterItsConfirmation()
         {
             var view = GameSession.EnterGame(homeScenario: StoryScenario());
-            Assert.True(RunUntil(() => ConversationChildWindow.Instance != null));
-            var window = ConversationChildWindow.Instance;
-            var text = (TextBlock)window.FindName("textBlockContent");
-            Assert.Equal(Lines[0], text.Text);
+            TextBlock text = null;
+            Assert.True(RunUntil(() => (text = (TextBlock)ConversationChildWindow.Instance?.FindName("textBlockContent"))?.Text == Lines[0]));
 
             BattleTests.ClickUtility(view, "buttonAuto");
             Assert.True(RunUntil(() => text.Text == Lines[1]));

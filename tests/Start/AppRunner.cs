@@ -23,9 +23,29 @@ namespace QuestNotes.Tests.Start
             questnotesWebSite.Manager.WindowManager.Windows.Clear();
             typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
             typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
+            StopIdleAi(statics);
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, p);
             return app;
+        }
+
+        /// <summary>
+        /// Nor the NPCs' idle AI loop that a board allowing battle starts (it runs again after each
+        /// pass while no round runs): its worker is left to end its pass and a fresh one, wired as
+        /// the program wires it, takes its place.
+        /// </summary>
+        static void StopIdleAi(System.Reflection.BindingFlags statics)
+        {
+            var type = typeof(questnotesWebSite.Utility.AIBackgroundWorker);
+            var field = type.GetField("defaultWorker", statics);
+            var completed = (System.ComponentModel.RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.RunWorkerCompletedEventHandler), type.GetMethod("defaultWorker_RunWorkerCompleted", statics));
+            var old = (System.ComponentModel.BackgroundWorker)field.GetValue(null);
+            old.RunWorkerCompleted -= completed;
+            old.CancelAsync();
+            var fresh = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+            fresh.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), type.GetMethod("defaultWorker_DoWork", statics));
+            fresh.RunWorkerCompleted += completed;
+            field.SetValue(null, fresh);
         }
 
         /// <summary>Presses a button as a user does (its Click and command).</summary>
