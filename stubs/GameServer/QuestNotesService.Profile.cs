@@ -25,7 +25,7 @@ namespace GameServer
                 property.SetValue(b, (int)property.GetValue(b) + 1);
                 status.Value = (int)property.GetValue(b);
             }
-            if (!KeepBoardMessage(token, ref message)) return;
+            if (!KeepScriptMessage(token, message) || !KeepBoardMessage(token, ref message)) return;
             HandOn(token, message);
         }
 

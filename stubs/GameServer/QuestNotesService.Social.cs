@@ -191,7 +191,12 @@ namespace GameServer
             if (inviteType == InviteType.Party)
             {
                 var party = PartyOf(targetCharacterId);
-                if (party == null) throw new CommunicationException("The inviting character is in no party.");
+                if (party == null)
+                {
+                    // The inviter's party is made, with the inviter as its owner, when it has none.
+                    party = new Party { Id = store.NewId("party"), OwnerId = targetCharacterId, OperatorId = targetCharacterId, Character = new ObservableCollection<Character> { new Character { Id = targetCharacterId } } };
+                    store.Parties.Add(party);
+                }
                 LeaveParty(me);
                 Tell(party.Character.Select(c => c.Id), cb => cb.AcceptInvite(me, party.Id, inviteType));
                 party.Character.Add(new Character { Id = me });

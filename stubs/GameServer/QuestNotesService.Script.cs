@@ -1,0 +1,202 @@
+// Part of the game server's stand-in: what the scenario's commands ask of the server at play (items,
+// money, skills, classes, variables, board pieces, quest state, events passed on), each the plain
+// store step its name says, told back to the calling client.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.ServiceModel;
+using QuestNotesCommon.Message;
+using QuestNotesCommon.Message.Callback;
+using questnotesWebSite.ServiceReference1;
+
+namespace GameServer
+{
+    public partial class QuestNotesService
+    {
+        /// <summary>The character a command names, or the caller's own when it names none.</summary>
+        Character Target(IdentifyToken token, string characterId)
+        {
+            var character = store.FindCharacter(string.IsNullOrEmpty(characterId) ? token.CharacterId : characterId);
+            if (character == null) throw new CommunicationException("No character " + characterId + ".");
+            return character;
+        }
+
+        /// <summary>
+        /// The store step of a message the story sends (SendMessage's first step): an item given
+        /// (a new one like the registered item) or taken (named by its own or its item's id; false
+        /// when the character holds none), a character healed, a piece shown or hidden.
+        /// </summary>
+        bool KeepScriptMessage(IdentifyToken token, MessageBase message)
+        {
+            if (message is ItemMessage item && item.ItemMessageType == ItemMessageType.Get)
+            {
+                var source = store.Items.FirstOrDefault(i => i.Id == item.CharacterItemId);
+                if (source == null) throw new CommunicationException("No item " + item.CharacterItemId + ".");
+                var given = new CharacterItem { Id = store.NewId("characteritem"), Item = source, Name = source.Name, Effect = source.Effect, EquipEffect = source.EquipEffect, Level = 1 };
+                Target(token, item.TargetCharacterId).CharacterBase.CharacterItem.Add(given);
+                item.CharacterItemId = given.Id;
+            }
+            if (message is ItemMessage lost && lost.ItemMessageType == ItemMessageType.Delete)
+            {
+                var taken = Target(token, lost.TargetCharacterId).CharacterBase.CharacterItem.FirstOrDefault(i => i.Id == lost.CharacterItemId || i.Item != null && i.Item.Id == lost.CharacterItemId);
+                if (taken == null) return false;
+                lost.TargetCharacterId = string.IsNullOrEmpty(lost.TargetCharacterId) ? token.CharacterId : lost.TargetCharacterId;
+                lost.CharacterItemId = taken.Id;
+            }
+            if (message is StatusMessage status && status.Status == QuestNotesCommon.Enums.Statuses.Refresh)
+            {
+                var character = Target(token, status.TargetCharacterId);
+                character.DamageHP = character.DamageSP = character.DamageWill = 0;
+            }
+            if (message is StatusMessage shown && shown.Status == QuestNotesCommon.Enums.Statuses.IsVisible)
+                Piece(token, shown.TargetCharacterId).IsVisible = shown.Value != 0;
+            return true;
+        }
+
+        /// <summary>The board the caller's character stands on, as stored.</summary>
+        Board StoodOn(IdentifyToken token)
+        {
+            var character = Target(token, null);
+            return character.Board == null ? null : store.Boards.FirstOrDefault(b => b.Id == character.Board.Id);
+        }
+
+        /// <summary>Adds the amount (a loss when negative) to the character's money.</summary>
+        public void CharacterGetMoney(IdentifyToken token, string targetId, int value)
+        {
+            Authorize(token);
+            Target(token, targetId).PlayerCharacter.Money += value;
+            Push(cb => cb.CharacterGotMoney(value));
+        }
+
+        public void CharacterGetSkill(IdentifyToken token, string targetId, string skillId)
+        {
+            Authorize(token);
+            var character = Target(token, targetId);
+            var skill = store.Skills.FirstOrDefault(s => s.Id == skillId);
+            if (skill == null) throw new CommunicationException("No skill " + skillId + ".");
+            var learned = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = 1 };
+            character.CharacterBase.CharacterSkill.Add(learned);
+            Push(cb => cb.CharacterSkillChange(character.Id, learned.Id, learned, 1));
+        }
+
+        public void CharacterDeleteSkill(IdentifyToken token, string targetId, string skillId)
+        {
+            Authorize(token);
+            var character = Target(token, targetId);
+            var forgotten = character.CharacterBase.CharacterSkill.FirstOrDefault(s => s.Id == skillId || s.Skill != null && s.Skill.Id == skillId);
+            if (forgotten == null) return;
+            character.CharacterBase.CharacterSkill.Remove(forgotten);
+            Push(cb => cb.CharacterSkillChange(character.Id, forgotten.Id, forgotten, -1));
+        }
+
+    
+        public void CharacterSetHomePoint(IdentifyToken token, string url)
+        {
+            Authorize(token);
+            Target(token, null).PlayerCharacter.HomePoint = url;
+        }
+    
+    
+        /// <summary>Tells the player of the character (its signed-in client), wherever the call came from.</summary>
+        void TellPlayer(string characterId, System.Action<IQuestNotesServiceCallback> push)
+        {
+            var user = store.Users.FirstOrDefault(u => u.Token != null && u.Token.CharacterId == characterId);
+            var target = user == null ? null : user.Callback;
+            if (target != null) System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => push(target));
+        }
+
+        /// <summary>A piece on the caller's board named by its id or by the id the scenario gave it.</summary>
+        Character Piece(IdentifyToken token, string id)
+        {
+            var board = StoodOn(token);
+            var piece = board == null ? null : board.Character.FirstOrDefault(c => c.Id == id) ?? board.Character.FirstOrDefault(c => c.PrivateId == id);
+            return piece ?? Target(token, id);
+        }
+
+        /// <summary>Takes the piece off the caller's board; the board's players see it go.</summary>
+        public void BoardDeleteCharacter(IdentifyToken token, string objectId)
+        {
+            Authorize(token);
+            var piece = Piece(token, objectId);
+            StoodOn(token).Character.Remove(piece);
+            store.Characters.Remove(piece);
+            Push(cb => cb.DeleteBoardCharacter(piece.Id));
+        }
+
+        /// <summary>Gives the piece the board object's settings; the board's players see the change.</summary>
+        public void CharacterChangeBoardObject(IdentifyToken token, string targetId, BoardObject boardObject)
+        {
+            Authorize(token);
+            var piece = Piece(token, targetId);
+            piece.BoardObject = boardObject;
+            Push(cb => cb.CharacterChangedBoardObject(targetId, boardObject));
+        }
+
+        // Variables the story keeps on the server: the character's (its record of the scenario),
+        // the scenario's (global) and the board's. A variable is stored under "<owner id>@<name>",
+        // as the client looks it up. A write names the lock it holds ("@nolock" for none); a
+        // variable written since under another lock is not overwritten (null is answered), else
+        // it takes a new lock, which is answered.
+
+        /// <summary>The caller's record of the scenario it is on (else the one it opened last).</summary>
+        CharacterScenario ScenarioRecord(IdentifyToken token)
+        {
+            var character = Target(token, null);
+            var records = store.CharacterScenarios.Where(r => r.PlayerCharacter.Id == character.Id).ToList();
+            return records.LastOrDefault(r => r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId) ?? records.LastOrDefault();
+        }
+
+        static string Write<T>(ObservableCollection<T> variables, string key, string value, string locker) where T : class, IVariable, new()
+        {
+            var stored = variables.FirstOrDefault(v => v.Id == key);
+            if (stored != null && !string.IsNullOrEmpty(stored.Locker) && locker != "@nolock" && locker != stored.Locker) return null;
+            var newLock = System.Guid.NewGuid().ToString("N");
+            if (value == null)
+            {
+                if (stored != null) variables.Remove(stored);
+                return newLock;
+            }
+            if (stored == null) variables.Add(stored = new T { Id = key });
+            stored.Value = value;
+            stored.Locker = newLock;
+            return newLock;
+        }
+
+        public void SetCharacterVariable(IdentifyToken token, string variableId, string value)
+        {
+            Authorize(token);
+            var record = ScenarioRecord(token);
+            Write(record.CharacterVariable, record.Id + "@" + variableId, value, "@nolock");
+        }
+
+        public string SetGlobalVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            Authorize(token);
+            var scenario = store.Scenarios.First(s => s.Id == ScenarioRecord(token).Scenario.Id);
+            scenario.GlobalVariable = scenario.GlobalVariable ?? new ObservableCollection<GlobalVariable>();
+            return Write(scenario.GlobalVariable, scenario.Id + "@" + variableId, value, locker);
+        }
+
+        public GlobalVariable GetGlobalVariable(IdentifyToken token, string variableId)
+        {
+            Authorize(token);
+            var scenario = store.Scenarios.First(s => s.Id == ScenarioRecord(token).Scenario.Id);
+            return scenario.GlobalVariable?.FirstOrDefault(v => v.Id == scenario.Id + "@" + variableId);
+        }
+
+        public string SetBoardVariable(IdentifyToken token, string variableId, string value, string locker)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            return Write(board.BoardVariable, board.Id + "@" + variableId, value, locker);
+        }
+
+        public BoardVariable GetBoardVariable(IdentifyToken token, string variableId)
+        {
+            Authorize(token);
+            var board = StoodOn(token);
+            return board.BoardVariable.FirstOrDefault(v => v.Id == board.Id + "@" + variableId);
+        }
+    }
+
+}
