@@ -47,7 +47,8 @@ namespace GameServer
             IEnumerable<string> to;
             switch (broadcast == null ? BroadcastType.Board : broadcast.BroadcastType)
             {
-                case BroadcastType.Personal: to = new[] { broadcast.Target }; break;
+                // A personal message with no target concerns the sender's own character.
+                case BroadcastType.Personal: to = new[] { string.IsNullOrEmpty(broadcast.Target) ? from.Id : broadcast.Target }; break;
                 case BroadcastType.Party: to = PartyMembers(from.Id); break;
                 case BroadcastType.Room: to = RoomMembers(from.Id); break;
                 case BroadcastType.Atmosphere: to = store.Users.Where(u => u.Token != null).Select(u => u.Token.CharacterId); break;

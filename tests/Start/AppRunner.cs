@@ -17,10 +17,11 @@ namespace QuestNotes.Tests.Start
         {
             var p = new Dictionary<string, string>();
             foreach (var (name, value) in initParams) p[name] = value;
-            // As in a new process: no main view, window list or request count left from an earlier start.
+            // As in a new process: no main view, window list, cache or request count left from an earlier start.
             var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(questnotesWebSite.MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
             questnotesWebSite.Manager.WindowManager.Windows.Clear();
+            questnotesWebSite.Manager.ServiceDataManager.Clear();
             typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
             typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
             var app = new questnotesWebSite.App();

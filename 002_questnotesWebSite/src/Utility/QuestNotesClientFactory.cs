@@ -167,7 +167,6 @@ namespace questnotesWebSite.Utility
             client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.DeleteBoardCharacterReceived += client_DeleteBoardCharacterReceived;
             client.ShowBoardCharacterReceived += client_ShowBoardCharacterReceived;
-            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.NavigateReceived += client_NavigateReceived;
             client.ResultNotifyReceived += client_ResultNotifyReceived;
             client.DemandReactionReceived += client_DemandReactionReceived;
