@@ -164,6 +164,7 @@ namespace questnotesWebSite.Utility
             client.InvokeEventGoNextReceived += client_InvokeEventGoNextReceived;
             client.UpdateBoardDataReceived+=client_UpdateBoardDataReceived;
             client.CharacterGotClassReceived += client_CharacterGotClassReceived;
+            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.DeleteBoardCharacterReceived += client_DeleteBoardCharacterReceived;
             client.ShowBoardCharacterReceived += client_ShowBoardCharacterReceived;
             client.NavigateReceived += client_NavigateReceived;
