@@ -220,6 +220,9 @@ namespace QuestNotes.Tests.Settings
             Assert.False(AppRunner.RunUntil(() => PluginHost.OpenWindows.OfType<NotifyChildWindow>().Any(), 500));
             Menu(view, 2);
             Assert.Equal(Tutorial("Skill"), AppRunner.Window<NotifyChildWindow>().MessageContent);
+            // The setting is kept on this machine: turned off again for the players that come after.
+            ((CheckBox)view.ConfigWindow.FindName("checkBoxTutorial")).IsChecked = false;
+            Assert.False(Config.IsEnableTutorial);
         }
     
         [Fact]
