@@ -1,6 +1,6 @@
-// Part of the game server's stand-in: the board's data and battle rounds (start, steps, effects, end)
-// and the messages that players pass on. What a round does is worked out by the clients: the
-// stand-in records and passes on what each call carries.
+// Part of the game server's stand-in: battle rounds on a board (start, steps, effects, end) and the
+// board's side of the messages that players pass on. What a round does is worked out by the
+// clients: the stand-in records and passes on what each call carries.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

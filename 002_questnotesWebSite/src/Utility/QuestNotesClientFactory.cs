@@ -164,9 +164,9 @@ namespace questnotesWebSite.Utility
             client.InvokeEventGoNextReceived += client_InvokeEventGoNextReceived;
             client.UpdateBoardDataReceived+=client_UpdateBoardDataReceived;
             client.CharacterGotClassReceived += client_CharacterGotClassReceived;
+            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.DeleteBoardCharacterReceived += client_DeleteBoardCharacterReceived;
             client.ShowBoardCharacterReceived += client_ShowBoardCharacterReceived;
-            client.CharacterSkillChangeReceived += client_CharacterSkillChangeReceived;
             client.NavigateReceived += client_NavigateReceived;
             client.ResultNotifyReceived += client_ResultNotifyReceived;
             client.DemandReactionReceived += client_DemandReactionReceived;
