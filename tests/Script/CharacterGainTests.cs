@@ -23,7 +23,6 @@ namespace QuestNotes.Tests.Script
                 new MoneyCommand { Value = "a lot" },
                 new MoneyCommand { Value = "-20" },
                 new SkillCommand { SkillId = "skill:swim" },
-                new SkillCommand { SkillId = "skill:climb" },
                 new SkillCommand { SkillId = "skill:climb", Type = SkillCommandType.Delete },
                 new ClassCommand { ClassId = "class:knight" });
             int money = 0;
@@ -36,11 +35,13 @@ namespace QuestNotes.Tests.Script
                 Store.Classes.Add(new Class { Id = "class:knight", Name = "Knight" });
                 var alice = Store.FindCharacter("alice@0");
                 alice.CharacterBase.CharacterItem.Add(new CharacterItem { Id = "characteritem:old", Item = Store.Items[0], Name = "Potion" });
+                // What the story takes is held before it starts: the commands reach the server from workers, in no fixed order.
+                alice.CharacterBase.CharacterSkill.Add(new CharacterSkill { Id = "characterskill:old", Skill = Store.Skills[1], Name = "Climb", Level = 1 });
                 money = alice.PlayerCharacter.Money;
             });
 
             // Each change comes back from the server as its own push, and each is told in the chat.
-            Assert.True(AppRunner.RunUntil(() => Chat(view).Count == 8, 20000));
+            Assert.True(AppRunner.RunUntil(() => Chat(view).Count == 7, 20000));
             Assert.Equal(new[] { "Rope" }, Me.CharacterBase.CharacterItem.Select(i => i.Name));
             Assert.Equal(new[] { "Swim" }, Me.CharacterBase.CharacterSkill.Select(s => s.Skill.Name));
             Assert.Equal("Knight", Me.CharacterBase.CharacterClass.Single().Class.Name);
