@@ -51,8 +51,7 @@ namespace GameServer
         {
             Authorize(token);
             var character = store.FindCharacter(token.CharacterId);
-            var id = character == null || character.Board == null ? null : character.Board.Id;
-            var board = store.Boards.FirstOrDefault(b => b.Id == id);
+            var board = character == null ? null : BoardOf(character);
             if (board == null) throw new CommunicationException("The character is on no board.");
             return board;
         }

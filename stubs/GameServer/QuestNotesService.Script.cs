@@ -56,8 +56,7 @@ namespace GameServer
         /// <summary>The board the caller's character stands on, as stored.</summary>
         Board StoodOn(IdentifyToken token)
         {
-            var character = Target(token, null);
-            return character.Board == null ? null : store.Boards.FirstOrDefault(b => b.Id == character.Board.Id);
+            return BoardOf(Target(token, null));
         }
 
         /// <summary>Adds the amount (a loss when negative) to the character's money.</summary>
@@ -97,14 +96,6 @@ namespace GameServer
         }
     
     
-        /// <summary>Tells the player of the character (its signed-in client), wherever the call came from.</summary>
-        void TellPlayer(string characterId, System.Action<IQuestNotesServiceCallback> push)
-        {
-            var user = store.Users.FirstOrDefault(u => u.Token != null && u.Token.CharacterId == characterId);
-            var target = user == null ? null : user.Callback;
-            if (target != null) System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => push(target));
-        }
-
         /// <summary>A piece on the caller's board named by its id or by the id the scenario gave it.</summary>
         Character Piece(IdentifyToken token, string id)
         {
@@ -208,7 +199,7 @@ namespace GameServer
             var board = StoodOn(token);
             if (type == EventInvokerType.Board && board != null) board.IsInvokedEvent = true;
             System.Action<IQuestNotesServiceCallback> push = cb => cb.InvokeEvent(type, eventId, targetCharacterId, invokerCharacterId, argument, retrunValue, isBackground);
-            if (type == EventInvokerType.Personal && !string.IsNullOrEmpty(targetCharacterId)) TellPlayer(targetCharacterId, push);
+            if (type == EventInvokerType.Personal && !string.IsNullOrEmpty(targetCharacterId)) Tell(targetCharacterId, push);
             else Push(push);
         }
 
