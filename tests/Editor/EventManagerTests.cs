@@ -82,7 +82,7 @@ namespace QuestNotes.Tests.Editor
         }
 
         [Fact]
-        public void TheCommandTreeTakesNewInsertedEditedCopiedCutAndDeletedCommands()
+        public void TheCommandTreeTakesNewInsertedEditedDraggedCopiedCutAndDeletedCommands()
         {
             var edit = NewEvent(OpenManager(), "Talk");
             AppRunner.Press(edit.FindName("splitButtonNew"));
@@ -96,16 +96,24 @@ namespace QuestNotes.Tests.Editor
             WriteMessage("How are you?");
             Assert.Equal(new[] { "Hello", "How are you?", "Bye" }, Messages(edit));
 
+            // Dropped on the top of a command, a dragged one lands before it; the blank last row does not move.
+            Assert.True(PluginHost.DragItem(Node(edit, "Bye"), Node(edit, "Hello"), new Point(0, 0)));
+            Assert.Equal(new[] { "Bye", "Hello", "How are you?" }, Messages(edit));
+            var blank = Tree(edit).Items.OfType<CommandTreeviewItem>().Last();
+            blank.IsSelected = true;
+            Assert.False(PluginHost.DragItem(blank, (UIElement)Tree(edit).Items[0], new Point(0, 0)));
+            Assert.Same(blank, Tree(edit).Items.OfType<CommandTreeviewItem>().Last());
+
             Node(edit, "How are you?");
             Key(edit, System.Windows.Input.Key.Enter);
             WriteMessage("Fine?");
-            Assert.Equal(new[] { "Hello", "Fine?", "Bye" }, Messages(edit));
+            Assert.Equal(new[] { "Bye", "Hello", "Fine?" }, Messages(edit));
 
             Node(edit, "Hello");
             Key(edit, System.Windows.Input.Key.C, ModifierKeys.Control);
             Node(edit, "Bye");
             Key(edit, System.Windows.Input.Key.V, ModifierKeys.Control);
-            Assert.Equal(new[] { "Hello", "Fine?", "Hello", "Bye" }, Messages(edit));
+            Assert.Equal(new[] { "Hello", "Bye", "Hello", "Fine?" }, Messages(edit));
 
             Node(edit, "Fine?");
             Key(edit, System.Windows.Input.Key.X, ModifierKeys.Control);

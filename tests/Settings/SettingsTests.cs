@@ -52,8 +52,11 @@ namespace QuestNotes.Tests.Settings
         }
 
         [Fact]
-        public void SoundAndDisplaySettingsTakeEffectAndWindowPlacesAreReset()
+        public void SoundAndDisplaySettingsTakeEffectAreKeptAndWindowPlacesAreReset()
         {
+            var stored = System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings;
+            stored.Remove("Config");
+            Config.Load();
             var view = Enter(new EventData[0]);
             Menu(view, 4);
             AnswerTutorialPrompt();
@@ -79,6 +82,11 @@ namespace QuestNotes.Tests.Settings
             ((CheckBox)config.FindName("checkBoxDetail")).IsChecked = true;
             ((CheckBox)config.FindName("checkBoxSound")).IsChecked = false;
             Assert.Equal((750, true, false), (Config.EffectInterval, Config.IsAllowShowDetailData, Config.IsAllowEffectSound));
+            // The next start reads them back.
+            var next = new ConfigData();
+            next.Load();
+            stored.Remove("Config");
+            Assert.Equal((0.4, 0.2, 750, true, false), (next.Volume, next.VolumeSound, next.EffectInterval, next.IsAllowShowDetailData, next.IsAllowEffectSound));
 
             // A window moved by the player keeps its place until the places are reset.
             config.Location = new Point(120, 80);

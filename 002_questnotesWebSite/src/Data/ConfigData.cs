@@ -209,6 +209,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsMuteSoundField = value;
+                this.RaisePropertyChanged(() => IsMuteSound);
             }
         }
 
@@ -221,6 +222,7 @@ namespace questnotesWebSite.Data
             set
             {
                 VolumeSoundField = value;
+                this.RaisePropertyChanged(() => VolumeSound);
             }
         }
 
@@ -233,6 +235,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsMuteField = value;
+                this.RaisePropertyChanged(() => IsMute);
             }
         }
 
@@ -245,6 +248,7 @@ namespace questnotesWebSite.Data
             set
             {
                 VolumeField = value;
+                this.RaisePropertyChanged(() => Volume);
             }
         }
 
@@ -257,6 +261,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsAllowShowDetailDataField = value;
+                this.RaisePropertyChanged(() => IsAllowShowDetailData);
             }
         }
 
@@ -269,6 +274,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsAllowEffectSoundField = value;
+                this.RaisePropertyChanged(() => IsAllowEffectSound);
             }
         }
 
@@ -281,6 +287,7 @@ namespace questnotesWebSite.Data
             set
             {
                 EffectIntervalField = value;
+                this.RaisePropertyChanged(() => EffectInterval);
             }
         }
 
@@ -329,6 +336,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsFocusedField = value;
+                this.RaisePropertyChanged(() => IsFocused);
             }
         }
 
@@ -344,6 +352,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsEnableTutorialField = value;
+                this.RaisePropertyChanged(() => IsEnableTutorial);
             }
         }
 
@@ -356,6 +365,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsEventSkipField = value;
+                this.RaisePropertyChanged(() => IsEventSkip);
             }
         }
 
@@ -368,6 +378,7 @@ namespace questnotesWebSite.Data
             set
             {
                 IsEventAutoField = value;
+                this.RaisePropertyChanged(() => IsEventAuto);
             }
         }
     }

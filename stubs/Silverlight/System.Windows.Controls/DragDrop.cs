@@ -1,5 +1,6 @@
 // Stand-in for Silverlight 5 Toolkit drag and drop: the drop targets around an items control or panel,
-// their events and overridable steps. No mouse is here, so a drag only happens when code calls the steps.
+// their events and overridable steps. No mouse is here, so a drag only happens when code calls the steps
+// or the host drags an item (PluginHost.DragItem).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -74,7 +75,10 @@ namespace System.Windows.Controls
         public object DragDecoratorContent { get; set; }
     }
 
-    public abstract class DragDropTarget<TItemsControlType, TItemContainerType> : ContentControl
+    /// <summary>Not Toolkit API: a drop target the host drags an item in.</summary>
+    internal interface IItemDrag { bool DragItem(DependencyObject item, UIElement over, Point at); }
+
+    public abstract class DragDropTarget<TItemsControlType, TItemContainerType> : ContentControl, IItemDrag
         where TItemsControlType : UIElement
         where TItemContainerType : UIElement
     {
@@ -92,12 +96,62 @@ namespace System.Windows.Controls
         protected virtual void OnItemDragStarting(ItemDragEventArgs eventArgs) { ItemDragStarting?.Invoke(this, eventArgs); }
         protected virtual void OnItemDragCompleted(ItemDragEventArgs args) { ItemDragCompleted?.Invoke(this, args); }
 
-        /// <summary>The dragged items were dropped back on this target: they are moved within it.</summary>
+        /// <summary>The dragged items were dropped back on this target: when moved, they leave their place (the drop puts them where dropped).</summary>
         public virtual void OnItemDroppedOnSource(Microsoft.Windows.DragEventArgs args)
         {
             ItemDroppedOnSource?.Invoke(this, args);
+            if (args.Handled) return;
+            if (args.Data.GetData(typeof(ItemDragEventArgs).FullName) is ItemDragEventArgs drag && (drag.Effects & DragDropEffects.Move) != 0 && drag.Data is SelectionCollection selection)
+            {
+                foreach (var s in selection.ToList()) RemoveItem(GetItemsControlAncestor(s.Item as DependencyObject), s.Item);
+                drag.DataRemovedFromDragSource = true;
+            }
             args.Handled = true;
         }
+
+        /// <summary>
+        /// Not Toolkit API: what the mouse does, called by the host. An item of this target is
+        /// dragged and released over an element of this target at a point relative to it; it lands
+        /// before the item under the point (after it below its middle), or last. False when nothing moved.
+        /// </summary>
+        bool IItemDrag.DragItem(DependencyObject item, UIElement over, Point at)
+        {
+            var source = GetItemsControlAncestor(item);
+            var container = GetItemContainerAncestor(source, item);
+            if (container == null) return false;
+            int from = IndexOf(source, container);
+            var data = ItemFromContainer(source, container);
+            var drag = new ItemDragEventArgs(new SelectionCollection { new Selection(from, data) }, this) { AllowedEffects = AllowedSourceEffects, Effects = AllowedSourceEffects & DragDropEffects.Move };
+            OnItemDragStarting(drag);
+            if (drag.Cancel) return false;
+            var args = new Microsoft.Windows.DragEventArgs(new Microsoft.Windows.DataObject(drag)) { OriginalSource = over, position = at, AllowedEffects = drag.AllowedEffects, Effects = drag.Effects };
+            var target = AllowDrop ? GetDropTarget(args) : null;
+            // The dragged item and what lies inside it take no drop, nor an item inside this target that refuses drops.
+            for (var e = (DependencyObject)target; e != null && target != null; e = VisualTreeHelper.GetParent(e))
+                if (e == container) target = null;
+            bool dropped = target != null && (target == Content || target.AllowDrop);
+            if (dropped)
+            {
+                OnDrop(args);
+                var onto = GetItemContainerAncestor(target, over);
+                int index = onto == null ? GetItemCount(target) : IndexOf(target, onto) + (at.Y > ((onto as FrameworkElement)?.ActualHeight ?? 0) / 2 ? 1 : 0);
+                OnItemDroppedOnSource(args);
+                if (drag.DataRemovedFromDragSource && target == source && from < index) index--;
+                InsertItem(target, index, data);
+            }
+            else drag.Effects = DragDropEffects.None;
+            OnItemDragCompleted(drag);
+            return dropped;
+        }
+
+        int IndexOf(TItemsControlType itemsControl, TItemContainerType container)
+        {
+            for (int i = 0; i < GetItemCount(itemsControl); i++)
+                if (ContainerFromIndex(itemsControl, i) == container) return i;
+            return -1;
+        }
+
+        protected virtual object ItemFromContainer(TItemsControlType itemsControl, TItemContainerType container) { return container; }
 
         /// <summary>The dragged items were dropped on another target: they leave this one when moved.</summary>
         protected virtual void OnItemDroppedOnTarget(ItemDragEventArgs args)
@@ -119,11 +173,11 @@ namespace System.Windows.Controls
 
         protected virtual TItemsControlType GetDropTarget(Microsoft.Windows.DragEventArgs args) { return GetItemsControlAncestor(args.OriginalSource as DependencyObject); }
 
-        /// <summary>The nearest items control of the target's type from the element up to this target.</summary>
+        /// <summary>The nearest items control that holds the element, or an element above it, as an item container; else this target's own.</summary>
         protected TItemsControlType GetItemsControlAncestor(DependencyObject dependencyObject)
         {
             for (var e = dependencyObject; e != null && e != this; e = VisualTreeHelper.GetParent(e))
-                if (e is TItemsControlType t) return t;
+                if (e is TItemContainerType && VisualTreeHelper.GetParent(e) is TItemsControlType t) return t;
             return Content as TItemsControlType;
         }
 
@@ -150,6 +204,7 @@ namespace System.Windows.Controls
         protected override int GetItemCount(TItemsControlType itemsControl) { return itemsControl.Items.Count; }
         protected override TItemContainerType ContainerFromIndex(TItemsControlType itemsControl, int index) { return itemsControl.ItemContainerGenerator.ContainerFromIndex(index) as TItemContainerType; }
         protected override Panel GetItemsHost(TItemsControlType itemsControl) { return new StackPanel(); }
+        protected override object ItemFromContainer(TItemsControlType itemsControl, TItemContainerType container) { return itemsControl.ItemContainerGenerator.ItemFromContainer(container); }
 
         protected override void RemoveItem(TItemsControlType itemsControl, object data)
         {

@@ -15,6 +15,15 @@ namespace System.Windows.Threading
 
         public bool CheckAccess() { return true; }
 
+        /// <summary>Counts the plug-in's starts: what an earlier application posts through its context is dropped, as its process is gone.</summary>
+        internal static int Generation;
+
+        internal static void Restart()
+        {
+            Interlocked.Increment(ref Generation);
+            lock (current.queue) current.queue.Clear();
+        }
+
         public DispatcherOperation BeginInvoke(Action a)
         {
             lock (queue) queue.Enqueue(a);
@@ -66,6 +75,7 @@ namespace System.Windows.Threading
     public sealed class DispatcherSynchronizationContext : SynchronizationContext
     {
         readonly Dispatcher dispatcher;
+        int generation = Dispatcher.Generation;
 
         public DispatcherSynchronizationContext() : this(Dispatcher.Current) { }
         public DispatcherSynchronizationContext(Dispatcher dispatcher) { this.dispatcher = dispatcher; }
@@ -73,11 +83,11 @@ namespace System.Windows.Threading
         /// <summary>Asynchronous operations begun on the UI thread (WebClient's) whose completion is still to come back.</summary>
         internal static int Pending;
 
-        public override void Post(SendOrPostCallback d, object state) { dispatcher.BeginInvoke(() => d(state)); }
+        public override void Post(SendOrPostCallback d, object state) { if (generation == Dispatcher.Generation) dispatcher.BeginInvoke(() => d(state)); }
         public override void OperationStarted() { Interlocked.Increment(ref Pending); }
         public override void OperationCompleted() { Interlocked.Decrement(ref Pending); }
         public override void Send(SendOrPostCallback d, object state) { d(state); }
-        public override SynchronizationContext CreateCopy() { return new DispatcherSynchronizationContext(dispatcher); }
+        public override SynchronizationContext CreateCopy() { return new DispatcherSynchronizationContext(dispatcher) { generation = generation }; }
     }
 
     /// <summary>Ticks only when the host advances time (DispatcherTimer.Advance); nothing waits on a clock.</summary>

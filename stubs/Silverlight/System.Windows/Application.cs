@@ -114,8 +114,7 @@ namespace System.Windows
         /// <summary>As on Silverlight's UI thread: async continuations and WebClient events come back through the dispatcher.</summary>
         static void InstallSynchronizationContext()
         {
-            if (!(global::System.Threading.SynchronizationContext.Current is Threading.DispatcherSynchronizationContext))
-                global::System.Threading.SynchronizationContext.SetSynchronizationContext(new Threading.DispatcherSynchronizationContext());
+            global::System.Threading.SynchronizationContext.SetSynchronizationContext(new Threading.DispatcherSynchronizationContext());
         }
 
         internal void Stop() { Exit?.Invoke(this, EventArgs.Empty); }
@@ -174,6 +173,7 @@ namespace System.Windows
         public static void Start(Application app, IDictionary<string, string> initParams)
         {
             OpenWindows.Clear();
+            Threading.Dispatcher.Restart();
             app.Start(initParams);
             Threading.Dispatcher.RunUntilIdle();
         }
@@ -182,6 +182,18 @@ namespace System.Windows
 
         /// <summary>The windows shown (ChildWindow, FloatableWindow) and not closed, oldest first: what the user sees open.</summary>
         public static readonly List<UIElement> OpenWindows = new List<UIElement>();
+
+        /// <summary>
+        /// The user presses the mouse on an item of a drag-and-drop target, drags it and releases it
+        /// over an element of the same target at a point relative to that element. False when nothing moved.
+        /// </summary>
+        public static bool DragItem(UIElement item, UIElement over, Point at)
+        {
+            item.RaiseMouseLeftButtonDown(new Input.MouseButtonEventArgs());
+            for (DependencyObject e = item; e != null; e = Media.VisualTreeHelper.GetParent(e))
+                if (e is Controls.IItemDrag target) return target.DragItem(item, over, at);
+            return false;
+        }
 
         /// <summary>Runs queued work until none is left and no asynchronous operation begun on the UI thread (a download) is still to come back, or the time is up.</summary>
         public static void RunUntilDone(int milliseconds)
