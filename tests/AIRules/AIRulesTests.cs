@@ -1,8 +1,6 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Input;
 using questnotesWebSite.Controls;
 using questnotesWebSite.Controls.AI;
 using questnotesWebSite.Controls.Master;
@@ -46,8 +44,7 @@ namespace QuestNotes.Tests.AIRules
             AppRunner.Press(actions.FindName("buttonCreateAI"));
             Fill(ActionType.Move);
             // A double click edits the first rule in its place.
-            list.SelectedIndex = 0;
-            typeof(UIElement).GetMethod("RaiseMouseLeftButtonDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseButtonEventArgs { ClickCount = 2 } });
+            Items.Gear.DoubleClick(list, list.Items[0]);
             Fill(ActionType.Wait);
             Assert.Equal(new[] { ActionType.Wait, ActionType.Move }, list.Items.Cast<AIItem>().Select(r => ((DefaultAIAction)r.Action).Type));
             // Deleting with no rule chosen deletes nothing.

@@ -105,7 +105,7 @@ namespace QuestNotes.Tests.Battle
             Assert.True(RunUntil(() => tactics.Round == 2 && tactics.Mode == TacticsWindowMode.Action));
             Assert.Equal(1, board.Round);
             Assert.Equal(3, ((Character)Get("UsingCharacter")).DamageHP);
-            var chat = Gear.Chat(view);
+            var chat = Script.ScriptPlay.Chat(view);
             Assert.Contains("Aliceに3のダメージ", chat);
             Assert.Contains("Aliceの行動はAPで失敗している", chat);
             Assert.Contains("Goblinは待機した。", chat);
@@ -113,7 +113,7 @@ namespace QuestNotes.Tests.Battle
             Press(tactics.FindName("buttonOK"));
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.None));
             Assert.Equal(-1, board.Round);
-            Assert.Contains("アクティブシーンが終了しました。", Gear.Chat(view));
+            Assert.Contains("アクティブシーンが終了しました。", Script.ScriptPlay.Chat(view));
         }
     }
 }

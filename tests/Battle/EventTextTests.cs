@@ -44,7 +44,7 @@ namespace QuestNotes.Tests.Battle
             BattleTests.ClickUtility(view, "buttonSkip");
             GameSession.AnswerNotice();
             Assert.True(RunUntil(() => Get("CurrentEventInvoker") == null));
-            Assert.Equal(Lines, Gear.Chat(view).Where(Lines.Contains));
+            Assert.Equal(Lines, Script.ScriptPlay.Chat(view).Where(Lines.Contains));
         }
     }
 }

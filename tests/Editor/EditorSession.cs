@@ -100,18 +100,6 @@ namespace QuestNotes.Tests.Editor
             AppRunner.Click((UIElement)menu.FindName(item));
         }
 
-        /// <summary>Presses a key with the modifiers held, on the element that has the focus.</summary>
-        public static void Key(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
-        {
-            System.Windows.Input.Keyboard.Modifiers = modifiers;
-            try
-            {
-                typeof(UIElement).GetMethod("RaiseKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(element, new object[] { new System.Windows.Input.KeyEventArgs(key) });
-            }
-            finally { System.Windows.Input.Keyboard.Modifiers = System.Windows.Input.ModifierKeys.None; }
-        }
-
         /// <summary>The stored file of the scenario (what the editor saved), as text; null when there is none.</summary>
         public static string StoredScenario(string id)
         {

@@ -50,7 +50,7 @@ namespace QuestNotes.Tests.Editor
             // Hurt in a fight, the master heals and goes back from the system window.
             Character Alice() => (Character)AppRunner.Get("UsingCharacter");
             Alice().DamageHP = 5;
-            EditorSession.Key((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.Escape);
+            AppRunner.KeyDown((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.Escape);
             var system = AppRunner.Window<SystemChildWindow>();
             AppRunner.Press(system.FindName("buttonRecover"));
             Assert.True(AppRunner.RunUntil(() => Alice().DamageHP == 0));

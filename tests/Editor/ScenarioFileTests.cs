@@ -98,7 +98,7 @@ namespace QuestNotes.Tests.Editor
             Assert.Contains("<Name>Entrance</Name>", EditorSession.StoredScenario(id));
 
             EditorSession.Scenario.BoardDataList[0].Name = "Hall";
-            EditorSession.Key((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Control);
+            AppRunner.KeyDown((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Control);
             Assert.Equal("シナリオを保存しました。", EditorSession.AnswerNotice());
             Assert.Contains("<Name>Hall</Name>", EditorSession.StoredScenario(id));
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows.Media;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
@@ -81,18 +80,8 @@ namespace QuestNotes.Tests.Items
         /// <summary>Clicks the main menu's item (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
         public static void OpenFromMenu(MainViewControl view, int index)
         {
-            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
+            var menu = (SilverlightContrib.Controls.CoolMenu)BoardPlay.BoardPlaySession.Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
             Click((UIElement)menu.Items[index]);
-        }
-
-        static IEnumerable<DependencyObject> Descendants(DependencyObject root)
-        {
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
-            {
-                var child = VisualTreeHelper.GetChild(root, i);
-                yield return child;
-                foreach (var d in Descendants(child)) yield return d;
-            }
         }
 
         /// <summary>
@@ -122,14 +111,6 @@ namespace QuestNotes.Tests.Items
         static void Step(Control target, string name, object args)
         {
             target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(target, new[] { args });
-        }
-
-        /// <summary>The chat window's lines, one text a line.</summary>
-        public static List<string> Chat(MainViewControl view)
-        {
-            var box = (RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
-            return box.Blocks.OfType<System.Windows.Documents.Paragraph>()
-                .Select(p => string.Concat(p.Inlines.OfType<System.Windows.Documents.Run>().Select(r => r.Text))).ToList();
         }
     }
 }

@@ -36,8 +36,8 @@ namespace QuestNotes.Tests.Items
 
             ItemList(view).SelectedItem = Row(view, "Potion");
             Press(use);
-            Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceは5回復した")));
-            Assert.Contains("Aliceは、Potionを使った。", Gear.Chat(view));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは5回復した")));
+            Assert.Contains("Aliceは、Potionを使った。", Script.ScriptPlay.Chat(view));
             Assert.Equal(0, ((Character)Get("UsingCharacter")).DamageHP);
             Assert.True(RunUntil(() => Gear.Stored().CharacterBase.CharacterItem.Count == 1));
             Assert.Equal(new[] { "Stone" }, Names(view));
@@ -56,7 +56,7 @@ namespace QuestNotes.Tests.Items
 
             Gear.OpenFromMenu(view, 0);
             Gear.Drag(source, new[] { Row(view, "Potion") }, board);
-            Assert.Contains("キャラクターウィンドウを開いていると、ドロップすることはできません。", Gear.Chat(view));
+            Assert.Contains("キャラクターウィンドウを開いていると、ドロップすることはできません。", Script.ScriptPlay.Chat(view));
             Assert.Equal(new[] { "Potion", "Stone" }, Names(view).OrderBy(n => n));
 
             Gear.OpenFromMenu(view, 0);
@@ -92,18 +92,18 @@ namespace QuestNotes.Tests.Items
             var b = Gear.Stored().CharacterBase;
 
             Gear.Drag(source, new[] { Row(view, "Mail") }, (Control)right.FindName("listBoxDropTarget"));
-            Assert.Contains("この部位に装備できない種類のアイテムです。", Gear.Chat(view));
+            Assert.Contains("この部位に装備できない種類のアイテムです。", Script.ScriptPlay.Chat(view));
             Gear.Drag(source, new[] { Row(view, "Sword") }, (Control)right.FindName("listBoxDropTarget"));
             Gear.Drag(source, new[] { Row(view, "Mail") }, (Control)body.FindName("listBoxDropTarget"));
             Assert.True(RunUntil(() => Slot(right) == "Sword" && Slot(body) == "Mail"));
             Assert.Empty(Names(view));
             Assert.Equal("Sword", b.CharacterItem.Single(i => i.Id == b.EquipRight).Item.Name);
             Assert.Equal("Mail", b.CharacterItem.Single(i => i.Id == b.EquipProtective).Item.Name);
-            Assert.Contains("Aliceが[右手]に[Sword]を装備しました。", Gear.Chat(view));
+            Assert.Contains("Aliceが[右手]に[Sword]を装備しました。", Script.ScriptPlay.Chat(view));
 
             right.SelectedItem = (ItemListBoxItemControl)((ListBox)right.FindName("listBoxItems")).Items.Single();
             Press(equip.FindName("buttonUnequip"));
-            Assert.True(RunUntil(() => b.EquipRight == null && Gear.Chat(view).Contains("Aliceが[右手]の装備を解除しました。")));
+            Assert.True(RunUntil(() => b.EquipRight == null && Script.ScriptPlay.Chat(view).Contains("Aliceが[右手]の装備を解除しました。")));
             Assert.Null(Slot(right));
             Assert.Equal(new[] { "Sword" }, Names(view));
             Assert.Equal("Mail", Slot(body));

@@ -75,7 +75,7 @@ namespace QuestNotes.Tests.Items
             Assert.Equal(85, b.PlayerCharacter.Money);
             Assert.Equal(new[] { "Herb" }, b.CharacterBase.CharacterItem.Select(i => i.Item.Name));
             Assert.NotEqual("stock:herb", b.CharacterBase.CharacterItem.Single().Id);
-            Assert.Contains("[Herb] を手に入れた。", Gear.Chat(view));
+            Assert.Contains("[Herb] を手に入れた。", Script.ScriptPlay.Chat(view));
         }
     }
 }

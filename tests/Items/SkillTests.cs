@@ -26,12 +26,12 @@ namespace QuestNotes.Tests.Items
 
             SkillList(view).SelectedItem = Row(view, "Heal");
             Press(use);
-            Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceは3回復した")));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは3回復した")));
             Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
 
             SkillList(view).SelectedItem = Row(view, "Meteor");
             Press(use);
-            Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceの行動はSPで失敗している")));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceの行動はSPで失敗している")));
             Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
         }
 
@@ -58,7 +58,7 @@ namespace QuestNotes.Tests.Items
             Assert.Equal(2, SkillList(view).Items.Count);
 
             KeyDown((System.Windows.UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.D1, System.Windows.Input.ModifierKeys.Control);
-            Assert.True(RunUntil(() => Gear.Chat(view).Contains("Aliceは3回復した")));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは3回復した")));
             Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
         }
 
@@ -77,7 +77,7 @@ namespace QuestNotes.Tests.Items
             var window = Gear.Shown<questnotesWebSite.Window.SkillLevelupChildWindow>();
             Assert.Equal(new object[] { SkillLevelupType.Value, SkillLevelupType.Hit }, ((ComboBox)window.FindName("comboBoxType")).Items.Cast<object>());
             Press(window.FindName("OKButton"));
-            Assert.True(RunUntil(() => Gear.Chat(view).Contains("[Heal]のスキルLVが3になりました。")));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("[Heal]のスキルLVが3になりました。")));
             Assert.Equal("Lv3", ((TextBlock)Row(view, "Heal").SkillViewControl.FindName("textBlockLevel")).Text);
             Assert.Equal(3, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Id == "skill:heal").Level);
         }

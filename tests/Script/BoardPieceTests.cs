@@ -59,7 +59,7 @@ namespace QuestNotes.Tests.Script
             Assert.Equal(((4 - 2) - 1.3) * -20 * scale - 100, Canvas.GetLeft((UIElement)map.FindName("baseGrid")), 3);
             // The story's commands reach the server from workers, so the hiding may land after the next message shows.
             Assert.True(AppRunner.RunUntil(() => !stored.IsVisible && !((Character)piece.ObjectData.DetailData).IsVisible));
-            Assert.True(AppRunner.RunUntil(() => ((Character)AppRunner.Get("UsingCharacter")).DamageHP == 3));
+            Assert.True(AppRunner.RunUntil(() => Me.DamageHP == 3));
             Assert.Contains("Aliceに3のダメージ", Chat(view));
             Assert.Equal(1, store.Characters.Count(c => c.PrivateId == "guard"));
 

@@ -10,7 +10,6 @@ namespace QuestNotes.Tests.Script
     /// <summary>Jobs 80-81: the story gives and takes what the character has, through the server.</summary>
     public class CharacterGainTests
     {
-        static Character Me => (Character)AppRunner.Get("UsingCharacter");
         static GameServer.Store Store => GameServer.Server.Store;
 
         [Fact]

@@ -122,11 +122,17 @@ namespace QuestNotes.Tests.Script
         }
 
         /// <summary>The chat window's lines.</summary>
-        public static System.Collections.Generic.List<string> Chat(MainViewControl view)
+        public static System.Collections.Generic.List<string> Chat(MainViewControl view) => Social.SocialSession.Lines(view.ChatChildWindow).ToList();
+
+        /// <summary>The character in use.</summary>
+        public static questnotesWebSite.ServiceReference1.Character Me => (questnotesWebSite.ServiceReference1.Character)AppRunner.Get("UsingCharacter");
+
+        /// <summary>Answers the newest notice window, which must say the message, with OK or Cancel.</summary>
+        public static void Answer(string message, bool ok = true)
         {
-            var box = (System.Windows.Controls.RichTextBox)view.ChatChildWindow.FindName("linkTextBox");
-            return box.Blocks.OfType<System.Windows.Documents.Paragraph>()
-                .Select(p => string.Concat(p.Inlines.OfType<System.Windows.Documents.Run>().Select(r => r.Text))).ToList();
+            var window = AppRunner.Window<questnotesWebSite.NotifyChildWindow>();
+            Xunit.Assert.Equal(message, window.MessageContent);
+            AppRunner.Press(window.FindName(ok ? "OKButton" : "CancelButton"));
         }
     }
 }

@@ -15,15 +15,6 @@ namespace QuestNotes.Tests.Script
     /// <summary>Jobs 82-85: the story moves the character, ends quests, starts battle scenes and changes the party.</summary>
     public class TravelTests
     {
-        static Character Me => (Character)AppRunner.Get("UsingCharacter");
-
-        static void Answer(string message, bool ok = true)
-        {
-            var window = AppRunner.Window<NotifyChildWindow>();
-            Assert.Equal(message, window.MessageContent);
-            AppRunner.Press(window.FindName(ok ? "OKButton" : "CancelButton"));
-        }
-
         [Fact]
         public void TheStoryStopsAWalkSendsTheCharacterToAnotherBoardAndMakesItHome()
         {

@@ -24,32 +24,9 @@ namespace QuestNotes.Tests.Settings
         static object Sound => AppRunner.Get("SoundManager");
         static double SoundValue(string name) => (double)Sound.GetType().GetProperty(name).GetValue(Sound);
 
-        /// <summary>Clicks an item of the main menu (0 character, 1 item, 2 skill, 3 community, 4 config).</summary>
-        static void Menu(MainViewControl view, int index)
-        {
-            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
-            AppRunner.Click((UIElement)menu.Items[index]);
-        }
-
-        static System.Collections.Generic.IEnumerable<DependencyObject> Descendants(DependencyObject root)
-        {
-            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(root); i++)
-            {
-                var child = System.Windows.Media.VisualTreeHelper.GetChild(root, i);
-                yield return child;
-                foreach (var d in Descendants(child)) yield return d;
-            }
-        }
-
         /// <summary>A tutorial's text, as the program keeps it (its TutorialResource).</summary>
-        static string Tutorial(string key) => (string)typeof(App).Assembly.GetType("questnotesWebSite.TutorialResource").GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(null).GetType().GetMethod("GetString", new[] { typeof(string) }).Invoke(typeof(App).Assembly.GetType("questnotesWebSite.TutorialResource").GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(null), new object[] { key });
-
-        static void Answer(string message, bool ok = true)
-        {
-            var window = AppRunner.Window<NotifyChildWindow>();
-            Assert.Equal(message, window.MessageContent);
-            AppRunner.Press(window.FindName(ok ? "OKButton" : "CancelButton"));
-        }
+        static string Tutorial(string key) => ((System.Resources.ResourceManager)typeof(App).Assembly.GetType("questnotesWebSite.TutorialResource")
+            .GetProperty("ResourceManager", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(null)).GetString(key);
 
         [Fact]
         public void SoundAndDisplaySettingsTakeEffectAreKeptAndWindowPlacesAreReset()
@@ -58,7 +35,7 @@ namespace QuestNotes.Tests.Settings
             stored.Remove("Config");
             Config.Load();
             var view = Enter(new EventData[0]);
-            Menu(view, 4);
+            Items.Gear.OpenFromMenu(view, 4);
             AnswerTutorialPrompt();
             var config = view.ConfigWindow;
             Assert.Contains(config, PluginHost.OpenWindows);
@@ -115,7 +92,7 @@ namespace QuestNotes.Tests.Settings
             AppRunner.Press(navigate.FindName("buttonFavorite"));
             Answer("既にブックマークされています。");
 
-            Menu(view, 4);
+            Items.Gear.OpenFromMenu(view, 4);
             AnswerTutorialPrompt();
             var config = view.ConfigWindow;
             ((TabControl)config.FindName("tabControl1")).SelectedItem = config.FindName("tabItemFavorite");
@@ -138,12 +115,12 @@ namespace QuestNotes.Tests.Settings
         public void WindowsOpenAndCloseFromTheMenuAndTheKeyboardAndTheChatBoxHasItsEditMenu()
         {
             var view = Enter(new EventData[0]);
-            Menu(view, 1);
+            Items.Gear.OpenFromMenu(view, 1);
             AnswerTutorialPrompt();
             Assert.Equal(Visibility.Visible, view.ItemWindow.Visibility);
             Assert.Contains(view.ItemWindow, PluginHost.OpenWindows);
             // The same item again puts the window away.
-            Menu(view, 1);
+            Items.Gear.OpenFromMenu(view, 1);
             Assert.Equal(Visibility.Collapsed, view.ItemWindow.Visibility);
 
             var root = (UIElement)view.FindName("LayoutRoot");
@@ -184,16 +161,16 @@ namespace QuestNotes.Tests.Settings
         public void FeedbackIsSentThroughTheRelayOrNotAtAll()
         {
             var view = Enter(new EventData[0]);
-            var feedback = Descendants(view).OfType<FeedbackControl>().Single();
+            var feedback = BoardPlay.BoardPlaySession.Descendants(view).OfType<FeedbackControl>().Single();
 
-            AppRunner.Press(Descendants(feedback).OfType<Button>().Single());
+            AppRunner.Press(BoardPlay.BoardPlaySession.Descendants(feedback).OfType<Button>().Single());
             var window = AppRunner.Window<FeedbackWindow>();
             AnswerTutorialPrompt();
             ((TextBox)window.FindName("textBoxContent")).Text = "Never mind.";
             AppRunner.Press(window.FindName("CancelButton"));
             Assert.DoesNotContain(window, PluginHost.OpenWindows);
 
-            AppRunner.Press(Descendants(feedback).OfType<Button>().Single());
+            AppRunner.Press(BoardPlay.BoardPlaySession.Descendants(feedback).OfType<Button>().Single());
             window = AppRunner.Window<FeedbackWindow>();
             ((TextBox)window.FindName("textBoxContent")).Text = "The inn's door sticks.";
             AppRunner.Press(window.FindName("OKButton"));
@@ -208,28 +185,28 @@ namespace QuestNotes.Tests.Settings
         {
             var view = Enter(new EventData[0]);
             var help = (TextBlock)((FrameworkElement)view.FindName("helpTextControl1")).FindName("ScrollText");
-            var menu = (SilverlightContrib.Controls.CoolMenu)Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
+            var menu = (SilverlightContrib.Controls.CoolMenu)BoardPlay.BoardPlaySession.Descendants(view).OfType<MainMenuControl>().First().FindName("coolMenu");
             typeof(UIElement).GetMethod("RaiseMouseEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(menu.Items[1], new object[] { new System.Windows.Input.MouseEventArgs() });
             Assert.Equal("アイテム", help.Text);
 
             // The player turns tutorials on in the settings.
-            Menu(view, 4);
+            Items.Gear.OpenFromMenu(view, 4);
             ((CheckBox)view.ConfigWindow.FindName("checkBoxTutorial")).IsChecked = true;
             Assert.True(Config.IsEnableTutorial);
-            Menu(view, 4);
+            Items.Gear.OpenFromMenu(view, 4);
             Answer(Tutorial("ConfigBasic"));
 
-            Menu(view, 1);
+            Items.Gear.OpenFromMenu(view, 1);
             var tutorial = AppRunner.Window<NotifyChildWindow>();
             Assert.Equal(Tutorial("Item"), tutorial.MessageContent);
             AppRunner.Press(tutorial.FindName("OKButton"));
             Assert.Equal(new[] { "ConfigBasic", "Item" }, Config.TutorialSet);
             // Seen once, not shown again.
-            Menu(view, 1);
-            Menu(view, 1);
+            Items.Gear.OpenFromMenu(view, 1);
+            Items.Gear.OpenFromMenu(view, 1);
             Assert.False(AppRunner.RunUntil(() => PluginHost.OpenWindows.OfType<NotifyChildWindow>().Any(), 500));
-            Menu(view, 2);
+            Items.Gear.OpenFromMenu(view, 2);
             Assert.Equal(Tutorial("Skill"), AppRunner.Window<NotifyChildWindow>().MessageContent);
             // The setting is kept on this machine: turned off again for the players that come after.
             ((CheckBox)view.ConfigWindow.FindName("checkBoxTutorial")).IsChecked = false;

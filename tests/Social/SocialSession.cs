@@ -109,9 +109,7 @@ namespace QuestNotes.Tests.Social
         {
             var piece = ((IEnumerable)AppRunner.Get("ObjectDataControlList")).Cast<BoardObjectControl>().First(b => b.ObjectData.DetailData.Id == characterId);
             var root = (UIElement)piece.FindName("LayoutRoot");
-            foreach (var name in new[] { "RaiseMouseRightButtonDown", "RaiseMouseRightButtonUp" })
-                typeof(UIElement).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(root, new object[] { new System.Windows.Input.MouseButtonEventArgs() });
+            AppRunner.RightClick(root);
             // The character menu is one shared instance, opened where the user clicked.
             var menu = (FrameworkElement)typeof(questnotesWebSite.Menu.CharacterContextMenu).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
             var item = (UIElement)menu.FindName(menuItem);
