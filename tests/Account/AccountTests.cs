@@ -49,8 +49,12 @@ namespace QuestNotes.Tests.Account
             GameSession.Register(page, "alice", "secret1");
             var login = (Button)page.FindName("buttonLogin");
 
-            GameSession.LogIn(page, "alice", "wrong", 0);
+            ((TextBox)page.FindName("idTextbox")).Text = "alice";
+            ((PasswordBox)page.FindName("passwordTextbox")).Password = "wrong";
+            AppRunner.Press(login);
+            Assert.False(login.IsEnabled);
             Assert.True(AppRunner.RunUntil(() => login.IsEnabled));
+            Assert.Equal("Login", login.Content);
             Assert.Contains(PluginHost.OpenWindows.OfType<NotifyChildWindow>(), w => w.MessageContent.StartsWith("ユーザーID、またはパスワードが間違っています"));
 
             // The TCP endpoint does not answer and the server is under maintenance.

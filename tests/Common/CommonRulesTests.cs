@@ -6,6 +6,8 @@ using QuestNotesCommon.Interface;
 using QuestNotesCommon.Message;
 using QuestNotesCommon.Utility;
 using QuestNotesCommon.Variable;
+using questnotesWebSite.Data;
+using questnotesWebSite.Enums;
 using Xunit;
 
 namespace QuestNotes.Tests.Common
@@ -23,13 +25,14 @@ namespace QuestNotes.Tests.Common
         }
 
         [Fact]
-        public void CloneOfAMessageIsADeepCopy()
+        public void CloneIsADeepCopy()
         {
-            var message = new ChatMessage { Content = "hello", ChatMessageType = ChatMessageType.Private };
-            var copy = message.Clone();
-            Assert.NotSame(message, copy);
-            Assert.Equal("hello", copy.Content);
-            Assert.Equal(ChatMessageType.Private, copy.ChatMessageType);
+            var board = new BoardData();
+            board.TipDataList.Add(new TipData { Type = BoardTipType.None });
+            var copy = board.Clone();
+            copy.TipDataList[0].Type = BoardTipType.Normal;
+            Assert.Equal(BoardTipType.None, board.TipDataList[0].Type);
+            Assert.Equal(BoardTipType.Normal, copy.TipDataList[0].Type);
         }
 
         [Fact]
