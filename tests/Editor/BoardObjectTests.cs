@@ -121,6 +121,7 @@ namespace QuestNotes.Tests.Editor
             Assert.Equal(new[] { "4,2" }, board.TipObjectList.Select(t => t.LocationX + "," + t.LocationY));
             EditorSession.ChooseFrom(TileMenu(4, 2), "menuCut");
             Assert.False(TileObjectShownAt(4, 2));
+            Assert.Empty(board.TipObjectList);
             Assert.IsType<TipObject>(AppRunner.Get("EditClipboard"));
 
             PlaceNpc(Guard(), 5, 5, "guard1");
@@ -134,6 +135,11 @@ namespace QuestNotes.Tests.Editor
             Assert.Equal(2, board.ObjectList.Count);
             Assert.Equal(2, board.ObjectList.Select(c => c.PrivateId).Distinct().Count());
 
+            var pasted = board.ObjectList.Single(c => c.PrivateId != "guard1").PrivateId;
+            EditorSession.Mouse((UIElement)Npc(pasted).FindName("LayoutRoot"), "MouseRightButtonUp");
+            EditorSession.ChooseFrom(npcMenu, "menuCut");
+            Assert.True(AppRunner.RunUntil(() => NpcOnBoard(pasted) == null));
+            Assert.Equal("guard1", Assert.Single(board.ObjectList).PrivateId);
             EditorSession.Mouse((UIElement)Npc("guard1").FindName("LayoutRoot"), "MouseRightButtonUp");
             EditorSession.ChooseFrom(npcMenu, "menuDelete");
             Assert.True(AppRunner.RunUntil(() => NpcOnBoard("guard1") == null && Shown.All(o => o.PrivateId != "guard1")));

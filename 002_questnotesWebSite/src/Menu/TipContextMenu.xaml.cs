@@ -85,6 +85,8 @@ namespace questnotesWebSite.Menu
         {
             // Cut puts this same TipObject on the clipboard, not a copy of it.
             Manager.UserDataManager.EditClipboard = this.TipObject;
+            var tipObjectList = Manager.UserDataManager.BoardData.TipObjectList;
+            tipObjectList.Remove(tipObjectList.Where(p => (p.LocationX == TipObject.Location.X.ToString() && p.LocationY == TipObject.Location.Y.ToString())).FirstOrDefault());
             MainPage.GetMainViewControl().mapContainer1.map1.DeleteObject(this.TipObject.Location, ObjectType.TipObject);
         }
 

@@ -60,18 +60,18 @@ namespace questnotesWebSite.Utility
 
         public static void DeleteMockObject(string privateId)
         {
+            // The create command is removed from BoardData and from autocomplete, so the piece
+            // is not recreated from the saved list, whether or not a mock piece shows it.
+            CreateObjectCommand command = UserDataManager.BoardData.ObjectList.Where(p => p.PrivateId == privateId).FirstOrDefault();
+            if (command != null)
+            {
+                UserDataManager.BoardData.ObjectList.Remove(command);
+                AutoCompleteManager.Delete(command, AutoCompleteType.Board);
+            }
+
             BoardObjectControl deletingObject = UserDataManager.MockObjectDataControlList.Where(p => p.PrivateId == privateId && (p.ObjectData.ObjectType == ObjectType.Character || p.ObjectData.ObjectType == ObjectType.Object)).FirstOrDefault();
             if (deletingObject != null)
             {
-                // The create command is removed from BoardData and from autocomplete, so the mock
-                // piece is not recreated from the saved list.
-                CreateObjectCommand command = UserDataManager.BoardData.ObjectList.Where(p => p.PrivateId == privateId).FirstOrDefault();
-                if (command != null)
-                {
-                    UserDataManager.BoardData.ObjectList.Remove(command);
-                    AutoCompleteManager.Delete(command, AutoCompleteType.Board);
-                }
-
                 MainPage.GetMainViewControl().mapContainer1.map1.DeleteMockObject(deletingObject.PrivateId);
             }
         }
