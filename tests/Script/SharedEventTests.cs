@@ -35,6 +35,8 @@ namespace QuestNotes.Tests.Script
             var text = (TextBlock)conversation.FindName("textBlockContent");
             Assert.True(AppRunner.RunUntil(() => text.Text == "Together now."));
             Assert.Equal("[Board]Message", conversation.Title);
+            // The wait is over: its waiting window is closed.
+            Assert.Equal(System.Windows.Visibility.Collapsed, view.NavigationWaitngWindow.Visibility);
             Assert.True(store.Boards.Single().IsInvokedEvent);
             Assert.Contains("現在は保存できません。", Chat(view));
 

@@ -95,6 +95,7 @@ namespace questnotesWebSite.Command
                         {
                             UserDataManager.SyncWaitDictionary.Remove(SyncId);
                         }
+                        MainPage.GetMainViewControl().NavigationWaitngWindow.Visibility = System.Windows.Visibility.Collapsed;
                         this.TaskSource.TrySetResult(true);
                     }
                 }
@@ -112,6 +113,7 @@ namespace questnotesWebSite.Command
                     {
                         UserDataManager.SyncWaitDictionary.Remove(SyncId);
                     }
+                    MainPage.GetMainViewControl().NavigationWaitngWindow.Visibility = System.Windows.Visibility.Collapsed;
                     this.TaskSource.TrySetResult(true);
                 }
             }
