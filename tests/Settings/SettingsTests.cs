@@ -88,7 +88,7 @@ namespace QuestNotes.Tests.Settings
             Answer(question);
             Assert.True(AppRunner.RunUntil(() => user.Favorite.Count == 1 && ((User)AppRunner.Get("User")).Favorite.Count == 1));
             Assert.Equal(boardId, user.Favorite.Single().Url);
-            Assert.Contains(Chat(view), line => line.EndsWith("をブックマークに追加しました。"));
+            Assert.Contains("Homeをブックマークに追加しました。", Chat(view));
             AppRunner.Press(navigate.FindName("buttonFavorite"));
             Answer("既にブックマークされています。");
 

@@ -20,6 +20,7 @@ namespace QuestNotes.Tests.Social
 
             SocialSession.Choose("bob@0", "menuAddBlock");
             Assert.True(AppRunner.RunUntil(() => blocks.Any(b => b.IsCharacter && b.Target == "bob@0")));
+            Assert.True(SocialSession.Shows(chat, "bob@0をブロックに追加しました。"));
             SocialSession.Whisper(bob, "alice@0", "psst");
             GameServer.Server.Service.CharacterInvite(bob, "alice@0", InviteType.Friend);
             SocialSession.Whisper(carol, "alice@0", "hello");

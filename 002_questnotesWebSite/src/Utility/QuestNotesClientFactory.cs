@@ -519,7 +519,7 @@ namespace questnotesWebSite.Utility
             if (!ServiceErrorChecker.IsError(e))
             {
                 AsyncUtility.DispatcherBeginInvoke(()=>{
-              MainPage.GetMainViewControl().ChatChildWindow.AddContent("", string.Format("{0}をブックマークに追加しました。",e.Result.ToString()), SystemColors.System);
+              MainPage.GetMainViewControl().ChatChildWindow.AddContent("", string.Format("{0}をブックマークに追加しました。",e.Result.Name), SystemColors.System);
 
               UserDataManager.User.Favorite.Add(e.Result);
                 });
@@ -833,7 +833,7 @@ namespace questnotesWebSite.Utility
             {
                 AsyncUtility.DispatcherBeginInvoke(() =>
                 {
-                    MainPage.GetMainViewControl().ChatChildWindow.AddContent("", string.Format("{0}をブロックに追加しました。", e.Result.ToString()), SystemColors.System);
+                    MainPage.GetMainViewControl().ChatChildWindow.AddContent("", string.Format("{0}をブロックに追加しました。", e.Result.Target), SystemColors.System);
 
                     UserDataManager.User.Block.Add(e.Result);
 
