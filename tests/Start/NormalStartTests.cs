@@ -74,10 +74,17 @@ namespace QuestNotes.Tests.Start
         }
 
         [Fact]
-        public void TheInstallStartShowsTheInstaller()
+        public void TheInstallerInstallsAndALaterStartShowsItInstalled()
         {
+            System.Windows.PluginHost.InstallState = System.Windows.InstallState.NotInstalled;
             var app = AppRunner.Start(("install", "1"));
-            Assert.IsType<InstallOOBControl>(app.RootVisual);
+            AppRunner.Press(Assert.IsType<InstallOOBControl>(app.RootVisual).FindName("buttonInstall"));
+            Assert.True(AppRunner.RunUntil(() => app.InstallState == System.Windows.InstallState.Installed));
+
+            // A later start of the installer in this host finds it installed.
+            var note = (TextBlock)((InstallOOBControl)AppRunner.Start(("install", "1")).RootVisual).FindName("textBlockNotice");
+            Assert.Equal(System.Windows.Visibility.Visible, note.Visibility);
+            Assert.StartsWith("既にインストールされています。", note.Text);
         }
     }
 }

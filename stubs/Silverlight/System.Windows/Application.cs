@@ -68,7 +68,7 @@ namespace System.Windows
         public SilverlightHost Host { get; private set; }
         public bool IsRunningOutOfBrowser { get; internal set; }
         public bool HasElevatedPermissions { get { return false; } }
-        public InstallState InstallState { get; internal set; }
+        public InstallState InstallState { get { return PluginHost.InstallState; } }
 
         public ResourceDictionary Resources
         {
@@ -100,8 +100,20 @@ namespace System.Windows
             Threading.Dispatcher.Current.BeginInvoke(() => CheckAndDownloadUpdateCompleted?.Invoke(this, new CheckAndDownloadUpdateCompletedEventArgs(false, null)));
         }
 
-        /// <summary>Installing needs the browser plug-in, which is not here: the request is refused.</summary>
-        public bool Install() { return false; }
+        /// <summary>The user's click shows the install prompt; the user accepts it and the application is installed.</summary>
+        public bool Install()
+        {
+            if (InstallState == InstallState.Installed) throw new InvalidOperationException("the application is already installed");
+            ChangeInstallState(InstallState.Installing);
+            Threading.Dispatcher.Current.BeginInvoke(() => ChangeInstallState(InstallState.Installed));
+            return true;
+        }
+
+        void ChangeInstallState(InstallState state)
+        {
+            PluginHost.InstallState = state;
+            InstallStateChanged?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>The plug-in's part: sets the init parameters and raises Startup.</summary>
         internal void Start(IDictionary<string, string> initParams)
@@ -179,6 +191,9 @@ namespace System.Windows
         }
 
         public static void RunUntilIdle() { Threading.Dispatcher.RunUntilIdle(); }
+
+        /// <summary>The application's out-of-browser install on this machine: later starts in this host see it.</summary>
+        public static InstallState InstallState { get; set; }
 
         /// <summary>The windows shown (ChildWindow, FloatableWindow) and not closed, oldest first: what the user sees open.</summary>
         public static readonly List<UIElement> OpenWindows = new List<UIElement>();
