@@ -64,10 +64,14 @@ namespace QuestNotes.Tests.AIRules
             Assert.Equal(new[] { 2, 1 }, saved.AIItems.Select(r => r.Triggers.Count));
             Assert.Equal(ReactionType.Dodge, ((DefaultAIReaction)Assert.Single(saved.AIItemsReaction).Reaction).Type);
 
-            // Export takes the list as it stands; the file dialogs are cancelled, so nothing is written or read.
+            // Export writes the list as it stands to the file the user picks; a cancelled import reads nothing.
             var export = (ImportExportControl)actions.FindName("importExportControl1");
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".qna");
+            SaveFileDialog.NextChoice = new System.IO.FileInfo(file);
             AppRunner.Press(export.FindName("splitButtonExport"));
-            Assert.Equal(list.Items.Cast<AIItem>(), (System.Collections.Generic.List<AIItem>)export.SerializalbeObject);
+            var written = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<AIItem>(System.IO.File.ReadAllText(file));
+            System.IO.File.Delete(file);
+            Assert.Equal(new[] { ActionType.Wait, ActionType.Move }, written.Select(r => ((DefaultAIAction)r.Action).Type));
             Assert.Equal("QNR files (*.qnr)|*.qnr", ((ImportExportControl)reactions.FindName("importExportControl1")).Filter);
             AppRunner.Press(export.FindName("splitButtonImport"));
             Assert.Equal(2, list.Items.Count);

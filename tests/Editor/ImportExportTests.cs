@@ -8,23 +8,33 @@ using Xunit;
 
 namespace QuestNotes.Tests.Editor
 {
-    /// <summary>Export and import of single pieces (a board, an event). The file dialogs are cancelled here: what the export hands on is its window's chosen piece, and nothing is imported.</summary>
+    /// <summary>Export and import of single pieces (a board, an event): the export writes its window's chosen piece to the file the user picks; a cancelled import adds nothing.</summary>
     public class ImportExportTests
     {
         [Fact]
-        public void ExportTakesTheChosenBoardOrEventAndACancelledImportAddsNothing()
+        public void ExportWritesTheChosenBoardOrEventAndACancelledImportAddsNothing()
         {
             EditorSession.EnterEditor("Cave");
             EditorSession.Choose("menuBoard");
             var boards = AppRunner.Window<BoardChildWindow>();
             AppRunner.Press(boards.FindName("buttonNew"));
             var second = EditorSession.Scenario.BoardDataList[1];
+            second.Name = "Lair";
             ((ListBox)boards.FindName("listBoxBoard")).SelectedItem = second;
             var boardPort = (ImportExportControl)boards.FindName("importExportControl1");
-            AppRunner.Press(boardPort.FindName("splitButtonExport"));
-            Assert.Same(second, boardPort.SerializalbeObject);
-            AppRunner.Press(boardPort.FindName("splitButtonImport"));
-            Assert.Equal(2, EditorSession.Scenario.BoardDataList.Count);
+            var file = new System.IO.FileInfo(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".qnb"));
+            try
+            {
+                SaveFileDialog.NextChoice = file;
+                AppRunner.Press(boardPort.FindName("splitButtonExport"));
+                // The written file, imported back, is a copy of the board under a new id.
+                OpenFileDialog.NextChoice = file;
+                AppRunner.Press(boardPort.FindName("splitButtonImport"));
+                var copy = EditorSession.Scenario.BoardDataList[2];
+                Assert.Equal("Lair", copy.Name);
+                Assert.NotEqual(second.Id, copy.Id);
+            }
+            finally { file.Delete(); }
 
             EditorSession.Choose("menuEvent");
             var manager = AppRunner.Window<EventManagerChildWindow>();

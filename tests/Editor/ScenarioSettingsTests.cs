@@ -1,9 +1,10 @@
 using System.IO;
-using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Windows.Controls;
 using questnotesWebSite.Controls.Master.Window;
+using questnotesWebSite.Command;
 using questnotesWebSite.Data;
+using QuestNotes.Tests.BoardPlay;
 using QuestNotesCommon.Utility;
 using QuestNotes.Tests.Start;
 using Xunit;
@@ -53,28 +54,41 @@ namespace QuestNotes.Tests.Editor
         }
 
         [Fact]
-        public void ExportGoesNowhereWhenTheFileDialogIsCancelledAndThePackageHoldsTheScenario()
+        public void ExportAndPackageWriteTheChosenFilesAndAPlayerInstallsThePackage()
         {
-            EditorSession.EnterEditor("Cave");
-            var window = OpenSettings("Cave");
-            var chat = questnotesWebSite.MainPage.GetMainViewControl().ChatChildWindow;
-            AppRunner.Press(window.FindName("splitButtonExport"));
-            AppRunner.Click((System.Windows.UIElement)window.FindName("menuPackage"));
-            Assert.False(window.ExportScenario());
-
-            // The package is written where the file dialog would have put it: here, isolated storage.
-            var store = IsolatedStorageFile.GetUserStoreForApplication();
-            new ScenarioPackager().PackageAsync(new IsolatedStorageFileStream("cave.qnp", FileMode.Create, store), EditorSession.Scenario);
-            Assert.Equal("パッケージを作成しました。", EditorSession.AnswerNotice());
-            using (var zip = Ionic.Zip.ZipFile.Read(new IsolatedStorageFileStream("cave.qnp", FileMode.Open, store)))
-            using (var text = new MemoryStream())
+            var qns = new FileInfo(Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".qns"));
+            var qnp = new FileInfo(Path.ChangeExtension(qns.FullName, ".qnp"));
+            string id = null;
+            try
             {
-                zip["scenario.qns"].Extract(text);
-                var packaged = SerializeUtility.Deserialize<ScenarioData>(System.Text.Encoding.UTF8.GetString(text.ToArray()));
-                Assert.Equal(EditorSession.Scenario.Id, packaged.Id);
-                Assert.Equal("新規ボード", packaged.BoardDataList.Single().Name);
+                EditorSession.EnterEditor("Cave");
+                var window = OpenSettings("Cave");
+                id = EditorSession.Scenario.Id;
+                // No file chosen: the export is cancelled.
+                Assert.False(window.ExportScenario());
+                SaveFileDialog.NextChoice = qns;
+                AppRunner.Press(window.FindName("splitButtonExport"));
+                var exported = SerializeUtility.Deserialize<ScenarioData>(File.ReadAllText(qns.FullName));
+                Assert.Equal((id, "新規ボード"), (exported.Id, exported.BoardDataList.Single().Name));
+                SaveFileDialog.NextChoice = qnp;
+                AppRunner.Click((System.Windows.UIElement)window.FindName("menuPackage"));
+                Assert.Equal("パッケージを作成しました。", EditorSession.AnswerNotice());
+
+                // A player installs the package from the quest search's local tab (job 28).
+                var view = BoardPlaySession.Enter(BoardPlaySession.Scenario("home", BoardPlaySession.Sign(BoardPlaySession.Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
+                BoardPlaySession.Use(view, 1, 0);
+                var control = (UserControl)AppRunner.Window<questnotesWebSite.Window.QuestSearchWindow>().FindName("questSearchControl1");
+                ((TabControl)control.FindName("tabControl1")).SelectedItem = control.FindName("tabItemLocal");
+                OpenFileDialog.NextChoice = qnp;
+                AppRunner.Press(control.FindName("buttonAddLocal"));
+                Assert.Equal("パッケージを読み込みました。", EditorSession.AnswerNotice());
             }
-            store.DeleteFile("cave.qnp");
+            finally
+            {
+                qns.Delete();
+                qnp.Delete();
+                if (id != null) new ScenarioPackager().DeletePackage(id, false);
+            }
         }
     }
 }

@@ -506,7 +506,7 @@ namespace System.Windows.Controls
 
     public class Separator : Control { }
 
-    // ---- file dialogs (no user here: nothing is chosen) ----
+    // ---- file dialogs (the user's choice is the host's or a test's: NextChoice; none = cancelled) ----
 
     public sealed class OpenFileDialog
     {
@@ -535,11 +535,26 @@ namespace System.Windows.Controls
         public string DefaultExt { get; set; }
         public string DefaultFileName { get; set; }
         public string SafeFileName { get; private set; }
+        FileInfo file;
 
-        /// <summary>No user is here to choose a file: the dialog is cancelled.</summary>
-        public bool? ShowDialog() { return false; }
+        /// <summary>The file the user picks in the next save dialog (the host's or a test's choice).</summary>
+        public static FileInfo NextChoice { get; set; }
 
-        public Stream OpenFile() { throw new InvalidOperationException("no file was chosen"); }
+        /// <summary>The dialog gives the file chosen for it; with none chosen it is cancelled.</summary>
+        public bool? ShowDialog()
+        {
+            file = NextChoice;
+            NextChoice = null;
+            SafeFileName = file?.Name;
+            return file != null;
+        }
+
+        /// <summary>Creates the chosen file, or overwrites it.</summary>
+        public Stream OpenFile()
+        {
+            if (file == null) throw new InvalidOperationException("no file was chosen");
+            return file.Open(FileMode.Create, FileAccess.ReadWrite);
+        }
     }
 }
 
