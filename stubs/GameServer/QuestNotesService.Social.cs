@@ -232,7 +232,7 @@ namespace GameServer
             Tell(targetCharacterId, cb => cb.TradeOrder(token.CharacterId, offered, money));
         }
 
-        /// <summary>Moves what one side offered to the other.</summary>
+        /// <summary>Moves what one side offered to the other; the giver is told what it gave, the taker what it got.</summary>
         void Exchange(Store.Trade trade, string from, string to)
         {
             var giver = store.FindCharacter(from);
@@ -243,12 +243,21 @@ namespace GameServer
                 {
                     giver.CharacterBase.CharacterItem.Remove(item);
                     taker.CharacterBase.CharacterItem.Add(item);
+                    var gave = new ItemMessage { ItemMessageType = ItemMessageType.Delete, CharacterItemId = item.Id, TargetCharacterId = from, FromCharacterId = from };
+                    var got = new ItemMessage { ItemMessageType = ItemMessageType.Get, CharacterItemId = item.Id, TargetCharacterId = to, FromCharacterId = from };
+                    Tell(from, cb => cb.ReceiveCallbackMessage(gave));
+                    Tell(to, cb => cb.ReceiveCallbackMessage(got));
                 }
             int money;
             if (trade.Money.TryGetValue(from, out money))
             {
                 giver.PlayerCharacter.Money -= money;
                 taker.PlayerCharacter.Money += money;
+                if (money != 0)
+                {
+                    Tell(from, cb => cb.CharacterGotMoney(-money));
+                    Tell(to, cb => cb.CharacterGotMoney(money));
+                }
             }
         }
 

@@ -15,11 +15,12 @@ namespace QuestNotes.Tests.Social
         [Fact]
         public void ATradeAskedFromTheMenuClosesOnceBothSidesAcceptOrWhenTheOtherCancels()
         {
-            var view = GameSession.EnterGame();
+            // At level 5 a character may offer money too.
+            var view = GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.Level = 5);
             var bob = SocialSession.OtherPlayer("bob", "Bob");
             var service = GameServer.Server.Service;
             var store = GameServer.Server.Store;
-            store.FindCharacter("bob@0").CharacterBase.CharacterItem.Add(new CharacterItem { Id = "characteritem:potion", Item = new Item { Id = "item:potion", Name = "Potion" } });
+            store.FindCharacter("bob@0").CharacterBase.CharacterItem.Add(new CharacterItem { Id = "characteritem:potion", Name = "Potion", Item = new Item { Id = "item:potion", Name = "Potion" } });
 
             SocialSession.Choose("bob@0", "menuTrade");
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "トレードを要請しました。"));
@@ -30,6 +31,7 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => ((TextBox)trade.FindName("textBoxMoney")).Text == "50"));
             var button = (Button)trade.FindName("buttonTrade");
             Assert.False(button.IsEnabled);
+            ((NumericUpDown)trade.FindName("numericUpDownMoney")).Value = 20;
             AppRunner.Press(trade.FindName("OKButton"));
             Assert.True(button.IsEnabled);
             AppRunner.Press(button);
@@ -39,8 +41,12 @@ namespace QuestNotes.Tests.Social
             Assert.DoesNotContain(trade, WindowManager.Windows);
             Assert.Equal(new[] { "characteritem:potion" }, store.FindCharacter("alice@0").CharacterBase.CharacterItem.Select(i => i.Id));
             Assert.Empty(store.FindCharacter("bob@0").CharacterBase.CharacterItem);
-            Assert.Equal(250, store.FindCharacter("alice@0").PlayerCharacter.Money);
-            Assert.Equal(150, store.FindCharacter("bob@0").PlayerCharacter.Money);
+            Assert.Equal(230, store.FindCharacter("alice@0").PlayerCharacter.Money);
+            Assert.Equal(170, store.FindCharacter("bob@0").PlayerCharacter.Money);
+            // Alice is told what she got and gave: her client holds the potion and her money now.
+            var alice = (Character)AppRunner.Get("UsingCharacter");
+            Assert.True(AppRunner.RunUntil(() => alice.PlayerCharacter.Money == 230 && alice.CharacterBase.CharacterItem.Any(i => i.Id == "characteritem:potion")));
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "[Potion] を手に入れた。"));
 
             SocialSession.Choose("bob@0", "menuTrade");
             service.CharacterAcceptInvite(bob, "alice@0", InviteType.TradeStart);
