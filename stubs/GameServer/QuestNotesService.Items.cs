@@ -10,11 +10,22 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        public CharacterItem GetCharacterItem(string id) { return store.FindCharacterItem(id); }
+        /// <summary>A character item; an item database id is answered as the client answers a scenario's item: a character item of that id carrying the item.</summary>
+        public CharacterItem GetCharacterItem(string id)
+        {
+            var item = GetItem(id);
+            return store.FindCharacterItem(id) ?? (item == null ? null : new CharacterItem { Id = id, Item = item });
+        }
 
         public ObservableCollection<CharacterItem> GetCharacterItems(ObservableCollection<string> ids)
         {
-            return new ObservableCollection<CharacterItem>(ids.Select(store.FindCharacterItem).Where(i => i != null));
+            return new ObservableCollection<CharacterItem>(ids.Select(GetCharacterItem).Where(i => i != null));
+        }
+
+        /// <summary>A new character item of the registered item (given by a story, bought at a shop).</summary>
+        CharacterItem NewCharacterItem(Item source)
+        {
+            return new CharacterItem { Item = source, Name = source.Name, Effect = source.Effect, EquipEffect = source.EquipEffect, Level = 1 };
         }
 
         public Item GetItem(string id) { return store.Items.FirstOrDefault(i => i.Id == id); }
@@ -59,8 +70,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A shop deal: the character gets a new item like each one bought (and is told, as of an
-        /// item it got), gives up the ones sold and its money changes by the amount the deal says.
+        /// A shop deal: the character gets a new item like each one bought (a stocked item, or one of
+        /// the item database) and is told, as of an item it got; it gives up the ones sold and its
+        /// money changes by the amount the deal says.
         /// </summary>
         public void CharacterDealShop(IdentifyToken token, ObservableCollection<string> buyIds, ObservableCollection<string> sellIds, int changeMoney)
         {
@@ -69,7 +81,8 @@ namespace GameServer
             var items = character.CharacterBase.CharacterItem;
             foreach (var id in buyIds)
             {
-                var bought = Wire.Copy(store.FindCharacterItem(id));
+                var stocked = store.FindCharacterItem(id);
+                var bought = stocked == null ? NewCharacterItem(GetItem(id)) : Wire.Copy(stocked);
                 bought.Id = store.NewId("characteritem");
                 items.Add(bought);
                 var got = new ItemMessage { ItemMessageType = ItemMessageType.Get, CharacterItemId = bought.Id, TargetCharacterId = character.Id, FromCharacterId = character.Id };

@@ -32,7 +32,8 @@ namespace GameServer
             {
                 var source = store.Items.FirstOrDefault(i => i.Id == item.CharacterItemId);
                 if (source == null) throw new CommunicationException("No item " + item.CharacterItemId + ".");
-                var given = new CharacterItem { Id = store.NewId("characteritem"), Item = source, Name = source.Name, Effect = source.Effect, EquipEffect = source.EquipEffect, Level = 1 };
+                var given = NewCharacterItem(source);
+                given.Id = store.NewId("characteritem");
                 Target(token, item.TargetCharacterId).CharacterBase.CharacterItem.Add(given);
                 item.CharacterItemId = given.Id;
             }

@@ -3,12 +3,15 @@ using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Command;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Controls.CommandControl;
+using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.ServiceReference1;
 using questnotesWebSite.Window;
 using QuestNotesCommon.Utility;
 using QuestNotes.Tests.Account;
+using QuestNotes.Tests.Editor;
 using static QuestNotes.Tests.Start.AppRunner;
 using Xunit;
 
@@ -16,11 +19,43 @@ namespace QuestNotes.Tests.Items
 {
     public class ShopTests
     {
-        /// <summary>A home board whose enter event opens a shop of the stock given.</summary>
-        static string ShopScenario(params string[] stock)
+        /// <summary>
+        /// A shop command made as a creator makes it: in a new event's command window, the shop's
+        /// editor takes each item of the server's item database by its id.
+        /// </summary>
+        static ShopCommand ShopMadeInTheEditor(params Item[] stock)
+        {
+            GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.Items.AddRange(stock));
+            EditorSession.NewScenario("Market");
+            EditorSession.Choose("menuEvent");
+            Press(Window<EventManagerChildWindow>().FindName("buttonNew"));
+            var edit = Window<EventEditChildWindow>();
+            Press(edit.FindName("splitButtonNew"));
+            var window = Window<CommandChildWindow>();
+            Assert.True(RunUntil(() => window.CommandControl != null));
+            var kinds = (ComboBox)((FrameworkElement)window.FindName("editManagerControl1")).FindName("comboBoxType");
+            kinds.SelectedItem = kinds.Items.OfType<ShopCommand>().Single();
+            var editor = window.CommandControl;
+            var selector = (FrameworkElement)editor.FindName("dataSelectorControl1");
+            ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
+            foreach (var item in stock)
+            {
+                ((TextBox)selector.FindName("textBoxId")).Text = item.Id;
+                Press(editor.FindName("buttonAdd"));
+            }
+            var list = (ListBox)editor.FindName("listBoxItem");
+            Assert.True(RunUntil(() => list.Items.Count == stock.Length));
+            Assert.Equal(stock.Select(i => i.Name), list.Items.Cast<ShopCommandControl.IdNameSet>().Select(i => i.Name));
+            Press(window.FindName("OKButton"));
+            Press(edit.FindName("OKButton"));
+            return (ShopCommand)EditorSession.Board.EventList.Single().CommandList.Single();
+        }
+
+        /// <summary>A home board whose enter event opens the shop.</summary>
+        static string ShopScenario(ShopCommand command)
         {
             var shop = new EventData { Id = "shop" };
-            shop.CommandList.Add(new ShopCommand { ItemIdList = stock.ToList() });
+            shop.CommandList.Add(command);
             var board = new BoardData { Id = "board:1", Name = "Market", EnterEvent = "shop", Size = new Point(3, 2) };
             board.EventList.Add(shop);
             var scenario = new ScenarioData { Id = "home", EntryBoardId = "board:1" };
@@ -40,10 +75,10 @@ namespace QuestNotes.Tests.Items
             var herb = Gear.Item("item:herb", "Herb", ItemType.UseItem, 20, Gear.Effect("Recover", "5"));
             var elixir = Gear.Item("item:elixir", "Elixir", ItemType.UseItem, 500, Gear.Effect("Recover", "50"));
             var stone = Gear.Item("item:stone", "Stone", ItemType.None, 10);
-            var view = GameSession.EnterGame(homeScenario: ShopScenario("stock:herb", "stock:elixir"), beforeSelect: () =>
+            var command = ShopMadeInTheEditor(herb, elixir);
+            var view = GameSession.EnterGame(homeScenario: ShopScenario(command), beforeSelect: () =>
             {
-                Gear.Stock("stock:herb", herb);
-                Gear.Stock("stock:elixir", elixir);
+                GameServer.Server.Store.Items.AddRange(new[] { herb, elixir });
                 Gear.GiveItem(stone);
                 Gear.Stored().PlayerCharacter.Money = 100;
             });
@@ -74,7 +109,7 @@ namespace QuestNotes.Tests.Items
             var b = Gear.Stored();
             Assert.Equal(85, b.PlayerCharacter.Money);
             Assert.Equal(new[] { "Herb" }, b.CharacterBase.CharacterItem.Select(i => i.Item.Name));
-            Assert.NotEqual("stock:herb", b.CharacterBase.CharacterItem.Single().Id);
+            Assert.NotEqual("item:herb", b.CharacterBase.CharacterItem.Single().Id);
             Assert.Contains("[Herb] を手に入れた。", Script.ScriptPlay.Chat(view));
         }
     }
