@@ -70,7 +70,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A shop deal: the character gets a new item like each one bought (a stocked item, or one of
+        /// A shop deal: the character gets a new item like each one bought (a character item, or one of
         /// the item database) and is told, as of an item it got; it gives up the ones sold and its
         /// money changes by the amount the deal says.
         /// </summary>
@@ -115,13 +115,10 @@ namespace GameServer
 
     public partial class Store
     {
-        /// <summary>Character items that no character holds: what the creators made to sell in shops.</summary>
-        public readonly List<CharacterItem> CharacterItems = new List<CharacterItem>();
-
-        /// <summary>A character's item, wherever it is: in stock, held by a character or lying on a board.</summary>
+        /// <summary>A character's item, wherever it is: held by a character or lying on a board.</summary>
         public CharacterItem FindCharacterItem(string id)
         {
-            return CharacterItems.Concat(Characters.Where(c => c.CharacterBase?.CharacterItem != null).SelectMany(c => c.CharacterBase.CharacterItem))
+            return Characters.Where(c => c.CharacterBase?.CharacterItem != null).SelectMany(c => c.CharacterBase.CharacterItem)
                 .Concat(Boards.SelectMany(b => b.BoardItem).Select(i => i.CharacterItem))
                 .FirstOrDefault(i => i != null && i.Id == id);
         }

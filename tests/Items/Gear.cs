@@ -51,16 +51,6 @@ namespace QuestNotes.Tests.Items
             return characterItem;
         }
 
-        /// <summary>Puts an item in the store's stock (held by no one), as a creator makes one to sell.</summary>
-        public static CharacterItem Stock(string id, Item item)
-        {
-            var store = GameServer.Server.Store;
-            if (!store.Items.Any(i => i.Id == item.Id)) store.Items.Add(item);
-            var characterItem = new CharacterItem { Id = id, Item = item, Name = item.Name, Level = 1 };
-            store.CharacterItems.Add(characterItem);
-            return characterItem;
-        }
-
         /// <summary>Double-clicks a row of a list box (its second left press).</summary>
         public static void DoubleClick(ListBox list, object row)
         {
