@@ -31,7 +31,8 @@ namespace QuestNotes.Tests.AIRules
         [Fact]
         public void OwnAIRulesAreEditedSavedAndExported()
         {
-            var view = GameSession.EnterGame();
+            // A reaction rule saved in an earlier session is shown in the tab and kept by the next Save.
+            var view = GameSession.EnterGame(beforeSelect: () => Items.Gear.Stored().CharacterBase.AIReaction = QuestNotesCommon.Utility.SerializeUtility.SerializeList(new System.Collections.Generic.List<AIItem> { new AIItem { Reaction = new DefaultAIReaction { Type = ReactionType.Block } } }));
             var menu = (CoolMenu)((MainMenuControl)((UtilityButtonControl)view.FindName("utilityButtonMenu")).FindName("mainMenuControl")).FindName("coolMenu");
             AppRunner.Click((CoolMenuItem)menu.Items[0]);
             var window = AppRunner.Window<CharacterChildWindow>();
@@ -59,10 +60,10 @@ namespace QuestNotes.Tests.AIRules
             Fill(ReactionType.Dodge);
             AppRunner.Press(ai.FindName("buttonSaveReaction"));
             var stored = GameServer.Server.Store.FindCharacter("alice@0").CharacterBase;
-            Assert.True(AppRunner.RunUntil(() => stored.AI != null && stored.AIReaction != null));
+            Assert.True(AppRunner.RunUntil(() => stored.AI != null && stored.AIReaction.Contains("Dodge")));
             var saved = GameServer.Server.Service.GetCharacter("alice@0").CharacterBase;
             Assert.Equal(new[] { 2, 1 }, saved.AIItems.Select(r => r.Triggers.Count));
-            Assert.Equal(ReactionType.Dodge, ((DefaultAIReaction)Assert.Single(saved.AIItemsReaction).Reaction).Type);
+            Assert.Equal(new[] { ReactionType.Block, ReactionType.Dodge }, saved.AIItemsReaction.Select(r => ((DefaultAIReaction)r.Reaction).Type));
 
             // Export takes the list as it stands; the file dialogs are cancelled, so nothing is written or read.
             var export = (ImportExportControl)actions.FindName("importExportControl1");

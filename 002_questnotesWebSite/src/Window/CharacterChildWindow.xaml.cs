@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -69,6 +70,10 @@ namespace questnotesWebSite.Window
                 this.creatingCharacteristicControlPersonality.Value = character.PlayerCharacter.Personality;
                 this.creatingCharacteristicControlSensibility.Value = character.PlayerCharacter.Sensibility;
                 this.creatingCharacteristicControlSeriously.Value = character.PlayerCharacter.Seriously;
+
+                //AI
+                this.characterAIItemControl1.aIItemManagerControl1.AIItems = character.CharacterBase.AIItems.Select(p => p).ToList();
+                this.characterAIItemControl1.aIItemManagerControlReaction.AIItems = character.CharacterBase.AIItemsReaction.Select(p => p).ToList();
 
 
                 // DataContext is set after the trait controls so bindings such as CP read the
