@@ -29,11 +29,12 @@ namespace QuestNotes.Tests.AIRules
         }
 
         [Fact]
-        public void DetailsOfACharacterAndAnItemAreShown()
+        public void DetailsOfACharacterAnItemAndASkillAreShown()
         {
-            // The character carries an item from the server.
-            var view = GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.CharacterItem.Add(
-                new CharacterItem { Id = "characteritem:1", Item = new Item { Id = "item:1", Name = "Herb", Illustrator = "Bob" } }));
+            // The character carries an item and a skill from the server.
+            var view = GameSession.EnterGame(beforeSelect: () => { GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.CharacterItem.Add(
+                new CharacterItem { Id = "characteritem:1", Item = new Item { Id = "item:1", Name = "Herb", Illustrator = "Bob" } });
+                Items.Gear.GiveSkill(Items.Gear.Skill("skill:heal", "Heal", SkillTimingType.Action, ap: 2)); });
 
             // The character's own piece: right click, then the menu's detail entry.
             var piece = Descendants<BoardObjectControl>(view).Single(p => (p.ObjectData.DetailData as Character)?.Id == "alice@0");
@@ -58,6 +59,11 @@ namespace QuestNotes.Tests.AIRules
             // The same item again brings its card forward instead of opening another.
             AppRunner.RightClick(item);
             Assert.Equal(2, PluginHost.OpenWindows.OfType<DetailChildWindow>().Count());
+
+            // The skill in the skill window: right click.
+            Items.Gear.OpenFromMenu(view, 2);
+            AppRunner.RightClick(((SkillListBoxControl)view.SkillWindow.FindName("listBoxSkill")).Items.Cast<SkillViewItem>().Single().SkillViewControl);
+            Assert.Equal("Heal", ((TextBlock)AppRunner.Window<DetailChildWindow>().FindName("textBlockName")).Text);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using questnotesWebSite.ServiceReference1;
 
@@ -76,6 +77,13 @@ namespace questnotesWebSite.Controls
         {
             InitializeComponent();
             Level = 0;
+            this.MouseRightButtonUp += new MouseButtonEventHandler(SkillViewControl_MouseRightButtonUp);
+        }
+
+        void SkillViewControl_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            var detailWindow = new DetailChildWindow(this.Skill);
+            questnotesWebSite.Manager.WindowManager.ShowFloatableWindowForDetail(detailWindow);
         }
 
         private void buttonLevelUp_Click(object sender, RoutedEventArgs e)
