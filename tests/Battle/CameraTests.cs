@@ -6,6 +6,7 @@ using System.Windows.Media;
 using questnotesWebSite.Controls;
 using QuestNotes.Tests.Account;
 using static QuestNotes.Tests.Start.AppRunner;
+using static QuestNotes.Tests.BoardPlay.BoardPlaySession;
 using Xunit;
 
 namespace QuestNotes.Tests.Battle
@@ -20,7 +21,7 @@ namespace QuestNotes.Tests.Battle
         [Fact]
         public void TheCameraFollowsTheCharacterPansWithARightDragAndZoomsWithTheWheelWithinItsBounds()
         {
-            var view = GameSession.EnterGame();
+            var view = Enter(Scenario("home", Board("board:1", "Home")));
             var mapContainer = (UserControl)view.FindName("mapContainer1");
             var map = (Grid)mapContainer.FindName("baseGrid");
             var scale = (ScaleTransform)mapContainer.FindName("scaleTransform");
@@ -48,6 +49,17 @@ namespace QuestNotes.Tests.Battle
             for (int i = 0; i < 20; i++) Raise(root, "RaiseMouseWheel", new MouseWheelEventArgs { Delta = -120 });
             Assert.Equal(1, scale.ScaleX, 6);
             Assert.Equal(scale.ScaleX, scale.ScaleY, 6);
+
+            // While following, the camera goes with the character as it walks; panned away, it stays.
+            ClickTile(view, 2, 1);
+            Assert.True(RunUntil(() => Canvas.GetLeft(map) == ((2 - 1) - 1.3) * -20 * scale.ScaleX - 100));
+            Raise(root, "RaiseMouseRightButtonDown", new MouseButtonEventArgs(new Point(100, 100)));
+            Raise(root, "RaiseMouseMove", new MouseEventArgs(new Point(130, 110)));
+            Raise(root, "RaiseMouseRightButtonUp", new MouseButtonEventArgs(new Point(130, 110)));
+            var panned = Canvas.GetLeft(map);
+            ClickTile(view, 0, 1);
+            Assert.True(RunUntil(() => Piece("alice@0").Location == new Point(0, 1)));
+            Assert.Equal(panned, Canvas.GetLeft(map));
         }
     }
 }

@@ -77,6 +77,11 @@ namespace questnotesWebSite.Controls
                 if (character != null && !this.IsMock)
                 {
                     character.Location = value;
+                    // 自分のコマが動いたらカメラを追わせる
+                    if (UserDataManager.ConfigData.IsFocused && UserDataManager.UsingCharacter != null && this.ObjectData.Id == UserDataManager.UsingCharacter.Id)
+                    {
+                        MainPage.GetMainViewControl().mapContainer1.FocusCharacter(character);
+                    }
                 }
             }
         }
