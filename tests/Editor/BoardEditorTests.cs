@@ -41,9 +41,17 @@ namespace QuestNotes.Tests.Editor
             list.SelectedItem = boards[1];
             var editor = (BoardDataEditorControl)((TabItem)window.FindName("tabItemBoardData")).Content;
             Assert.Same(boards[1], editor.SelectedBoardData);
+            Assert.Equal(boards[1].Name, ((TextBox)editor.FindName("textBoxName")).Text);
+            Assert.Equal(10, ((NumericUpDown)editor.FindName("numericUpDownSizeX")).Value);
+            ((TextBox)editor.FindName("textBoxName")).Text = "Lake";
+            ((CheckBox)editor.FindName("checkBoxIsAllowFavorite")).IsChecked = false;
             ((NumericUpDown)editor.FindName("numericUpDownSizeX")).Value = 5;
             ((NumericUpDown)editor.FindName("numericUpDownSizeY")).Value = 4;
             Assert.Equal(new Point(5, 4), boards[1].Size);
+            EditorSession.Choose("menuSave");
+            Assert.Equal("シナリオを保存しました。", EditorSession.AnswerNotice());
+            Assert.Contains("<Name>Lake</Name>", EditorSession.StoredScenario(EditorSession.Scenario.Id));
+            Assert.Contains("<IsAllowFavorite>false</IsAllowFavorite>", EditorSession.StoredScenario(EditorSession.Scenario.Id));
 
             var third = boards[2];
             list.SelectedItem = third;

@@ -67,11 +67,12 @@ namespace QuestNotes.Tests.Editor
         {
             EditorSession.EnterEditorAsAdministrator("Cave");
             var db = OpenDatabase(null);
-            for (int i = 0; i < 2; i++)
+            foreach (var name in new[] { "Potion", "Ether" })
             {
                 AppRunner.Press(db.FindName("buttonNewLocal"));
-                Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), null);
+                Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), name);
             }
+            Assert.Equal(new[] { "Potion", "Ether" }, EditorSession.Scenario.Items.Select(i => i.Name));
             Assert.Equal(2, EditorSession.Scenario.Items.Select(i => i.Id).Distinct().Count());
             Assert.Equal(2, Listed(db, "treeViewLocal").Length);
             var first = EditorSession.Scenario.Items[0];
@@ -80,9 +81,13 @@ namespace QuestNotes.Tests.Editor
 
             ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
             AppRunner.Press(db.FindName("buttonNew"));
-            Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), null);
+            var editor = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
+            ((NumericUpDown)editor.FindName("numericUpDownPrice")).Value = 120;
+            ((ComboBox)editor.FindName("comboBoxType")).SelectedItem = questnotesWebSite.Enums.ItemType.UseItem;
+            Save(editor, "Sword");
             Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Items.Count == 1 && Listed(db, "treeViewBasic").Length == 1));
-            Assert.Equal("alice", GameServer.Server.Store.Items[0].Creator);
+            var stored = GameServer.Server.Store.Items[0];
+            Assert.Equal(("alice", "Sword", 120, (int)questnotesWebSite.Enums.ItemType.UseItem), (stored.Creator, stored.Name, stored.Price, stored.Type));
             Assert.Single(EditorSession.Scenario.Items);
         }
 
