@@ -56,9 +56,11 @@ namespace QuestNotes.Tests.Editor
 
             ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
             AppRunner.Press(db.FindName("buttonNew"));
-            Save((FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1"), "Dragon");
+            var editor = (FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1");
+            ((ComboBox)editor.FindName("comboBoxElement")).SelectedItem = questnotesWebSite.Enums.ElementType.Fire;
+            Save(editor, "Dragon");
             Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((CharacterBase)l.Data).Name == "Dragon")));
-            Assert.Contains(GameServer.Server.Store.Characters, c => c.CharacterBase?.Name == "Dragon" && c.CharacterBase.Creator == "alice");
+            Assert.Contains(GameServer.Server.Store.Characters, c => c.CharacterBase?.Name == "Dragon" && c.CharacterBase.Creator == "alice" && c.CharacterBase.RevisionData.ElementType == questnotesWebSite.Enums.ElementType.Fire);
             Assert.DoesNotContain(EditorSession.Scenario.Characters, c => c.Name == "Dragon");
         }
 

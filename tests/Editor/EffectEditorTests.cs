@@ -43,6 +43,9 @@ namespace QuestNotes.Tests.Editor
                 AppRunner.Press(EditorSession.Find<Button>(control));
                 var window = AppRunner.Window<ConditionWindow>();
                 EditorSession.Find<TextBox>((FrameworkElement)window.FindName("conditionManagerControl1"), t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = "Poisoned";
+                var period = (FrameworkElement)((FrameworkElement)window.FindName("conditionManagerControl1")).FindName("conditionPeriodControl1");
+                ((ComboBox)period.FindName("comboBoxPeriodType")).SelectedItem = ConditionPeriodType.Round;
+                ((NumericUpDown)period.FindName("numericUpDownValueRound")).Value = 3;
                 AppRunner.Press(window.FindName("OKButton"));
                 Assert.Equal("Poisoned", ((TextBlock)control.FindName("textBlockCondition")).Text);
             });
@@ -54,17 +57,20 @@ namespace QuestNotes.Tests.Editor
                 Assert.Equal(2, targets.Items.Count);
             });
             AddEffect(effects, "TriggerEffect", control => Assert.NotNull(((TriggerManagerControl)control.FindName("triggerManagerControl1")).FindName("editManagerControl1")));
-            Assert.Equal(3, effects.EffectDetails.Count);
+            AddEffect(effects, "ClearConditionEffect", control => ((AutoCompleteBox)control.FindName("textBoxVariable")).Text = "Sleep");
+            Assert.Equal(4, effects.EffectDetails.Count);
 
             AppRunner.Press(effects.FindName("buttonAdd"));
             AppRunner.Press(AppRunner.Window<EffectDetailWindow>().FindName("CancelButton"));
-            Assert.Equal(3, effects.EffectDetails.Count);
+            Assert.Equal(4, effects.EffectDetails.Count);
 
             AppRunner.Press(editor.FindName("buttonSave"));
             var skill = EditorSession.Scenario.Skills.Single(s => s.Name == "Venom");
             var saved = SerializeUtility.DeserializeList<questnotesWebSite.ServiceReference1.EffectData>(skill.Effect);
-            Assert.Equal(3, saved.Count);
+            Assert.Equal(4, saved.Count);
             Assert.Contains("Poisoned", skill.Effect);
+            Assert.Equal(3, SerializeUtility.Deserialize<questnotesWebSite.ServiceReference1.Condition>(saved[0].Tag).ConditionPeriod.Round);
+            Assert.Equal("Sleep", saved[3].Tag);
         }
     }
 }

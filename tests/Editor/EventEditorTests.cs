@@ -44,6 +44,12 @@ namespace QuestNotes.Tests.Editor
             Assert.True(window.DialogResult);
             Assert.Equal("250", Assert.IsType<WaitCommand>(window.CommandData).Interval);
             Assert.Equal("1000", command.Interval);
+
+            window.CommandData = new EventSyncCommand();
+            WindowManager.ShowStaticWindow(window);
+            ((AutoCompleteBox)window.CommandControl.FindName("textBoxId")).Text = "gathered";
+            AppRunner.Press(window.FindName("OKButton"));
+            Assert.Equal("gathered", Assert.IsType<EventSyncCommand>(window.CommandData).SyncId);
         }
 
         [Fact]

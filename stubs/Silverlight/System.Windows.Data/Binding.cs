@@ -99,6 +99,8 @@ namespace System.Windows.Data
                 else if (binding.Converter != null) value = binding.Converter.Convert(value, property.PropertyType, binding.ConverterParameter, binding.ConverterCulture ?? CultureInfo.CurrentCulture);
                 else if (binding.StringFormat != null && value != null) value = string.Format(binding.StringFormat.Contains("{") ? binding.StringFormat : "{0:" + binding.StringFormat + "}", value);
                 if (value == null && binding.TargetNullValue != null) value = binding.TargetNullValue;
+                // A null that the target's value type cannot hold gives the property's default, as a failed conversion does.
+                if (value == null && property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null) value = DependencyProperty.UnsetValue;
                 if (value == DependencyProperty.UnsetValue) target.SetValue(property, property.GetMetadata(null).DefaultValue);
                 else target.SetValue(property, value);
             }

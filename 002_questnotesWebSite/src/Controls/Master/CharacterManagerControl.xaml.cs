@@ -178,7 +178,7 @@ namespace questnotesWebSite.Controls.Master
 
         public override void DataReflect()
         {
-            // This self-assignment has no effect on the value.
+            // The self-assignment writes the bound RevisionData back into Revision.
             EditableDataPreview.RevisionData = EditableDataPreview.RevisionData;
             // Whoever saves or exports the character becomes its Creator.
             EditableDataPreview.Creator = UserDataManager.User.Id;
