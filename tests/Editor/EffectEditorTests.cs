@@ -11,18 +11,20 @@ using Xunit;
 
 namespace QuestNotes.Tests.Editor
 {
-    /// <summary>The sub-editors of a skill's effects: the effect list, a condition, targets, a trigger.</summary>
+    /// <summary>The sub-editors of a skill's effects: the effect list, a condition, targets, a trigger, values.</summary>
     public class EffectEditorTests
     {
+        static TextBox Box(FrameworkElement root, string path) => EditorSession.Find<TextBox>(root, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == path);
+
         /// <summary>Adds an effect of the kind through the effect window; the setup edits the kind's own editor before OK.</summary>
-        static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup)
+        internal static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup)
         {
             AppRunner.Press(effects.FindName("buttonAdd"));
             var window = AppRunner.Window<EffectDetailWindow>();
             var detail = (EffectDetailControl)window.FindName("effectDetailControl1");
             var types = (ComboBox)((FrameworkElement)detail.FindName("editManagerControl1")).FindName("comboBoxType");
             types.SelectedItem = types.Items.Cast<object>().First(i => i.GetType().Name == kind);
-            Assert.True(AppRunner.RunUntil(() => detail.EffectControl != null && detail.EffectControl.GetType().Name == kind + "Control"));
+            Assert.True(AppRunner.RunUntil(() => detail.EffectControl?.EditableDataPreview?.GetType().Name == kind));
             setup(detail.EffectControl);
             AppRunner.Press(window.FindName("OKButton"));
         }
@@ -54,17 +56,32 @@ namespace QuestNotes.Tests.Editor
                 Assert.Equal(2, targets.Items.Count);
             });
             AddEffect(effects, "TriggerEffect", control => Assert.NotNull(((TriggerManagerControl)control.FindName("triggerManagerControl1")).FindName("editManagerControl1")));
-            Assert.Equal(3, effects.EffectDetails.Count);
+            AddEffect(effects, "DamageEffect", control =>
+            {
+                Assert.Equal(new[] { "補正値：", "ダイス：", "タイプ：", "属性：" }, new[] { "Value", "ValueDice", "DamageType", "ElementType" }
+                    .Select(p => EditorSession.Find<EditorStackPanel>(control, e => e.GetBindingExpression(EditorStackPanel.PropertyPathProperty).ParentBinding.Path.Path == p))
+                    .Select(e => ((TextBlock)e.Children[0]).Text));
+                (Box(control, "Value").Text, Box(control, "ValueDice").Text) = ("4", "1");
+                EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxDamageType").SelectedItem = questnotesWebSite.Enums.DamageType.Cut;
+                EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxElementType").SelectedItem = questnotesWebSite.Enums.ElementType.Fire;
+            });
+            AddEffect(effects, "KnockbackEffect", control => Box(control, "Value").Text = "2");
+            Assert.Equal(5, effects.EffectDetails.Count);
 
             AppRunner.Press(effects.FindName("buttonAdd"));
             AppRunner.Press(AppRunner.Window<EffectDetailWindow>().FindName("CancelButton"));
-            Assert.Equal(3, effects.EffectDetails.Count);
+            Assert.Equal(5, effects.EffectDetails.Count);
 
             AppRunner.Press(editor.FindName("buttonSave"));
             var skill = EditorSession.Scenario.Skills.Single(s => s.Name == "Venom");
             var saved = SerializeUtility.DeserializeList<questnotesWebSite.ServiceReference1.EffectData>(skill.Effect);
-            Assert.Equal(3, saved.Count);
+            Assert.Equal(5, saved.Count);
             Assert.Contains("Poisoned", skill.Effect);
+            var damage = saved.Single(e => e.Value == "4");
+            Assert.Equal("1", damage.ValueDice);
+            Assert.Contains("<DamageType>Cut</DamageType>", damage.Tag);
+            Assert.Contains("<ElementType>Fire</ElementType>", damage.Tag);
+            Assert.Contains(saved, e => e.Value == "2");
         }
     }
 }

@@ -98,9 +98,22 @@ namespace QuestNotes.Tests.Editor
             Assert.Contains("<Name>Entrance</Name>", EditorSession.StoredScenario(id));
 
             EditorSession.Scenario.BoardDataList[0].Name = "Hall";
+            EditorSession.Choose("menuEvent");
+            var manager = AppRunner.Window<EventManagerChildWindow>();
+            AppRunner.Press(manager.FindName("buttonNew"));
+            var edit = AppRunner.Window<EventEditChildWindow>();
+            ((TextBox)edit.FindName("textBoxName")).Text = "Greeting";
+            AppRunner.Press(edit.FindName("OKButton"));
+            AppRunner.Press(manager.FindName("OKButton"));
             AppRunner.KeyDown((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Control);
             Assert.Equal("シナリオを保存しました。", EditorSession.AnswerNotice());
             Assert.Contains("<Name>Hall</Name>", EditorSession.StoredScenario(id));
+            Assert.Contains("<Name>Greeting</Name>", EditorSession.StoredScenario(id));
+
+            // Saved: going home asks only about the quest, not about saving again.
+            AppRunner.Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonHome"));
+            Assert.Equal("ホームポイントに戻ると、クエストがキャンセルされます。", EditorSession.AnswerNotice());
+            Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
         }
     }
 }

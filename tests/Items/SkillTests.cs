@@ -1,6 +1,9 @@
 using System.Linq;
 using System.Windows.Controls;
+using System.Windows;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Controls.Master;
+using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.ServiceReference1;
 using QuestNotes.Tests.Account;
 using static QuestNotes.Tests.Start.AppRunner;
@@ -14,25 +17,64 @@ namespace QuestNotes.Tests.Items
 
         static SkillViewItem Row(MainViewControl view, string name) => SkillList(view).Items.Cast<SkillViewItem>().First(r => r.SkillViewControl.Skill.Name == name);
 
-        [Fact]
-        public void ASkillFromTheSkillWindowHealsItsUserButOneAskingMoreSpThanTheCharacterHasFails()
+        static TextBox Box(FrameworkElement root, string path) => Editor.EditorSession.Find<TextBox>(root, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == path);
+
+        /// <summary>
+        /// Makes an action skill in the editor's database of the server (AP 2, any range, the SP and
+        /// the highest level given, levelled up by its user), with one effect of the kind and value
+        /// typed in its editor, and gives it to Alice from the command console.
+        /// </summary>
+        static void MakeAndGive(string name, string effect, string value, string sp = "0", string maxLevel = "5")
         {
-            var heal = Gear.Skill("skill:heal", "Heal", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "3"));
-            var meteor = Gear.Skill("skill:meteor", "Meteor", SkillTimingType.Action, ap: 2, Gear.Effect("Damage", "30"));
-            meteor.SP = 999;
-            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveSkill(heal); Gear.GiveSkill(meteor); Gear.Stored().DamageHP = 4; });
+            Editor.EditorSession.Choose("menuSkill");
+            var db = (DatabaseControl)Window<DatabaseWindow>().FindName("itemDatabaseControl1");
+            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
+            Press(db.FindName("buttonNew"));
+            var editor = (SkillManagerControl)Window<SkillEditChildWindow>().FindName("skillManagerControl1");
+            ((TextBox)editor.FindName("textBoxName")).Text = name;
+            ((ComboBox)editor.FindName("comboBoxTiming")).SelectedItem = SkillTimingType.Action;
+            (Box(editor, "AP").Text, Box(editor, "Range").Text, Box(editor, "SP").Text, Box(editor, "MaxLevel").Text) = ("2", "-1", sp, maxLevel);
+            Editor.EditorSession.Find<CheckBox>(editor, c => (string)c.Content == "レベルアップ可").IsChecked = true;
+            Editor.EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect, c => Box(c, "Value").Text = value);
+            Press(editor.FindName("buttonSave"));
+            Skill skill = null;
+            Assert.True(RunUntil(() => (skill = GameServer.Server.Store.Skills.FirstOrDefault(s => s.Name == name)) != null));
+
+            Editor.EditorSession.Choose("menuCommand");
+            var console = Window<CommandChildWindow>();
+            var types = (ComboBox)((FrameworkElement)console.FindName("editManagerControl1")).FindName("comboBoxType");
+            types.SelectedItem = types.Items.Cast<object>().First(i => i is questnotesWebSite.Command.SkillCommand);
+            Assert.True(RunUntil(() => console.CommandControl?.EditableDataPreview is questnotesWebSite.Command.SkillCommand));
+            Editor.EditorSession.Find<questnotesWebSite.Controls.CommandControl.AutoCompleteBox>(console.CommandControl).Text = "alice@0";
+            var selector = (FrameworkElement)console.CommandControl.FindName("dataSelectorControl1");
+            ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
+            ((TextBox)selector.FindName("textBoxId")).Text = skill.Id;
+            Click((UIElement)console.FindName("buttonInvoke"));
+            Assert.True(RunUntil(() => Me.CharacterBase.CharacterSkill.Any(s => s.Skill.Name == name)));
+            Press(console.FindName("CancelButton"));
+        }
+
+        static Character Me => (Character)Get("UsingCharacter");
+
+        [Fact]
+        public void ASkillMadeInTheEditorHealsItsUserButOneAskingMoreSpThanTheCharacterHasFails()
+        {
+            var view = Editor.EditorSession.EnterEditor("Cave");
+            MakeAndGive("Heal", "RecoverEffect", "3");
+            MakeAndGive("Meteor", "DamageEffect", "30", sp: "999");
+            Me.DamageHP = 4;
             Gear.OpenFromMenu(view, 2);
             var use = (Button)view.SkillWindow.FindName("buttonUse");
 
             SkillList(view).SelectedItem = Row(view, "Heal");
             Press(use);
             Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは3回復した")));
-            Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
+            Assert.Equal(1, Me.DamageHP);
 
             SkillList(view).SelectedItem = Row(view, "Meteor");
             Press(use);
             Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceの行動はSPで失敗している")));
-            Assert.Equal(1, ((Character)Get("UsingCharacter")).DamageHP);
+            Assert.Equal(1, Me.DamageHP);
         }
 
         [Fact]
@@ -63,11 +105,16 @@ namespace QuestNotes.Tests.Items
         }
 
         [Fact]
-        public void ASkillLevelsUpThroughItsLevelUpWindowButAMasteredOneOffersNoLevelUp()
+        public void ASkillMadeInTheEditorLevelsUpThroughItsLevelUpWindowButAMasteredOneOffersNoLevelUp()
         {
-            var heal = Gear.Skill("skill:heal", "Heal", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "3"));
-            var guard = Gear.Skill("skill:guard", "Guard", SkillTimingType.Action, ap: 2, Gear.Effect("Recover", "1"));
-            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveSkill(heal, level: 2); Gear.GiveSkill(guard, level: 5); Gear.Stored().PlayerCharacter.CP = 6; });
+            var view = Editor.EditorSession.EnterEditor("Cave");
+            MakeAndGive("Heal", "RecoverEffect", "3");
+            MakeAndGive("Guard", "RecoverEffect", "1", maxLevel: "1");
+            Me.PlayerCharacter.CP = 6;
+            // Skills are levelled up outside a scenario: back home from the editor.
+            Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonHome"));
+            BoardPlay.BoardPlaySession.Answer(true);
+            Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
             Gear.OpenFromMenu(view, 2);
             var healButton = (Button)Row(view, "Heal").SkillViewControl.FindName("buttonLevelUp");
             Assert.Equal(System.Windows.Visibility.Visible, healButton.Visibility);
@@ -77,9 +124,9 @@ namespace QuestNotes.Tests.Items
             var window = Gear.Shown<questnotesWebSite.Window.SkillLevelupChildWindow>();
             Assert.Equal(new object[] { SkillLevelupType.Value, SkillLevelupType.Hit }, ((ComboBox)window.FindName("comboBoxType")).Items.Cast<object>());
             Press(window.FindName("OKButton"));
-            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("[Heal]のスキルLVが3になりました。")));
-            Assert.Equal("Lv3", ((TextBlock)Row(view, "Heal").SkillViewControl.FindName("textBlockLevel")).Text);
-            Assert.Equal(3, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Id == "skill:heal").Level);
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("[Heal]のスキルLVが2になりました。")));
+            Assert.Equal("Lv2", ((TextBlock)Row(view, "Heal").SkillViewControl.FindName("textBlockLevel")).Text);
+            Assert.Equal(2, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Name == "Heal").Level);
         }
     }
 }

@@ -329,13 +329,15 @@ namespace questnotesWebSite.Controls {
 
         /// <summary>
         /// Event edits must be written into the scenario data before saveDataFile serializes it.
-        /// Both edit flags are cleared before saving, even if the scenario is read-only or the
+        /// The edit flags are cleared before saving, even if the scenario is read-only or the
         /// upload fails.
         /// </summary>
         public void SaveData() {
             if(this.EventManagerWindow != null) {
                 this.EventManagerWindow.DataReflect(true);
                 this.EventManagerWindow.IsEdited = false;
+                // Event editors closed with OK are kept; their edits are saved now too.
+                foreach (var window in this.EventManagerWindow.ChildWindows.Cast<EventEditChildWindow>()) window.IsEdited = false;
             }
             if(this.BoardWindow != null) {
                 this.BoardWindow.IsEdited = false;
