@@ -69,7 +69,11 @@ namespace QuestNotes.Tests.Editor
                 EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxDamageType").SelectedItem = questnotesWebSite.Enums.DamageType.Cut;
                 EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxElementType").SelectedItem = questnotesWebSite.Enums.ElementType.Fire;
             });
-            AddEffect(effects, "KnockbackEffect", control => Box(control, "Value").Text = "2");
+            AddEffect(effects, "KnockbackEffect", control =>
+            {
+                Box(control, "Value").Text = "2";
+                ((ComboBox)control.FindName("comboBoxStatus")).SelectedItem = QuestNotesCommon.Enums.Statuses.Strength;
+            });
             Assert.Equal(6, effects.EffectDetails.Count);
 
             AppRunner.Press(effects.FindName("buttonAdd"));
@@ -85,7 +89,7 @@ namespace QuestNotes.Tests.Editor
             Assert.Equal("1", damage.ValueDice);
             Assert.Contains("<DamageType>Cut</DamageType>", damage.Tag);
             Assert.Contains("<ElementType>Fire</ElementType>", damage.Tag);
-            Assert.Contains(saved, e => e.Value == "2");
+            Assert.Equal(QuestNotesCommon.Enums.Statuses.Strength, saved.Single(e => e.Value == "2").DependencyStatus);
             Assert.Equal(3, SerializeUtility.Deserialize<questnotesWebSite.ServiceReference1.Condition>(saved[0].Tag).ConditionPeriod.Round);
             Assert.Equal("Sleep", saved[3].Tag);
         }
