@@ -82,14 +82,21 @@ namespace QuestNotes.Tests.Social
         {
             var view = GameSession.EnterGame();
             var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var carol = SocialSession.OtherPlayer("carol", "Carol");
             SocialSession.CreateParty(view, "Heroes");
             SocialSession.Choose("bob@0", "menuInviteToParty");
             GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Members().Length == 2));
 
+            SocialSession.Choose("carol@0", "menuInviteToParty");
+            GameServer.Server.Service.CharacterAcceptInvite(carol, "alice@0", InviteType.Party);
+            Assert.True(AppRunner.RunUntil(() => Members().Length == 3));
+
             SocialSession.Choose("bob@0", "menuKickFromParty");
-            Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0" })));
-            Assert.Equal(new[] { "alice@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
+            Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "carol@0" })));
+            Assert.Equal(new[] { "alice@0", "carol@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id).OrderBy(i => i));
+            // The main view's party list still shows the members who stay.
+            Assert.Equal(new[] { "Alice", "Carol" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<Character>().Select(c => c.Name));
         }
     }
 }

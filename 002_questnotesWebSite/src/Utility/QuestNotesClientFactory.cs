@@ -2179,7 +2179,7 @@ namespace questnotesWebSite.Utility
                     }
                     UserDataManager.UsingCharacter.Party.OwnerId = e.ownerId;
 
-                    MainPage.GetMainViewControl().SetParty(null);
+                    MainPage.GetMainViewControl().SetParty(UserDataManager.UsingCharacter.Party);
                     var character = ServiceDataManager.GetCharacter(e.characterId);
                     UserDataManager.UsingCharacter.Party.Character.Remove(character);
                     character.IsPartyMember = false;
