@@ -74,7 +74,7 @@ namespace QuestNotes.Tests.Social
         {
             var view = GameSession.EnterGame();
             var bob = SocialSession.OtherPlayer("bob", "Bob");
-            GameServer.Server.Service.CreateRoom(bob, "Chess club", "", 3);
+            GameServer.Server.Service.CreateRoom(bob, "Chess club", "pw", 3);
             Assert.True(AppRunner.RunUntil(() => ((TextBlock)Piece("bob@0").FindName("textBlockRoom")).Text == "Chess club"));
 
             // The story opens the room search window.
@@ -98,9 +98,11 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => ((TextBlock)item.FindName("textblockCharacterCount")).Text == "1 / 3"));
             Assert.Equal("Bob", ((TextBlock)item.FindName("textblockOwner")).Text);
 
+            // The room is locked: its password is typed in the room tab's password box before joining.
+            ((PasswordBox)((RoomManagerControl)SocialSession.Community(view).FindName("roomManagerControl1")).FindName("passwordBox1")).Password = "pw";
             AppRunner.Click((UIElement)item.FindName("hyperLinkButtonRoomName"));
             Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
-            Assert.Equal("[Room]Chess club", view.RoomWindow.Title);
+            Assert.Equal("[(Locked)Room]Chess club", view.RoomWindow.Title);
             Assert.Equal(new[] { "alice@0", "bob@0" }, StoredMembers());
         }
 

@@ -12,10 +12,12 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         /// <summary>
-        /// ルームに参加する（結果は CharacterJoinRoomCompleted で受け取る）
+        /// ルームに参加する（結果は CharacterJoinRoomCompleted で受け取る）。
+        /// 鍵付きのルームにはルームタブのパスワード欄のパスワードで参加し、UserState でも渡す。
         /// </summary>
         public void JoinRoom() {
-            UserDataManager.QuestNotesClient.CharacterJoinRoomAsync(UserDataManager.UserToken, this.Id, string.Empty, string.Empty);
+            var password = MainPage.GetMainViewControl().CommunityWindow.roomManagerControl1.passwordBox1.Password;
+            UserDataManager.QuestNotesClient.CharacterJoinRoomAsync(UserDataManager.UserToken, this.Id, password, password);
         }
     }
 }
