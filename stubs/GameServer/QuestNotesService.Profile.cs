@@ -50,17 +50,21 @@ namespace GameServer
             Push(cb => cb.CharacterGotClass(got));
         }
 
-        /// <summary>The character's class goes up one level and the character learns the chosen skill.</summary>
+        /// <summary>The character's class goes up one level and the character learns the chosen skill; the player is told.</summary>
         public void CharacterClassLevelUp(IdentifyToken token, string characterClassId, string skillId)
         {
             Authorize(token);
-            var b = store.FindCharacter(token.CharacterId).CharacterBase;
+            var character = store.FindCharacter(token.CharacterId);
+            var b = character.CharacterBase;
             var characterClass = (b.CharacterClass ?? new ObservableCollection<CharacterClass>()).FirstOrDefault(c => c.Id == characterClassId);
             var skill = store.Skills.FirstOrDefault(s => s.Id == skillId);
             if (characterClass == null || skill == null) throw new CommunicationException("No class " + characterClassId + " or skill " + skillId + ".");
             characterClass.Level++;
             b.CharacterSkill = b.CharacterSkill ?? new ObservableCollection<CharacterSkill>();
-            b.CharacterSkill.Add(new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Level = 1 });
+            var learned = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = 1 };
+            b.CharacterSkill.Add(learned);
+            var told = Wire.Copy(learned);
+            Push(cb => cb.CharacterSkillChange(character.Id, told.Id, told, 1));
         }
 
         /// <summary>Stores the profile texts or images of the type on the character; the players are told.</summary>

@@ -87,6 +87,15 @@ namespace QuestNotes.Tests.Profile
             Assert.True(AppRunner.RunUntil(() => knight.Level == 2));
             Assert.Contains(Stored.CharacterSkill, s => s.Skill.Id == "skill:charge");
             Assert.Equal(cp - 2, Using.PlayerCharacter.CP);
+
+            // The player is told of the learned skill: the next level-up offers only the other one.
+            Assert.True(AppRunner.RunUntil(() => Using.CharacterBase.CharacterSkill.Any(s => s.Skill.Id == "skill:charge")));
+            AppRunner.Press(classes[1].FindName("buttonLevelUp"));
+            Assert.True(AppRunner.RunUntil(() => list.Items.Count == 1));
+            Assert.Equal("Guard", ((SkillViewItem)list.Items[0]).SkillViewControl.Skill.Name);
+            list.SelectedIndex = 0;
+            AppRunner.Press(levelUp.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => knight.Level == 3 && Using.CharacterBase.CharacterSkill.Any(s => s.Skill.Id == "skill:guard")));
         }
 
         [Fact]
