@@ -110,7 +110,8 @@ namespace GameServer
             npc.CharacterSkill = new ObservableCollection<CharacterSkill>(store.Skills.Where(k => skillId.Contains(k.Id)).Select(k => new CharacterSkill { Id = store.NewId("characterskill"), Skill = k, Level = 1 }));
             npc.Drop = drops ?? new ObservableCollection<Drop>();
             store.Characters.RemoveAll(c => c.Id == npc.Id && c.PlayerCharacter == null);
-            store.Characters.Add(new Character { Id = npc.Id, CharacterBase = npc });
+            // Character's constructor gives it a PlayerCharacter; a database NPC has none.
+            store.Characters.Add(new Character { Id = npc.Id, CharacterBase = npc, PlayerCharacter = null });
             return npc;
         }
 

@@ -60,6 +60,14 @@ namespace QuestNotes.Tests.Editor
             Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((CharacterBase)l.Data).Name == "Dragon")));
             Assert.Contains(GameServer.Server.Store.Characters, c => c.CharacterBase?.Name == "Dragon" && c.CharacterBase.Creator == "alice");
             Assert.DoesNotContain(EditorSession.Scenario.Characters, c => c.Name == "Dragon");
+
+            // The search lists the registered NPC (not the players), and it is deleted from the server.
+            AppRunner.Press(db.FindName("buttonSearch"));
+            var found = (ListBox)db.FindName("listBoxCustom");
+            Assert.True(AppRunner.RunUntil(() => found.Items.Count == 1));
+            found.SelectedItem = found.Items.Cast<CharacterBase>().Single(c => c.Name == "Dragon");
+            AppRunner.Press(db.FindName("buttonDelete"));
+            Assert.True(AppRunner.RunUntil(() => !GameServer.Server.Store.Characters.Any(c => c.CharacterBase?.Name == "Dragon")));
         }
 
         [Fact]
