@@ -28,6 +28,8 @@ namespace GameServer
                 record = new CharacterScenario { Id = store.NewId("characterscenario"), Scenario = scenario, PlayerCharacter = new PlayerCharacter { Id = character.Id }, Date = DateTime.Now, CharacterVariable = new ObservableCollection<CharacterVariable>() };
                 store.CharacterScenarios.Add(record);
             }
+            // A quest starts: the board the character stands on is its quest point.
+            if (isActive && character.PlayerCharacter.CurrentScenarioId != scenarioId) store.QuestPoints[character.Id] = character.Board?.GetOriginalId();
             if (isActive) character.PlayerCharacter.CurrentScenarioId = scenarioId;
             return record;
         }
@@ -74,6 +76,8 @@ namespace GameServer
         public readonly List<Scenario> Scenarios = new List<Scenario>();
         public readonly List<CharacterScenario> CharacterScenarios = new List<CharacterScenario>();
         public readonly List<Board> Boards = new List<Board>();
+        /// <summary>Each character's quest point: the board (without its party or character part) it entered its quest from.</summary>
+        public readonly Dictionary<string, string> QuestPoints = new Dictionary<string, string>();
 
         /// <summary>The board as sent: its characters loaded, each without its own board link.</summary>
         public Board BoardView(Board board)

@@ -65,12 +65,17 @@ namespace GameServer
             else Push(cb => cb.NotifyCharacterAction(character.Id, BoardActionType.Navigate, urlOrId, x, y));
         }
 
-        /// <summary>Sends the character back to the quest it is on (the client enters it at the quest's entry board).</summary>
+        /// <summary>Ends the caller's quest (canceled unless it already ended) and sends the character to the board it entered the quest from.</summary>
         public void CharacterReturnQuestEnterBoard(IdentifyToken token)
         {
             Authorize(token);
-            var quest = store.FindCharacter(token.CharacterId).PlayerCharacter.CurrentScenarioId;
-            Push(cb => cb.Navigate(quest, -1, -1));
+            var character = store.FindCharacter(token.CharacterId);
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
+            if (record != null && record.QuestState == QuestState.Started) record.QuestState = QuestState.Canceled;
+            character.PlayerCharacter.CurrentScenarioId = null;
+            string questPoint;
+            store.QuestPoints.TryGetValue(character.Id, out questPoint);
+            Push(cb => cb.Navigate(questPoint, -1, -1));
         }
 
         public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }

@@ -109,31 +109,39 @@ namespace QuestNotes.Tests.BoardPlay
         }
     
         [Fact]
-        public void FromAQuestTheCharacterGoesBackToItsEntryBoardAndHomeOnlyOnceConfirmed()
+        public void FromAQuestTheCharacterGoesHomeOnlyOnceConfirmedOrBackToItsQuestPoint()
         {
-            var view = Enter(Scenario("home", Portal(Board("board:1", "Home"), 2, 1, "q1")));
+            var view = Enter(Scenario("home", Portal(Board("board:1", "Home"), 2, 1, "board:2"), Portal(Board("board:2", "Square"), 2, 1, "q1")));
             HostQuest("q1", Scenario("q1", Portal(Board("board:q1", "Gate"), 2, 1, "board:q2"), Board("board:q2", "Cave")));
-            ClickTile(view, 2, 1);
-            Assert.True(WaitForBoard(view, "board:q1"));
-            ClickTile(view, 2, 1);
-            Assert.True(WaitForBoard(view, "board:q2"));
             var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
-            Assert.Equal("q1", me.CurrentScenarioId);
-
-            var system = OpenSystemWindow(view);
-            AppRunner.Press(system.FindName("buttonReturnEnter"));
-            Answer(true);
-            Assert.True(WaitForBoard(view, "board:q1"));
+            void IntoQuest()
+            {
+                foreach (var board in new[] { "board:2", "board:q1", "board:q2" })
+                {
+                    ClickTile(view, 2, 1);
+                    Assert.True(WaitForBoard(view, board));
+                }
+                Assert.Equal("q1", me.CurrentScenarioId);
+            }
+            IntoQuest();
 
             // Going home cancels the quest: the warning's Cancel keeps the character where it is.
             AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
             Answer(false);
             AppRunner.RunUntil(() => false, 300);
-            Assert.Equal("board:q1", BoardShown(view));
+            Assert.Equal("board:q2", BoardShown(view));
             AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
             Answer(true);
             Assert.True(WaitForBoard(view, "board:1"));
             Assert.Null(me.CurrentScenarioId);
+
+            // The quest point is the board the quest was entered from; going back cancels the quest.
+            IntoQuest();
+            AppRunner.Press(OpenSystemWindow(view).FindName("buttonReturnEnter"));
+            Answer(true);
+            Assert.True(WaitForBoard(view, "board:2"));
+            Assert.Null(me.CurrentScenarioId);
+            Assert.Equal(QuestState.Canceled, GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "q1").QuestState);
         }
     
         static string[] Search(QuestSearchWindow window, string text)

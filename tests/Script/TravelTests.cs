@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
+using Play = QuestNotes.Tests.BoardPlay.BoardPlaySession;
 using questnotesWebSite;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
@@ -50,10 +51,19 @@ namespace QuestNotes.Tests.Script
         {
             foreach (var state in new[] { QuestState.Failed, QuestState.Cleared, QuestState.Canceled })
             {
-                var view = EnterQuest(Scenario(Event("enter", new QuestStateCommand { QuestState = state }, new MessageCommand { Content = "Never shown" })));
+                var quest = Scenario(Board("board:q", "Quest", 3, 2, Event("enter", new QuestStateCommand { QuestState = state }, new MessageCommand { Content = "Never shown" })));
+                questnotesWebSite.Controls.MainViewControl view;
+                if (state != QuestState.Canceled) view = EnterQuest(quest);
+                else
+                {
+                    // The cancelled quest is entered by a tile of the home board, its quest point.
+                    quest.Id = "quest:1";
+                    view = Play.Enter(Play.Scenario("home", Play.Portal(Play.Board("board:1", "Home"), 2, 1, "quest:1")));
+                    Play.HostQuest("quest:1", quest);
+                    Play.ClickTile(view, 2, 1);
+                }
                 AnswerTutorialPrompt();
-                var record = GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "quest:1");
-                Assert.True(AppRunner.RunUntil(() => record.QuestState == state && !Me.IsVisible));
+                Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.CharacterScenarios.Any(r => r.Scenario.Id == "quest:1" && r.QuestState == state) && !Me.IsVisible));
                 if (state == QuestState.Cleared)
                 {
                     Assert.NotNull(AppRunner.Window<QuestCompleteChildWindow>());
@@ -61,7 +71,9 @@ namespace QuestNotes.Tests.Script
                 }
                 else if (state == QuestState.Canceled)
                 {
-                    Assert.Equal("クエストをキャンセルします。", AppRunner.Window<NotifyChildWindow>().MessageContent);
+                    Answer("クエストをキャンセルします。");
+                    Assert.True(Play.WaitForBoard(view, "board:1"));
+                    Assert.Null(Me.PlayerCharacter.CurrentScenarioId);
                 }
                 // The command ends the event.
                 Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ConversationChildWindow && w.Visibility == Visibility.Visible);
