@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite;
@@ -39,10 +40,23 @@ namespace QuestNotes.Tests.Battle
 
             BattleTests.ClickUtility(view, "buttonAuto");
             Assert.True(RunUntil(() => text.Text == Lines[1]));
-            BattleTests.ClickUtility(view, "buttonAuto");
 
-            BattleTests.ClickUtility(view, "buttonSkip");
-            GameSession.AnswerNotice();
+            // Skip with auto-advance on, as the countdown's next step waits for a thread of a busy
+            // pool (taken once its first step runs).
+            RunUntil(() => false, 100);
+            var busy = new ManualResetEventSlim();
+            var ok = (Button)ConversationChildWindow.Instance.FindName("OKButton");
+            try
+            {
+                for (int i = 0; i < 64; i++) ThreadPool.QueueUserWorkItem(_ => busy.Wait());
+                Assert.True(RunUntil(() => ok.Content is TextBlock { Text: "Auto." }));
+                BattleTests.ClickUtility(view, "buttonSkip");
+                GameSession.AnswerNotice();
+            }
+            finally { busy.Set(); }
+            var dots = (TextBlock)ok.Content;
+            Assert.True(RunUntil(() => dots.Text == "Auto.." || PluginHost.OpenWindows.OfType<ErrorWindow>().Any()));
+            Assert.Empty(PluginHost.OpenWindows.OfType<ErrorWindow>());
             Assert.True(RunUntil(() => Get("CurrentEventInvoker") == null));
             Assert.Equal(Lines, Script.ScriptPlay.Chat(view).Where(Lines.Contains));
         }

@@ -94,14 +94,12 @@ namespace questnotesWebSite.Window
             for (int i = 0; i < 4; i++)
             {
                 // Each step runs on a background thread, so the dots are added back on the UI
-                // context after the await.
+                // context after the await. A cancel is read below, not by the step's task.
                 bool cancel=await Task.Factory.StartNew(() =>
                 {
                     Thread.Sleep(spanTime);
                     return true;
-                },
-                    CancellationTokenSource.Token
-                );
+                });
                 autoString += ".";
                 autoTextBlock.Text = autoString;
                 //次へ進む操作が行われた場合スキップ
