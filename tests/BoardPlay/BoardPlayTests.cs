@@ -86,7 +86,9 @@ namespace QuestNotes.Tests.BoardPlay
             var home = Board("board:1", "Home");
             home.EnterEvent = "welcome";
             home.EventList.Add(Say("welcome", "The field: " + FieldUrl));
-            var view = Enter(Scenario("home", home));
+            var yard = Board("board:2", "Yard");
+            yard.IsAllowFavorite = false;
+            var view = Enter(Scenario("home", home, yard));
             Host(FieldUrl, Scenario("field", Board("board:f", "Field")));
 
             ClickLink(view, FieldUrl);
@@ -101,6 +103,10 @@ namespace QuestNotes.Tests.BoardPlay
             AppRunner.Press(window.FindName("CancelButton"));
             TravelBy(view, f => f.Name == "ホームポイント");
             Assert.True(WaitForBoard(view, "board:1"));
+            // Back on a board whose owner came from the server, a board of the same scenario that
+            // allows no bookmark is entered by its address.
+            TravelTo(view, GameSession.HomeUrl + "?id=board:2");
+            Assert.True(WaitForBoard(view, "board:2"));
             TravelBy(view, f => f.Name == "Field");
             Assert.True(WaitForBoard(view, "board:f"));
 

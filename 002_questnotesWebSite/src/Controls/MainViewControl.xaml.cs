@@ -530,7 +530,7 @@ namespace questnotesWebSite.Controls
             // The owner id is written to the server last, only after all creation commands have
             // finished. The follow-up action then re-enables the board and loads events.
             Action updateOwnerAction = () =>
-                   UserDataManager.QuestNotesClient.BoardDataUpdateAsync(UserDataManager.UserToken, UserDataManager.ScenarioData.BaseScenairoId, BoardDataType.OwnerScenarioId, action);
+                   UserDataManager.QuestNotesClient.BoardDataUpdateAsync(UserDataManager.UserToken, UserDataManager.ScenarioData.Id, BoardDataType.OwnerScenarioId, action);
 
             AsyncUtility.InvokeByWorker(updateOwnerAction, false);
         }
