@@ -55,6 +55,8 @@ namespace QuestNotes.Tests.Editor
         [Fact]
         public void ExportGoesNowhereWhenTheFileDialogIsCancelledAndThePackageHoldsTheScenario()
         {
+            // Started after a run whose loading window was still closing (as a job after another).
+            EditorSession.EnterEditor("Cave");
             EditorSession.EnterEditor("Cave");
             var window = OpenSettings("Cave");
             var chat = questnotesWebSite.MainPage.GetMainViewControl().ChatChildWindow;
@@ -66,6 +68,7 @@ namespace QuestNotes.Tests.Editor
             var store = IsolatedStorageFile.GetUserStoreForApplication();
             new ScenarioPackager().PackageAsync(new IsolatedStorageFileStream("cave.qnp", FileMode.Create, store), EditorSession.Scenario);
             Assert.Equal("パッケージを作成しました。", EditorSession.AnswerNotice());
+            Assert.True(AppRunner.RunUntil(() => !System.Windows.PluginHost.OpenWindows.OfType<questnotesWebSite.Window.LoadingChildWindow>().Any()));
             using (var zip = Ionic.Zip.ZipFile.Read(new IsolatedStorageFileStream("cave.qnp", FileMode.Open, store)))
             using (var text = new MemoryStream())
             {

@@ -17,10 +17,12 @@ namespace QuestNotes.Tests.Start
         {
             var p = new Dictionary<string, string>();
             foreach (var (name, value) in initParams) p[name] = value;
-            // As in a new process: no main view, window list, cache or request count left from an earlier start.
+            // As in a new process: no main view, window list, loading window (whose delayed close the
+            // start drops), cache or request count left from an earlier start.
             var statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(questnotesWebSite.MainPage).GetField("staticMainViewControl", statics).SetValue(null, null);
             questnotesWebSite.Manager.WindowManager.Windows.Clear();
+            typeof(questnotesWebSite.Manager.WindowManager).GetField("loadingWindow", statics).SetValue(null, new questnotesWebSite.Window.LoadingChildWindow());
             questnotesWebSite.Manager.ServiceDataManager.Clear();
             typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
             typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
