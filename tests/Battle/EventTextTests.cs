@@ -48,7 +48,7 @@ namespace QuestNotes.Tests.Battle
             var ok = (Button)ConversationChildWindow.Instance.FindName("OKButton");
             try
             {
-                for (int i = 0; i < 64; i++) ThreadPool.QueueUserWorkItem(_ => busy.Wait());
+                for (int i = ThreadPool.ThreadCount + 16; i > 0; i--) ThreadPool.QueueUserWorkItem(_ => busy.Wait());
                 Assert.True(RunUntil(() => ok.Content is TextBlock { Text: "Auto." }));
                 BattleTests.ClickUtility(view, "buttonSkip");
                 GameSession.AnswerNotice();
