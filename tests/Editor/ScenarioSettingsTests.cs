@@ -61,6 +61,8 @@ namespace QuestNotes.Tests.Editor
             string id = null;
             try
             {
+                // Started after a run whose loading window was still closing (as a job after another).
+                EditorSession.EnterEditor("Cave");
                 EditorSession.EnterEditor("Cave");
                 var window = OpenSettings("Cave");
                 id = EditorSession.Scenario.Id;
@@ -73,6 +75,7 @@ namespace QuestNotes.Tests.Editor
                 SaveFileDialog.NextChoice = qnp;
                 AppRunner.Click((System.Windows.UIElement)window.FindName("menuPackage"));
                 Assert.Equal("パッケージを作成しました。", EditorSession.AnswerNotice());
+                Assert.True(AppRunner.RunUntil(() => !System.Windows.PluginHost.OpenWindows.OfType<questnotesWebSite.Window.LoadingChildWindow>().Any()));
 
                 // A player installs the package from the quest search's local tab (job 28).
                 var view = BoardPlaySession.Enter(BoardPlaySession.Scenario("home", BoardPlaySession.Sign(BoardPlaySession.Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
