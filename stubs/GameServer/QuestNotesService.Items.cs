@@ -22,10 +22,10 @@ namespace GameServer
             return new ObservableCollection<CharacterItem>(ids.Select(GetCharacterItem).Where(i => i != null));
         }
 
-        /// <summary>A new character item of the registered item (given by a story, bought at a shop).</summary>
+        /// <summary>A new character item of the registered item (given by a story, bought at a shop); its own effects (added to the item's by the client) are none yet.</summary>
         CharacterItem NewCharacterItem(Item source)
         {
-            return new CharacterItem { Item = source, Name = source.Name, Effect = source.Effect, EquipEffect = source.EquipEffect, Level = 1 };
+            return new CharacterItem { Item = source, Name = source.Name, Level = 1 };
         }
 
         public Item GetItem(string id) { return store.Items.FirstOrDefault(i => i.Id == id); }

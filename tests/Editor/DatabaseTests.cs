@@ -12,7 +12,7 @@ namespace QuestNotes.Tests.Editor
     /// <summary>The databases of the editor: NPCs, items, skills of the scenario and of the server; item series (administrator).</summary>
     public class DatabaseTests
     {
-        static DatabaseControl OpenDatabase(string menuItem)
+        internal static DatabaseControl OpenDatabase(string menuItem)
         {
             if (menuItem != null) EditorSession.Choose(menuItem);
             else AppRunner.Click(EditorSession.Find<VIBlend.Silverlight.Controls.MenuItem>(EditorSession.Menu, m => string.IsNullOrEmpty(m.Name)));
@@ -35,6 +35,25 @@ namespace QuestNotes.Tests.Editor
         {
             if (name != null) EditorSession.Find<TextBox>(editor, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = name;
             AppRunner.Press(editor.FindName("buttonSave"));
+        }
+
+        /// <summary>
+        /// Makes an item of the server's database in the item database's editor (name, type, price;
+        /// a use effect of the kind with the value typed in its editor); returns it once stored.
+        /// </summary>
+        internal static Item ServerItem(DatabaseControl db, string name, questnotesWebSite.Enums.ItemType type, int price, string effect = null, string value = null)
+        {
+            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
+            AppRunner.Press(db.FindName("buttonNew"));
+            var editor = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
+            ((NumericUpDown)editor.FindName("numericUpDownPrice")).Value = price;
+            ((ComboBox)editor.FindName("comboBoxType")).SelectedItem = type;
+            if (effect != null) EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect,
+                c => EditorSession.Find<TextBox>(c, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Value").Text = value);
+            Save(editor, name);
+            Item item = null;
+            Assert.True(AppRunner.RunUntil(() => (item = GameServer.Server.Store.Items.FirstOrDefault(i => i.Name == name)) != null));
+            return item;
         }
 
         [Fact]
@@ -81,14 +100,8 @@ namespace QuestNotes.Tests.Editor
             DeleteLocal(db, Listed(db, "treeViewLocal").Single(l => l.Data == first));
             Assert.DoesNotContain(first, EditorSession.Scenario.Items);
 
-            ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
-            AppRunner.Press(db.FindName("buttonNew"));
-            var editor = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
-            ((NumericUpDown)editor.FindName("numericUpDownPrice")).Value = 120;
-            ((ComboBox)editor.FindName("comboBoxType")).SelectedItem = questnotesWebSite.Enums.ItemType.UseItem;
-            Save(editor, "Sword");
+            var stored = ServerItem(db, "Sword", questnotesWebSite.Enums.ItemType.UseItem, 120);
             Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Items.Count == 1 && Listed(db, "treeViewBasic").Length == 1));
-            var stored = GameServer.Server.Store.Items[0];
             Assert.Equal(("alice", "Sword", 120, (int)questnotesWebSite.Enums.ItemType.UseItem), (stored.Creator, stored.Name, stored.Price, stored.Type));
             Assert.Single(EditorSession.Scenario.Items);
         }

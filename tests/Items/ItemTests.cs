@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls;
+using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Data;
 using questnotesWebSite.Enums;
 using questnotesWebSite.ServiceReference1;
@@ -22,12 +23,34 @@ namespace QuestNotes.Tests.Items
         static ItemListBoxItemControl Row(MainViewControl view, string name) =>
             Rows(view).Items.Cast<ItemListBoxItemControl>().FirstOrDefault(r => r.CastCharacterItem().Item.Name == name);
 
+        /// <summary>Gives the caller's character one of each item from the command console (an item command taking the server database's id).</summary>
+        static void Give(params Item[] items)
+        {
+            Editor.EditorSession.Choose("menuCommand");
+            var console = Window<CommandChildWindow>();
+            var types = (ComboBox)((FrameworkElement)console.FindName("editManagerControl1")).FindName("comboBoxType");
+            types.SelectedItem = types.Items.OfType<questnotesWebSite.Command.ItemCommand>().Single();
+            Assert.True(RunUntil(() => console.CommandControl?.EditableDataPreview is questnotesWebSite.Command.ItemCommand));
+            var selector = (FrameworkElement)console.CommandControl.FindName("dataSelectorControl1");
+            ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
+            foreach (var item in items)
+            {
+                ((TextBox)selector.FindName("textBoxId")).Text = item.Id;
+                Click((UIElement)console.FindName("buttonInvoke"));
+                Assert.True(RunUntil(() => Me.CharacterBase.CharacterItem.Any(i => i.Item.Name == item.Name)));
+            }
+            Press(console.FindName("CancelButton"));
+        }
+
+        static Character Me => (Character)Get("UsingCharacter");
+
         [Fact]
         public void APotionFromTheItemWindowHealsAndIsUsedUpWhileAStoneHasNoUse()
         {
-            var potion = Gear.Item("item:potion", "Potion", ItemType.UseItem, 10, Gear.Effect("Recover", "5"));
-            var stone = Gear.Item("item:stone", "Stone", ItemType.None, 1);
-            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveItem(potion); Gear.GiveItem(stone); Gear.Stored().DamageHP = 5; });
+            var view = Editor.EditorSession.EnterEditor("Cave");
+            var db = Editor.DatabaseTests.OpenDatabase(null);
+            Give(Editor.DatabaseTests.ServerItem(db, "Potion", ItemType.UseItem, 10, "RecoverEffect", "5"), Editor.DatabaseTests.ServerItem(db, "Stone", ItemType.None, 1));
+            Me.DamageHP = 5;
             Gear.OpenFromMenu(view, 1);
             Assert.Equal(new[] { "Potion", "Stone" }, Names(view));
             var use = (Button)view.ItemWindow.FindName("buttonUse");
@@ -38,7 +61,7 @@ namespace QuestNotes.Tests.Items
             Press(use);
             Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは5回復した")));
             Assert.Contains("Aliceは、Potionを使った。", Script.ScriptPlay.Chat(view));
-            Assert.Equal(0, ((Character)Get("UsingCharacter")).DamageHP);
+            Assert.Equal(0, Me.DamageHP);
             Assert.True(RunUntil(() => Gear.Stored().CharacterBase.CharacterItem.Count == 1));
             Assert.Equal(new[] { "Stone" }, Names(view));
             Assert.Equal("Stone", Gear.Stored().CharacterBase.CharacterItem.Single().Item.Name);
