@@ -38,8 +38,8 @@ namespace QuestNotes.Tests.Editor
         }
 
         /// <summary>
-        /// Makes an item of the server's database in the item database's editor (name, type, price;
-        /// a use effect of the kind with the value typed in its editor); returns it once stored.
+        /// Makes an item of the server's database in the item database's editor (name, type, price,
+        /// sold in shops; a use effect of the kind with the value typed in its editor); returns it once stored.
         /// </summary>
         internal static Item ServerItem(DatabaseControl db, string name, questnotesWebSite.Enums.ItemType type, int price, string effect = null, string value = null)
         {
@@ -48,6 +48,7 @@ namespace QuestNotes.Tests.Editor
             var editor = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
             ((NumericUpDown)editor.FindName("numericUpDownPrice")).Value = price;
             ((ComboBox)editor.FindName("comboBoxType")).SelectedItem = type;
+            ((CheckBox)editor.FindName("checkBoxCanOnShop")).IsChecked = true;
             if (effect != null) EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect,
                 c => EditorSession.Find<TextBox>(c, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Value").Text = value);
             Save(editor, name);

@@ -20,13 +20,14 @@ namespace QuestNotes.Tests.Items
     public class ShopTests
     {
         /// <summary>
-        /// A shop command made as a creator makes it: in a new event's command window, the shop's
-        /// editor takes each item of the server's item database by its id.
+        /// A shop command made as a creator makes it: its stock made in the server's item database,
+        /// then in a new event's command window the shop's editor takes each item by its id.
         /// </summary>
-        static ShopCommand ShopMadeInTheEditor(params Item[] stock)
+        static ShopCommand ShopMadeInTheEditor()
         {
-            GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.Items.AddRange(stock));
             EditorSession.NewScenario("Market");
+            var db = DatabaseTests.OpenDatabase(null);
+            var stock = new[] { DatabaseTests.ServerItem(db, "Herb", ItemType.UseItem, 20), DatabaseTests.ServerItem(db, "Elixir", ItemType.UseItem, 500) };
             EditorSession.Choose("menuEvent");
             Press(Window<EventManagerChildWindow>().FindName("buttonNew"));
             var edit = Window<EventEditChildWindow>();
@@ -38,13 +39,14 @@ namespace QuestNotes.Tests.Items
             var editor = window.CommandControl;
             var selector = (FrameworkElement)editor.FindName("dataSelectorControl1");
             ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
+            var list = (ListBox)editor.FindName("listBoxItem");
             foreach (var item in stock)
             {
                 ((TextBox)selector.FindName("textBoxId")).Text = item.Id;
                 Press(editor.FindName("buttonAdd"));
+                // Listed once the server answers.
+                Assert.True(RunUntil(() => list.Items.Count == System.Array.IndexOf(stock, item) + 1));
             }
-            var list = (ListBox)editor.FindName("listBoxItem");
-            Assert.True(RunUntil(() => list.Items.Count == stock.Length));
             Assert.Equal(stock.Select(i => i.Name), list.Items.Cast<ShopCommandControl.IdNameSet>().Select(i => i.Name));
             Press(window.FindName("OKButton"));
             Press(edit.FindName("OKButton"));
@@ -72,16 +74,13 @@ namespace QuestNotes.Tests.Items
         [Fact]
         public void AShopSellsWhatTheMoneyPaysForAndBuysWhatIsDraggedIntoTheCart()
         {
-            var herb = Gear.Item("item:herb", "Herb", ItemType.UseItem, 20, Gear.Effect("Recover", "5"));
-            var elixir = Gear.Item("item:elixir", "Elixir", ItemType.UseItem, 500, Gear.Effect("Recover", "50"));
             var stone = Gear.Item("item:stone", "Stone", ItemType.None, 10);
-            var command = ShopMadeInTheEditor(herb, elixir);
-            var view = GameSession.EnterGame(homeScenario: ShopScenario(command), beforeSelect: () =>
-            {
-                GameServer.Server.Store.Items.AddRange(new[] { herb, elixir });
-                Gear.GiveItem(stone);
-                Gear.Stored().PlayerCharacter.Money = 100;
-            });
+            var view = GameSession.EnterGame(beforeSelect: () => { Gear.GiveItem(stone); Gear.Stored().PlayerCharacter.Money = 100; });
+            // The shop made in the editor is played at home (the edited scenario left unsaved).
+            GameSession.Host(GameSession.HomeUrl, ShopScenario(ShopMadeInTheEditor()));
+            Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonHome"));
+            BoardPlay.BoardPlaySession.Answer(true);
+            BoardPlay.BoardPlaySession.Answer(false);
             var cart = Gear.Shown<ShopCartWindow>();
             var shop = Gear.Shown<ShopChildWindow>();
             var stock = (ItemListBoxControl)shop.FindName("itemListbox");
