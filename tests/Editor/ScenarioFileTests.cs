@@ -111,9 +111,16 @@ namespace QuestNotes.Tests.Editor
             Assert.Contains("<Name>Greeting</Name>", EditorSession.StoredScenario(id));
 
             // Saved: going home asks only about the quest, not about saving again.
+            GameServer.Server.Store.Boards.ForEach(b => b.OwnerScenarioId = null);
             AppRunner.Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonHome"));
             Assert.Equal("ホームポイントに戻ると、クエストがキャンセルされます。", EditorSession.AnswerNotice());
             Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
+            // At home the own piece's menu opens (the board's owner is the home scenario's address).
+            var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Boards.Any(b => b.OwnerScenarioId != null && b.OwnerScenarioId == board.OwnerScenarioId)));
+            var piece = BoardPlay.BoardPlaySession.Descendants(view).OfType<questnotesWebSite.Controls.BoardObjectControl>().Single(p => (p.ObjectData.DetailData as Character)?.Id == "alice@0");
+            AppRunner.RightClick((UIElement)piece.FindName("LayoutRoot"));
+            Assert.True(EditorSession.ContextMenu<questnotesWebSite.Menu.CharacterContextMenu>().IsOpen);
         }
     }
 }

@@ -51,7 +51,7 @@ namespace QuestNotes.Tests.Script
             Assert.True(AppRunner.RunUntil(() => ((TextBlock)conversation.FindName("textBlockContent")).Text == "The guard is gone."));
             var piece = PieceOf("guard");
             Assert.Equal(new Point(4, 2), piece.Location);
-            Assert.Equal((4, 2), (stored.LocationX, stored.LocationY));
+            Assert.True(AppRunner.RunUntil(() => (stored.LocationX, stored.LocationY) == (4, 2)));
             Assert.Equal("talk", piece.ObjectData.EventId);
             // The view was brought to the guard's tile.
             var map = (FrameworkElement)view.FindName("mapContainer1");
