@@ -117,10 +117,9 @@ namespace QuestNotes.Tests.Script
                 new MessageCommand { Content = "Bob thinks it over." },
                 new PartyCommand { CharacterId = "bob@0" })), () => bob = OtherPlayer("bob", "Bob"));
             var conversation = AppRunner.Window<ConversationChildWindow>();
-            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Invitations.Any(i => i.From == "alice@0" && i.To == "bob@0")));
 
             // The other player answers the invitation.
-            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            Social.SocialSession.Accept(bob, "alice@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Me.Party != null && Me.Party.Character.Count == 2));
             Assert.Equal(new[] { "alice@0", "bob@0" }, Me.Party.Character.Select(c => c.Id).OrderBy(i => i));
 

@@ -27,7 +27,7 @@ namespace QuestNotes.Tests.Social
             Assert.True(SocialSession.Shows(chat, "フレンド要請しました。"));
             SocialSession.Choose("bob@0", "menuAddFriend");
             Assert.True(SocialSession.Shows(chat, "申請中のフレンド要請をキャンセルしました。"));
-            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Friend);
+            SocialSession.Accept(bob, "alice@0", InviteType.Friend);
             Assert.True(SocialSession.Shows(chat, "Bobとフレンドになりました。"));
 
             GameServer.Server.Service.CharacterInvite(carol, "alice@0", InviteType.Friend);

@@ -42,7 +42,7 @@ namespace QuestNotes.Tests.Social
 
             SocialSession.Choose("bob@0", "menuInviteToParty");
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "パーティー申請しました。"));
-            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            SocialSession.Accept(bob, "alice@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "bob@0" })));
             Assert.Equal(new[] { "Alice", "Bob" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<Character>().Select(c => c.Name));
 
@@ -85,11 +85,11 @@ namespace QuestNotes.Tests.Social
             var carol = SocialSession.OtherPlayer("carol", "Carol");
             SocialSession.CreateParty(view, "Heroes");
             SocialSession.Choose("bob@0", "menuInviteToParty");
-            GameServer.Server.Service.CharacterAcceptInvite(bob, "alice@0", InviteType.Party);
+            SocialSession.Accept(bob, "alice@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Members().Length == 2));
 
             SocialSession.Choose("carol@0", "menuInviteToParty");
-            GameServer.Server.Service.CharacterAcceptInvite(carol, "alice@0", InviteType.Party);
+            SocialSession.Accept(carol, "alice@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Members().Length == 3));
 
             SocialSession.Choose("bob@0", "menuKickFromParty");

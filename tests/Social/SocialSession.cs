@@ -104,6 +104,14 @@ namespace QuestNotes.Tests.Social
         /// <summary>The using character's party on the client.</summary>
         public static Party Party { get { return ((Character)AppRunner.Get("UsingCharacter")).Party; } }
 
+        /// <summary>The other player accepts once the invitation (sent from a worker) has reached the server.</summary>
+        public static void Accept(IdentifyToken player, string from, InviteType type)
+        {
+            var asked = type == InviteType.TradeStart ? InviteType.Trade : type;
+            Xunit.Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Invitations.ToArray().Any(i => i.From == from && i.To == player.CharacterId && i.Type == asked)));
+            GameServer.Server.Service.CharacterAcceptInvite(player, from, type);
+        }
+
         /// <summary>Right-clicks the character's piece on the board and chooses the item of the menu that opens.</summary>
         public static void Choose(string characterId, string menuItem)
         {

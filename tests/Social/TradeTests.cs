@@ -24,7 +24,7 @@ namespace QuestNotes.Tests.Social
 
             SocialSession.Choose("bob@0", "menuTrade");
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "トレードを要請しました。"));
-            service.CharacterAcceptInvite(bob, "alice@0", InviteType.TradeStart);
+            SocialSession.Accept(bob, "alice@0", InviteType.TradeStart);
             var trade = SocialSession.Shown<TradeChildWindow>(w => w.TargetId == "bob@0");
             Assert.Equal("Bob", trade.TargetName);
             service.CharacterTradeOrder(bob, "alice@0", new ObservableCollection<string> { "characteritem:potion" }, 50);
@@ -49,7 +49,7 @@ namespace QuestNotes.Tests.Social
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "[Potion] を手に入れた。"));
 
             SocialSession.Choose("bob@0", "menuTrade");
-            service.CharacterAcceptInvite(bob, "alice@0", InviteType.TradeStart);
+            SocialSession.Accept(bob, "alice@0", InviteType.TradeStart);
             trade = SocialSession.Shown<TradeChildWindow>(w => w.TargetId == "bob@0");
             service.CharacterCancelInvite(bob, "alice@0", InviteType.Trade);
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "キャンセルされました。"));
