@@ -57,7 +57,7 @@ namespace QuestNotes.Tests.Editor
             AppRunner.Click((UIElement)editor.FindName("radioButtonLocal"));
             var characters = (ComboBox)((FrameworkElement)editor.FindName("dataSelectorControl1")).FindName("comboBoxLocal");
             characters.SelectedItem = npc;
-            EditorSession.Find<TextBox>(editor, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "PrivateId").Text = privateId;
+            EditorSession.Box(editor, "PrivateId").Text = privateId;
             AppRunner.Press(window.FindName("OKButton"));
             return window;
         }

@@ -33,7 +33,7 @@ namespace QuestNotes.Tests.Editor
         /// <summary>Writes the name in the editor's box bound to Name (when the editor has one) and saves.</summary>
         static void Save(FrameworkElement editor, string name)
         {
-            if (name != null) EditorSession.Find<TextBox>(editor, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = name;
+            if (name != null) EditorSession.Box(editor, "Name").Text = name;
             AppRunner.Press(editor.FindName("buttonSave"));
         }
 
@@ -50,7 +50,7 @@ namespace QuestNotes.Tests.Editor
             ((ComboBox)editor.FindName("comboBoxType")).SelectedItem = type;
             ((CheckBox)editor.FindName("checkBoxCanOnShop")).IsChecked = true;
             if (effect != null) EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect,
-                c => EditorSession.Find<TextBox>(c, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Value").Text = value);
+                c => EditorSession.Box(c, "Value").Text = value);
             Save(editor, name);
             Item item = null;
             Assert.True(AppRunner.RunUntil(() => (item = GameServer.Server.Store.Items.FirstOrDefault(i => i.Name == name)) != null));

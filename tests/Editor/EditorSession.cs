@@ -48,6 +48,18 @@ namespace QuestNotes.Tests.Editor
             return window;
         }
 
+        /// <summary>The text box bound to the member (the editors name their boxes by binding).</summary>
+        public static TextBox Box(DependencyObject root, string path) => Find<TextBox>(root, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == path);
+
+        /// <summary>Chooses the kind of command in the command window and waits for its editor.</summary>
+        public static FrameworkElement ChooseCommand<T>(CommandChildWindow window)
+        {
+            var kinds = (ComboBox)((FrameworkElement)window.FindName("editManagerControl1")).FindName("comboBoxType");
+            kinds.SelectedItem = kinds.Items.OfType<T>().Single();
+            Assert.True(AppRunner.RunUntil(() => window.CommandControl?.EditableDataPreview is T));
+            return window.CommandControl;
+        }
+
         /// <summary>The first element of the type under the root that matches.</summary>
         public static T Find<T>(DependencyObject root, System.Func<T, bool> match = null) where T : DependencyObject
         {

@@ -14,8 +14,6 @@ namespace QuestNotes.Tests.Editor
     /// <summary>The sub-editors of a skill's effects: the effect list, a condition, targets, a trigger, values.</summary>
     public class EffectEditorTests
     {
-        static TextBox Box(FrameworkElement root, string path) => EditorSession.Find<TextBox>(root, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == path);
-
         /// <summary>Adds an effect of the kind through the effect window; the setup edits the kind's own editor before OK.</summary>
         internal static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup)
         {
@@ -44,7 +42,7 @@ namespace QuestNotes.Tests.Editor
             {
                 AppRunner.Press(EditorSession.Find<Button>(control));
                 var window = AppRunner.Window<ConditionWindow>();
-                EditorSession.Find<TextBox>((FrameworkElement)window.FindName("conditionManagerControl1"), t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == "Name").Text = "Poisoned";
+                EditorSession.Box((FrameworkElement)window.FindName("conditionManagerControl1"), "Name").Text = "Poisoned";
                 var period = (FrameworkElement)((FrameworkElement)window.FindName("conditionManagerControl1")).FindName("conditionPeriodControl1");
                 ((ComboBox)period.FindName("comboBoxPeriodType")).SelectedItem = ConditionPeriodType.Round;
                 ((NumericUpDown)period.FindName("numericUpDownValueRound")).Value = 3;
@@ -65,13 +63,13 @@ namespace QuestNotes.Tests.Editor
                 Assert.Equal(new[] { "補正値：", "ダイス：", "タイプ：", "属性：" }, new[] { "Value", "ValueDice", "DamageType", "ElementType" }
                     .Select(p => EditorSession.Find<EditorStackPanel>(control, e => e.GetBindingExpression(EditorStackPanel.PropertyPathProperty).ParentBinding.Path.Path == p))
                     .Select(e => ((TextBlock)e.Children[0]).Text));
-                (Box(control, "Value").Text, Box(control, "ValueDice").Text) = ("4", "1");
+                (EditorSession.Box(control, "Value").Text, EditorSession.Box(control, "ValueDice").Text) = ("4", "1");
                 EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxDamageType").SelectedItem = questnotesWebSite.Enums.DamageType.Cut;
                 EditorSession.Find<ComboBox>(control, c => c.Name == "comboBoxElementType").SelectedItem = questnotesWebSite.Enums.ElementType.Fire;
             });
             AddEffect(effects, "KnockbackEffect", control =>
             {
-                Box(control, "Value").Text = "2";
+                EditorSession.Box(control, "Value").Text = "2";
                 ((ComboBox)control.FindName("comboBoxStatus")).SelectedItem = QuestNotesCommon.Enums.Statuses.Strength;
             });
             Assert.Equal(6, effects.EffectDetails.Count);

@@ -28,10 +28,7 @@ namespace QuestNotes.Tests.Items
         {
             Editor.EditorSession.Choose("menuCommand");
             var console = Window<CommandChildWindow>();
-            var types = (ComboBox)((FrameworkElement)console.FindName("editManagerControl1")).FindName("comboBoxType");
-            types.SelectedItem = types.Items.OfType<questnotesWebSite.Command.ItemCommand>().Single();
-            Assert.True(RunUntil(() => console.CommandControl?.EditableDataPreview is questnotesWebSite.Command.ItemCommand));
-            var selector = (FrameworkElement)console.CommandControl.FindName("dataSelectorControl1");
+            var selector = (FrameworkElement)Editor.EditorSession.ChooseCommand<questnotesWebSite.Command.ItemCommand>(console).FindName("dataSelectorControl1");
             ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
             foreach (var item in items)
             {

@@ -34,9 +34,7 @@ namespace QuestNotes.Tests.Items
             Press(edit.FindName("splitButtonNew"));
             var window = Window<CommandChildWindow>();
             Assert.True(RunUntil(() => window.CommandControl != null));
-            var kinds = (ComboBox)((FrameworkElement)window.FindName("editManagerControl1")).FindName("comboBoxType");
-            kinds.SelectedItem = kinds.Items.OfType<ShopCommand>().Single();
-            var editor = window.CommandControl;
+            var editor = EditorSession.ChooseCommand<ShopCommand>(window);
             var selector = (FrameworkElement)editor.FindName("dataSelectorControl1");
             ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
             var list = (ListBox)editor.FindName("listBoxItem");

@@ -17,8 +17,6 @@ namespace QuestNotes.Tests.Items
 
         static SkillViewItem Row(MainViewControl view, string name) => SkillList(view).Items.Cast<SkillViewItem>().First(r => r.SkillViewControl.Skill.Name == name);
 
-        static TextBox Box(FrameworkElement root, string path) => Editor.EditorSession.Find<TextBox>(root, t => t.GetBindingExpression(TextBox.TextProperty)?.ParentBinding.Path.Path == path);
-
         /// <summary>
         /// Makes an action skill in the editor's database of the server (AP 2, any range, the SP and
         /// the highest level given, levelled up by its user), with one effect of the kind and value
@@ -33,20 +31,18 @@ namespace QuestNotes.Tests.Items
             var editor = (SkillManagerControl)Window<SkillEditChildWindow>().FindName("skillManagerControl1");
             ((TextBox)editor.FindName("textBoxName")).Text = name;
             ((ComboBox)editor.FindName("comboBoxTiming")).SelectedItem = SkillTimingType.Action;
-            (Box(editor, "AP").Text, Box(editor, "Range").Text, Box(editor, "SP").Text, Box(editor, "MaxLevel").Text) = ("2", "-1", sp, maxLevel);
+            (Editor.EditorSession.Box(editor, "AP").Text, Editor.EditorSession.Box(editor, "Range").Text, Editor.EditorSession.Box(editor, "SP").Text, Editor.EditorSession.Box(editor, "MaxLevel").Text) = ("2", "-1", sp, maxLevel);
             Editor.EditorSession.Find<CheckBox>(editor, c => (string)c.Content == "レベルアップ可").IsChecked = true;
-            Editor.EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect, c => Box(c, "Value").Text = value);
+            Editor.EffectEditorTests.AddEffect((EffectManagerControl)editor.FindName("effectManagerControlUse"), effect, c => Editor.EditorSession.Box(c, "Value").Text = value);
             Press(editor.FindName("buttonSave"));
             Skill skill = null;
             Assert.True(RunUntil(() => (skill = GameServer.Server.Store.Skills.FirstOrDefault(s => s.Name == name)) != null));
 
             Editor.EditorSession.Choose("menuCommand");
             var console = Window<CommandChildWindow>();
-            var types = (ComboBox)((FrameworkElement)console.FindName("editManagerControl1")).FindName("comboBoxType");
-            types.SelectedItem = types.Items.Cast<object>().First(i => i is questnotesWebSite.Command.SkillCommand);
-            Assert.True(RunUntil(() => console.CommandControl?.EditableDataPreview is questnotesWebSite.Command.SkillCommand));
-            Editor.EditorSession.Find<questnotesWebSite.Controls.CommandControl.AutoCompleteBox>(console.CommandControl).Text = "alice@0";
-            var selector = (FrameworkElement)console.CommandControl.FindName("dataSelectorControl1");
+            var command = Editor.EditorSession.ChooseCommand<questnotesWebSite.Command.SkillCommand>(console);
+            Editor.EditorSession.Find<questnotesWebSite.Controls.CommandControl.AutoCompleteBox>(command).Text = "alice@0";
+            var selector = (FrameworkElement)command.FindName("dataSelectorControl1");
             ((RadioButton)selector.FindName("radioButtonDatabase")).IsChecked = true;
             ((TextBox)selector.FindName("textBoxId")).Text = skill.Id;
             Click((UIElement)console.FindName("buttonInvoke"));
