@@ -53,6 +53,10 @@ namespace GameServer
             var user = Authorize(token);
             user.Token = null;
             user.Callback = null;
+            // The board's other players keep the character, shown as logged out.
+            var character = store.FindCharacter(token.CharacterId);
+            var board = store.Boards.FirstOrDefault(b => b.Character.Contains(character));
+            if (board != null) TellLeft(board, character.Id, false);
         }
     }
 }

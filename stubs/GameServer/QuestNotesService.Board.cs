@@ -28,8 +28,12 @@ namespace GameServer
                 record = new CharacterScenario { Id = store.NewId("characterscenario"), Scenario = scenario, PlayerCharacter = new PlayerCharacter { Id = character.Id }, Date = DateTime.Now, CharacterVariable = new ObservableCollection<CharacterVariable>() };
                 store.CharacterScenarios.Add(record);
             }
-            // A quest starts: the board the character stands on is its quest point.
-            if (isActive && character.PlayerCharacter.CurrentScenarioId != scenarioId) store.QuestPoints[character.Id] = character.Board?.GetOriginalId();
+            // A quest starts (not resumed): the board the character stands on is its quest point, and the quest is on again.
+            if (isActive && character.PlayerCharacter.CurrentScenarioId != scenarioId)
+            {
+                store.QuestPoints[character.Id] = character.Board?.GetOriginalId();
+                record.QuestState = QuestState.Started;
+            }
             if (isActive) character.PlayerCharacter.CurrentScenarioId = scenarioId;
             return record;
         }
@@ -53,7 +57,7 @@ namespace GameServer
             // The first player on the board runs its events for everyone (its operator).
             if (!board.Character.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = character.Id.Split('@')[0];
             var joined = store.Loaded(character);
-            Push(cb => cb.LoginCharacter(joined));
+            Tell(board.Character.Select(c => c.Id), cb => cb.LoginCharacter(joined));
             return store.BoardView(board);
         }
 
@@ -63,11 +67,21 @@ namespace GameServer
             return new ObservableCollection<Character>(board == null ? new Character[0] : board.Character.Select(store.Loaded));
         }
 
-        /// <summary>Takes the character off the board it stands on.</summary>
+        /// <summary>Takes the character off the board it stands on; the board's players are told.</summary>
         void LeaveBoard(Character character)
         {
+            var board = store.Boards.FirstOrDefault(b => b.Character.Contains(character));
             foreach (var b in store.Boards) b.Character.Remove(character);
             character.Board = null;
+            if (board != null) TellLeft(board, character.Id, true);
+        }
+
+        /// <summary>Tells the board's other players that the character left it or logged out; the first of them runs the board's events when the character did.</summary>
+        void TellLeft(Board board, string characterId, bool isLeaving)
+        {
+            var others = board.Character.Where(c => c.Id != characterId).ToList();
+            if (others.Count > 0 && !others.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = others[0].Id.Split('@')[0];
+            Tell(others.Select(c => c.Id), cb => cb.LogoutCharacter(characterId, board.OperatorId, isLeaving));
         }
     }
 

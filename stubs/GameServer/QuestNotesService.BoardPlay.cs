@@ -70,12 +70,18 @@ namespace GameServer
         {
             Authorize(token);
             var character = store.FindCharacter(token.CharacterId);
-            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
-            if (record != null && record.QuestState == QuestState.Started) record.QuestState = QuestState.Canceled;
-            character.PlayerCharacter.CurrentScenarioId = null;
+            EndQuest(character);
             string questPoint;
             store.QuestPoints.TryGetValue(character.Id, out questPoint);
             Push(cb => cb.Navigate(questPoint, -1, -1));
+        }
+
+        /// <summary>Ends the character's quest (canceled unless it already ended) and takes it out of its scenario.</summary>
+        void EndQuest(Character character)
+        {
+            var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
+            if (record != null && record.QuestState == QuestState.Started) record.QuestState = QuestState.Canceled;
+            character.PlayerCharacter.CurrentScenarioId = null;
         }
 
         public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }

@@ -5,13 +5,13 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        /// <summary>Takes the signed-in character off its board and out of its scenario, back to its home point; its player is sent there.</summary>
+        /// <summary>Takes the signed-in character off its board and out of its scenario (its quest ends), back to its home point; its player is sent there.</summary>
         public void CharacterReturnHomePoint(IdentifyToken token)
         {
             Authorize(token);
             var character = store.FindCharacter(token.CharacterId);
             LeaveBoard(character);
-            character.PlayerCharacter.CurrentScenarioId = null;
+            EndQuest(character);
             var home = character.PlayerCharacter.HomePoint;
             character.Board = new Board { Id = home };
             Push(cb => cb.Navigate(home, -1, -1));

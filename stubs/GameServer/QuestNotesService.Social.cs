@@ -139,8 +139,6 @@ namespace GameServer
                 var target = store.FindCharacter(targetCharacterId);
                 if (target == null || !BoardMembers(store.FindCharacter(token.CharacterId)).Contains(targetCharacterId)) throw new CommunicationException("The character is not on the caller's board.");
                 LeaveBoard(target);
-                // The board's player is told the character left.
-                Push(cb => cb.LogoutCharacter(targetCharacterId, token.CharacterId, true));
             }
             Tell(targetCharacterId, cb => cb.Kicked(kickType));
         }
@@ -379,16 +377,24 @@ namespace GameServer
             return new ObservableCollection<string>(room == null ? new string[0] : room.PlayerCharacter.Select(p => p.Id));
         }
 
-        /// <summary>Takes the character out of its room; the others are told, and an empty room is gone from its board.</summary>
+        /// <summary>Takes the character out of its room; the others are told (the first of them owns it when its owner left), and an empty room is gone from its board.</summary>
         void LeaveRoom(string characterId)
         {
             var room = RoomOf(characterId);
             if (room == null) return;
             room.PlayerCharacter.Remove(room.PlayerCharacter.First(p => p.Id == characterId));
+            var oldOwnerId = room.OwnerId;
+            if (room.PlayerCharacter.Count > 0 && oldOwnerId == characterId) room.OwnerId = room.PlayerCharacter[0].Id;
             Tell(room.PlayerCharacter.Select(p => p.Id), cb => cb.LeaveRoom(characterId, room.OwnerId));
-            if (room.PlayerCharacter.Count > 0) return;
-            store.Rooms.Remove(room);
             var board = store.Boards.FirstOrDefault(b => b.Room.Any(r => r.Id == room.Id));
+            if (room.PlayerCharacter.Count > 0)
+            {
+                // The owner left: the room is handed on, and the board's other players move its label.
+                var view = RoomView(room);
+                if (board != null && room.OwnerId != oldOwnerId) Tell(board.Character.Select(c => c.Id).Where(id => id != characterId), cb => cb.ChangeRoomStatus(view, oldOwnerId));
+                return;
+            }
+            store.Rooms.Remove(room);
             if (board == null) return;
             board.Room.Remove(board.Room.First(r => r.Id == room.Id));
             Tell(board.Character.Select(c => c.Id), cb => cb.DestroyRoom(room.Id));

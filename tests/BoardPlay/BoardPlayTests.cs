@@ -140,8 +140,9 @@ namespace QuestNotes.Tests.BoardPlay
             Answer(true);
             Assert.True(WaitForBoard(view, "board:1"));
             Assert.Null(me.CurrentScenarioId);
+            Assert.Equal(QuestState.Canceled, GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "q1").QuestState);
 
-            // The quest point is the board the quest was entered from; going back cancels the quest.
+            // Started again, the cancelled quest is on again. The quest point is the board the quest was entered from; going back cancels the quest.
             IntoQuest();
             AppRunner.Press(OpenSystemWindow(view).FindName("buttonReturnEnter"));
             Answer(true);

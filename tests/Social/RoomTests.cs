@@ -104,6 +104,12 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
             Assert.Equal("[(Locked)Room]Chess club", view.RoomWindow.Title);
             Assert.Equal(new[] { "alice@0", "bob@0" }, StoredMembers());
+
+            // The owner leaves: the room is the staying member's, and so is its label.
+            GameServer.Server.Service.CharacterLeaveRoom(bob);
+            Assert.True(AppRunner.RunUntil(() => ((UIElement)Piece("alice@0").FindName("borderRoom")).Visibility == Visibility.Visible));
+            Assert.Equal(Visibility.Collapsed, ((UIElement)Piece("bob@0").FindName("borderRoom")).Visibility);
+            Assert.Equal("alice@0", StoredRoom().OwnerId);
         }
 
         [Fact]
