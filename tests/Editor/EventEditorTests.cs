@@ -50,6 +50,15 @@ namespace QuestNotes.Tests.Editor
             ((AutoCompleteBox)window.CommandControl.FindName("textBoxId")).Text = "gathered";
             AppRunner.Press(window.FindName("OKButton"));
             Assert.Equal("gathered", Assert.IsType<EventSyncCommand>(window.CommandData).SyncId);
+
+            window.CommandData = new ImageControlCommand();
+            WindowManager.ShowStaticWindow(window);
+            ((AutoCompleteBox)window.CommandControl.FindName("textBoxWidth")).Text = "120";
+            ((AutoCompleteBox)window.CommandControl.FindName("textBoxHeight")).Text = "80";
+            ((ComboBox)window.CommandControl.FindName("comboBoxType")).SelectedItem = ControlCommandBase.ControlCommandType.Hide;
+            AppRunner.Press(window.FindName("OKButton"));
+            var image = Assert.IsType<ImageControlCommand>(window.CommandData);
+            Assert.Equal(("120", "80", ControlCommandBase.ControlCommandType.Hide), (image.Width, image.Height, image.Type));
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace QuestNotes.Tests.Items
 
         static string[] Names(ItemListBoxControl list) => Rows(list).Items.Cast<ItemListBoxItemControl>().Select(r => r.CastCharacterItem().Item.Name).ToArray();
 
-        static ItemListBoxItemControl Row(ItemListBoxControl list, string name) => Rows(list).Items.Cast<ItemListBoxItemControl>().First(r => r.CastCharacterItem().Item.Name == name);
+        internal static ItemListBoxItemControl Row(ItemListBoxControl list, string name) => Rows(list).Items.Cast<ItemListBoxItemControl>().First(r => r.CastCharacterItem().Item.Name == name);
 
         [Fact]
         public void AShopSellsWhatTheMoneyPaysForAndBuysWhatIsDraggedIntoTheCart()

@@ -36,7 +36,8 @@ namespace QuestNotes.Tests.Profile
         [Fact]
         public void BaseStatsAreRaisedWithCharacterPointsUntilNoneAreLeft()
         {
-            var window = OpenCharacterWindow(GameSession.EnterGame());
+            var window = OpenCharacterWindow(GameSession.EnterGame(beforeSelect: () => { Stored.Age = 17; GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter.Experience = 30; }));
+            Assert.Equal(new[] { "Alice", "17", "1", "30" }, new[] { "Name", "Age", "Level", "EXP" }.Select(n => ((TextBlock)window.FindName("textBlock" + n)).Text));
             var controls = ((StackPanel)window.FindName("stackPanelStatus")).Children.Cast<CreatingStatusEditControl>().ToList();
             var cp = Using.PlayerCharacter.CP;
             AppRunner.Press(((CreatingStatusEditControl)window.FindName("creatingStatusEditControlStrength")).FindName("buttonUp"));

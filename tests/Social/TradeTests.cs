@@ -16,7 +16,7 @@ namespace QuestNotes.Tests.Social
         public void ATradeAskedFromTheMenuClosesOnceBothSidesAcceptOrWhenTheOtherCancels()
         {
             // At level 5 a character may offer money too.
-            var view = GameSession.EnterGame(beforeSelect: () => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.Level = 5);
+            var view = GameSession.EnterGame(beforeSelect: () => { GameServer.Server.Store.FindCharacter("alice@0").CharacterBase.Level = 5; Items.Gear.GiveItem(Items.Gear.Item("item:stone", "Stone", questnotesWebSite.Enums.ItemType.None, 10)); });
             var bob = SocialSession.OtherPlayer("bob", "Bob");
             var service = GameServer.Server.Service;
             var store = GameServer.Server.Store;
@@ -31,6 +31,12 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => ((TextBox)trade.FindName("textBoxMoney")).Text == "50"));
             var button = (Button)trade.FindName("buttonTrade");
             Assert.False(button.IsEnabled);
+            // Alice offers a stone dragged from her items, and money.
+            Items.Gear.OpenFromMenu(view, 1);
+            var inventory = (questnotesWebSite.Controls.ItemListBoxControl)view.ItemWindow.FindName("itemListbox");
+            var offer = (questnotesWebSite.Controls.ItemListBoxControl)trade.FindName("itemListBoxControlYour");
+            Items.Gear.Drag((Control)inventory.FindName("listBoxDropTarget"), new[] { Items.ShopTests.Row(inventory, "Stone") }, (Control)offer.FindName("listBoxDropTarget"));
+            Assert.True(AppRunner.RunUntil(() => ((ListBox)offer.FindName("listBoxItems")).Items.Count == 1));
             ((NumericUpDown)trade.FindName("numericUpDownMoney")).Value = 20;
             AppRunner.Press(trade.FindName("OKButton"));
             Assert.True(button.IsEnabled);
@@ -40,7 +46,7 @@ namespace QuestNotes.Tests.Social
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "トレードが成立しました。"));
             Assert.DoesNotContain(trade, WindowManager.Windows);
             Assert.Equal(new[] { "characteritem:potion" }, store.FindCharacter("alice@0").CharacterBase.CharacterItem.Select(i => i.Id));
-            Assert.Empty(store.FindCharacter("bob@0").CharacterBase.CharacterItem);
+            Assert.Equal(new[] { "Stone" }, store.FindCharacter("bob@0").CharacterBase.CharacterItem.Select(i => i.Item.Name));
             Assert.Equal(230, store.FindCharacter("alice@0").PlayerCharacter.Money);
             Assert.Equal(170, store.FindCharacter("bob@0").PlayerCharacter.Money);
             // Alice is told what she got and gave: her client holds the potion and her money now.
