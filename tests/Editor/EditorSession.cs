@@ -75,10 +75,10 @@ namespace QuestNotes.Tests.Editor
         /// <summary>The button under the root that shows the text.</summary>
         public static Button Button(DependencyObject root, string content) => Find<Button>(root, b => (b.Content as string) == content);
 
-        /// <summary>Raises a mouse event of the element (MouseEnter, MouseLeftButtonDown, MouseRightButtonUp...) as if over the source.</summary>
-        public static void Mouse(UIElement element, string name, object source = null)
+        /// <summary>Raises a mouse event of the element (MouseEnter, MouseLeftButtonDown, MouseRightButtonUp...) as if over the source; clicks is a press's click count.</summary>
+        public static void Mouse(UIElement element, string name, object source = null, int clicks = 1)
         {
-            var args = name == "MouseEnter" || name == "MouseLeave" || name == "MouseMove" ? new System.Windows.Input.MouseEventArgs() : new System.Windows.Input.MouseButtonEventArgs();
+            var args = name == "MouseEnter" || name == "MouseLeave" || name == "MouseMove" ? new System.Windows.Input.MouseEventArgs() : new System.Windows.Input.MouseButtonEventArgs { ClickCount = clicks };
             args.OriginalSource = source ?? element;
             typeof(UIElement).GetMethod("Raise" + name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(element, new object[] { args });
         }

@@ -5,6 +5,7 @@ using questnotesWebSite.Controls;
 using questnotesWebSite.Controls.Master;
 using questnotesWebSite.Controls.Master.Window;
 using questnotesWebSite.Data;
+using questnotesWebSite.Extend;
 using QuestNotesCommon.Utility;
 using QuestNotes.Tests.Start;
 using Xunit;
@@ -14,10 +15,10 @@ namespace QuestNotes.Tests.Editor
     /// <summary>The sub-editors of a skill's effects: the effect list, a condition, targets, a trigger, values.</summary>
     public class EffectEditorTests
     {
-        /// <summary>Adds an effect of the kind through the effect window; the setup edits the kind's own editor before OK.</summary>
-        internal static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup)
+        /// <summary>Adds an effect of the kind through the effect window (of buttonAdd or buttonAddChild); the setup edits the kind's own editor before OK.</summary>
+        internal static void AddEffect(EffectManagerControl effects, string kind, System.Action<FrameworkElement> setup, string button = "buttonAdd")
         {
-            AppRunner.Press(effects.FindName("buttonAdd"));
+            AppRunner.Press(effects.FindName(button));
             var window = AppRunner.Window<EffectDetailWindow>();
             var detail = (EffectDetailControl)window.FindName("effectDetailControl1");
             var types = (ComboBox)((FrameworkElement)detail.FindName("editManagerControl1")).FindName("comboBoxType");
@@ -78,12 +79,29 @@ namespace QuestNotes.Tests.Editor
             AppRunner.Press(AppRunner.Window<EffectDetailWindow>().FindName("CancelButton"));
             Assert.Equal(6, effects.EffectDetails.Count);
 
+            // A chained effect shows under its parent; a double-click on the parent's label edits it in place.
+            var parent = effects.EffectDetails[4];
+            var item = (TreeViewItem)((TreeView)effects.FindName("treeViewExtendEffect")).ItemContainerGenerator.ContainerFromItem(parent);
+            AppRunner.Click(item);
+            AddEffect(effects, "KnockbackEffect", _ => { }, "buttonAddChild");
+            var chained = (TreeViewItem)item.ItemContainerGenerator.ContainerFromItem(parent.ChainedEffect.Single());
+            Assert.Equal(parent.ChainedEffect[0].Header, EditorSession.Find<DoubleClickLabel>(chained).Content);
+            var label = EditorSession.Find<DoubleClickLabel>(item);
+            EditorSession.Mouse(label, "MouseLeftButtonDown", clicks: 2);
+            var edit = AppRunner.Window<EffectDetailWindow>();
+            var value = EditorSession.Box(((EffectDetailControl)edit.FindName("effectDetailControl1")).EffectControl, "Value");
+            Assert.Equal("4", value.Text);
+            value.Text = "5";
+            AppRunner.Press(edit.FindName("OKButton"));
+            Assert.Equal("5", parent.Value);
+            Assert.Equal(parent.Header, label.Content);
+
             AppRunner.Press(editor.FindName("buttonSave"));
             var skill = EditorSession.Scenario.Skills.Single(s => s.Name == "Venom");
             var saved = SerializeUtility.DeserializeList<questnotesWebSite.ServiceReference1.EffectData>(skill.Effect);
             Assert.Equal(6, saved.Count);
             Assert.Contains("Poisoned", skill.Effect);
-            var damage = saved.Single(e => e.Value == "4");
+            var damage = saved.Single(e => e.Value == "5");
             Assert.Equal("1", damage.ValueDice);
             Assert.Contains("<DamageType>Cut</DamageType>", damage.Tag);
             Assert.Contains("<ElementType>Fire</ElementType>", damage.Tag);

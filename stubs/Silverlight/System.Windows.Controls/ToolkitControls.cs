@@ -21,11 +21,21 @@ namespace System.Windows.Controls
 
     public class HeaderedItemsControl : ItemsControl
     {
-        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(HeaderedItemsControl), new PropertyMetadata(null, (d, e) => { var h = (HeaderedItemsControl)d; h.RemoveChild(e.OldValue); h.AddChild(e.NewValue); }));
-        public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(HeaderedItemsControl), null);
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(HeaderedItemsControl), new PropertyMetadata(null, (d, e) => { var h = (HeaderedItemsControl)d; h.header.Show(e.NewValue, h.HeaderTemplate); }));
+        public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(HeaderedItemsControl), new PropertyMetadata(null, (d, e) => { var h = (HeaderedItemsControl)d; h.header.Show(h.Header, (DataTemplate)e.NewValue); }));
+        readonly TemplatedContent header;
+        public HeaderedItemsControl() { header = new TemplatedContent(this); }
         public object Header { get { return GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
         public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
-        internal override IEnumerable<DependencyObject> LogicalChildren { get { if (Header is UIElement h) yield return h; foreach (var c in base.LogicalChildren) yield return c; } }
+        internal override IEnumerable<DependencyObject> LogicalChildren { get { if (header.Child != null) yield return header.Child; foreach (var c in base.LogicalChildren) yield return c; } }
+
+        /// <summary>A container of data shows it as its header through the parent's template; a HierarchicalDataTemplate binds the children.</summary>
+        internal static void PrepareHeaderedItemsControlContainer(HeaderedItemsControl control, object item, ItemsControl parent)
+        {
+            control.HeaderTemplate = control.ItemTemplate = parent.ItemTemplate;
+            control.Header = item;
+            if (parent.ItemTemplate is HierarchicalDataTemplate h && h.ItemsSource != null) control.SetBinding(ItemsSourceProperty, h.ItemsSource);
+        }
     }
 
 
@@ -78,6 +88,7 @@ namespace System.Windows.Controls
 
         protected override bool IsItemItsOwnContainerOverride(object item) { return item is TreeViewItem; }
         protected override DependencyObject GetContainerForItemOverride() { return new TreeViewItem(); }
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item) { base.PrepareContainerForItemOverride(element, item); HeaderedItemsControl.PrepareHeaderedItemsControlContainer((TreeViewItem)element, item, this); }
 
         internal TreeViewItem selectedContainer;
 
@@ -130,6 +141,7 @@ namespace System.Windows.Controls
 
         protected override bool IsItemItsOwnContainerOverride(object item) { return item is TreeViewItem; }
         protected override DependencyObject GetContainerForItemOverride() { return new TreeViewItem(); }
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item) { base.PrepareContainerForItemOverride(element, item); HeaderedItemsControl.PrepareHeaderedItemsControlContainer((TreeViewItem)element, item, this); }
 
         internal ItemsControl ParentItemsControl { get { return Parent as ItemsControl; } }
 

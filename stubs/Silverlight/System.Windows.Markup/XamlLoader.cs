@@ -293,7 +293,7 @@ namespace System.Windows.Markup
                 var local = a.Name.LocalName;
                 if (o is FrameworkTemplate)
                 {
-                    if (local == "TargetType" || local == "DataType") SetProperty(o, e, local, a.Value);
+                    if (local == "TargetType" || local == "DataType" || local == "ItemsSource") SetProperty(o, e, local, a.Value);
                     continue;
                 }
                 if (local == "Name" && o is FrameworkElement) { Name(o, a.Value); continue; }

@@ -105,6 +105,12 @@ namespace System.Windows
         public DependencyObject LoadContent() { return Build(); }
     }
 
+    /// <summary>The SDK's template of a tree's item: its children come from ItemsSource, bound on the item.</summary>
+    public class HierarchicalDataTemplate : DataTemplate
+    {
+        public Data.Binding ItemsSource { get; set; }
+    }
+
     public sealed class ControlTemplate : FrameworkTemplate
     {
         public Type TargetType { get; set; }

@@ -236,10 +236,14 @@ namespace System.Windows
         {
             if (isLoaded) return;
             isLoaded = true;
-            foreach (var c in LogicalChildren.OfType<FrameworkElement>().ToList()) c.RaiseLoaded();
+            // Children load first, but a ContentControl shows its content through its template, so that loads after it.
+            var children = LogicalChildren.OfType<FrameworkElement>().ToList();
+            var templated = this is Controls.ContentControl;
+            if (!templated) foreach (var c in children) c.RaiseLoaded();
             OnLoaded();
             Loaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
             LayoutUpdated?.Invoke(this, EventArgs.Empty);
+            if (templated) foreach (var c in children) c.RaiseLoaded();
         }
 
         internal virtual void OnLoaded() { }
