@@ -122,5 +122,20 @@ namespace QuestNotes.Tests.Editor
             AppRunner.RightClick((UIElement)piece.FindName("LayoutRoot"));
             Assert.True(EditorSession.ContextMenu<questnotesWebSite.Menu.CharacterContextMenu>().IsOpen);
         }
+
+        [Fact]
+        public void ReturningHomeWithUnsavedEditsSavesTheScenarioOnOk()
+        {
+            var view = EditorSession.EnterEditor("Cave");
+            var id = EditorSession.Scenario.Id;
+            EditorSession.Choose("menuBoard");
+            AppRunner.Press(AppRunner.Window<BoardChildWindow>().FindName("buttonNew"));
+            var added = "<Name>" + EditorSession.Scenario.BoardDataList[1].Name + "</Name>";
+            AppRunner.Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonHome"));
+            Assert.Equal("ホームポイントに戻ると、クエストがキャンセルされます。", EditorSession.AnswerNotice());
+            Assert.EndsWith("変更を保存しますか？", EditorSession.AnswerNotice());
+            Assert.True(AppRunner.RunUntil(() => EditorSession.StoredScenario(id).Contains(added)));
+            Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
+        }
     }
 }

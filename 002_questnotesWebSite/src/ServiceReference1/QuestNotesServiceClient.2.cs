@@ -31,13 +31,16 @@ namespace questnotesWebSite.ServiceReference1 {
 
         /// <summary>
         /// Leaves the party and clears the scenario list and character before the worker starts, so
-        /// the server round trip never runs against stale party or scenario state.
+        /// the server round trip never runs against stale party or scenario state. A scenario with
+        /// unsaved edits stays until the next scenario's loader has asked to save it.
         /// </summary>
         public void CharacterReturnHomePointAsyncExtend() {
             var worker = new ReturnHomePointWorker();
             MainPage.GetMainViewControl().CommunityWindow.partyControl.LeaveParty();
             UserDataManager.CharacterScenarioList.Clear();
+            var scenarioData = UserDataManager.ScenarioData;
             CharacterUtility.ResetCharacter();
+            if (MainPage.GetMainViewControl().masterMenu.IsEditted) UserDataManager.ScenarioData = scenarioData;
             worker.loadingId = WindowManager.ShowLoadingWindow("Return to Home...");
             AsyncUtility.InvokeByWorker(worker.Run, false);
         }
@@ -48,7 +51,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public void CharacterReturnEnterBoardAsyncExtend() {
             var worker = new ReturnEnterBoardWorker();
+            var scenarioData = UserDataManager.ScenarioData;
             CharacterUtility.ResetCharacter();
+            if (MainPage.GetMainViewControl().masterMenu.IsEditted) UserDataManager.ScenarioData = scenarioData;
             UserDataManager.CharacterScenarioList.Clear();
             // Only a character in a party disables the board and shows the navigation wait window.
             // A character with no party goes straight to the loading notice.
