@@ -56,7 +56,7 @@ namespace QuestNotes.Tests.Battle
             finally { busy.Set(); }
             var dots = (TextBlock)ok.Content;
             Assert.True(RunUntil(() => dots.Text == "Auto.." || PluginHost.OpenWindows.OfType<ErrorWindow>().Any()));
-            Assert.Empty(PluginHost.OpenWindows.OfType<ErrorWindow>());
+            Assert.Equal("", string.Join("\n", PluginHost.OpenWindows.OfType<ErrorWindow>().Select(w => ((TextBox)w.FindName("textBoxDetail")).Text)));
             Assert.True(RunUntil(() => Get("CurrentEventInvoker") == null));
             Assert.Equal(Lines, Script.ScriptPlay.Chat(view).Where(Lines.Contains));
         }

@@ -52,7 +52,8 @@ namespace QuestNotes.Tests.Script
             var piece = PieceOf("guard");
             Assert.Equal(new Point(4, 2), piece.Location);
             Assert.True(AppRunner.RunUntil(() => (stored.LocationX, stored.LocationY) == (4, 2)));
-            Assert.Equal("talk", piece.ObjectData.EventId);
+            // The change comes back from the server, which the story does not wait for.
+            Assert.True(AppRunner.RunUntil(() => piece.ObjectData.EventId == "talk"));
             // The view was brought to the guard's tile.
             var map = (FrameworkElement)view.FindName("mapContainer1");
             var scale = ((System.Windows.Media.ScaleTransform)map.FindName("scaleTransform")).ScaleX;

@@ -33,22 +33,29 @@ namespace QuestNotes.Tests.Start
         }
 
         /// <summary>
-        /// Nor the NPCs' idle AI loop that a board allowing battle starts (it runs again after each
-        /// pass while no round runs): its worker is left to end its pass and a fresh one, wired as
-        /// the program wires it, takes its place.
+        /// Nor the AI's workers: the NPCs' idle loop that a board allowing battle starts (it runs again after each
+        /// pass while no round runs) is left to end its pass, and a worker whose pass the earlier start left running
+        /// would stay busy for good (its end is posted to that start), dropping every later call; the workers are
+        /// made afresh as the program makes them.
         /// </summary>
         static void StopIdleAi(System.Reflection.BindingFlags statics)
         {
             var type = typeof(questnotesWebSite.Utility.AIBackgroundWorker);
-            var field = type.GetField("defaultWorker", statics);
-            var completed = (System.ComponentModel.RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.RunWorkerCompletedEventHandler), type.GetMethod("defaultWorker_RunWorkerCompleted", statics));
-            var old = (System.ComponentModel.BackgroundWorker)field.GetValue(null);
+            T Handler<T>(string name) where T : Delegate => (T)Delegate.CreateDelegate(typeof(T), type.GetMethod(name, statics));
+            var completed = Handler<System.ComponentModel.RunWorkerCompletedEventHandler>("defaultWorker_RunWorkerCompleted");
+            var old = (System.ComponentModel.BackgroundWorker)type.GetField("defaultWorker", statics).GetValue(null);
             old.RunWorkerCompleted -= completed;
             old.CancelAsync();
-            var fresh = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
-            fresh.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), type.GetMethod("defaultWorker_DoWork", statics));
-            fresh.RunWorkerCompleted += completed;
-            field.SetValue(null, fresh);
+            var idle = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+            idle.DoWork += Handler<System.ComponentModel.DoWorkEventHandler>("defaultWorker_DoWork");
+            idle.RunWorkerCompleted += completed;
+            type.GetField("defaultWorker", statics).SetValue(null, idle);
+            foreach (var (field, work) in new[] { ("actionWorker", "worker_DoWork"), ("reactionWorker", "rectionWorker_DoWork") })
+            {
+                var worker = new System.ComponentModel.BackgroundWorker();
+                worker.DoWork += Handler<System.ComponentModel.DoWorkEventHandler>(work);
+                type.GetField(field, statics).SetValue(null, worker);
+            }
         }
 
         /// <summary>Presses a button as a user does (its Click and command).</summary>
