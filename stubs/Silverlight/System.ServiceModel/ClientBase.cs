@@ -11,6 +11,8 @@ namespace System.ServiceModel
     {
         readonly InnerClientChannel inner;
         TChannel channel;
+        /// <summary>The plug-in's start that made the client: a call its workers begin after a later start is dropped, as its process is gone.</summary>
+        readonly int generation = Dispatcher.Generation;
 
         protected ClientBase() : this((string)null) { }
 
@@ -127,6 +129,7 @@ namespace System.ServiceModel
             protected IAsyncResult BeginInvoke(string methodName, object[] args, AsyncCallback callback, object state)
             {
                 var result = new CallResult(state);
+                if (client.generation != Dispatcher.Generation) return result;
                 var channel = client.inner;
                 var address = client.Endpoint.Address.Uri.ToString();
                 var callbackInstance = client.CallbackInstance;
