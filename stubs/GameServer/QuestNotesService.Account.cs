@@ -54,9 +54,8 @@ namespace GameServer
             user.Token = null;
             user.Callback = null;
             // The board's other players keep the character, shown as logged out.
-            var character = store.FindCharacter(token.CharacterId);
-            var board = store.Boards.FirstOrDefault(b => b.Character.Contains(character));
-            if (board != null) TellLeft(board, character.Id, false);
+            var board = BoardOf(token);
+            if (board != null) TellLeft(board, token.CharacterId, false);
         }
     }
 }

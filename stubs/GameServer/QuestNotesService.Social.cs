@@ -390,8 +390,11 @@ namespace GameServer
             if (room.PlayerCharacter.Count > 0)
             {
                 // The owner left: the room is handed on, and the board's other players move its label.
-                var view = RoomView(room);
-                if (board != null && room.OwnerId != oldOwnerId) Tell(board.Character.Select(c => c.Id).Where(id => id != characterId), cb => cb.ChangeRoomStatus(view, oldOwnerId));
+                if (board != null && room.OwnerId != oldOwnerId)
+                {
+                    var view = RoomView(room);
+                    Tell(board.Character.Select(c => c.Id).Where(id => id != characterId), cb => cb.ChangeRoomStatus(view, oldOwnerId));
+                }
                 return;
             }
             store.Rooms.Remove(room);

@@ -26,7 +26,7 @@ namespace QuestNotes.Tests.Start
             questnotesWebSite.Manager.ServiceDataManager.Clear();
             typeof(questnotesWebSite.Window.ConversationChildWindow).GetProperty("Instance").SetValue(null, null);
             typeof(questnotesWebSite.App).Assembly.GetType("questnotesWebSite.Utility.AsyncUtility").GetField("time", statics).SetValue(null, DateTime.MinValue);
-            StopIdleAi(statics);
+            FreshAiWorkers(statics);
             var app = new questnotesWebSite.App();
             PluginHost.Start(app, p);
             return app;
@@ -38,7 +38,7 @@ namespace QuestNotes.Tests.Start
         /// would stay busy for good (its end is posted to that start), dropping every later call; the workers are
         /// made afresh as the program makes them.
         /// </summary>
-        static void StopIdleAi(System.Reflection.BindingFlags statics)
+        static void FreshAiWorkers(System.Reflection.BindingFlags statics)
         {
             var type = typeof(questnotesWebSite.Utility.AIBackgroundWorker);
             T Handler<T>(string name) where T : Delegate => (T)Delegate.CreateDelegate(typeof(T), type.GetMethod(name, statics));
