@@ -38,13 +38,18 @@ namespace GameServer
             return copy;
         }
 
-        /// <summary>Signs the user in with one of its characters; the token names both.</summary>
+        /// <summary>Signs the user in with one of its characters, now logged in; the token names both.</summary>
         public IdentifyToken Login(string id, string password, string characterId)
         {
             if (!ValidateUser(id, password)) throw new System.ServiceModel.CommunicationException("The user id or password is wrong.");
             var user = store.FindUser(id);
+            // One character of the user is signed in at a time: the one signed in before is logged out.
+            var before = user.Token == null ? null : store.FindCharacter(user.Token.CharacterId);
+            if (before != null) before.IsLogin = false;
             user.Token = new IdentifyToken { Id = Guid.NewGuid().ToString("N"), CharacterId = characterId };
             user.Callback = caller;
+            var character = store.FindCharacter(characterId);
+            if (character != null) character.IsLogin = true;
             return user.Token;
         }
 
@@ -53,6 +58,7 @@ namespace GameServer
             var user = Authorize(token);
             user.Token = null;
             user.Callback = null;
+            store.FindCharacter(token.CharacterId).IsLogin = false;
             // The board's other players keep the character, shown as logged out.
             var board = BoardOf(token);
             if (board != null) TellLeft(board, token.CharacterId, false);

@@ -55,7 +55,7 @@ namespace GameServer
             character.LocationY = y;
             board.Character.Add(character);
             // The first player on the board runs its events for everyone (its operator).
-            if (!board.Character.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = character.Id.Split('@')[0];
+            if (!board.Character.Any(c => c.IsLogin && c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = character.Id.Split('@')[0];
             var joined = store.Loaded(character);
             Tell(board.Character.Select(c => c.Id), cb => cb.LoginCharacter(joined));
             return store.BoardView(board);
@@ -76,11 +76,12 @@ namespace GameServer
             if (board != null) TellLeft(board, character.Id, true);
         }
 
-        /// <summary>Tells the board's other players that the character left it or logged out; the first of them runs the board's events when the character did.</summary>
+        /// <summary>Tells the board's other players that the character left it or logged out; the first of them still logged in runs the board's events when the character did.</summary>
         void TellLeft(Board board, string characterId, bool isLeaving)
         {
             var others = board.Character.Where(c => c.Id != characterId).ToList();
-            if (others.Count > 0 && !others.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = others[0].Id.Split('@')[0];
+            var online = others.Where(c => c.IsLogin).ToList();
+            if (online.Count > 0 && !online.Any(c => c.Id.Split('@')[0] == board.OperatorId)) board.OperatorId = online[0].Id.Split('@')[0];
             Tell(others.Select(c => c.Id), cb => cb.LogoutCharacter(characterId, board.OperatorId, isLeaving));
         }
     }

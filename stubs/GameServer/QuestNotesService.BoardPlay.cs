@@ -121,7 +121,8 @@ namespace GameServer
         public bool CharacterQuestComplete(IdentifyToken token, string scenarioId, int money, int experience)
         {
             Authorize(token);
-            var player = store.FindCharacter(token.CharacterId).PlayerCharacter;
+            var character = store.FindCharacter(token.CharacterId);
+            var player = character.PlayerCharacter;
             var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == player.Id && r.Scenario.Id == scenarioId);
             if (record != null)
             {
@@ -130,6 +131,13 @@ namespace GameServer
             }
             player.Money += money;
             player.Experience += experience;
+            // One level up at (level + 1) * 10 experience, as the client counts it: 5 CP, the threshold taken off.
+            if (player.Experience >= (character.CharacterBase.Level + 1) * 10)
+            {
+                character.CharacterBase.Level += 1;
+                player.CP += 5;
+                player.Experience -= character.CharacterBase.Level * 10;
+            }
             player.CurrentScenarioId = null;
             var home = player.HomePoint;
             Push(cb => cb.Navigate(home, -1, -1));
@@ -140,6 +148,8 @@ namespace GameServer
         public Favorite CreateFavorite(IdentifyToken token, string name, string url, bool isBuy)
         {
             var user = Authorize(token);
+            // A board's information costs 20.
+            if (isBuy) store.FindCharacter(token.CharacterId).PlayerCharacter.Money -= 20;
             var favorite = new Favorite { Id = store.NewId("favorite"), Name = name, Url = url };
             user.User.Favorite.Add(favorite);
             return favorite;

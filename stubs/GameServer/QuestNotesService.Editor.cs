@@ -20,9 +20,14 @@ namespace GameServer
             var scenario = new Scenario { Id = Guid.NewGuid().ToString(), Name = name, Description = description, MasterId = user.User.Id, LastUpdate = DateTime.Now,
                 ScenarioTag = new ObservableCollection<ScenarioTag>(), Review = new ObservableCollection<Review>(), GlobalVariable = new ObservableCollection<GlobalVariable>() };
             store.Scenarios.Add(scenario);
-            // The creator goes straight into the new scenario (CreateScenarioLoader makes it current).
+            // The creator goes straight into the new scenario (CreateScenarioLoader makes it current),
+            // from the board it stands on: its quest point, as when a quest starts.
             var character = store.FindCharacter(token.CharacterId);
-            if (character != null && character.PlayerCharacter != null) character.PlayerCharacter.CurrentScenarioId = scenario.Id;
+            if (character != null && character.PlayerCharacter != null)
+            {
+                store.QuestPoints[character.Id] = character.Board?.GetOriginalId();
+                character.PlayerCharacter.CurrentScenarioId = scenario.Id;
+            }
             return scenario;
         }
 

@@ -19,11 +19,15 @@ namespace GameServer
             var status = message as StatusMessage;
             if (status != null && BaseStatus(status.Status))
             {
-                var b = store.FindCharacter(status.TargetCharacterId)?.CharacterBase;
+                var character = store.FindCharacter(status.TargetCharacterId);
+                var b = character?.CharacterBase;
                 if (b == null) throw new CommunicationException("No character " + status.TargetCharacterId + ".");
                 var property = typeof(CharacterBase).GetProperty(status.Status.ToString());
-                property.SetValue(b, (int)property.GetValue(b) + 1);
-                status.Value = (int)property.GetValue(b);
+                var value = (int)property.GetValue(b);
+                // A raise costs 2 + value / 20 CP, as the character window counts it.
+                character.PlayerCharacter.CP -= 2 + value / 20;
+                property.SetValue(b, value + 1);
+                status.Value = value + 1;
             }
             if (!KeepScriptMessage(token, message) || !KeepBoardMessage(token, ref message)) return;
             HandOn(token, message);
@@ -60,6 +64,8 @@ namespace GameServer
             var skill = store.Skills.FirstOrDefault(s => s.Id == skillId);
             if (characterClass == null || skill == null) throw new CommunicationException("No class " + characterClassId + " or skill " + skillId + ".");
             characterClass.Level++;
+            // The new class level is its price in CP.
+            character.PlayerCharacter.CP -= characterClass.Level;
             b.CharacterSkill = b.CharacterSkill ?? new ObservableCollection<CharacterSkill>();
             var learned = new CharacterSkill { Id = store.NewId("characterskill"), Skill = skill, Name = skill.Name, Level = 1 };
             b.CharacterSkill.Add(learned);

@@ -87,7 +87,6 @@ namespace QuestNotes.Tests.BoardPlay
                 SerializeUtility.Serialize(new PlayerCharacter { Id = characterId, HomePoint = GameSession.HomeUrl }), new System.Collections.ObjectModel.ObservableCollection<string>(), id, "secret2");
             var token = service.Login(id, "secret2", characterId);
             GameServer.Server.Store.FindUser(id).Callback = null;
-            GameServer.Server.Store.FindCharacter(characterId).IsLogin = true;
             service.CharacterJoin(token, GameServer.Server.Store.FindCharacter("alice@0").Board.Id, 1, 1);
             var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
             AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));

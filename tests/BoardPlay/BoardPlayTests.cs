@@ -42,6 +42,27 @@ namespace QuestNotes.Tests.BoardPlay
         }
     
         [Fact]
+        public void WhenThePlayerRunningTheBoardsEventsLeavesAPlayerStillLoggedInTakesThemOver()
+        {
+            var shared = Board("board:2", "Square");
+            shared.IsIsolatedByParty = false;
+            var view = Enter(Scenario("home", Board("board:1", "Home"), shared));
+            var bob = OtherPlayer("bob", "Bob");
+            var hal = OtherPlayer("hal", "Hal");
+            var square = GameSession.HomeUrl + "?id=board:2";
+            GameServer.Server.Service.CharacterJoin(bob, square, 0, 1);
+            GameServer.Server.Service.CharacterJoin(hal, square, 1, 1);
+            GameServer.Server.Service.Logout(hal);
+            TravelTo(view, square);
+            Assert.True(WaitForBoard(view, "board:2"));
+            var label = (UIElement)view.FindName("textBlockIsBn");
+            Assert.Equal(Visibility.Collapsed, label.Visibility);
+
+            GameServer.Server.Service.CharacterJoin(bob, "board:elsewhere", 0, 0);
+            Assert.True(AppRunner.RunUntil(() => label.Visibility == Visibility.Visible));
+        }
+
+        [Fact]
         public void ClickingATileWalksTheCharacterThereButNotOntoAnUnpaintedTile()
         {
             var board = Board("board:1", "Home", 4, 2);
@@ -136,9 +157,13 @@ namespace QuestNotes.Tests.BoardPlay
             Answer(false);
             AppRunner.RunUntil(() => false, 300);
             Assert.Equal("board:q2", BoardShown(view));
+            ClickTile(view, 1, 1);
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.FindCharacter("alice@0").LocationX == 1));
             AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
             Answer(true);
             Assert.True(WaitForBoard(view, "board:1"));
+            AppRunner.RunUntil(() => false, 500);
+            Assert.Equal(new Point(0, 0), Piece("alice@0").Location);
             Assert.Null(me.CurrentScenarioId);
             Assert.Equal(QuestState.Canceled, GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "q1").QuestState);
 
@@ -284,6 +309,7 @@ namespace QuestNotes.Tests.BoardPlay
             Answer(true);
             Assert.True(AppRunner.RunUntil(() => ChatText(view).Contains("をブックマークに追加しました。")));
             Assert.Equal(money - 20, me.PlayerCharacter.Money);
+            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter.Money == money - 20));
             Assert.Equal(GameSession.HomeUrl, GameServer.Server.Store.FindUser("alice").User.Favorite.Single().Url);
 
             // Bought already: the page says so and offers no purchase.
@@ -309,8 +335,9 @@ namespace QuestNotes.Tests.BoardPlay
                 HostQuest(dragon.Id, quest);
                 Host(GameSession.HomeUrl, Scenario("home", Portal(Board("board:1", "Home"), 2, 1, dragon.Id)));
             });
-            var me = GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
-            var money = me.Money;
+            var alice = GameServer.Server.Store.FindCharacter("alice@0");
+            var me = alice.PlayerCharacter;
+            var (money, level, cp) = (me.Money, alice.CharacterBase.Level, me.CP);
 
             ClickTile(view, 2, 1);
             Assert.True(WaitForBoard(view, "board:d"));
@@ -332,7 +359,9 @@ namespace QuestNotes.Tests.BoardPlay
             Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Reviews.Any()));
             var review = GameServer.Server.Store.Reviews.Single();
             Assert.Equal((dragon.Id, 8, "A fine dragon."), (review.ScenarioId, review.Review.Rate, review.Review.Text));
-            Assert.Equal((money + 50, 20, null), (me.Money, me.Experience, me.CurrentScenarioId));
+            // The quest's 20 experience raise level 1 by one: 5 CP, the threshold taken off.
+            Assert.Equal((money + 50, 0, null), (me.Money, me.Experience, me.CurrentScenarioId));
+            Assert.Equal((level + 1, cp + 5), (alice.CharacterBase.Level, me.CP));
             Assert.True(GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == dragon.Id).IsCompleted);
         }
     

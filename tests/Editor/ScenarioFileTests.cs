@@ -137,5 +137,14 @@ namespace QuestNotes.Tests.Editor
             Assert.True(AppRunner.RunUntil(() => EditorSession.StoredScenario(id).Contains(added)));
             Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
         }
+
+        [Fact]
+        public void ANewScenarioIsLeftForTheBoardItWasMadeOn()
+        {
+            var view = EditorSession.EnterEditor("Cave");
+            AppRunner.Press(BoardPlay.BoardPlaySession.OpenSystemWindow(view).FindName("buttonReturnEnter"));
+            EditorSession.AnswerNotice();
+            Assert.True(BoardPlay.BoardPlaySession.WaitForBoard(view, "board:1"));
+        }
     }
 }

@@ -32,6 +32,7 @@ namespace QuestNotes.Tests.Profile
 
         static Character Using => (Character)AppRunner.Get("UsingCharacter");
         static CharacterBase Stored => GameServer.Server.Store.FindCharacter("alice@0").CharacterBase;
+        static PlayerCharacter StoredPlayer => GameServer.Server.Store.FindCharacter("alice@0").PlayerCharacter;
 
         [Fact]
         public void BaseStatsAreRaisedWithCharacterPointsUntilNoneAreLeft()
@@ -45,13 +46,14 @@ namespace QuestNotes.Tests.Profile
             AppRunner.RunUntil(() => Using.CharacterBase.Agility == 11);
             Assert.Equal((11, 11, 10), (Stored.Strength, Stored.Agility, Stored.Sense));
             Assert.Equal((11, 11), (Using.CharacterBase.Strength, Using.CharacterBase.Agility));
-            Assert.Equal(cp - 4, Using.PlayerCharacter.CP);
+            Assert.Equal((cp - 4, cp - 4), (Using.PlayerCharacter.CP, StoredPlayer.CP));
 
             // The rest of the points are spent; with fewer left than a raise costs, no stat offers a raise.
             CreatingStatusEditControl next;
             while ((next = controls.FirstOrDefault(c => c.VisibleUp == Visibility.Visible && c.IsEnabledUp)) != null)
                 AppRunner.Press(next.FindName("buttonUp"));
             Assert.Equal(0, Using.PlayerCharacter.CP);
+            Assert.True(AppRunner.RunUntil(() => StoredPlayer.CP == 0));
             Assert.All(controls, c => Assert.Equal(Visibility.Collapsed, c.VisibleUp));
         }
 
@@ -87,7 +89,7 @@ namespace QuestNotes.Tests.Profile
             var knight = Stored.CharacterClass.Single(c => c.Class.Id == "class:knight");
             Assert.True(AppRunner.RunUntil(() => knight.Level == 2));
             Assert.Contains(Stored.CharacterSkill, s => s.Skill.Id == "skill:charge");
-            Assert.Equal(cp - 2, Using.PlayerCharacter.CP);
+            Assert.Equal((cp - 2, cp - 2), (Using.PlayerCharacter.CP, StoredPlayer.CP));
 
             // The player is told of the learned skill: the next level-up offers only the other one.
             Assert.True(AppRunner.RunUntil(() => Using.CharacterBase.CharacterSkill.Any(s => s.Skill.Id == "skill:charge")));

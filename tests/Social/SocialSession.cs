@@ -49,7 +49,6 @@ namespace QuestNotes.Tests.Social
                 SerializeUtility.Serialize(new PlayerCharacter { Id = characterId, Money = 200 }), new ObservableCollection<string>(), id, "secret2");
             var token = service.Login(id, "secret2", characterId);
             GameServer.Server.Store.FindUser(id).Callback = null;
-            GameServer.Server.Store.FindCharacter(characterId).IsLogin = true;
             service.CharacterJoin(token, GameServer.Server.Store.FindCharacter(besideCharacterId).Board.Id, 1, 0);
             var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
             AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));
