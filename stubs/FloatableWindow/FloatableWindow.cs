@@ -100,7 +100,7 @@ namespace System.Windows.Controls
             BringToFront(true);
         }
 
-        /// <summary>Raises Closing (which may cancel), then takes the window out of the tree and raises Closed.</summary>
+        /// <summary>Raises Closing (which may cancel), then takes the window out of the tree; Closed comes after Close has returned, as at the end of the closing transition.</summary>
         public void Close()
         {
             var args = new CancelEventArgs();
@@ -110,7 +110,7 @@ namespace System.Windows.Controls
             if (Parent is Panel panel) panel.Children.Remove(this);
             else if (hostParent != null) { hostParent = null; RaiseUnloaded(); }
             IsModal = false;
-            OnClosed(EventArgs.Empty);
+            Dispatcher.BeginInvoke(() => OnClosed(EventArgs.Empty));
         }
 
         protected virtual void OnClosing(CancelEventArgs e) { Closing?.Invoke(this, e); }

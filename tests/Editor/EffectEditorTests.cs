@@ -26,6 +26,8 @@ namespace QuestNotes.Tests.Editor
             Assert.True(AppRunner.RunUntil(() => detail.EffectControl?.EditableDataPreview?.GetType().Name == kind));
             setup(detail.EffectControl);
             AppRunner.Press(window.FindName("OKButton"));
+            // The window hands the effect on in its Closed, which comes after Close has returned.
+            PluginHost.RunUntilIdle();
         }
 
         [Fact]

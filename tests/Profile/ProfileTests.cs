@@ -78,7 +78,7 @@ namespace QuestNotes.Tests.Profile
             AppRunner.Press(classes[0].FindName("buttonLevelUp"));
             var levelUp = Shown<ClassLevelupWindow>(view);
             AppRunner.Press(Shown<NotifyChildWindow>(view).FindName("OKButton"));
-            Assert.Equal(Visibility.Collapsed, levelUp.Visibility);
+            Assert.True(AppRunner.RunUntil(() => levelUp.Visibility == Visibility.Collapsed));
 
             AppRunner.Press(classes[1].FindName("buttonLevelUp"));
             var list = (ListBox)((SkillListBoxControl)Shown<ClassLevelupWindow>(view).FindName("listBoxSkill")).FindName("listBoxSkills");

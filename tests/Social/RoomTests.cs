@@ -113,6 +113,22 @@ namespace QuestNotes.Tests.Social
         }
 
         [Fact]
+        public void APlayerInNoRoomSeesTheRoomsLabelGoToTheMemberItsOwnerLeavesItTo()
+        {
+            GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var carol = SocialSession.OtherPlayer("carol", "Carol");
+            GameServer.Server.Service.CreateRoom(bob, "Chess club", "", 3);
+            GameServer.Server.Service.CharacterJoinRoom(carol, StoredRoom().Id, "");
+            Assert.True(AppRunner.RunUntil(() => ((UIElement)Piece("bob@0").FindName("borderRoom")).Visibility == Visibility.Visible));
+
+            GameServer.Server.Service.CharacterLeaveRoom(bob);
+            Assert.True(AppRunner.RunUntil(() => ((UIElement)Piece("carol@0").FindName("borderRoom")).Visibility == Visibility.Visible));
+            Assert.Equal(Visibility.Collapsed, ((UIElement)Piece("bob@0").FindName("borderRoom")).Visibility);
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
+        }
+
+        [Fact]
         public void PlayersTalkInARoomAndLeaveIt()
         {
             var view = GameSession.EnterGame();

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
@@ -53,14 +54,23 @@ namespace QuestNotes.Tests.Social
             var alice = (Character)AppRunner.Get("UsingCharacter");
             Assert.True(AppRunner.RunUntil(() => alice.PlayerCharacter.Money == 230 && alice.CharacterBase.CharacterItem.Any(i => i.Id == "characteritem:potion")));
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "[Potion] を手に入れた。"));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
 
+            // The other side cancels: the potion Alice offered is back in her item window.
             SocialSession.Choose("bob@0", "menuTrade");
             SocialSession.Accept(bob, "alice@0", InviteType.TradeStart);
             trade = SocialSession.Shown<TradeChildWindow>(w => w.TargetId == "bob@0");
+            offer = (questnotesWebSite.Controls.ItemListBoxControl)trade.FindName("itemListBoxControlYour");
+            Assert.True(AppRunner.RunUntil(() => ((ListBox)inventory.FindName("listBoxItems")).Items.Count == 1));
+            Items.Gear.Drag((Control)inventory.FindName("listBoxDropTarget"), new[] { Items.ShopTests.Row(inventory, "Potion") }, (Control)offer.FindName("listBoxDropTarget"));
+            Assert.True(AppRunner.RunUntil(() => ((ListBox)inventory.FindName("listBoxItems")).Items.Count == 0));
             service.CharacterCancelInvite(bob, "alice@0", InviteType.Trade);
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "キャンセルされました。"));
             Assert.True(AppRunner.RunUntil(() => !WindowManager.Windows.Contains(trade)));
             Assert.Empty(store.Trades);
+            Assert.True(AppRunner.RunUntil(() => ((ListBox)inventory.FindName("listBoxItems")).Items.Count == 1));
+            Assert.NotNull(Items.ShopTests.Row(inventory, "Potion"));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
     }
 }

@@ -1611,7 +1611,7 @@ namespace questnotesWebSite.Utility
                         UserDataManager.Rooms.Add(e.newRoom);
                     }
 
-                    if (UserDataManager.UsingCharacter.PlayerCharacter.Room.Id == e.newRoom.Id)
+                    if (UserDataManager.UsingCharacter.PlayerCharacter.Room != null && UserDataManager.UsingCharacter.PlayerCharacter.Room.Id == e.newRoom.Id)
                     {
                         MainPage.GetMainViewControl().ChatChildWindow.AddContent("", "ルームの設定が変更されました。", SystemColors.System);
                         mainView.CommunityWindow.roomManagerControl1.SetServiceData(e.newRoom);

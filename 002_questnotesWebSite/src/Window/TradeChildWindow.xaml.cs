@@ -59,6 +59,15 @@ namespace questnotesWebSite.Window
         void TradeChildWindow_Closed(object sender, EventArgs e)
         {
             WindowManager.Windows.Remove(this);
+            // 成立しなければ出したアイテムはアイテムウィンドウに戻す
+            if (DialogResult != true)
+            {
+                foreach (var control in this.itemListBoxControlYour.listBoxItems.Items.Cast<ItemListBoxItemControl>().ToList())
+                {
+                    this.itemListBoxControlYour.listBoxItems.Items.Remove(control);
+                    MainPage.GetMainViewControl().ItemWindow.AddItem(control);
+                }
+            }
             // 自分から閉じた場合は、成立していなければ相手にキャンセルを通知する
             if (!IsCancelByTarget && DialogResult != true)
             {
