@@ -76,12 +76,13 @@ namespace GameServer
             Push(cb => cb.Navigate(questPoint, -1, -1));
         }
 
-        /// <summary>Ends the character's quest (canceled unless it already ended) and takes it out of its scenario.</summary>
+        /// <summary>Ends the character's quest (canceled unless it already ended) and takes it out of its scenario, at no point of a board: the client puts it at the next board's entry point.</summary>
         void EndQuest(Character character)
         {
             var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == character.Id && r.Scenario.Id == character.PlayerCharacter.CurrentScenarioId);
             if (record != null && record.QuestState == QuestState.Started) record.QuestState = QuestState.Canceled;
             character.PlayerCharacter.CurrentScenarioId = null;
+            character.LocationX = character.LocationY = -1;
         }
 
         public Scenario GetScenario(string id) { return store.Scenarios.FirstOrDefault(s => s.Id == id); }
@@ -139,6 +140,7 @@ namespace GameServer
                 player.Experience -= character.CharacterBase.Level * 10;
             }
             player.CurrentScenarioId = null;
+            character.LocationX = character.LocationY = -1;
             var home = player.HomePoint;
             Push(cb => cb.Navigate(home, -1, -1));
             return true;

@@ -14,8 +14,6 @@ namespace GameServer
             EndQuest(character);
             var home = character.PlayerCharacter.HomePoint;
             character.Board = new Board { Id = home };
-            // At no point of the home board: the client puts it at the board's entry point.
-            character.LocationX = character.LocationY = -1;
             Push(cb => cb.Navigate(home, -1, -1));
         }
     }

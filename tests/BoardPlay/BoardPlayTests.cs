@@ -150,6 +150,18 @@ namespace QuestNotes.Tests.BoardPlay
                 }
                 Assert.Equal("q1", me.CurrentScenarioId);
             }
+            // Walked off the quest board's entry point, the character arrives at the entry point of the board it goes back to.
+            void GoBack(string button, string board)
+            {
+                ClickTile(view, 1, 1);
+                Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.FindCharacter("alice@0").LocationX == 1));
+                AppRunner.Press(OpenSystemWindow(view).FindName(button));
+                Answer(true);
+                Assert.True(WaitForBoard(view, board));
+                Assert.True(AppRunner.RunUntil(() => Piece("alice@0") != null));
+                AppRunner.RunUntil(() => false, 300);
+                Assert.Equal(new Point(0, 0), Piece("alice@0").Location);
+            }
             IntoQuest();
 
             // Going home cancels the quest: the warning's Cancel keeps the character where it is.
@@ -157,21 +169,13 @@ namespace QuestNotes.Tests.BoardPlay
             Answer(false);
             AppRunner.RunUntil(() => false, 300);
             Assert.Equal("board:q2", BoardShown(view));
-            ClickTile(view, 1, 1);
-            Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.FindCharacter("alice@0").LocationX == 1));
-            AppRunner.Press(OpenSystemWindow(view).FindName("buttonHome"));
-            Answer(true);
-            Assert.True(WaitForBoard(view, "board:1"));
-            AppRunner.RunUntil(() => false, 500);
-            Assert.Equal(new Point(0, 0), Piece("alice@0").Location);
+            GoBack("buttonHome", "board:1");
             Assert.Null(me.CurrentScenarioId);
             Assert.Equal(QuestState.Canceled, GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "q1").QuestState);
 
             // Started again, the cancelled quest is on again. The quest point is the board the quest was entered from; going back cancels the quest.
             IntoQuest();
-            AppRunner.Press(OpenSystemWindow(view).FindName("buttonReturnEnter"));
-            Answer(true);
-            Assert.True(WaitForBoard(view, "board:2"));
+            GoBack("buttonReturnEnter", "board:2");
             Assert.Null(me.CurrentScenarioId);
             Assert.Equal(QuestState.Canceled, GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == "q1").QuestState);
         }
@@ -356,6 +360,9 @@ namespace QuestNotes.Tests.BoardPlay
             AppRunner.Press(ok);
 
             Assert.True(WaitForBoard(view, "board:1"));
+            Assert.True(AppRunner.RunUntil(() => Piece("alice@0") != null));
+            AppRunner.RunUntil(() => false, 300);
+            Assert.Equal(new Point(0, 0), Piece("alice@0").Location);
             Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Reviews.Any()));
             var review = GameServer.Server.Store.Reviews.Single();
             Assert.Equal((dragon.Id, 8, "A fine dragon."), (review.ScenarioId, review.Review.Rate, review.Review.Text));
