@@ -56,7 +56,8 @@ namespace QuestNotes.Tests.Battle
             finally { busy.Set(); }
             var dots = (TextBlock)ok.Content;
             Assert.True(RunUntil(() => dots.Text == "Auto.." || PluginHost.OpenWindows.OfType<ErrorWindow>().Any()));
-            Assert.Equal("", string.Join("\n", PluginHost.OpenWindows.OfType<ErrorWindow>().Select(w => ((TextBox)w.FindName("textBoxDetail")).Text)));
+            var errors = string.Join("\n", PluginHost.OpenWindows.OfType<ErrorWindow>().Select(w => ((TextBox)w.FindName("textBoxDetail")).Text));
+            Assert.True(errors == "", errors);
             Assert.True(RunUntil(() => Get("CurrentEventInvoker") == null));
             Assert.Equal(Lines, Script.ScriptPlay.Chat(view).Where(Lines.Contains));
         }

@@ -13,13 +13,17 @@ namespace System.Windows.Threading
         readonly Queue<Action> queue = new Queue<Action>();
         internal static Dispatcher Current { get { return current; } }
 
-        public bool CheckAccess() { return true; }
+        /// <summary>The UI thread: the one that starts the application and runs the queue.</summary>
+        static Thread uiThread;
+
+        public bool CheckAccess() { return uiThread == null || Thread.CurrentThread == uiThread; }
 
         /// <summary>Counts the plug-in's starts: what an earlier application posts through its context is dropped, as its process is gone.</summary>
         internal static int Generation;
 
         internal static void Restart()
         {
+            uiThread = Thread.CurrentThread;
             Interlocked.Increment(ref Generation);
             lock (current.queue) current.queue.Clear();
         }
@@ -38,6 +42,7 @@ namespace System.Windows.Threading
         /// <summary>Runs queued work until none is left; an exception goes to Application.UnhandledException.</summary>
         public static void RunUntilIdle()
         {
+            uiThread = Thread.CurrentThread;
             while (true)
             {
                 Action a;

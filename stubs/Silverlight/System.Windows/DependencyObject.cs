@@ -87,7 +87,7 @@ namespace System.Windows
 
         public Dispatcher Dispatcher { get; }
 
-        public bool CheckAccess() { return true; }
+        public bool CheckAccess() { return Dispatcher.CheckAccess(); }
 
         public object GetValue(DependencyProperty dp)
         {
