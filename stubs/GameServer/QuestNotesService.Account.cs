@@ -43,25 +43,41 @@ namespace GameServer
         {
             if (!ValidateUser(id, password)) throw new System.ServiceModel.CommunicationException("The user id or password is wrong.");
             var user = store.FindUser(id);
-            // One character of the user is signed in at a time: the one signed in before is logged out.
-            var before = user.Token == null ? null : store.FindCharacter(user.Token.CharacterId);
-            if (before != null) before.IsLogin = false;
+            // One character of the user is signed in at a time: the session before ends.
+            if (user.Token != null) LogOut(user);
             user.Token = new IdentifyToken { Id = Guid.NewGuid().ToString("N"), CharacterId = characterId };
             user.Callback = caller;
             var character = store.FindCharacter(characterId);
             if (character != null) character.IsLogin = true;
+            Tell(FriendsOf(characterId), cb => cb.LoginFriendCharacter(characterId));
             return user.Token;
         }
 
         public void Logout(IdentifyToken token)
         {
-            var user = Authorize(token);
+            LogOut(Authorize(token));
+        }
+
+        /// <summary>A client's channel closed: the user signed in through it is logged out, as the server ends the session.</summary>
+        public void ChannelClosed(object callbackInstance)
+        {
+            lock (store)
+                foreach (var user in store.Users.Where(u => u.Callback != null && u.Callback == callbackInstance).ToList()) LogOut(user);
+        }
+
+        /// <summary>Ends the user's session: its character is logged out, and its board, party and friends are told.</summary>
+        void LogOut(Store.UserRecord user)
+        {
+            var characterId = user.Token.CharacterId;
+            var board = BoardOf(user.Token);
             user.Token = null;
             user.Callback = null;
-            store.FindCharacter(token.CharacterId).IsLogin = false;
+            var character = store.FindCharacter(characterId);
+            if (character != null) character.IsLogin = false;
             // The board's other players keep the character, shown as logged out.
-            var board = BoardOf(token);
-            if (board != null) TellLeft(board, token.CharacterId, false);
+            if (board != null) TellLeft(board, characterId, false);
+            TellPartyLoggedOut(characterId);
+            Tell(FriendsOf(characterId), cb => cb.LogoutFriendCharacter(characterId));
         }
     }
 }

@@ -125,12 +125,13 @@ namespace GameServer
             var character = store.FindCharacter(token.CharacterId);
             var player = character.PlayerCharacter;
             var record = store.CharacterScenarios.FirstOrDefault(r => r.PlayerCharacter.Id == player.Id && r.Scenario.Id == scenarioId);
+            // A quest cleared before pays no money, as the client says.
+            if (record == null || !record.IsCompleted) player.Money += money;
             if (record != null)
             {
                 record.IsCompleted = true;
                 record.PlayCount += 1;
             }
-            player.Money += money;
             player.Experience += experience;
             // One level up at (level + 1) * 10 experience, as the client counts it: 5 CP, the threshold taken off.
             if (player.Experience >= (character.CharacterBase.Level + 1) * 10)

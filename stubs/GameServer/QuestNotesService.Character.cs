@@ -10,7 +10,7 @@ namespace GameServer
 {
     public partial class QuestNotesService
     {
-        /// <summary>Stores a new player character: its base and player parts as the client serialized them, with the chosen skills.</summary>
+        /// <summary>Stores a new player character: its base and player parts as the client serialized them, with the chosen skills; it has no position on a board yet.</summary>
         public void RegisterCharacter(string characterSerialized, string playerCharacterSerialized, ObservableCollection<string> skillIds, string userId, string password)
         {
             if (!ValidateUser(userId, password)) throw new CommunicationException("The user id or password is wrong.");
@@ -22,7 +22,7 @@ namespace GameServer
             characterBase.CharacterItem = characterBase.CharacterItem ?? new ObservableCollection<CharacterItem>();
             characterBase.CharacterClass = characterBase.CharacterClass ?? new ObservableCollection<CharacterClass>();
             player.CharacterFriend = player.CharacterFriend ?? new ObservableCollection<CharacterFriend>();
-            store.Characters.Add(new Character { Id = characterBase.Id, CharacterBase = characterBase, PlayerCharacter = player, IsPlayerCharacter = true, IsVisible = true });
+            store.Characters.Add(new Character { Id = characterBase.Id, CharacterBase = characterBase, PlayerCharacter = player, IsPlayerCharacter = true, IsVisible = true, LocationX = -1, LocationY = -1 });
         }
 
         public void DeleteCharacter(string id, string password)

@@ -99,6 +99,8 @@ namespace GameServer
             var character = store.FindCharacter(token.CharacterId);
             var skill = character.CharacterBase.CharacterSkill.FirstOrDefault(s => s.Skill != null && s.Skill.Id == skillId);
             if (skill == null) throw new System.ServiceModel.CommunicationException("The character has no skill " + skillId + ".");
+            // A skill at its top level stays there.
+            if (skill.Level >= skill.Skill.MaxLevel) return;
             skill.Level++;
             var changed = Wire.Copy(skill);
             Push(cb => cb.CharacterSkillChange(character.Id, skillId, changed, changed.Level));

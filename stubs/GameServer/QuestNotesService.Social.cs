@@ -44,6 +44,8 @@ namespace GameServer
                 callback.BoardId = callback.BoardId ?? (from.Board == null ? null : from.Board.Id);
             }
             var broadcast = message as BroadcastMessageBase;
+            // The chat window's talk to the board is the character's voice there; a room's talk stays Room.
+            if (message is ChatMessage chat && chat.BroadcastType == BroadcastType.Board && chat.ChatMessageType == ChatMessageType.Room) chat.ChatMessageType = ChatMessageType.Voice;
             IEnumerable<string> to;
             switch (broadcast == null ? BroadcastType.Board : broadcast.BroadcastType)
             {
@@ -118,6 +120,16 @@ namespace GameServer
             if (party.OwnerId == characterId) party.OwnerId = party.Character[0].Id;
             if (party.OperatorId == characterId) party.OperatorId = party.Character[0].Id;
             Tell(party.Character.Select(c => c.Id), cb => cb.LeaveParty(characterId, party.OperatorId, party.OwnerId));
+        }
+
+        /// <summary>Tells the character's party that it logged out; a member still logged in runs the party's events when it did.</summary>
+        void TellPartyLoggedOut(string characterId)
+        {
+            var party = PartyOf(characterId);
+            if (party == null) return;
+            var online = party.Character.Where(c => c.Id != characterId && store.FindCharacter(c.Id)?.IsLogin == true).ToList();
+            if (party.OperatorId == characterId && online.Count > 0) party.OperatorId = online[0].Id;
+            Tell(party.Character.Select(c => c.Id), cb => cb.LogoutPartyCharacter(characterId, party.OperatorId));
         }
 
         /// <summary>Takes the character out of the caller's party or room, or off the caller's board; the character is told.</summary>
@@ -266,6 +278,12 @@ namespace GameServer
             var player = store.FindCharacter(characterId).PlayerCharacter;
             if (player.CharacterFriend.Any(f => f.Character == friendId)) return;
             player.CharacterFriend.Add(new CharacterFriend { Id = store.NewId("friend"), Character = friendId });
+        }
+
+        /// <summary>The characters who have the character as a friend.</summary>
+        IEnumerable<string> FriendsOf(string characterId)
+        {
+            return store.Characters.Where(c => c.PlayerCharacter?.CharacterFriend != null && c.PlayerCharacter.CharacterFriend.Any(f => f.Character == characterId)).Select(c => c.Id);
         }
 
         /// <summary>Ends the friendship on both sides.</summary>

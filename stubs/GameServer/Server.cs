@@ -29,7 +29,11 @@ namespace GameServer
             var endpoints = ReadEndpoints();
             foreach (var e in endpoints)
             {
-                if (e.Contract.EndsWith("IQuestNotesService")) InProcessServices.Register(e.Address, Service.Invoke);
+                if (e.Contract.EndsWith("IQuestNotesService"))
+                {
+                    InProcessServices.Register(e.Address, Service.Invoke);
+                    InProcessServices.RegisterChannelClosed(e.Address, Service.ChannelClosed);
+                }
                 else if (e.Contract.EndsWith("ITwitterService")) InProcessServices.Register(e.Address, relay.Invoke);
                 else if (e.Contract.EndsWith("QuestNotesEntities")) InProcessServices.Register(e.Address, data.Invoke);
             }

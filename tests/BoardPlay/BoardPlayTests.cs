@@ -370,6 +370,19 @@ namespace QuestNotes.Tests.BoardPlay
             Assert.Equal((money + 50, 0, null), (me.Money, me.Experience, me.CurrentScenarioId));
             Assert.Equal((level + 1, cp + 5), (alice.CharacterBase.Level, me.CP));
             Assert.True(GameServer.Server.Store.CharacterScenarios.Single(r => r.Scenario.Id == dragon.Id).IsCompleted);
+
+            // Cleared again: no reward, and the stored money stays.
+            ClickTile(view, 2, 1);
+            Assert.True(WaitForBoard(view, "board:d"));
+            ClickTile(view, 2, 1);
+            done = AppRunner.Window<QuestCompleteChildWindow>();
+            Assert.Equal("既にクリアしたクエストなので報酬はもらえません。", ((TextBlock)done.FindName("textBlockHeader")).Text);
+            ok = (Button)done.FindName("OKButton");
+            Assert.True(AppRunner.RunUntil(() => ok.IsEnabled, 5000));
+            AppRunner.Press(ok);
+            Assert.True(WaitForBoard(view, "board:1"));
+            Assert.True(AppRunner.RunUntil(() => me.CurrentScenarioId == null));
+            Assert.Equal(money + 50, me.Money);
         }
     
         /// <summary>The program's local storage of installed packages, emptied (as on a machine that has none).</summary>

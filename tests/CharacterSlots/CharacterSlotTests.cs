@@ -42,6 +42,10 @@ namespace QuestNotes.Tests.CharacterSlots
         public void ReturningToTitleFromTheGameBringsBackTheLoginPage()
         {
             var view = GameSession.EnterGame();
+            Social.SocialSession.OtherPlayer("bob", "Bob");
+            var store = GameServer.Server.Store;
+            var board = store.Boards.Single(b => b.Character.Any(c => c.Id == "bob@0"));
+            Assert.Equal("alice", board.OperatorId);
             var system = (IconButtonControl)((FrameworkElement)view.FindName("utilityButtonMenu")).FindName("buttonSystem");
             AppRunner.Click((UIElement)system.FindName("imageIcon"));
             // The system window is kept by the main view and shown in its layout root.
@@ -50,6 +54,9 @@ namespace QuestNotes.Tests.CharacterSlots
             Assert.Same(view.FindName("LayoutRoot"), window.Parent);
             AppRunner.Press(window.FindName("buttonTitle"));
             AppRunner.RunUntil(() => false, 0);
+            // The closed connection ends Alice's session: Bob runs the board's events.
+            Assert.True(AppRunner.RunUntil(() => !store.FindCharacter("alice@0").IsLogin));
+            Assert.Equal("bob", board.OperatorId);
             var page = Assert.IsType<MainPage>(Assert.Single(MainPage.GetLayoutRoot().Children));
             Assert.Null(AppRunner.Get("UsingCharacter"));
             var select = GameSession.LogIn(page, "alice", "secret1");

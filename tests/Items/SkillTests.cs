@@ -104,7 +104,7 @@ namespace QuestNotes.Tests.Items
         public void ASkillMadeInTheEditorLevelsUpThroughItsLevelUpWindowButAMasteredOneOffersNoLevelUp()
         {
             var view = Editor.EditorSession.EnterEditor("Cave");
-            MakeAndGive("Heal", "RecoverEffect", "3");
+            MakeAndGive("Heal", "RecoverEffect", "3", maxLevel: "3");
             MakeAndGive("Guard", "RecoverEffect", "1", maxLevel: "1");
             Me.PlayerCharacter.CP = 6;
             // Skills are levelled up outside a scenario: back home from the editor.
@@ -123,6 +123,17 @@ namespace QuestNotes.Tests.Items
             Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("[Heal]のスキルLVが2になりました。")));
             Assert.Equal("Lv2", ((TextBlock)Row(view, "Heal").SkillViewControl.FindName("textBlockLevel")).Text);
             Assert.Equal(2, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Name == "Heal").Level);
+
+            // The last level-up offers the dice and the costs the skill has; at its top level the skill stays there, though the button is still shown.
+            Press(healButton);
+            window = Gear.Shown<questnotesWebSite.Window.SkillLevelupChildWindow>();
+            Assert.Equal(new object[] { SkillLevelupType.ValueDice, SkillLevelupType.HitDice, SkillLevelupType.AP }, ((ComboBox)window.FindName("comboBoxType")).Items.Cast<object>());
+            Press(window.FindName("OKButton"));
+            Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("[Heal]のスキルLVが3になりました。")));
+            Press(healButton);
+            Press(Gear.Shown<questnotesWebSite.Window.SkillLevelupChildWindow>().FindName("OKButton"));
+            RunUntil(() => false, 1000);
+            Assert.Equal(3, Gear.Stored().CharacterBase.CharacterSkill.Single(s => s.Skill.Name == "Heal").Level);
         }
     }
 }

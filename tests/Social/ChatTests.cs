@@ -1,8 +1,8 @@
 using System.Linq;
-using System.Windows.Controls;
+using System.Windows;
 using QuestNotes.Tests.Account;
 using QuestNotes.Tests.Start;
-using questnotesWebSite.Controls;
+using questnotesWebSite.Window;
 using Xunit;
 
 namespace QuestNotes.Tests.Social
@@ -10,7 +10,7 @@ namespace QuestNotes.Tests.Social
     public class ChatTests
     {
         [Fact]
-        public void WhispersGoBetweenPlayersAndUntargetedChatReachesTheRoom()
+        public void WhispersGoBetweenPlayersAndUntargetedChatIsTheCharactersVoice()
         {
             var view = GameSession.EnterGame();
             var bob = SocialSession.OtherPlayer("bob", "Bob");
@@ -24,13 +24,10 @@ namespace QuestNotes.Tests.Social
             SocialSession.Whisper(bob, "alice@0", "hello Alice");
             Assert.True(SocialSession.Shows(chat, "(From Bob : hello Alice )"));
 
-            // Untargeted chat is the room's talk: it shows in the room window of those in a room.
-            var rooms = (RoomManagerControl)SocialSession.Community(view).FindName("roomManagerControl1");
-            ((TextBox)rooms.FindName("textBoxName")).Text = "Tea";
-            AppRunner.Press(rooms.FindName("buttonCreate"));
-            Assert.True(AppRunner.RunUntil(() => view.RoomWindow != null));
+            // Untargeted chat is the character's voice on the board, also for a player in no room.
             SocialSession.Say(chat, "", "hello board");
-            Assert.True(AppRunner.RunUntil(() => SocialSession.Lines(view.RoomWindow).Contains("Alice : hello board"), 3000));
+            Assert.True(SocialSession.Shows(chat, "Alice : hello board"));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
     }
 }

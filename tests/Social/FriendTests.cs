@@ -29,6 +29,14 @@ namespace QuestNotes.Tests.Social
             Assert.True(SocialSession.Shows(chat, "申請中のフレンド要請をキャンセルしました。"));
             SocialSession.Accept(bob, "alice@0", InviteType.Friend);
             Assert.True(SocialSession.Shows(chat, "Bobとフレンドになりました。"));
+            // A friend's logout and login reach the client.
+            var service = GameServer.Server.Service;
+            service.Logout(bob);
+            Assert.True(AppRunner.RunUntil(() => !questnotesWebSite.Manager.ServiceDataManager.GetCharacter("bob@0").IsLogin));
+            service.Login("bob", "secret2", "bob@0");
+            GameServer.Server.Store.FindUser("bob").Callback = null;
+            Assert.True(AppRunner.RunUntil(() => questnotesWebSite.Manager.ServiceDataManager.GetCharacter("bob@0").IsLogin));
+            Assert.Equal(System.Windows.Visibility.Visible, SocialSession.MenuItem("bob@0", "menuTrade").Visibility);
 
             GameServer.Server.Service.CharacterInvite(carol, "alice@0", InviteType.Friend);
             var notify = SocialSession.Shown<NotifyChildWindow>(w => w.MessageContent == "Carolからフレンド申請されました。" + System.Environment.NewLine + "承諾しますか？");

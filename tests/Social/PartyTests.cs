@@ -52,7 +52,7 @@ namespace QuestNotes.Tests.Social
         }
 
         [Fact]
-        public void AnInvitedPlayerAcceptsThenOthersAndItLeaveTheParty()
+        public void AnInvitedPlayerAcceptsIsToldWhenTheOwnerLogsOutThenOthersAndItLeaveTheParty()
         {
             var view = GameSession.EnterGame();
             var bob = SocialSession.OtherPlayer("bob", "Bob");
@@ -66,6 +66,12 @@ namespace QuestNotes.Tests.Social
             service.CharacterInvite(bob, "carol@0", InviteType.Party);
             service.CharacterAcceptInvite(carol, "bob@0", InviteType.Party);
             Assert.True(AppRunner.RunUntil(() => Members().Length == 3));
+
+            // The owner logs out: the chat says so, his menu offers no trade and Alice runs the party's events.
+            service.Logout(bob);
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "Bob がログアウトしました。"));
+            Assert.Equal(Visibility.Collapsed, SocialSession.MenuItem("bob@0", "menuTrade").Visibility);
+            Assert.True((bool)AppRunner.Get("IsPartyEventNotifier"));
 
             service.CharacterLeaveParty(carol);
             Assert.True(AppRunner.RunUntil(() => Members().SequenceEqual(new[] { "alice@0", "bob@0" })));

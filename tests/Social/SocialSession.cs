@@ -114,15 +114,21 @@ namespace QuestNotes.Tests.Social
         /// <summary>Right-clicks the character's piece on the board and chooses the item of the menu that opens.</summary>
         public static void Choose(string characterId, string menuItem)
         {
+            var item = MenuItem(characterId, menuItem);
+            Xunit.Assert.Equal(Visibility.Visible, item.Visibility);
+            AppRunner.Click(item);
+            AppRunner.RunUntil(() => false, 0);
+        }
+
+        /// <summary>Right-clicks the character's piece on the board; returns the item of the menu that opens.</summary>
+        public static UIElement MenuItem(string characterId, string menuItem)
+        {
             var piece = ((IEnumerable)AppRunner.Get("ObjectDataControlList")).Cast<BoardObjectControl>().First(b => b.ObjectData.DetailData.Id == characterId);
             var root = (UIElement)piece.FindName("LayoutRoot");
             AppRunner.RightClick(root);
             // The character menu is one shared instance, opened where the user clicked.
             var menu = (FrameworkElement)typeof(questnotesWebSite.Menu.CharacterContextMenu).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-            var item = (UIElement)menu.FindName(menuItem);
-            Xunit.Assert.Equal(Visibility.Visible, item.Visibility);
-            AppRunner.Click(item);
-            AppRunner.RunUntil(() => false, 0);
+            return (UIElement)menu.FindName(menuItem);
         }
 
         /// <summary>Sends from the chat window: the target (a character's name, a slash command or nothing) and the text.</summary>

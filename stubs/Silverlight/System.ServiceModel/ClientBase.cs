@@ -202,7 +202,14 @@ namespace System.ServiceModel
             {
                 if (State == CommunicationState.Closed) return;
                 State = CommunicationState.Closed;
+                TellClosed();
                 Closed?.Invoke(this, EventArgs.Empty);
+            }
+
+            /// <summary>The service ends what was signed in through this client, as a server does when the channel closes.</summary>
+            void TellClosed()
+            {
+                InProcessServices.ChannelClosed(client.Endpoint.Address.Uri.ToString(), client.CallbackInstance);
             }
 
             public IAsyncResult BeginOpen(AsyncCallback callback, object state)
@@ -242,6 +249,7 @@ namespace System.ServiceModel
                     if (State == CommunicationState.Closing)
                     {
                         State = CommunicationState.Closed;
+                        TellClosed();
                         Closed?.Invoke(this, EventArgs.Empty);
                     }
                     result.Complete();

@@ -15,6 +15,7 @@ namespace System.ServiceModel
         public delegate object Handler(string operation, object[] arguments, object callbackInstance);
 
         static readonly Dictionary<string, Handler> services = new Dictionary<string, Handler>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, Action<object>> closedHandlers = new Dictionary<string, Action<object>>(StringComparer.OrdinalIgnoreCase);
 
         public static void Register(string address, Func<string, object[], object> handler)
         {
@@ -26,9 +27,27 @@ namespace System.ServiceModel
             lock (services) services[Key(address)] = handler;
         }
 
+        /// <summary>Registers what the service does when a client's channel to the address is closed or aborted (it gets the client's callback instance).</summary>
+        public static void RegisterChannelClosed(string address, Action<object> closed)
+        {
+            lock (services) closedHandlers[Key(address)] = closed;
+        }
+
         public static void Unregister(string address)
         {
-            lock (services) services.Remove(Key(address));
+            lock (services)
+            {
+                services.Remove(Key(address));
+                closedHandlers.Remove(Key(address));
+            }
+        }
+
+        /// <summary>Tells the service of the address that a client's channel is closed.</summary>
+        internal static void ChannelClosed(string address, object callbackInstance)
+        {
+            Action<object> closed;
+            lock (services) closedHandlers.TryGetValue(Key(address), out closed);
+            if (closed != null) closed(callbackInstance);
         }
 
         /// <summary>Runs the call on the service registered for the address.</summary>
