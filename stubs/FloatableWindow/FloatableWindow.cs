@@ -100,12 +100,14 @@ namespace System.Windows.Controls
             BringToFront(true);
         }
 
-        /// <summary>Raises Closing (which may cancel), then takes the window out of the tree; Closed comes after Close has returned, as at the end of the closing transition.</summary>
+        /// <summary>Raises Closing (which may cancel), closes the child windows still open, then takes the window out of the tree; Closed comes after Close has returned, as at the end of the closing transition.</summary>
         public void Close()
         {
             var args = new CancelEventArgs();
             OnClosing(args);
             if (args.Cancel) return;
+            // The child windows it keeps close with it.
+            foreach (var child in ChildWindows.Where(PluginHost.OpenWindows.Contains).ToList()) child.Close();
             PluginHost.OpenWindows.Remove(this);
             if (Parent is Panel panel) panel.Children.Remove(this);
             else if (hostParent != null) { hostParent = null; RaiseUnloaded(); }

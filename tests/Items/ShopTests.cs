@@ -103,11 +103,30 @@ namespace QuestNotes.Tests.Items
 
             Press(cart.FindName("OKButton"));
             Assert.True(RunUntil(() => Names(inventory).SequenceEqual(new[] { "Herb" })));
+            Assert.DoesNotContain(shop, questnotesWebSite.Manager.WindowManager.Windows);
             var b = Gear.Stored();
             Assert.Equal(85, b.PlayerCharacter.Money);
             Assert.Equal(new[] { "Herb" }, b.CharacterBase.CharacterItem.Select(i => i.Item.Name));
             Assert.NotEqual("item:herb", b.CharacterBase.CharacterItem.Single().Id);
             Assert.Contains("[Herb] を手に入れた。", Script.ScriptPlay.Chat(view));
+        }
+
+        [Fact]
+        public void ACancelledCartGivesTheItemsPutUpForSaleBackToTheCharacter()
+        {
+            var stone = Gear.Item("item:stone", "Stone", ItemType.None, 10);
+            var view = GameSession.EnterGame(homeScenario: ShopScenario(new ShopCommand()), beforeSelect: () => Gear.GiveItem(stone));
+            var cart = Gear.Shown<ShopCartWindow>();
+            var sell = (ItemListBoxControl)cart.FindName("itemListboxSell");
+            Gear.OpenFromMenu(view, 1);
+            var inventory = (ItemListBoxControl)view.ItemWindow.FindName("itemListbox");
+            Gear.Drag((Control)inventory.FindName("listBoxDropTarget"), new[] { Row(inventory, "Stone") }, (Control)sell.FindName("listBoxDropTarget"));
+            Assert.True(RunUntil(() => Names(sell).Length == 1));
+
+            Press(cart.FindName("CancelButton"));
+            // The item window rebuilt from the character's items (Alt+S) lists the stone.
+            KeyDown((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Alt);
+            Assert.Equal(new[] { "Stone" }, Names(inventory));
         }
     }
 }

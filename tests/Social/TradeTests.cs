@@ -71,6 +71,9 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => ((ListBox)inventory.FindName("listBoxItems")).Items.Count == 1));
             Assert.NotNull(Items.ShopTests.Row(inventory, "Potion"));
             Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
+            // Rebuilt from the character's items (Alt+S), the item window still lists it.
+            AppRunner.KeyDown((UIElement)view.FindName("LayoutRoot"), System.Windows.Input.Key.S, System.Windows.Input.ModifierKeys.Alt);
+            Assert.NotNull(Items.ShopTests.Row(inventory, "Potion"));
         }
     }
 }
