@@ -49,12 +49,18 @@ namespace questnotesWebSite.Window
             {
                 item.PriceMode = PriceMode.None;
 
-                foreach (var sItem in item.StackItems)
+                GiveBackToCharacter(item);
+            }
+        }
+
+        /// <summary>Puts the row's items back into the character's item list, with no duplicates.</summary>
+        public void GiveBackToCharacter(ItemListBoxItemControl item)
+        {
+            foreach (var sItem in item.StackItems)
+            {
+                if (UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Contains(sItem) == false)
                 {
-                    if (UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Contains(sItem) == false)
-                    {
-                        UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Add(sItem);
-                    }
+                    UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Add(sItem);
                 }
             }
         }

@@ -155,10 +155,7 @@ namespace questnotesWebSite.Window
                 this.itemListboxSell.listBoxItems.Items.Remove(control);
                 control.PriceMode = PriceMode.None;
                 MainPage.GetMainViewControl().ItemWindow.AddItem(control);
-                foreach (var item in control.StackItems.Where(p => !UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Contains(p)))
-                {
-                    UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Add(item);
-                }
+                MainPage.GetMainViewControl().ItemWindow.GiveBackToCharacter(control);
             }
             this.DialogResult = false;
         }

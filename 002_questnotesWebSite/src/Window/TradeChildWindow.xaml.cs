@@ -66,10 +66,7 @@ namespace questnotesWebSite.Window
                 {
                     this.itemListBoxControlYour.listBoxItems.Items.Remove(control);
                     MainPage.GetMainViewControl().ItemWindow.AddItem(control);
-                    foreach (var item in control.StackItems.Where(p => !UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Contains(p)))
-                    {
-                        UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Add(item);
-                    }
+                    MainPage.GetMainViewControl().ItemWindow.GiveBackToCharacter(control);
                 }
             }
             // 自分から閉じた場合は、成立していなければ相手にキャンセルを通知する
