@@ -1,5 +1,5 @@
 // Part of the game server's stand-in: the character's scenarios and boards (join, the board's
-// characters and data). The board's players are told through the calling client's callback.
+// characters and data). The board's players are told through their own clients.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

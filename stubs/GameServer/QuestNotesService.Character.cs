@@ -40,8 +40,14 @@ namespace GameServer
 
         public Character GetCharacter(string id) { return store.Loaded(store.FindCharacter(id)); }
 
-        /// <summary>The character; the flags only say how deep the real server loads it, and here all of it is at hand.</summary>
-        public Character GetCharacterWithFlag(string id, GetCharacterDataFlag flag) { return store.Loaded(store.FindCharacter(id)); }
+        /// <summary>The character, all of it at hand here; with its party when the flags ask for the party.</summary>
+        public Character GetCharacterWithFlag(string id, GetCharacterDataFlag flag)
+        {
+            var character = store.Loaded(store.FindCharacter(id));
+            var party = PartyOf(id);
+            if (character != null && party != null && flag.HasFlag(GetCharacterDataFlag.PartyDeep)) character.Party = PartyView(party);
+            return character;
+        }
 
         public CharacterBase GetCharacterBase(string id) { return store.FindCharacter(id)?.CharacterBase; }
 

@@ -1,6 +1,7 @@
 // Part of the game server's stand-in: what the scenario's commands ask of the server at play (items,
 // money, skills, classes, variables, board pieces, quest state, events passed on) and the user's
-// bookmarks, each the plain store step its name says, told back to the calling client.
+// bookmarks, each the plain store step its name says, told back to the calling client (a shared
+// event to its players).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -193,32 +194,45 @@ namespace GameServer
         // Events shared by the board's players (or the party's): the server starts them for all,
         // passes each step on and records where a personal event stands.
 
-        /// <summary>Starts the event for the players it is for: a board event marks the board as in one; a personal one goes to its target.</summary>
+        /// <summary>Starts the event for the players it is for: a board (a party) event marks the board (the party) as in one; a personal one goes to its target.</summary>
         public void CharacterInvokeEvent(IdentifyToken token, string invokerCharacterId, EventInvokerType type, string targetCharacterId, string eventId, string argument, string retrunValue, bool isBackground)
         {
             Authorize(token);
             var board = StoodOn(token);
+            var party = PartyOf(token.CharacterId);
             if (type == EventInvokerType.Board && board != null) board.IsInvokedEvent = true;
+            if (type == EventInvokerType.Party && party != null) party.IsInvokedEvent = true;
             System.Action<IQuestNotesServiceCallback> push = cb => cb.InvokeEvent(type, eventId, targetCharacterId, invokerCharacterId, argument, retrunValue, isBackground);
             if (type == EventInvokerType.Personal && !string.IsNullOrEmpty(targetCharacterId)) Tell(targetCharacterId, push);
-            else Push(push);
+            else TellShared(token, type, push);
         }
 
         /// <summary>A step of a shared event (an answer, a sync point) passed on to its players.</summary>
         public void CharacterInvokeEventGoNext(IdentifyToken token, EventInvokerType type, string commandId, string value)
         {
             Authorize(token);
-            Push(cb => cb.InvokeEventGoNext(type, token.CharacterId, commandId, value));
+            TellShared(token, type, cb => cb.InvokeEventGoNext(type, token.CharacterId, commandId, value));
         }
 
-        /// <summary>The shared event is over: the board is no longer in one; its players are told.</summary>
+        /// <summary>The event is over: the board (else the party) in one is no longer, and its players are told; a personal event's end goes back to the caller.</summary>
         public void EndEvent(IdentifyToken token, string characterId)
         {
             Authorize(token);
             var board = StoodOn(token);
+            var party = PartyOf(token.CharacterId);
+            var type = board != null && board.IsInvokedEvent ? EventInvokerType.Board : party != null && party.IsInvokedEvent ? EventInvokerType.Party : EventInvokerType.Personal;
             if (board != null) board.IsInvokedEvent = false;
+            if (type == EventInvokerType.Party) party.IsInvokedEvent = false;
             Target(token, null).PlayerCharacter.EventPosition = null;
-            Push(cb => cb.EndedEvent(characterId));
+            TellShared(token, type, cb => cb.EndedEvent(characterId));
+        }
+
+        /// <summary>Tells a board event's news to the characters on the caller's board, a party event's to the party's members; a personal event's goes back to the caller.</summary>
+        void TellShared(IdentifyToken token, EventInvokerType type, System.Action<IQuestNotesServiceCallback> push)
+        {
+            if (type == EventInvokerType.Board) Tell(BoardMembers(store.FindCharacter(token.CharacterId)), push);
+            else if (type == EventInvokerType.Party) Tell(PartyMembers(token.CharacterId), push);
+            else Push(push);
         }
 
         /// <summary>Keeps where the character's event stands, to go on from there.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for the game's WCF service (IQuestNotesService): each operation the client calls is a
 // method of this partial class of the same name, doing the plain store step that its name says.
-// Pushes to players go to the calling client's callback instance. No game rules.
+// Pushes go to each player's signed-in client (Tell), or back to the calling client (Push). No game rules.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -35,7 +35,7 @@ namespace GameServer
             catch (TargetInvocationException e) { throw new CommunicationException(e.InnerException.Message); }
         }
 
-        /// <summary>Tells the players (here the calling client) after the call has been answered.</summary>
+        /// <summary>Tells the calling client after the call has been answered.</summary>
         void Push(Action<IQuestNotesServiceCallback> push)
         {
             var target = caller;

@@ -98,6 +98,12 @@ namespace QuestNotes.Tests.Account
             CreateCharacter(select, 0, character);
             if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) AnswerNotice();
             beforeSelect?.Invoke();
+            return Play(page, select);
+        }
+
+        /// <summary>Selects the character in slot 0 and enters the game with it; returns the main view once its board is shown.</summary>
+        public static MainViewControl Play(MainPage page, CharacterSelectChildWindow select)
+        {
             var list = (ListBox)select.FindName("listboxView");
             AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
             list.SelectedIndex = 0;

@@ -113,6 +113,28 @@ namespace QuestNotes.Tests.Script
             return token;
         }
 
+        /// <summary>A player's callback that keeps the names of the server's pushes to it, and hands each on to its client's, when it has one.</summary>
+        public class Heard : System.Reflection.DispatchProxy
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<string> Names = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            questnotesWebSite.ServiceReference1.IQuestNotesServiceCallback client;
+
+            public static Heard By(string userId)
+            {
+                var user = GameServer.Server.Store.FindUser(userId);
+                var heard = (Heard)(object)Create<questnotesWebSite.ServiceReference1.IQuestNotesServiceCallback, Heard>();
+                heard.client = user.Callback;
+                user.Callback = (questnotesWebSite.ServiceReference1.IQuestNotesServiceCallback)heard;
+                return heard;
+            }
+
+            protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
+            {
+                Names.Enqueue(method.Name);
+                return client == null ? null : method.Invoke(client, args);
+            }
+        }
+
         /// <summary>Declines tutorials when the game first asks about them.</summary>
         public static void AnswerTutorialPrompt()
         {

@@ -44,5 +44,37 @@ namespace QuestNotes.Tests.Script
             Assert.True(AppRunner.RunUntil(() => !store.Boards.Single().IsInvokedEvent && AppRunner.Get("CurrentEventInvoker") == null));
             Assert.NotEqual("Never shown.", text.Text);
         }
+
+        [Fact]
+        public void ABoardEventReachesThePlayerWhoRunsTheBoardsEventsAndHisEndReachesTheOthers()
+        {
+            var board = Board("board:1", "Square", 3, 2,
+                Event("enter", new EventIvokeCommand { InvokerType = EventInvokerType.Board, EventId = "together" }),
+                Event("together", new MessageCommand { Content = "Together now." }));
+            board.IsIsolatedByParty = false;
+            IdentifyToken bob = null;
+            Heard bobHeard = null;
+            // Bob stands on the board first: he runs its events.
+            var view = Enter(Scenario(board), () =>
+            {
+                bob = OtherPlayer("bob", "Bob");
+                bobHeard = Heard.By("bob");
+                GameServer.Server.Service.CharacterJoin(bob, Account.GameSession.HomeUrl + "?id=board:1", 1, 1);
+            });
+            var aliceHeard = Heard.By("alice");
+            var store = GameServer.Server.Store;
+            Assert.Equal("bob", store.Boards.Single().OperatorId);
+
+            var conversation = AppRunner.Window<ConversationChildWindow>();
+            Assert.True(AppRunner.RunUntil(() => ((TextBlock)conversation.FindName("textBlockContent")).Text == "Together now."));
+            Assert.Contains("InvokeEvent", bobHeard.Names);
+            AppRunner.Press(conversation.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => AppRunner.Get("CurrentEventInvoker") == null));
+            Assert.True(store.Boards.Single().IsInvokedEvent);
+
+            GameServer.Server.Service.EndEvent(bob, "bob@0");
+            Assert.True(AppRunner.RunUntil(() => aliceHeard.Names.Contains("EndedEvent")));
+            Assert.False(store.Boards.Single().IsInvokedEvent);
+        }
     }
 }

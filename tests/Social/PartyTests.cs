@@ -6,6 +6,7 @@ using QuestNotes.Tests.Start;
 using questnotesWebSite;
 using questnotesWebSite.Controls;
 using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
 using Xunit;
 
 namespace QuestNotes.Tests.Social
@@ -81,6 +82,30 @@ namespace QuestNotes.Tests.Social
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "パーティーから離脱しました。"));
             Assert.Equal(Visibility.Visible, ((UIElement)party.FindName("gridCreateParty")).Visibility);
             Assert.Equal(new[] { "bob@0" }, GameServer.Server.Store.Parties.Single().Character.Select(c => c.Id));
+        }
+
+        [Fact]
+        public void AMemberWhoLogsInAgainHasThePartyAndIsToldWhenAnotherMemberLogsOut()
+        {
+            var view = GameSession.EnterGame();
+            var bob = SocialSession.OtherPlayer("bob", "Bob");
+            var service = GameServer.Server.Service;
+            service.CharacterCreateParty(bob, "Blues");
+            service.CharacterInvite(bob, "alice@0", InviteType.Party);
+            AppRunner.Press(SocialSession.Shown<NotifyChildWindow>(w => w.MessageContent.StartsWith("Bobからパーティー申請されました。")).FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => SocialSession.Party != null));
+
+            // Title, then the same character again.
+            AppRunner.Click((UIElement)((FrameworkElement)((FrameworkElement)view.FindName("utilityButtonMenu")).FindName("buttonSystem")).FindName("imageIcon"));
+            AppRunner.Press(view.SystemWindow.FindName("buttonTitle"));
+            Assert.True(AppRunner.RunUntil(() => !GameServer.Server.Store.FindCharacter("alice@0").IsLogin));
+            var page = (MainPage)MainPage.GetLayoutRoot().Children.Single();
+            view = GameSession.Play(page, GameSession.LogIn(page, "alice", "secret1"));
+            Assert.Equal(new[] { "Alice", "Bob" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<Character>().Select(c => c.Name).OrderBy(n => n));
+
+            service.Logout(bob);
+            Assert.True(SocialSession.Shows(view.ChatChildWindow, "Bob がログアウトしました。"));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
 
         [Fact]

@@ -27,13 +27,7 @@ namespace QuestNotes.Tests.Social
             var select = GameSession.LogIn(page, id, "secret1");
             GameSession.CreateCharacter(select, 0, character);
             if (PluginHost.OpenWindows.LastOrDefault() is NotifyChildWindow) GameSession.AnswerNotice();
-            var list = (ListBox)select.FindName("listboxView");
-            AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
-            list.SelectedIndex = 0;
-            AppRunner.Press((Button)select.FindName("OKButton"));
-            MainViewControl view = null;
-            AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != null && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible);
-            return view;
+            return GameSession.Play(page, select);
         }
 
         /// <summary>
