@@ -15,6 +15,29 @@ using questnotesWebSite.ServiceReference1;
 
 namespace QuestNotes.Tests.BoardPlay
 {
+    /// <summary>
+    /// Runs the action with the tasks the program starts on the pool (its workers, its background loads)
+    /// held until the dispatcher's current work is done, as on a busy machine.
+    /// </summary>
+    sealed class BusyMachine : System.Threading.Tasks.TaskScheduler
+    {
+        public static void Run(System.Action action)
+        {
+            var task = new System.Threading.Tasks.Task(action);
+            task.RunSynchronously(new BusyMachine());
+            task.GetAwaiter().GetResult();
+        }
+
+        protected override void QueueTask(System.Threading.Tasks.Task task)
+        {
+            System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => System.Threading.ThreadPool.QueueUserWorkItem(_ => TryExecuteTask(task)));
+        }
+
+        protected override bool TryExecuteTaskInline(System.Threading.Tasks.Task task, bool queued) { return !queued && TryExecuteTask(task); }
+
+        protected override System.Collections.Generic.IEnumerable<System.Threading.Tasks.Task> GetScheduledTasks() { return null; }
+    }
+
     /// <summary>Scenarios to host and the board's clicks, for the play-on-the-board tests.</summary>
     static class BoardPlaySession
     {
@@ -206,18 +229,23 @@ namespace QuestNotes.Tests.BoardPlay
         public static UserControl Bar(MainViewControl view) { return (UserControl)view.FindName("utilityButtonMenu"); }
 
         /// <summary>Returns to the title from the system window, logs in again and selects the character; returns the new view once it shows a board.</summary>
-        public static MainViewControl LeaveAndComeBack(MainViewControl view, string id = "alice")
+        public static MainViewControl LeaveAndComeBack(MainViewControl view, string id = "alice", bool busy = false)
         {
             AppRunner.Press(OpenSystemWindow(view).FindName("buttonTitle"));
             var root = MainPage.GetLayoutRoot();
             AppRunner.RunUntil(() => root.Children.OfType<MainPage>().Any());
-            var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");
-            var list = (ListBox)select.FindName("listboxView");
-            AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
-            list.SelectedIndex = 0;
-            AppRunner.Press(select.FindName("OKButton"));
             MainViewControl fresh = null;
-            AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null && ((Control)fresh.FindName("mapContainer1")).IsEnabled);
+            System.Action comeBack = () =>
+            {
+                var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");
+                var list = (ListBox)select.FindName("listboxView");
+                AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
+                list.SelectedIndex = 0;
+                AppRunner.Press(select.FindName("OKButton"));
+                AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null && ((Control)fresh.FindName("mapContainer1")).IsEnabled);
+            };
+            if (busy) BusyMachine.Run(comeBack);
+            else comeBack();
             return fresh;
         }
 

@@ -25,14 +25,25 @@ namespace QuestNotes.Tests.BoardPlay
         [Fact]
         public void ACharacterEntersOnTheEntryBoardAndComesBackToTheBoardItLeftOn()
         {
-            var view = Enter(TwoBoards);
+            // The field holds one of the scenario's own NPCs.
+            var field = Board("board:2", "Field");
+            field.ObjectList.Add(new CreateObjectCommand { IsLocal = true, BaseCharacterId = "npc:guard", LocationX = "2", LocationY = "1", BoardObject = new BoardObject { ObjectType = ObjectType.NonPlayer } });
+            var scenario = Scenario("home", Board("board:1", "Home"), field);
+            scenario.Characters.Add(new CharacterBase { Id = "npc:guard", Name = "Guard" });
+            var view = Enter(scenario);
             Assert.Equal("board:1", BoardShown(view));
             Assert.Contains("board:1", GameServer.Server.Store.FindCharacter("alice@0").Board.Id);
 
             TravelTo(view, GameSession.HomeUrl + "?id=board:2");
             Assert.True(WaitForBoard(view, "board:2"));
-            view = LeaveAndComeBack(view);
+            // The board's setup (its name, its NPC) has reached the server before Alice leaves.
+            var store = GameServer.Server.Store;
+            Assert.True(AppRunner.RunUntil(() => store.Characters.Any(c => c.LocalSourceId == "npc:guard") && store.Boards.Any(b => b.Name == "Field")));
+            // The NPC comes without its base; the base is found after its piece is drawn (as on a busy machine).
+            view = LeaveAndComeBack(view, busy: true);
             Assert.Equal("board:2", BoardShown(view));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
+            Assert.True(AppRunner.RunUntil(() => ((System.Collections.Generic.IEnumerable<BoardObjectControl>)AppRunner.Get("ObjectDataControlList")).Any(p => ((TextBlock)p.FindName("textBlockName")).Text == "Guard")));
 
             // The scenario no longer has that board: the character comes back on its entry board.
             Host(GameSession.HomeUrl, Scenario("home", Board("board:1", "Home")));

@@ -84,7 +84,8 @@ namespace QuestNotes.Tests.Editor
         [Fact]
         public void TheCommandTreeTakesNewInsertedEditedDraggedCopiedCutAndDeletedCommands()
         {
-            var edit = NewEvent(OpenManager(), "Talk");
+            var manager = OpenManager();
+            var edit = NewEvent(manager, "Talk");
             AppRunner.Press(edit.FindName("splitButtonNew"));
             WriteMessage("Hello");
             AppRunner.Press(edit.FindName("splitButtonNew"));
@@ -124,6 +125,15 @@ namespace QuestNotes.Tests.Editor
             AppRunner.Press(edit.FindName("OKButton"));
             var saved = EditorSession.Board.EventList.Single(e => e.Name == "Talk");
             Assert.Equal(new[] { "Hello", "Hello" }, saved.CommandList.Cast<MessageCommand>().Select(c => c.Content));
+
+            // Opened again, the event takes a new command before any row is clicked.
+            var list = (ListBox)manager.FindName("listBoxEventBoard");
+            list.SelectedItem = saved;
+            EditorSession.Mouse(list, "MouseLeftButtonDown", clicks: 2);
+            AppRunner.Press(edit.FindName("splitButtonNew"));
+            WriteMessage("Welcome back");
+            Assert.Equal(new[] { "Welcome back", "Hello", "Hello" }, Messages(edit));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
 
         [Fact]

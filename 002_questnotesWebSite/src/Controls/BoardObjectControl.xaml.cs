@@ -165,6 +165,14 @@ namespace questnotesWebSite.Controls
 
             var character = objectData.DetailData as Character;
             this.IsLogin = character != null && character.IsLogin;
+            // 基礎が後から届いたキャラクターは、その時に絵と名前を表示する
+            if (character != null)
+            {
+                character.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == "CharacterBase") Dispatcher.BeginInvoke(() => this.Refresh(true));
+                };
+            }
         }
 
         #region 表示
@@ -183,14 +191,15 @@ namespace questnotesWebSite.Controls
             }
 
             var detailData = this.ObjectData.DetailData;
+            var character = detailData as Character;
             this.textBlockName.Text = detailData != null && detailData.Name != null ? detailData.Name : (this.PrivateId ?? "");
-            if (isReloadImage && detailData != null)
+            // 基礎がまだ届いていないキャラクターは絵なしで表示する
+            if (isReloadImage && detailData != null && (character == null || character.CharacterBase != null))
             {
                 var uri = detailData.ThumbnailImageUri;
                 this.imageObject.Source = uri != null ? new BitmapImage(uri) : null;
             }
 
-            var character = detailData as Character;
             double opacity = 1;
             if (this.IsMock)
             {

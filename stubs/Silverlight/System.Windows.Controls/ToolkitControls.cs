@@ -115,6 +115,13 @@ namespace System.Windows.Controls
             }
         }
 
+        /// <summary>A selected item that has left the tree is no longer selected.</summary>
+        internal override void OnItemsChanged()
+        {
+            base.OnItemsChanged();
+            if (selectedContainer != null && selectedContainer.ParentTreeView != this) Select(selectedContainer, false);
+        }
+
         void RaiseSelected(object oldItem, object newItem)
         {
             var e = new RoutedPropertyChangedEventArgs<object>(oldItem, newItem) { OriginalSource = this };
