@@ -17,20 +17,26 @@ namespace QuestNotes.Tests.BoardPlay
 {
     /// <summary>
     /// Runs the action with the tasks the program starts on the pool (its workers, its background loads)
-    /// held until the dispatcher's current work is done, as on a busy machine.
+    /// held until the dispatcher's current work is done, as on a busy machine; afterwards they go to the pool at once.
     /// </summary>
     sealed class BusyMachine : System.Threading.Tasks.TaskScheduler
     {
+        bool busy = true;
+
         public static void Run(System.Action action)
         {
+            var machine = new BusyMachine();
             var task = new System.Threading.Tasks.Task(action);
-            task.RunSynchronously(new BusyMachine());
+            task.RunSynchronously(machine);
+            machine.busy = false;
             task.GetAwaiter().GetResult();
         }
 
         protected override void QueueTask(System.Threading.Tasks.Task task)
         {
-            System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => System.Threading.ThreadPool.QueueUserWorkItem(_ => TryExecuteTask(task)));
+            System.Action run = () => System.Threading.ThreadPool.QueueUserWorkItem(_ => TryExecuteTask(task));
+            if (busy) System.Windows.Deployment.Current.Dispatcher.BeginInvoke(run);
+            else run();
         }
 
         protected override bool TryExecuteTaskInline(System.Threading.Tasks.Task task, bool queued) { return !queued && TryExecuteTask(task); }

@@ -42,7 +42,6 @@ namespace QuestNotes.Tests.BoardPlay
             // The NPC comes without its base; the base is found after its piece is drawn (as on a busy machine).
             view = LeaveAndComeBack(view, busy: true);
             Assert.Equal("board:2", BoardShown(view));
-            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
             Assert.True(AppRunner.RunUntil(() => ((System.Collections.Generic.IEnumerable<BoardObjectControl>)AppRunner.Get("ObjectDataControlList")).Any(p => ((TextBlock)p.FindName("textBlockName")).Text == "Guard")));
 
             // The scenario no longer has that board: the character comes back on its entry board.

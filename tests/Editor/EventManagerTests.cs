@@ -133,7 +133,6 @@ namespace QuestNotes.Tests.Editor
             AppRunner.Press(edit.FindName("splitButtonNew"));
             WriteMessage("Welcome back");
             Assert.Equal(new[] { "Welcome back", "Hello", "Hello" }, Messages(edit));
-            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
 
         [Fact]

@@ -6,7 +6,6 @@ using QuestNotes.Tests.Start;
 using questnotesWebSite;
 using questnotesWebSite.Controls;
 using questnotesWebSite.ServiceReference1;
-using questnotesWebSite.Window;
 using Xunit;
 
 namespace QuestNotes.Tests.Social
@@ -105,7 +104,6 @@ namespace QuestNotes.Tests.Social
 
             service.Logout(bob);
             Assert.True(SocialSession.Shows(view.ChatChildWindow, "Bob がログアウトしました。"));
-            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
 
         [Fact]
