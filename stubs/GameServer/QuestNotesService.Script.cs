@@ -214,7 +214,7 @@ namespace GameServer
             TellShared(token, type, cb => cb.InvokeEventGoNext(type, token.CharacterId, commandId, value));
         }
 
-        /// <summary>The event is over: the board (else the party) in one is no longer, and its players are told; a personal event's end goes back to the caller.</summary>
+        /// <summary>The event is over: the board (else the party) that was in one is out of it, and its players are told; a personal event's end goes back to the caller.</summary>
         public void EndEvent(IdentifyToken token, string characterId)
         {
             Authorize(token);
