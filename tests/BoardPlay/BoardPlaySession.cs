@@ -243,12 +243,9 @@ namespace QuestNotes.Tests.BoardPlay
             MainViewControl fresh = null;
             System.Action comeBack = () =>
             {
-                var select = GameSession.LogIn(root.Children.OfType<MainPage>().Last(), id, "secret1");
-                var list = (ListBox)select.FindName("listboxView");
-                AppRunner.RunUntil(() => list.Items.Count == 3 && ((SelectCharacterItem)list.Items[0]).Character != null);
-                list.SelectedIndex = 0;
-                AppRunner.Press(select.FindName("OKButton"));
-                AppRunner.RunUntil(() => (fresh = MainPage.GetMainViewControl()) != view && BoardShown(fresh) != null && ((Control)fresh.FindName("mapContainer1")).IsEnabled);
+                var page = root.Children.OfType<MainPage>().Last();
+                fresh = GameSession.Play(page, GameSession.LogIn(page, id, "secret1"));
+                AppRunner.RunUntil(() => fresh != null && BoardShown(fresh) != null && ((Control)fresh.FindName("mapContainer1")).IsEnabled);
             };
             if (busy) BusyMachine.Run(comeBack);
             else comeBack();

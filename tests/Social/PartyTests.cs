@@ -95,11 +95,7 @@ namespace QuestNotes.Tests.Social
             Assert.True(AppRunner.RunUntil(() => SocialSession.Party != null));
 
             // Title, then the same character again.
-            AppRunner.Click((UIElement)((FrameworkElement)((FrameworkElement)view.FindName("utilityButtonMenu")).FindName("buttonSystem")).FindName("imageIcon"));
-            AppRunner.Press(view.SystemWindow.FindName("buttonTitle"));
-            Assert.True(AppRunner.RunUntil(() => !GameServer.Server.Store.FindCharacter("alice@0").IsLogin));
-            var page = (MainPage)MainPage.GetLayoutRoot().Children.Single();
-            view = GameSession.Play(page, GameSession.LogIn(page, "alice", "secret1"));
+            view = BoardPlay.BoardPlaySession.LeaveAndComeBack(view);
             Assert.Equal(new[] { "Alice", "Bob" }, ((ItemsControl)view.FindName("listBoxParty")).Items.Cast<Character>().Select(c => c.Name).OrderBy(n => n));
 
             service.Logout(bob);
