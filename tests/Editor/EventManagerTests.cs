@@ -46,9 +46,12 @@ namespace QuestNotes.Tests.Editor
         static string[] Messages(EventEditChildWindow edit)
             => Tree(edit).Items.OfType<CommandTreeviewItem>().Where(i => i.CommandData != null).Select(i => ((MessageCommand)i.CommandData).Content).ToArray();
 
+        static CommandTreeviewItem Row(EventEditChildWindow edit, string message)
+            => Tree(edit).Items.OfType<CommandTreeviewItem>().Single(i => (i.CommandData as MessageCommand)?.Content == message);
+
         static CommandTreeviewItem Node(EventEditChildWindow edit, string message)
         {
-            var node = Tree(edit).Items.OfType<CommandTreeviewItem>().Single(i => (i.CommandData as MessageCommand)?.Content == message);
+            var node = Row(edit, message);
             node.IsSelected = true;
             return node;
         }
@@ -98,7 +101,7 @@ namespace QuestNotes.Tests.Editor
             Assert.Equal(new[] { "Hello", "How are you?", "Bye" }, Messages(edit));
 
             // Dropped on the top of a command, a dragged one lands before it; the blank last row does not move.
-            Assert.True(PluginHost.DragItem(Node(edit, "Bye"), Node(edit, "Hello"), new Point(0, 0)));
+            Assert.True(PluginHost.DragItem(Node(edit, "Bye"), Row(edit, "Hello"), new Point(0, 0)));
             Assert.Equal(new[] { "Bye", "Hello", "How are you?" }, Messages(edit));
             var blank = Tree(edit).Items.OfType<CommandTreeviewItem>().Last();
             blank.IsSelected = true;
@@ -110,21 +113,22 @@ namespace QuestNotes.Tests.Editor
             WriteMessage("Fine?");
             Assert.Equal(new[] { "Bye", "Hello", "Fine?" }, Messages(edit));
 
-            Node(edit, "Hello");
-            Key(edit, System.Windows.Input.Key.C, ModifierKeys.Control);
+            // The dragged row is picked again by a click.
             Node(edit, "Bye");
+            Key(edit, System.Windows.Input.Key.C, ModifierKeys.Control);
+            Node(edit, "Hello");
             Key(edit, System.Windows.Input.Key.V, ModifierKeys.Control);
-            Assert.Equal(new[] { "Hello", "Bye", "Hello", "Fine?" }, Messages(edit));
+            Assert.Equal(new[] { "Bye", "Bye", "Hello", "Fine?" }, Messages(edit));
 
             Node(edit, "Fine?");
             Key(edit, System.Windows.Input.Key.X, ModifierKeys.Control);
-            Node(edit, "Bye");
+            Node(edit, "Hello");
             AppRunner.Press(edit.FindName("buttonDelete"));
-            Assert.Equal(new[] { "Hello", "Hello" }, Messages(edit));
+            Assert.Equal(new[] { "Bye", "Bye" }, Messages(edit));
 
             AppRunner.Press(edit.FindName("OKButton"));
             var saved = EditorSession.Board.EventList.Single(e => e.Name == "Talk");
-            Assert.Equal(new[] { "Hello", "Hello" }, saved.CommandList.Cast<MessageCommand>().Select(c => c.Content));
+            Assert.Equal(new[] { "Bye", "Bye" }, saved.CommandList.Cast<MessageCommand>().Select(c => c.Content));
 
             // Opened again, the event takes a new command before any row is clicked.
             var list = (ListBox)manager.FindName("listBoxEventBoard");
@@ -132,7 +136,7 @@ namespace QuestNotes.Tests.Editor
             EditorSession.Mouse(list, "MouseLeftButtonDown", clicks: 2);
             AppRunner.Press(edit.FindName("splitButtonNew"));
             WriteMessage("Welcome back");
-            Assert.Equal(new[] { "Welcome back", "Hello", "Hello" }, Messages(edit));
+            Assert.Equal(new[] { "Welcome back", "Bye", "Bye" }, Messages(edit));
         }
 
         [Fact]

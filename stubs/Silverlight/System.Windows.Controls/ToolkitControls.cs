@@ -115,11 +115,12 @@ namespace System.Windows.Controls
             }
         }
 
-        /// <summary>A selected item that has left the tree is no longer selected.</summary>
+        /// <summary>A selected item that has left the tree is no longer selected, in the tree nor itself.</summary>
         internal override void OnItemsChanged()
         {
             base.OnItemsChanged();
-            if (selectedContainer != null && selectedContainer.ParentTreeView != this) Select(selectedContainer, false);
+            var left = selectedContainer;
+            if (left != null && left.ParentTreeView != this) { Select(left, false); left.IsSelected = false; }
         }
 
         void RaiseSelected(object oldItem, object newItem)
