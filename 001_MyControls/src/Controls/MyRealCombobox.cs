@@ -123,6 +123,14 @@ namespace MyControls.Controls
             // Read-only state is recomputed before the text is checked, so the box is already in
             // its new mode when any text is blanked.
             box.RefreshIsTextBoxReadOnly();
+            if (box.IsEditable)
+            {
+                box.GotoAutoCompleteBoxMode();
+            }
+            else
+            {
+                box.GotoComboBoxMode();
+            }
             box.CheckAndResetText();
         }));
 
