@@ -129,6 +129,12 @@ namespace MyControls.Controls
 
         public static readonly DependencyProperty SelectedTextProperty = DependencyProperty.Register("SelectedText", typeof(string), typeof(MyTextBox), new PropertyMetadata(null, (s, a) =>
         {
+            TextBox box = (TextBox)s;
+            string value = (string)a.NewValue;
+            if (value != null && box.SelectedText != value)
+            {
+                box.SelectedText = value;
+            }
         }));
         #endregion
 
@@ -159,6 +165,12 @@ namespace MyControls.Controls
 
         public static readonly DependencyProperty SelectionStartProperty = DependencyProperty.Register("SelectionStart", typeof(int), typeof(MyTextBox), new PropertyMetadata(0, (s, a) =>
         {
+            TextBox box = (TextBox)s;
+            int value = (int)a.NewValue;
+            if (box.SelectionStart != value)
+            {
+                box.SelectionStart = value;
+            }
         }));
         #endregion
 
@@ -218,8 +230,42 @@ namespace MyControls.Controls
             }
         }
 
+        /// <summary>
+        /// The text before a paste key; a paste does not pass OnTextInput, so TextChanged filters it.
+        /// </summary>
+        string textBeforePaste;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if ((e.Key == Key.V && (Keyboard.Modifiers & (ModifierKeys.Control | ModifierKeys.Apple)) != 0)
+                || (e.Key == Key.Insert && (Keyboard.Modifiers & ModifierKeys.Shift) != 0))
+            {
+                textBeforePaste = this.Text;
+            }
+            base.OnKeyDown(e);
+        }
+
         void MyTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
+            string before = textBeforePaste;
+            textBeforePaste = null;
+            if (before != null)
+            {
+                // Only the pasted part is checked: the rules may change with the text, and the
+                // rest passed OnTextInput under the rules of its time.
+                string text = this.Text;
+                int head = 0, tail = 0;
+                while (head < Math.Min(text.Length, before.Length) && text[head] == before[head]) head++;
+                while (tail < Math.Min(text.Length, before.Length) - head && text[text.Length - 1 - tail] == before[before.Length - 1 - tail]) tail++;
+                string pasted = text.Substring(head, text.Length - head - tail);
+                if (!IsTextValid(pasted))
+                {
+                    string kept = new string(pasted.Where(c => IsTextValid(c.ToString())).ToArray());
+                    this.Text = text.Substring(0, head) + kept + text.Substring(text.Length - tail);
+                    base.SelectionStart = head + kept.Length;
+                    return;
+                }
+            }
             this.RefreshWatermark();
             TrimText();
         }
