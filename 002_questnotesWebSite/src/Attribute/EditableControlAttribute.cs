@@ -7,7 +7,7 @@ namespace questnotesWebSite.Attribute
     /// <summary>
     /// このクラスを編集するために使用するコントロールを指定する。
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
     public class EditableControlAttribute : System.Attribute
     {
         /// <summary>
