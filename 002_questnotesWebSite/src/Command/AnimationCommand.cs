@@ -329,7 +329,7 @@ namespace questnotesWebSite.Command
 						functions = new BounceEase()
 						{
 							Bounces = int.Parse(TextUtility.ReplaceAllSpecialText(this.Bounces, invoker)),
-							Bounciness = int.Parse(TextUtility.ReplaceAllSpecialText(this.Bounciness, invoker)),
+							Bounciness = double.Parse(TextUtility.ReplaceAllSpecialText(this.Bounciness, invoker)),
 						};
 						break;
 					case EasingFunctionTypes.CircleEase:
