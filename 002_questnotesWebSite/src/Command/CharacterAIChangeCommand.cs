@@ -85,17 +85,20 @@ namespace questnotesWebSite.Command
 				var type = questnotesWebSite.ServiceReference1.ProfileType.AIAction;
 				var data = new System.Collections.Generic.List<string>();
 
-				// A missing character or a non-numeric index after replacement skips the update
-				// silently; the task still completes with true.
-				if (character != null && int.TryParse(replacedIndex, out index))
+				// A missing character, or an index after replacement that is non-numeric or outside
+				// the chosen list, skips the update silently; the task still completes with true.
+				if (character != null && int.TryParse(replacedIndex, out index)
+					&& index >= 0
+					&& index < (AIType == AIType.Reaction ? character.CharacterBase.AIItemsReaction.Count
+						: AIType == AIType.Default ? character.CharacterBase.AIItemsDefault.Count
+						: character.CharacterBase.AIItems.Count))
 				{
 					if (this.AIItem != null)
 					{
 						if (AIType == AIType.Action)
 						{
-							// With an item set, the entry at the index is replaced; the index must
-							// already exist in the list or the indexer throws before anything is
-							// sent.
+							// With an item set, the entry at the index is replaced; the index has
+							// already been checked to exist in the list.
 							character.CharacterBase.AIItems[index] = this.AIItem;
 
 							// The whole list is serialized and sent, not just the changed entry,
