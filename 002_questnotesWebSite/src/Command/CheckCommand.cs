@@ -274,9 +274,10 @@ namespace questnotesWebSite.Command
 			// パーティーチェックだけど複数じゃない場合、単体チェックに差し替える
 			if (IsPartyCheck && eventInvoker.InvokerType != EventInvokerType.Party)
 			{
-				// This sets the property on the command itself, so later runs of the same instance
-				// see it as false.
+				// This sets the property on the command itself for this run only; it is set back
+				// when the run ends.
 				IsPartyCheck = false;
+				TaskSource.Task.ContinueWith(t => IsPartyCheck = true, TaskContinuationOptions.ExecuteSynchronously);
 			}
 
 			if (eventInvoker.InvokerType == EventInvokerType.Personal)
