@@ -208,6 +208,7 @@ namespace questnotesWebSite.Command
             else
             {
                 // With no event id the loop moves on past itself.
+                IteratorIndex = 0;
                 InvokeEventOrServiceNotice();
             }
         }
@@ -234,11 +235,13 @@ namespace questnotesWebSite.Command
                 }
                 else
                 {
+                    IteratorIndex = 0;
                     InvokeEventOrServiceNotice();
                 }
             }
             else
             {
+                IteratorIndex = 0;
                 InvokeEventOrServiceNotice();
             }
         }
