@@ -189,8 +189,9 @@ namespace questnotesWebSite
             }
             else
             {
-                // Parsing ignores case, but a Thumbnail that names no enum value throws here.
-                NotifyType = (NotifyChildWindowType)Enum.Parse(typeof(NotifyChildWindowType), MessageCommand.Thumbnail, true);
+                // Parsing ignores case; a Thumbnail that names no enum value keeps the default type.
+                NotifyChildWindowType type;
+                if (Enum.TryParse(MessageCommand.Thumbnail, true, out type)) NotifyType = type;
             }
 
             if (ButtonType == NotifyChildWindowButton.OK)

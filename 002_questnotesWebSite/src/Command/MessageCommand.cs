@@ -211,8 +211,9 @@ namespace questnotesWebSite.Command
 				else
 				{
                     // For this type Thumbnail holds a NotifyChildWindowType name, matched without
-                    // regard to case; a name that is not in the enum makes Enum.Parse throw.
-                    if((NotifyChildWindowType)System.Enum.Parse(typeof(NotifyChildWindowType), Thumbnail, true) == NotifyChildWindowType.Tutorial && (UserDataManager.ConfigData.IsEnableTutorial == false || UserDataManager.ConfigData.IsEnableTutorial == null))
+                    // regard to case; a name that is not in the enum is not treated as a tutorial.
+                    NotifyChildWindowType notifyType;
+                    if(System.Enum.TryParse(Thumbnail, true, out notifyType) && notifyType == NotifyChildWindowType.Tutorial && (UserDataManager.ConfigData.IsEnableTutorial == false || UserDataManager.ConfigData.IsEnableTutorial == null))
                     {
                         this.TaskSource.TrySetResult(true);
                     }
