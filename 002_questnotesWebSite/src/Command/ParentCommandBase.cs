@@ -49,7 +49,7 @@ namespace questnotesWebSite.Command
             }
             else
             {
-                this.InvokeEvent(id);
+                this.InvokeEvent(id, argument);
             }
         }
         /// <summary>
