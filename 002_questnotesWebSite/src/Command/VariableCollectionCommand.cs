@@ -57,6 +57,12 @@ namespace questnotesWebSite.Command
             return string.Format("[{0}]　変数ID:{1}　操作:{2}　インデックス：{4}　値:{3}", Name, VariableId, OperationType, Value, Index);
         }
 
+        private static int[] ParseNumbers(ObservableCollection<string> collection)
+        {
+            int number = 0;
+            return collection.Where(p => int.TryParse(p, out number)).Select(p => int.Parse(p)).ToArray();
+        }
+
         private void InvokeCollectionOperation(string replacedValue, ObservableCollection<string> variableCollection, string targetVariableId, int index)
         {
             //値をもとにした操作
@@ -131,17 +137,20 @@ namespace questnotesWebSite.Command
             else if (OperationType == VariableOperationType.Max)
             {
                 //配列の中で大きい値を取得する
-                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, variableCollection.Select(p => int.Parse(p)).Max().ToString(), invoker);
+                int[] numbers = ParseNumbers(variableCollection);
+                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, numbers.Length > 0 ? numbers.Max().ToString() : "", invoker);
             }
             else if (OperationType == VariableOperationType.Min)
             {
                 //配列の中で小さい値を取得する
-                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, variableCollection.Select(p => int.Parse(p)).Min().ToString(), invoker);
+                int[] numbers = ParseNumbers(variableCollection);
+                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, numbers.Length > 0 ? numbers.Min().ToString() : "", invoker);
             }
             else if (OperationType == VariableOperationType.Average)
             {
                 //配列の中で平均値を取得する
-                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, variableCollection.Select(p => int.Parse(p)).Average().ToString(), invoker);
+                int[] numbers = ParseNumbers(variableCollection);
+                questnotesWebSite.Utility.VariableUtility.SetVariableData(targetVariableId, numbers.Length > 0 ? numbers.Average().ToString() : "", invoker);
             }
             else if (OperationType == VariableOperationType.Contains)
             {
