@@ -532,7 +532,7 @@ namespace questnotesWebSite.Command
                 AsyncUtility.InvokeByWorker(() =>
                 {
                     Manager.UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(
-                                        Manager.UserDataManager.UserToken, EventInvokerType.Party, this.Id, lockResult);
+                                        Manager.UserDataManager.UserToken, this.invoker.InvokerType, this.Id, lockResult);
 
                 });
             }
