@@ -82,9 +82,16 @@ namespace questnotesWebSite.Command.VariableSetter
         /// <returns>出現したもの</returns>
         public override Task<string> GetValueAsync(EventInvoker eventInvoker)
         {
-            // This runs on a task-pool thread. It reads UserDataManager.ControlDictionary and the
-            // controls' Width and Height from that thread.
-            return Task.Factory.StartNew(() => this.GetValue(eventInvoker));
+            // This runs on the UI thread, because it reads UserDataManager.ControlDictionary and the
+            // controls' Width and Height.
+            var dispatcher = Deployment.Current.Dispatcher;
+            if (dispatcher.CheckAccess())
+            {
+                return TaskEx.FromResult(this.GetValue(eventInvoker));
+            }
+            var source = new TaskCompletionSource<string>();
+            dispatcher.BeginInvoke(() => source.SetResult(this.GetValue(eventInvoker)));
+            return source.Task;
         }
         #endregion
     }
