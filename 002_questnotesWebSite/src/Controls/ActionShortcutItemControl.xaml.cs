@@ -69,6 +69,8 @@ namespace questnotesWebSite.Controls
         private void listBoxDropTarget_ItemDragCompleted(object sender, ItemDragEventArgs e)
         {
             listBoxSkills.Items.Clear();
+
+            UserDataManager.ConfigData.ShortcutList[ShortcutNumber] = null;
         }
 
         /// <summary>
