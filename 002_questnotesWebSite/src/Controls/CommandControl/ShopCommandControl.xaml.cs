@@ -39,6 +39,7 @@ namespace questnotesWebSite.Controls.CommandControl
 		/// ItemIdList only when DataReflect runs.
 		/// </summary>
 		private ObservableCollection<IdNameSet> idNameList = new ObservableCollection<IdNameSet>();
+		private bool itemsLoaded = false;
 		public ShopCommandControl()
 		{
 			InitializeComponent();
@@ -98,24 +99,38 @@ namespace questnotesWebSite.Controls.CommandControl
 
 			// WhenAll keeps the order of taskList, so names appear in the same order as
 			// ItemIdList. If any fetch fails, the await throws and none are added.
-			SQW.ServiceReference1.CharacterItem[] charcterItemArr = await TaskEx.WhenAll(taskList);
-
-
-			foreach (SQW.ServiceReference1.CharacterItem charcterItem in charcterItemArr)
+			try
 			{
-				SQW.Interface.IDetailData detailData = charcterItem as SQW.Interface.IDetailData;
-				global::questnotesWebSite.Controls.CommandControl.ShopCommandControl.IdNameSet idNameSet = new IdNameSet();
-				idNameSet.Id = detailData.Id;
-				idNameSet.Name = detailData.Name;
-				this.idNameList.Add(idNameSet);
+				SQW.ServiceReference1.CharacterItem[] charcterItemArr = await TaskEx.WhenAll(taskList);
+
+
+				foreach (SQW.ServiceReference1.CharacterItem charcterItem in charcterItemArr)
+				{
+					SQW.Interface.IDetailData detailData = charcterItem as SQW.Interface.IDetailData;
+					global::questnotesWebSite.Controls.CommandControl.ShopCommandControl.IdNameSet idNameSet = new IdNameSet();
+					idNameSet.Id = detailData.Id;
+					idNameSet.Name = detailData.Name;
+					this.idNameList.Add(idNameSet);
+				}
+				this.itemsLoaded = true;
 			}
-			this.loadingControl1.Stop();
+			catch (global::System.Exception)
+			{
+			}
+			finally
+			{
+				this.loadingControl1.Stop();
+			}
 		}
 		/// <summary>
-		/// Replaces ItemIdList with the ids in their current on-screen order. Names are not stored.
+		/// Replaces ItemIdList with the ids in their current on-screen order once the items have loaded. Names are not stored.
 		/// </summary>
 		public override void DataReflect()
 		{
+			if (!this.itemsLoaded)
+			{
+				return;
+			}
 			ShopCommand data = this.EditableDataPreview as ShopCommand;
 			data.ItemIdList.Clear();
 
