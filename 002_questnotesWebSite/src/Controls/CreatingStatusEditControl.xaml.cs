@@ -249,6 +249,7 @@ namespace questnotesWebSite.Controls
             // from the parent, which must expose CharacterBase and the matching Revision property.
             if (valueBinding != null)
             {
+                valueBinding.Mode = BindingMode.TwoWay;
                 textblockValue.SetBinding(TextBlock.TextProperty, valueBinding);
                 this.SetBinding(ValueProperty, valueBinding);
 
