@@ -59,7 +59,7 @@ namespace questnotesWebSite.Controls.Effect
                 // Resets the result so a later close without confirming is not taken as accepted
                 // again.
                 this.ConditionWindow.DialogResult = null;
-                this.Condition = this.ConditionWindow.Condition;
+                this.Condition = this.ConditionWindow.Condition.Clone();
                 this.textBlockCondition.Text = this.Condition.Name;
             }
             this.ConditionWindow.Visibility = Visibility.Collapsed;
