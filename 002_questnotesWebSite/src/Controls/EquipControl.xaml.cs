@@ -261,7 +261,7 @@ namespace questnotesWebSite.Controls
         {
             // Only one box keeps a selection at a time; clearing the previous box's selection may
             // raise this handler again for that box.
-            if (SelectedListBox != null)
+            if (SelectedListBox != null && SelectedListBox != sender)
             {
                 SelectedListBox.SelectedItem = null;
             }
