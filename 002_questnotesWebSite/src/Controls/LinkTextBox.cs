@@ -82,6 +82,11 @@ namespace questnotesWebSite.Controls
             var switchHolder = new List<IntSet>();
             foreach (int indexHttp1 in indexHttp)
             {
+                // An "http" inside the previous link belongs to that link and starts no new one.
+                if (switchHolder.Count != 0 && indexHttp1 < switchHolder[switchHolder.Count - 1].tailNum)
+                {
+                    continue;
+                }
                 bool flag = false;
                 // The first separator after the link start becomes its end; flag keeps later
                 // separators from adding more entries.
@@ -137,8 +142,8 @@ namespace questnotesWebSite.Controls
                     else if (switchC == switchHolder.Count - 1)
                     {
                         var run0 = new Run();
-                        // Assumes links do not overlap. Two "http" matches before the same
-                        // separator share a tail, which makes this length negative.
+                        // Links do not overlap: an "http" match inside an earlier link is not
+                        // registered, so this length is never negative.
                         run0.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
                         resultInlines.Add(run0);
 
