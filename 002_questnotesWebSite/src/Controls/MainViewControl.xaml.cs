@@ -1218,7 +1218,7 @@ namespace questnotesWebSite.Controls
             else
             {
                 var uri = UriExtend.CreateOrDefault(filePath);
-                // An unparsable path is ignored, and the invoker is never completed in that case.
+                // An unparsable path is ignored, but the invoker is still completed in that case.
                 if (uri != default(Uri))
                 {
                     var image = new BitmapImage(uri);
@@ -1238,6 +1238,10 @@ namespace questnotesWebSite.Controls
                         }
                     };
                     this.imageBackground.Source = image;
+                }
+                else if (invoker != null)
+                {
+                    invoker.TrySetResultCurrentTask(true);
                 }
             }
         }
