@@ -157,6 +157,7 @@ namespace questnotesWebSite.Controls.Master
         /// </summary>
         void searchSource_LoadCompleted(object sender, LoadCompletedEventArgs e)
         {
+            if (!ReferenceEquals(sender, searchSource)) return;
             var results = searchSource.Select(p => SerializingTypeConnector.Convert<CharacterBase, ServiceReference1.CharacterBase>(p)).Cast<IDetailData>();
             // TrySetResult is used so a second LoadCompleted for the same task does not throw;
             // only the first result counts.
