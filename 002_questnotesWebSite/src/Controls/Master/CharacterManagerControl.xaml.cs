@@ -180,14 +180,21 @@ namespace questnotesWebSite.Controls.Master
         {
             // The self-assignment writes the bound RevisionData back into Revision.
             EditableDataPreview.RevisionData = EditableDataPreview.RevisionData;
-            // Whoever saves or exports the character becomes its Creator.
-            EditableDataPreview.Creator = UserDataManager.User.Id;
+            // A character without a Creator is assigned to whoever first saves or exports it.
+            if (string.IsNullOrEmpty(EditableDataPreview.Creator))
+            {
+                EditableDataPreview.Creator = UserDataManager.User.Id;
+            }
           
             //行動AI
             if (aIItemManagerControlAction.AIItems.Count != 0)
             {
                 var ai = SerializeUtility.SerializeList(aIItemManagerControlAction.AIItems);
                 EditableDataPreview.AI = ai;
+            }
+            else
+            {
+                EditableDataPreview.AI = null;
             }
 
             //反撃AI
@@ -196,12 +203,20 @@ namespace questnotesWebSite.Controls.Master
                 var aiReaction = SerializeUtility.SerializeList(aIItemManagerControlReaction.AIItems);
                 EditableDataPreview.AIReaction = aiReaction;
             }
+            else
+            {
+                EditableDataPreview.AIReaction = null;
+            }
 
             //その他AI
             if (aIItemManagerControlDefault.AIItems.Count != 0)
             {
                 var aiDefault = SerializeUtility.SerializeList(aIItemManagerControlDefault.AIItems);
                 EditableDataPreview.AIDefault = aiDefault;
+            }
+            else
+            {
+                EditableDataPreview.AIDefault = null;
             }
 
             // An Id is assigned only on the first save, so later saves keep it. Local Ids get a
@@ -230,16 +245,16 @@ namespace questnotesWebSite.Controls.Master
 
         private void buttonSave_Click(object sender, RoutedEventArgs e)
         {
-            // The navigation collections are cleared before saving. Skills and drops are sent as
-            // separate arguments to RegisterNPC, so they are not also carried inside the
-            // character.
-            EditableDataPreview.Character = null;
-            EditableDataPreview.Drop = null;
-            EditableDataPreview.CharacterSkill = null;
-
             DataReflect();
             if (IsDatabaseData)
             {
+                // The navigation collections are cleared before saving. Skills and drops are sent as
+                // separate arguments to RegisterNPC, so they are not also carried inside the
+                // character.
+                EditableDataPreview.Character = null;
+                EditableDataPreview.Drop = null;
+                EditableDataPreview.CharacterSkill = null;
+
                 ObservableCollection<Drop> drop = null;
                 // ItemsSource stays null until the drop tab has been opened (see LoadInnerData).
                 // In that case a null drop list is sent, not an empty one.
@@ -492,7 +507,7 @@ namespace questnotesWebSite.Controls.Master
                     }
                     else
                     {
-                        this.listBoxDropData.ItemsSource = new List<Drop>();
+                        this.listBoxDropData.ItemsSource = new ObservableCollection<Drop>();
                     }
 
                     this.loadingControl1.Stop();
