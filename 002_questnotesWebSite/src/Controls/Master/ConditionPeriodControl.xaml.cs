@@ -36,6 +36,9 @@ namespace questnotesWebSite.Controls.Master
                 }
                 else if (ConditionPeriod.RecoverAction != null)
                 {
+                    // SaveAction rebuilds the action from these fields.
+                    textBoxAction.Text = ConditionPeriod.RecoverAction.Name;
+                    numericUpDownValueAP.Value = ConditionPeriod.RecoverAction.AP;
                     comboBoxPeriodType.SelectedItem = ConditionPeriodType.Action;
                 }
                 else
@@ -54,6 +57,7 @@ namespace questnotesWebSite.Controls.Master
         {
             comboBoxPeriodType.Items.Add(ConditionPeriodType.None);
             comboBoxPeriodType.Items.Add(ConditionPeriodType.Round);
+            comboBoxPeriodType.Items.Add(ConditionPeriodType.Action);
             // Selecting index 0 here runs SelectionChanged before any DataContext exists, so only
             // visibility changes.
             comboBoxPeriodType.SelectedIndex = 0;
@@ -188,9 +192,12 @@ namespace questnotesWebSite.Controls.Master
 
                     if (ConditionPeriod != null)
                     {
-                        // Round mode drops any recovery action and resets the round count to 0.
+                        // Round mode drops any recovery action and sets the round count to 0 when none is stored.
                         ConditionPeriod.RecoverAction = null;
-                        ConditionPeriod.Round = 0;
+                        if (ConditionPeriod.Round == null)
+                        {
+                            ConditionPeriod.Round = 0;
+                        }
                     }
                 }
             }
