@@ -105,8 +105,8 @@ namespace questnotesWebSite.Controls.Master
         }
 
         /// <summary>
-        /// Set only after the load completes, so switching to the basic tab again while a load is
-        /// pending starts a second load and fills the tree twice.
+        /// Set when the load starts, so switching to the basic tab again while a load is pending
+        /// does not start a second load.
         /// </summary>
         bool isLoadedBasic = false;
         /// <summary>
@@ -118,11 +118,21 @@ namespace questnotesWebSite.Controls.Master
             // AddNewData instead of a reload.
             if (!isLoadedBasic)
             {
+                isLoadedBasic = true;
                 this.loadingControlBasic.Start();
-                IEnumerable<IDetailData> results = await DatabaseController.SearchBasicAsync();
+                IEnumerable<IDetailData> results;
+                try
+                {
+                    results = await DatabaseController.SearchBasicAsync();
+                }
+                catch
+                {
+                    // A failed load is tried again when the basic tab is selected again.
+                    isLoadedBasic = false;
+                    throw;
+                }
                 this.setGroupData(treeViewBasic, DatabaseController.Grouping(results));
                 this.loadingControlBasic.Stop();
-                isLoadedBasic = true;
             }
         }
 
