@@ -126,8 +126,12 @@ namespace questnotesWebSite.Controls.Master
                         // Text to "" again.
                         id = id.Remove( 0, value.IndexOf( ":" ) + 1 );
                     }
-                    // Without the prefix, the current checkbox state still decides which list is
-                    // searched; the box is never unchecked here.
+                    else
+                    {
+                        checkBoxCommon.IsChecked = false;
+                    }
+                    // The checkbox state now matches the prefix and decides which list is
+                    // searched.
                     if ( checkBoxCommon.IsChecked == true )
                     {
                         ed = UserDataManager.ScenarioData.EventList.Where( p => p.Id == id ).FirstOrDefault();
