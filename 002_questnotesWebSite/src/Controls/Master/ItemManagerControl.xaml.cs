@@ -177,16 +177,26 @@ namespace questnotesWebSite.Controls.Master
         /// </summary>
         public override void DataReflect()
         {
-            EditableDataPreview.Creator = UserDataManager.UserId;
-            // An empty effect tree leaves the existing serialized value as it is; removing every
-            // effect does not clear it.
+            if (string.IsNullOrEmpty(EditableDataPreview.Creator))
+            {
+                EditableDataPreview.Creator = UserDataManager.UserId;
+            }
+            // An empty effect tree clears the stored value.
             if (effectManagerControlUse.EffectDetails.Count != 0)
             {
                 EditableDataPreview.Effect = SerializeUtility.SerializeList<EffectData>(effectManagerControlUse.EffectDetails);
             }
+            else
+            {
+                EditableDataPreview.Effect = null;
+            }
             if (effectManagerControlEquip.EffectDetails.Count != 0)
             {
                 EditableDataPreview.EquipEffect = SerializeUtility.SerializeList<EffectData>(effectManagerControlEquip.EffectDetails);
+            }
+            else
+            {
+                EditableDataPreview.EquipEffect = null;
             }
 
             // A new Id is made only when there is none. Local items get a "local:" prefix, for
