@@ -82,16 +82,23 @@ namespace questnotesWebSite.Controls.Master
 
         public override void DataReflect()
         {
-            // An empty effect list leaves the earlier serialized value as it was, so clearing
-            // every effect does not clear the stored data.
+            // An empty effect list clears the stored data.
             if (effectManagerControlUse.EffectDetails.Count != 0)
             {
                 EditableDataPreview.Effect = SerializeUtility.SerializeList(effectManagerControlUse.EffectDetails );
+            }
+            else
+            {
+                EditableDataPreview.Effect = null;
             }
 
             if (effectManagerControlEquip.EffectDetails.Count != 0)
             {
                 this.EditableDataPreview.EquipEffect = SerializeUtility.SerializeList(effectManagerControlEquip.EffectDetails);
+            }
+            else
+            {
+                this.EditableDataPreview.EquipEffect = null;
             }
 
             if (String.IsNullOrEmpty(this.EditableDataPreview.Id))
