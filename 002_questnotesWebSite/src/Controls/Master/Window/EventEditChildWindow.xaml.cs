@@ -889,6 +889,7 @@ namespace questnotesWebSite.Controls.Master.Window
                                     items.Insert(i + 1, control);
                                     insertPartyNode(items, i + 1, control);
                                 }
+                                refreshNods();
                                 control.IsSelected = true;
                                 control.Focus();
                                 //再描画しないとビューが更新されない
