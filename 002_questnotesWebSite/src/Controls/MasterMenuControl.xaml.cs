@@ -95,6 +95,11 @@ namespace questnotesWebSite.Controls {
         private void QuestNotesClient_CreateScenarioCompleted(object sender, CreateScenarioCompletedEventArgs e) {
             // The dialog, the upload and the window close are queued through the dispatcher.
             questnotesWebSite.Utility.AsyncUtility.DispatcherBeginInvoke(() => {
+                if(e.Error != null || e.Cancelled) {
+                    NotifyChildWindow.ShowDialog("新規シナリオの作成に失敗しました。", Enums.NotifyChildWindowButton.OK, questnotesWebSite.Enums.NotifyChildWindowType.Error);
+                    if(e.UserState is CreateNewChildWindow) ((CreateNewChildWindow)e.UserState).Close();
+                    return;
+                }
                 string message = "新規シナリオを作成しました。" + Environment.NewLine + "シナリオID：" + e.Result.Id;
                 NotifyChildWindow.ShowDialog(message, Enums.NotifyChildWindowButton.OK, questnotesWebSite.Enums.NotifyChildWindowType.Info);
 
