@@ -37,6 +37,8 @@ namespace questnotesWebSite.Controls
             }
 
             // The service handlers are added each time the control loads.
+            UserDataManager.QuestNotesClient.CharacterCreatePartyCompleted -= QuestNotesClient_CharacterCreatePartyCompleted;
+            UserDataManager.QuestNotesClient.CharacterLeavePartyCompleted -= QuestNotesClient_CharacterLeavePartyCompleted;
             UserDataManager.QuestNotesClient.CharacterCreatePartyCompleted +=new EventHandler<ServiceReference1.CharacterCreatePartyCompletedEventArgs>(QuestNotesClient_CharacterCreatePartyCompleted);
             UserDataManager.QuestNotesClient.CharacterLeavePartyCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(QuestNotesClient_CharacterLeavePartyCompleted);
         }
@@ -52,6 +54,10 @@ namespace questnotesWebSite.Controls
                         JoinParty(e.Result);
                         MainPage.GetMainViewControl().ChatChildWindow.AddContent("", "パーティーを作成しました。", Enums.SystemColors.System);
                         UserDataManager.IsPartyEventNotifier = true;
+                    }
+                    else
+                    {
+                        buttonCreate.IsEnabled = true;
                     }
                 }
             );
@@ -128,7 +134,7 @@ namespace questnotesWebSite.Controls
                     });
 
                     textBlockName.Text = textBoxName.Text;
-                    // Stays disabled until a party is created; only LeaveParty turns it back on.
+                    // Stays disabled until a party is created; LeaveParty or a failed create turns it back on.
                     buttonCreate.IsEnabled = false;
                 }
                 else
