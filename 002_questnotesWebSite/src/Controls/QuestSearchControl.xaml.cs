@@ -378,13 +378,20 @@ namespace questnotesWebSite.Controls
 		private async void AddLocalScenarioAsync(string id)
 		{
 			this.loadingControlLocal.Start();
-			var scenario = await UserDataManager.QuestNotesClient.GetScenarioTaskAsync(id);
-			if (scenario != null)
+			try
 			{
-				var converted = scenario.Convert<ServiceReference1.Scenario, ServiceReference3.Scenario>();
-				// The item is appended to the collection the local list is bound to, so it appears
-				// without reloading the tab.
-				localScenario.Add(converted);
+				var scenario = await UserDataManager.QuestNotesClient.GetScenarioTaskAsync(id);
+				if (scenario != null)
+				{
+					var converted = scenario.Convert<ServiceReference1.Scenario, ServiceReference3.Scenario>();
+					// The item is appended to the collection the local list is bound to, so it appears
+					// without reloading the tab.
+					localScenario.Add(converted);
+				}
+			}
+			catch
+			{
+				NotifyChildWindow.ShowDialog("パッケージを読み込めませんでした。", Enums.NotifyChildWindowButton.OK, Enums.NotifyChildWindowType.Error);
 			}
 			this.loadingControlLocal.Stop();
 		}
