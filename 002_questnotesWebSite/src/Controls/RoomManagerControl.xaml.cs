@@ -205,7 +205,7 @@ namespace questnotesWebSite.Controls
             {
                 UserDataManager.QuestNotesClient.CharacterKickAsync(UserDataManager.UserToken, listBoxItem.Character.Id, KickType.Room);
 
-                this.listBoxRoom.Items.Remove(listBoxItem);
+                this.listBoxRoom.ItemsSource = this.listBoxRoom.Items.Where(o => o != listBoxItem).ToList();
             }
         }
 
