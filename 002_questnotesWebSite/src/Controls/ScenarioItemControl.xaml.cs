@@ -35,9 +35,9 @@ namespace questnotesWebSite.Controls
 			this.Loaded += new RoutedEventHandler(ScenarioItemControl_Loaded);
 			Binding b = new Binding();
 			b.Converter = new ScenarioRateConverter();
-			// The source is whatever DataContext holds at construction time, and the binding never
-			// follows later DataContext changes.
-			b.Source = this.DataContext;
+			// The source is this control's DataContext, so the binding follows later DataContext changes.
+			b.Source = this;
+			b.Path = new PropertyPath("DataContext");
 
 			this.rating1.SetBinding(Rating.ValueProperty, b);
 		}
