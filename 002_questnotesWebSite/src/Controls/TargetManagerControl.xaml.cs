@@ -43,6 +43,7 @@ namespace questnotesWebSite.Controls
                 var list = new List<TargetBase>();
                 list.Add(Target);
                 editManagerControl1.comboBoxType.ItemsSource = list;
+                editManagerControl1.comboBoxType.SelectedIndex = 0;
                 editManagerControl1.comboBoxType.IsEnabled = false;
             }
             else
