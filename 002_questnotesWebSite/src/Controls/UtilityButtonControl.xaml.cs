@@ -79,10 +79,10 @@ namespace questnotesWebSite.Controls
 
 		public void StartActiveScene()
 		{
-			// The result is dereferenced without a null check here, unlike in ChangeBoardVisible.
+			// A missing entry is treated as not being the master, as in ChangeBoardVisible.
 			CharacterScenario characterScenario = UserDataManager.GetCharacterScenario(UserDataManager.ScenarioData.Id);
 			//自分がマスターでない場合は選択不可能
-			if (characterScenario.Scenario.MasterId != UserDataManager.UserId)
+			if (characterScenario == null || characterScenario.Scenario.MasterId != UserDataManager.UserId)
 			{
 				this.buttonActivate.IsEnabled = false;
 			}
