@@ -67,6 +67,7 @@ namespace questnotesWebSite.Controls
                     WillType = wt,
                     Mode = this.Mode
                 };
+                control.TypeChanged += new EventHandler(image_TypeChanged);
                 stackPanelWill.Children.Add(control);
             }
             stackPanelWill.Children.Add(gridImageWillBase);
