@@ -147,6 +147,15 @@ namespace questnotesWebSite
 
         private void client_GetCharacterFromNameCompleted(object sender, GetCharacterFromNameCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.IsEnabled = true;
+                NotifyChildWindow errorWindow = new NotifyChildWindow();
+                errorWindow.NotifyType = Enums.NotifyChildWindowType.Error;
+                errorWindow.MessageContent = "サーバとの通信に失敗しました。";
+                errorWindow.ShowDialog();
+                return;
+            }
             //キャラクター名が登録されていたら
             if (e.Result != null)
             {
@@ -271,6 +280,10 @@ namespace questnotesWebSite
         /// <param name="Results"></param>
         private void client_GetSkillsCompleted(Object sender, questnotesWebSite.ServiceReference1.GetSkillsCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                return;
+            }
             this.baseSkillList = e.Result.ToList<Skill>();
 
             foreach (Skill s in this.baseSkillList)
@@ -383,6 +396,18 @@ namespace questnotesWebSite
 
         private void client_RegisterCharacterCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.client.RegisterCharacterCompleted -= client_RegisterCharacterCompleted;
+                this.IsEnabled = true;
+                this.OKButton.IsEnabled = true;
+                this.CancelButton.IsEnabled = true;
+                NotifyChildWindow errorWindow = new NotifyChildWindow();
+                errorWindow.NotifyType = Enums.NotifyChildWindowType.Error;
+                errorWindow.MessageContent = "キャラクターの登録に失敗しました。";
+                errorWindow.ShowDialog();
+                return;
+            }
             NotifyChildWindow notifyWindow = new NotifyChildWindow();
             notifyWindow.Title = "Welcome to QuestNotes";
             notifyWindow.NotifyType = Enums.NotifyChildWindowType.Info;
