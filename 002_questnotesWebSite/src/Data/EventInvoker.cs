@@ -339,6 +339,10 @@ namespace questnotesWebSite.Data {
 
         async void loadCharacterScenario(string id) {
             CharacterScenario cs = await UserDataManager.QuestNotesClient.GetCharacterScenarioTaskAsync(UserDataManager.UserToken, id);
+            if (cs != null && cs.Scenario != null) {
+                this.ScenarioId = cs.Scenario.Id;
+                this.Key = cs.Scenario.Password;
+            }
         }
 
         public EventInvoker() {
