@@ -231,7 +231,7 @@ namespace questnotesWebSite.Data
                     var addedBoard = UserDataManager.ScenarioData.BoardDataList.Where(p => p.Id.ToLower() == originalId.ToLower()).FirstOrDefault();
                     // Direct entry allowed only for favourite-permitted boards or the character's
                     // own board's scenario.
-                    if (addedBoard != null && (addedBoard.IsAllowFavorite || UserDataManager.ScenarioData.Id == UserDataManager.UsingCharacter.Board.OwnerScenarioId))
+                    if (addedBoard != null && (addedBoard.IsAllowFavorite || (UserDataManager.UsingCharacter.Board != null && UserDataManager.ScenarioData.Id == UserDataManager.UsingCharacter.Board.OwnerScenarioId)))
                     {
                         return originalId;
                     }
