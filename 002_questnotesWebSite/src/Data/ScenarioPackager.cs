@@ -49,7 +49,7 @@ namespace questnotesWebSite.Data
                         file.DeleteFile("scenario/" + id + "/" + currentFileNames[i]);
                         // The loading window is refreshed at about one third and two thirds of the
                         // files. With 9 files this happens at i == 3 and i == 6.
-                        if (i == currentFileNames.Count()/3 || i == currentFileNames.Count()*2/3)
+                        if (isShowLoadingWindow && (i == currentFileNames.Count()/3 || i == currentFileNames.Count()*2/3))
                         {
                             ChangeLoadingMessage("Package Deleting...");
                         }
@@ -449,9 +449,9 @@ namespace questnotesWebSite.Data
                     {
                         if (memberTypes[propertyInfo])
                         {
-                            // This assumes every resource-marked property is non-null. A null
-                            // value throws NullReferenceException and fails the whole package.
-                            var value = propertyInfo.GetValue(command, null).ToString();
+                            // A null value becomes an empty string and is mapped to null by
+                            // GetOwnResourceUrl.
+                            var value = Convert.ToString(propertyInfo.GetValue(command, null));
                             result.Add(GetOwnResourceUrl(value));
                         }
                         continue;
@@ -461,7 +461,7 @@ namespace questnotesWebSite.Data
                     if (resourceAttribute != null)
                     {
                         memberTypes.Add(propertyInfo, true);
-                        var value = propertyInfo.GetValue(command, null).ToString();
+                        var value = Convert.ToString(propertyInfo.GetValue(command, null));
                         result.Add(GetOwnResourceUrl(value));
                     }
                     else
