@@ -146,7 +146,7 @@ namespace questnotesWebSite.Data.Trigger
         }
 
         /// <summary>
-        /// Applies the nested Trigger to the action's actor while requiring that a target exists.
+        /// Applies the nested Trigger to the action's target, passed in as the actor, while requiring that a target exists.
         /// This copies this trigger's counter flag onto the nested one, so that one decides the
         /// final result.
         /// </summary>
@@ -160,7 +160,7 @@ namespace questnotesWebSite.Data.Trigger
                     // Overwrites the nested trigger's own IsCounterTrigger setting.
                     Trigger.IsCounterTrigger = IsCounterTrigger;
 
-                    return Trigger.IsTriggered(actor, action);
+                    return Trigger.IsTriggered(targetCharacter, action);
                 }
             }
 
