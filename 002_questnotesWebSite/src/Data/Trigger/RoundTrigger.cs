@@ -44,9 +44,8 @@ namespace questnotesWebSite.Data.Trigger
                 // A of 0 skips the modulo, avoiding division by zero.
                 if (everyCountValue == 0 || (currentNumber % everyCountValue == 0))
                 {
-                    // Only rounds where Round minus B is exactly 0 reach here, so with A 2 and B 1
-                    // only round 1 fires, not 3 or 5.
-                    if (currentNumber == 0)
+                    // Rounds from B onward reach here; with A of 0 only round B itself fires.
+                    if (currentNumber == 0 || (everyCountValue != 0 && currentNumber > 0))
                     {
                         return !IsCounterTrigger;
                     }
