@@ -87,28 +87,29 @@ namespace questnotesWebSite.Effect
         {
             // The damage is added before the text check, so it applies even when
             // IsVisibleEffectText is false.
+            var previousDamageWill = targetCharacterData.DamageWill;
             targetCharacterData.DamageWill += this.EffectData.ActualValue;
+
+            // The damage is capped to RevisionData.Will before the text check, and the log and
+            // popup show the Will actually lost.
+            if (targetCharacterData.DamageWill > targetCharacterData.RevisionData.Will)
+            {
+                #region 限界値調整
+                targetCharacterData.DamageWill = targetCharacterData.RevisionData.Will;
+                #endregion
+            }
+            var lostWill = targetCharacterData.DamageWill - previousDamageWill;
 
             if (this.EffectData.IsVisibleEffectText)
             {
                 #region ログ表示
                 string name = targetObject.ObjectData.DetailData.Name;
-                string message = string.Format("{0}は{1}のWillを失った", name, this.EffectData.ActualValue);
+                string message = string.Format("{0}は{1}のWillを失った", name, lostWill);
                 var mainPage = MainPage.GetMainViewControl();
                 mainPage.ChatChildWindow.AddContent("", message, SystemColors.System);
                 #endregion
 
-                targetObject.ShowMessage(this.EffectData.ActualValue.ToString(), this.EffectData.ClientEffectType);
-
-                // The cap to RevisionData.Will runs only inside the visible-text branch. The log
-                // and popup show the uncapped amount, e.g. Will 10, prior damage 8, value 5 logs 5
-                // and leaves DamageWill at 10.
-                if (targetCharacterData.DamageWill > targetCharacterData.RevisionData.Will)
-                {
-                    #region 限界値調整
-                    targetCharacterData.DamageWill = targetCharacterData.RevisionData.Will;
-                    #endregion
-                }
+                targetObject.ShowMessage(lostWill.ToString(), this.EffectData.ClientEffectType);
 
                 targetObject.Flash(Colors.White, false);
             }
