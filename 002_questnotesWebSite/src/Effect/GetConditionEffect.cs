@@ -77,7 +77,7 @@ namespace questnotesWebSite.Effect
             // A round-limited condition expires at the current round plus its fixed rounds plus a
             // d6 roll per RoundDice. For example, round 3 with 2 rounds and 1 die expires at 5
             // plus 1d6. The Tag is rewritten so that ShowEffect reads this expiration.
-            if (condi.ConditionPeriod.Round != null)
+            if (condi != null && condi.ConditionPeriod.Round != null)
             {
                 condi.Expiration = MainPage.GetMainViewControl().TacticsWindow.Round + condi.ConditionPeriod.Round + DiceUtility.Roll(6, condi.ConditionPeriod.RoundDice);
                 EffectData.Tag = QuestNotesCommon.Utility.SerializeUtility.Serialize<Condition>(condi);
