@@ -60,7 +60,7 @@ namespace questnotesWebSite.Effect
         /// <summary>
         /// After this runs, ActualValue holds the outcome code read by ShowEffect: 2 for a critical
         /// resist, 1 for a resist, 0 for a failed one. If the incoming action does not hit, or this
-        /// check fumbles, the value keeps the effect value computed first.
+        /// check fumbles, the value is 0.
         /// </summary>
         public override void RunEffect(IActionData currentData, ActionData actionData = null)
         {
@@ -106,6 +106,10 @@ namespace questnotesWebSite.Effect
                         base.EffectData.ActualValue = 0;
                     }
                 }
+            }
+            else
+            {
+                base.EffectData.ActualValue = 0;
             }
         }
 
