@@ -25,7 +25,7 @@ namespace questnotesWebSite.Effect
     {
         public override string ToString(IEnumerable<SupportEffect> support = null, bool isContinue = false)
         {
-            return string.Format("{0}" + "に", new object[] {});
+            return string.Format("{0}" + "に", new object[] { string.Empty });
         }
 
         public override void RunEffect(Interface.IActionData currentData, ActionData actionData = null)
