@@ -27,9 +27,14 @@ namespace questnotesWebSite.Extend
                 }
 
                 // A property of a value type is wrapped in a Convert node because Func<object>
-                // boxes it, so Body is not a MemberExpression and this check throws for such
-                // properties.
-                var memberExpression = expression.Body as MemberExpression;
+                // boxes it, so the operand of that node is taken as the member access.
+                var body = expression.Body;
+                if (body.NodeType == ExpressionType.Convert)
+                {
+                    body = ((UnaryExpression)body).Operand;
+                }
+
+                var memberExpression = body as MemberExpression;
                 if (memberExpression == null)
                 {
                     throw new ArgumentException("‘x’ should be a member expression");
