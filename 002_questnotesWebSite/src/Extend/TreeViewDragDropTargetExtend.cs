@@ -129,6 +129,10 @@ namespace questnotesWebSite.Extend
 				}
 				TreeViewItem item = container;
 				GeneralTransform transform = SafeTransformToVisual(item, this);
+				if (transform == null)
+				{
+					return null;
+				}
 				System.Windows.Point startPoint = transform.Transform(new System.Windows.Point(0.0, flag ? 0.0 : item.ActualHeight));
 				// No indicator is drawn when the line would sit below the visible content.
 				if (startPoint.Y <= ((FrameworkElement)Content).ActualHeight)
