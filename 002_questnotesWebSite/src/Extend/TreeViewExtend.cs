@@ -54,8 +54,10 @@ namespace questnotesWebSite.Extend
                     ItemsControlExtensions.GetScrollHost(System.Windows.Controls.TreeViewExtensions.GetParentTreeView(selectedItem)),
                     selectedItem);
             }
-            // Cleared last, after the nodes and their linked data have been removed.
-            SelectedItems.Clear();
+            // Reset last, after the nodes and their linked data have been removed; the node selected
+            // now becomes the new selection and anchor.
+            resetNodeView();
+            addSelections(this.SelectedItem);
         }
 
         /// <summary>
