@@ -69,14 +69,18 @@ namespace questnotesWebSite.Extend
         }
 
         /// <summary>
-        /// Searches the children of each item, level by level. It assumes every container on the
-        /// way has been generated, because a missing one causes a null dereference.
+        /// Searches the children of each item, level by level. Items whose container has not been
+        /// generated are skipped.
         /// </summary>
         private static TreeViewItem ContainerFromItem(ItemContainerGenerator parentItemContainerGenerator, ItemCollection itemCollection, object item)
         {
             foreach (object child in itemCollection)
             {
                 TreeViewItem parentContainer = (TreeViewItem)parentItemContainerGenerator.ContainerFromItem(child);
+                if (parentContainer == null)
+                {
+                    continue;
+                }
                 TreeViewItem container = (TreeViewItem)parentContainer.ItemContainerGenerator.ContainerFromItem(item);
                 if (container != null)
                 {
@@ -93,7 +97,7 @@ namespace questnotesWebSite.Extend
 
         public static object ItemFromContainer(this TreeView treeView, TreeViewItem container)
         {
-            TreeViewItem item = (TreeViewItem)treeView.ItemContainerGenerator.ItemFromContainer(container);
+            object item = treeView.ItemContainerGenerator.ItemFromContainer(container);
             if (item != null)
             {
                 return item;
@@ -111,7 +115,11 @@ namespace questnotesWebSite.Extend
             foreach (object child in itemCollection)
             {
                 TreeViewItem parentContainer = (TreeViewItem)parentItemContainerGenerator.ContainerFromItem(child);
-                TreeViewItem item = (TreeViewItem)parentContainer.ItemContainerGenerator.ItemFromContainer(container);
+                if (parentContainer == null)
+                {
+                    continue;
+                }
+                TreeViewItem item = parentContainer.ItemContainerGenerator.ItemFromContainer(container) as TreeViewItem;
                 if (item != null)
                 {
                     return item;
