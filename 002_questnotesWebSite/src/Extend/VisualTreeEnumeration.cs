@@ -26,10 +26,9 @@ namespace questnotesWebSite.Extend
                 yield return child;
                 if (depth > 0)
                 {
-                    // depth is decremented on each sibling, so later children get a smaller budget
-                    // than earlier ones: with depth 2, the first child recurses with 1 and the
-                    // second with 0.
-                    foreach (var descendant in Descendents(child, --depth))
+                    // depth is decremented once per level, so every sibling recurses with the same
+                    // budget: with depth 2, each child recurses with 1.
+                    foreach (var descendant in Descendents(child, depth - 1))
                     {
                         yield return descendant;
                     }
@@ -44,7 +43,7 @@ namespace questnotesWebSite.Extend
         /// <returns>オブジェクト一覧。</returns>
         public static IEnumerable<DependencyObject> Descendents(this DependencyObject root)
         {
-            // int.MaxValue makes the walk effectively unlimited, since the per-sibling decrement
+            // int.MaxValue makes the walk effectively unlimited, since the per-level decrement
             // never reaches zero in a real tree.
             return Descendents(root, int.MaxValue);
         }
