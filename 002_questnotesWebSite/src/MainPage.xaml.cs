@@ -69,9 +69,14 @@ namespace questnotesWebSite
                     ShowCharacterSelectWindow();
 	            }
 	        }
+	        else
+	        {
+	            ChangeEnable(true);
+	            buttonLogin.Content = "Login";
+	        }
 
             // The connection is closed here, after GetUser has completed. The login form is
-            // re-enabled by ShowCharacterSelectWindow or ShowMaintenanceError.
+            // re-enabled by ShowCharacterSelectWindow or ShowMaintenanceError, or above on error.
             QuestNotesServiceClientExtend.CloseConnection(client);
 	    }
 
@@ -182,7 +187,7 @@ namespace questnotesWebSite
                         (s, e2) =>
                         {
                             WindowManager.CloseLoadingWindow(e2.UserState.ToString());
-                            var result = e2.Result;
+                            var result = e2.Error == null ? e2.Result : null;
                             if (!string.IsNullOrEmpty(result))
                             {
                                 ShowMaintenanceError();
@@ -190,11 +195,14 @@ namespace questnotesWebSite
                             else
                             {
                                 // エラー画面を表示して、再ログイン
+                                WindowManager.CloseLoadingWindow(e.UserState.ToString());
                                 var window = new ErrorWindow
                                     {
                                         Error = e.Error
                                     };
                                 window.ShowDialog();
+                                ChangeEnable(true);
+                                buttonLogin.Content = "Login";
                             }
                         });
 
@@ -483,7 +491,7 @@ namespace questnotesWebSite
         void client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             WindowManager.CloseLoadingWindow(e.UserState.ToString());
-            var result = e.Result;
+            var result = e.Error == null ? e.Result : null;
             // Any non-empty text in the maintenance notice blocks login, whatever its content.
             // Only an empty or missing file lets the player through to character selection.
             if (!string.IsNullOrEmpty(result))
