@@ -233,7 +233,10 @@ namespace questnotesWebSite.Manager
                         {
                             var actionItem = new ActionItem();
 
-                            SetNoAICharacterTactics(character, actionItem);
+                            if (!character.IsPlayerCharacter || character.IsPartyMember)
+                            {
+                                SetNoAICharacterTactics(character, actionItem);
+                            }
 
                             actionItem.CharacterId = characterId;
                             ActionItemList.Add(actionItem);
@@ -677,14 +680,14 @@ namespace questnotesWebSite.Manager
         }
 
         /// <summary>
-        /// The round ends only when every player character or AI character on the board has
+        /// The round ends only when every player character or AI character on the board that needs an action item has
         /// submitted an empty action list, meaning nobody has actions left. For example, with 3
         /// such characters and 3 empty lists, count equals allCount.
         /// </summary>
         private static bool IsEndRound()
         {
             var count = 0;
-            var characters = UserDataManager.GetBoardActiveCharacterList().Where(p => p.IsPlayerCharacter || !string.IsNullOrEmpty(p.CharacterBase.AI));
+            var characters = UserDataManager.GetBoardActiveCharacterList().Where(p => (p.IsPlayerCharacter || !string.IsNullOrEmpty(p.CharacterBase.AI)) && IsRequireActionItem(p));
             var allCount = characters.Count();
             foreach (var item in characters)
             {
