@@ -644,10 +644,15 @@ namespace questnotesWebSite.Manager
                 CharacterBase baseCharacter = new CharacterBase();
                 // A cache hit completes at once. Otherwise the base is fetched from the service on
                 // a worker, and the action runs from the callback.
-                if (CharacterBaseDictionary.ContainsKey(character.BaseCharacterId))
+                bool isCached;
+                lock (characterBaseDictionaryLocker)
+                {
+                    isCached = CharacterBaseDictionary.TryGetValue(character.BaseCharacterId, out baseCharacter);
+                }
+
+                if (isCached)
                 {
                     // キャッシュにあれば取得
-                    baseCharacter = CharacterBaseDictionary[character.BaseCharacterId];
                     action(baseCharacter);
                 }
                 else
@@ -729,10 +734,13 @@ namespace questnotesWebSite.Manager
                     AddCharacterSkill(item);
 
                     // サービス上思わぬ場所に所持スキルが入っているので位置を正す
-                    CharacterSkill temp = character.CharacterBase.CharacterSkill.Where(p => p.Id == item.Id).FirstOrDefault();
-                    if (temp == null)
+                    if (character.CharacterBase != null)
                     {
-                        character.CharacterBase.CharacterSkill.Add(item);
+                        CharacterSkill temp = character.CharacterBase.CharacterSkill.Where(p => p.Id == item.Id).FirstOrDefault();
+                        if (temp == null)
+                        {
+                            character.CharacterBase.CharacterSkill.Add(item);
+                        }
                     }
                 }
             }
@@ -807,7 +815,7 @@ namespace questnotesWebSite.Manager
         /// <returns>IDがなければnull。</returns>
         public static CharacterBase GetCharacterBase(string id)
         {
-            lock (characterDictionaryLocker)
+            lock (characterBaseDictionaryLocker)
             {
                 // The scenario is checked before the cache, so a scenario base shadows a cached
                 // base with the same Id.
