@@ -166,7 +166,8 @@ namespace questnotesWebSite.Manager
 				item.Invoker = invoker;
 				// Changing Source reloads the media, and MediaOpened then starts playback because
 				// CurrentOperation was set to Play above.
-				if (item.MediaElement.Source.ToString() != fileName)
+				// A local stream leaves Source null.
+				if (item.MediaElement.Source == null || item.MediaElement.Source.ToString() != fileName)
 				{
 					if (this.IsBGM(_mediaId))
 					{
@@ -196,6 +197,10 @@ namespace questnotesWebSite.Manager
 					}
 					catch
 					{
+						if (invoker != null)
+						{
+							invoker.TrySetResultCurrentTask(true);
+						}
 					}
 				}
 				else
@@ -238,9 +243,16 @@ namespace questnotesWebSite.Manager
 					}
 					else
 					{
-						// Unlike the reuse path, local isolated-storage resources are not handled
-						// here, so the name must be a valid absolute URI.
-						media.Source = new Uri(fileName);
+						// As in the reuse path, local isolated-storage resources are read from a
+						// stream; any other name must be a valid absolute URI.
+						if (IsolatedStorageUtility.IsLocalResource(fileName))
+						{
+							IsolatedStorageUtility.SetLocalStream(media, fileName);
+						}
+						else
+						{
+							media.Source = new Uri(fileName);
+						}
 					}
 					RootVisual.Children.Add(media);
 					var item = new MediaItem();
@@ -255,6 +267,10 @@ namespace questnotesWebSite.Manager
 				}
 				catch
 				{
+					if (invoker != null)
+					{
+						invoker.TrySetResultCurrentTask(true);
+					}
 				}
 			}
 		}
