@@ -237,13 +237,14 @@ namespace questnotesWebSite.Manager
             var col = this.GetVariableCollectionData(id);
             int count = col.Count;
             // Pads with empty strings up to index, e.g. count 2 and index 4 adds 3 items, giving
-            // 5, so index 4 exists. Changes to the cached collection are not serialized back into
-            // Value here.
+            // 5, so index 4 exists. The updated collection is then serialized back into
+            // Value.
             for (int i = 0; i <= index - count; i++)
             {
                 col.Add("");
             }
             col[index] = newValue.ToString();
+            this.SetVariableCollectionData(id, col);
         }
         /// <summary>
         /// 変数を削除する
