@@ -226,7 +226,7 @@ namespace questnotesWebSite.Manager
 				window.Visibility = Visibility.Collapsed;
                 if (window.EventReferControl != null)
                 {
-                    window.EventReferControl.EventId = window.EventData.ToString();
+                    window.EventReferControl.EventId = window.EventData.Id;
                 }
 				window.IsEdited = true;
 				e.Cancel = true;
