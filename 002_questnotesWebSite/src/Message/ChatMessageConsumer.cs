@@ -40,10 +40,10 @@ namespace questnotesWebSite.Message
                 // The map bubble gets the raw content while the tag and chat log get the filtered
                 // text from CheckTextContent.
                 mainControl.mapContainer1.Speak(Message.Content, Message.FromCharacterId, MessageType.Party);
-                // The filtered content is concatenated into the format string, so a "{" or "}" in
-                // it can make string.Format throw.
-                string chat = "{0} : " + Utility.BlockChecker.CheckTextContent(Message.Content);
-                string str2 = string.Format(chat, character.Name);
+                // The filtered content is passed as a format argument, so a "{" or "}" in
+                // it is shown as typed.
+                string chat = "{0} : {1}";
+                string str2 = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
                 MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, str2, SystemColors.Party, character);
             }
             else if (Message.ChatMessageType == ChatMessageType.Room)
@@ -55,11 +55,11 @@ namespace questnotesWebSite.Message
             {
                 // 秘匿
                 mainControl.mapContainer1.Speak(Message.Content, Message.FromCharacterId, MessageType.Private);
-                // Filtered content is joined into the format string here too, so braces in the
-                // message affect string.Format.
-                string chat = "(From {0} : " + Utility.BlockChecker.CheckTextContent(Message.Content) + " )";
+                // Filtered content is passed as a format argument here too, so braces in the
+                // message are shown as typed.
+                string chat = "(From {0} : {1} )";
                 ServiceReference1.Character character = Manager.ServiceDataManager.GetCharacter(Message.FromCharacterId);
-                string str2 = string.Format(chat, character.Name);
+                string str2 = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
                 MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, str2, SystemColors.Private, character);
             }
             else if (Message.ChatMessageType == ChatMessageType.Speak)
