@@ -50,6 +50,7 @@ namespace questnotesWebSite.Message
                     {
                         var chara = UserDataManager.UsingCharacter.Party.Character.Where(p => p.Id == Message.FromCharacterId).
                             FirstOrDefault();
+                        if (chara == null) return;
 
                         var chraItem = ServiceDataManager.GetCharacterItem(Message.CharacterItemId);
 
