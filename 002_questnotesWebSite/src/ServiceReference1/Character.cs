@@ -502,7 +502,7 @@ namespace questnotesWebSite.ServiceReference1 {
             if(this.Party != null)
             {
                 Character target = Manager.ServiceDataManager.GetCharacter(targetId);
-                if (target.Party != null)
+                if (target != null && target.Party != null)
                 {
                     if (target.Party.Id == this.Party.Id)
                         return true;
@@ -606,7 +606,7 @@ namespace questnotesWebSite.ServiceReference1 {
 				{
 					this.CurrentReaction = null;
 				}
-                RaisePropertyChanged("IsSetREaction");
+                RaisePropertyChanged("IsSetReaction");
 
                 AsyncUtility.DispatcherBeginInvoke(RefreshNotify);
 			}
