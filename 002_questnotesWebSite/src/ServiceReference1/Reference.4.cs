@@ -805,8 +805,8 @@ namespace questnotesWebSite.ServiceReference1 {
                     try
                     {
                         var result = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.EquipEffect);
-                        this.effectListEquip = result;
-                        return result;
+                        this.effectListEquip = result ?? new List<EffectData>();
+                        return this.effectListEquip;
                     }
                     catch
                     {
@@ -841,8 +841,8 @@ namespace questnotesWebSite.ServiceReference1 {
                     try
                     {
                         var result = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.Effect);
-                        this.effectListUse = result;
-                        return result;
+                        this.effectListUse = result ?? new List<EffectData>();
+                        return this.effectListUse;
                     }
                     catch
                     {
