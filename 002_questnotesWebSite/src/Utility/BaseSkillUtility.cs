@@ -26,7 +26,7 @@ namespace questnotesWebSite.Utility
         /// </summary>
         public static List<String> GetBaseSkillIdList()
         {
-            return new List<string> { IdJump, IdServive, IdStealth, IdMuscle, IdNegotiation, IdPerception, IdKnowledge };
+            return new List<string> { IdJump, IdBrave, IdServive, IdStealth, IdMuscle, IdNegotiation, IdPerception, IdCharisma, IdKnowledge };
         }
     }
 }
