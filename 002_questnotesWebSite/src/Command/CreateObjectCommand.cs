@@ -123,7 +123,7 @@ namespace questnotesWebSite.Command
             {
                 // With stacking off, the nearest free cell within the search limit of 50 is used;
                 // if none is found, the requested point is kept, so the object may still overlap.
-                var newPoint = BoardUtility.GetNearestAvailablePoint(targetPoint.Value, true, 50);
+                var newPoint = BoardUtility.GetNearestAvailablePoint(targetPoint.Value, false, 50);
                 if (newPoint.HasValue)
                 {
                     targetPoint = newPoint;

@@ -231,9 +231,9 @@ namespace questnotesWebSite.Utility
             var chars = UserDataManager.ObjectDataControlList.Where(p => p.Location.X == point.X && p.Location.Y == point.Y);
             foreach (var ch in chars)
             {
-                // Only Player, None and Object types count. Among those, only visible characters
-                // that are not knocked out occupy the cell.
-                if (!(ch.ObjectType == ObjectType.Player || ch.ObjectType == ObjectType.None || ch.ObjectType == ObjectType.Object))
+                // Only Player, Character, None and Object types count. Among those, only visible
+                // characters that are not knocked out occupy the cell.
+                if (!(ch.ObjectType == ObjectType.Player || ch.ObjectType == ObjectType.Character || ch.ObjectType == ObjectType.None || ch.ObjectType == ObjectType.Object))
                 {
                     continue;
                 }
@@ -361,9 +361,9 @@ namespace questnotesWebSite.Utility
 
                     if (CanMove(neighbor) == true)
                     {
-                        // With isAllowStack false any movable tile is accepted. With it true the
+                        // With isAllowStack true any movable tile is accepted. With it false the
                         // tile must also hold no object other than items or tip objects.
-                        if (!isAllowStack || isCharacterExists == null)
+                        if (isAllowStack || isCharacterExists == null)
                         {
                             return neighbor;
                         }
