@@ -27,12 +27,12 @@ namespace questnotesWebSite.Utility
 
 			foreach (var item in feed.Items)
 			{
-				var base_uri = item.BaseUri;
+				var base_uri = item.Links.Count > 0 ? item.Links[0].Uri : item.BaseUri;
 
 				list.Add(new RSSFeed()
 				{
 					Title = item.Title.Text,
-					Summary = item.Summary.Text.Replace(" ", "").Replace("\n", "").Replace("<br/>", Environment.NewLine),
+					Summary = (item.Summary != null ? item.Summary.Text : "").Replace(" ", "").Replace("\n", "").Replace("<br/>", Environment.NewLine),
 					PublishedDate = item.PublishDate.ToString("yyyy/MM/dd"),
 					Url = base_uri
 				});
