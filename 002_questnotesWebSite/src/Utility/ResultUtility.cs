@@ -48,14 +48,19 @@ namespace questnotesWebSite.Utility
                 // Every effect-result source is kept in this list as well; nothing here ever
                 // removes one, so the list grows with each action effect.
                 ResultTaskSouceList.Add(localTaskCompletionSource1);
-                if (ResultTaskSouce != null)
+                TaskCompletionSource<bool> previousTaskSouce;
+                lock (resultLocker)
                 {
-                    // Effect results run one at a time: each call waits for the previous one's
-                    // source before taking the slot, so chat lines and effects from two results
-                    // never interleave.
-                    await (ResultTaskSouce.Task);
+                    previousTaskSouce = ResultTaskSouce;
+                    ResultTaskSouce = localTaskCompletionSource1;
                 }
-                ResultTaskSouce = localTaskCompletionSource1;
+                if (previousTaskSouce != null)
+                {
+                    // Effect results run one at a time: each call takes the slot and then waits
+                    // for the previous one's source, so chat lines and effects from two results
+                    // never interleave.
+                    await (previousTaskSouce.Task);
+                }
             }
 
             List<ResultData> localList1 = new List<ResultData>();
