@@ -182,7 +182,7 @@ namespace questnotesWebSite.Utility
                 {
                     var variableCollection = VariableUtility.GetVariableCollectionData(item.Groups["variable"].Value, invoker);
 
-                    if (variableCollection != null && variableCollection.Count() > indexNum)
+                    if (variableCollection != null && indexNum >= 0 && variableCollection.Count() > indexNum)
                     {
                         res = res.Replace(item.Value, variableCollection[indexNum]);
                     }
@@ -226,7 +226,7 @@ namespace questnotesWebSite.Utility
 
             // Matches "%name[index]"; unlike the backslash form, the index is parsed as written,
             // without expansion.
-            Regex regex = new Regex(@"\%(?<variable>([^\[])+)\[(?<index>([^\[])*?)\]");
+            Regex regex = new Regex(@"\%(?<variable>([^\[^\\^\s])+)\[(?<index>([^\[])*?)\]");
 
             var res = baseText;
 
@@ -240,7 +240,7 @@ namespace questnotesWebSite.Utility
                 {
                     var variableCollection = VariableUtility.GetVariableCollectionData(item.Groups["variable"].Value, invoker);
 
-                    if (variableCollection != null && variableCollection.Count() > indexNum)
+                    if (variableCollection != null && indexNum >= 0 && variableCollection.Count() > indexNum)
                     {
                         res = res.Replace(item.Value, variableCollection[indexNum]);
                     }
