@@ -30,23 +30,26 @@ namespace questnotesWebSite.Utility
                 {
 
                     // A Cancel or close stores false, so the prompt is never asked again and the
-                    // task from this call never completes.
+                    // task from this call completes at once.
                     configData.IsEnableTutorial = window.DialogResult ?? false;
                     if (window.DialogResult ?? false)
                     {
                         // On OK the recursive call shows the tutorial itself; this task completes
-                        // at once without waiting for that dialog.
-                        ShowTutorial(key);
+                        // once that dialog closes.
+                        ShowTutorial(key).ContinueWith(t => taskSource.TrySetResult(true));
+                    }
+                    else
+                    {
                         taskSource.TrySetResult(true);
                     }
                 };
                 window.ShowDialog();
+                return taskSource.Task;
             }
 
 
 
-            // While the first prompt is still open IsEnableTutorial is null here, so this falls
-            // through to an immediate completion.
+            // IsEnableTutorial is already set here; the first prompt returns above.
             if (configData.IsEnableTutorial ?? false)
             {
 
