@@ -92,6 +92,11 @@ namespace questnotesWebSite.Utility
                 // streams are closed; the input stream is owned by this method after the call.
                 webclient.OpenWriteCompleted += (sender, e) =>
                                                     {
+                                                        if (e.Error != null || e.Cancelled)
+                                                        {
+                                                            data.Close();
+                                                            return;
+                                                        }
                                                         UploadUtility.PushData(
                                                             data, e.Result);
 
