@@ -114,8 +114,14 @@ namespace QuestNotes.Tests.CharacterSlots
 
             var earlier = MainPage.GetMainViewControl();
             Slots(select).SelectedIndex = 0;
+            var listed = Slots(select).Items[0];
             AppRunner.Press(select.FindName("buttonReturnHome"));
             GameSession.AnswerNotice();
+            // The list is loaded again; the character enters the game when the user chooses it.
+            Assert.True(AppRunner.RunUntil(() => Slots(select).Items.Count == 3 && Slots(select).Items[0] != listed));
+            Assert.Same(earlier, MainPage.GetMainViewControl());
+            Slots(select).SelectedIndex = 0;
+            AppRunner.Press(select.FindName("OKButton"));
             MainViewControl view = null;
             Assert.True(AppRunner.RunUntil(() => (view = MainPage.GetMainViewControl()) != earlier && ((UIElement)view.FindName("mapContainer1")).Visibility == Visibility.Visible));
             var stored = GameServer.Server.Store.FindCharacter("alice@0");

@@ -78,16 +78,19 @@ namespace questnotesWebSite.Window
             // ロード中_ウインドウ
             Manager.WindowManager.CloseLoadingWindow(e.UserState.ToString());
 
-            // The login issued for return-home goes on to start the game with the currently
-            // selected item, so after a successful return the selected character is also logged
-            // in.
-            this.startOrMake();
+            // After the return-home call completes, the character list is reloaded.
+            loadCharacter();
         }
 
         void client_LoginCompleted(object sender, LoginCompletedEventArgs e)
         {
             // UserState carries the loading-window id, so the return-home completion can close
             // that same window.
+            if (Utility.ServiceErrorChecker.IsError(e))
+            {
+                Manager.WindowManager.CloseLoadingWindow(e.UserState.ToString());
+                return;
+            }
             client.CharacterReturnHomePointAsync(e.Result, e.UserState);
         }
 
