@@ -254,7 +254,7 @@ namespace questnotesWebSite.Window
 
         private void textBoxContent_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            if (e.Key == System.Windows.Input.Key.Enter)
+            if (e.Key == System.Windows.Input.Key.Enter && buttonSend.IsEnabled)
             {
                 sendMessage();
             }
