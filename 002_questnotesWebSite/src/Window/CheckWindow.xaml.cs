@@ -271,14 +271,14 @@ namespace questnotesWebSite.Window
                     this.ShowResult(checkData.HitResult, checkData.Value);
                 }
             }
-            else if (CheckCommand.TargetCharacter.Id == UserDataManager.UsingCharacter.Id)
+            else if (CheckCommand.TargetCharacter != null && CheckCommand.TargetCharacter.Id == UserDataManager.UsingCharacter.Id)
             {
                 // ターゲットが主体
                 WaitingWindow = new WatingWindow();
                 WaitingWindow.VisibleCancel = Visibility.Collapsed;
                 WindowManager.ShowFloatbleWindow(WaitingWindow, WindowPositionHorizontal.Center, WindowPositionVertical.None);
 
-                AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.CharacterCheckAsync(UserDataManager.UserToken, this.CheckCommand.Character.Id, this.CheckCommand.Id, QuestNotesCommon.Action.HitResult.None, -1, WillCountTarget.Value, EventInvokerType.Personal), false);
+                AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.CharacterCheckAsync(UserDataManager.UserToken, this.CheckCommand.Character.Id, this.CheckCommand.Id, QuestNotesCommon.Action.HitResult.None, -1, this.WillCount, EventInvokerType.Personal), false);
             }
         }
 
