@@ -167,7 +167,7 @@ namespace questnotesWebSite.Window
         {
             // The item shows only if it matches the current filter, but its type is always added
             // as a filter option. This way each type present keeps a combo entry.
-            if (comboBoxType.SelectedIndex == 0 || (ItemType)comboBoxType.SelectedItem == item.Item.ItemType)
+            if (comboBoxType.SelectedIndex == 0 || comboBoxType.SelectedItem == null || (ItemType)comboBoxType.SelectedItem == item.Item.ItemType)
             {
                 itemListbox.AddItem(item);
             }
@@ -186,6 +186,8 @@ namespace questnotesWebSite.Window
         public void DeleteItem(string itemId, bool hasNoticeMessage = true)
         {
             CharacterItem item = ServiceDataManager.GetCharacterItem(itemId);
+            // Taken from the character first, so a filter rebuild below does not list it again.
+            if (hasNoticeMessage) UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Remove(item);
 
             itemListbox.RemoveItem(item);
 
@@ -204,7 +206,6 @@ namespace questnotesWebSite.Window
             {
                 IDetailData idata = item;
                 MainPage.GetMainViewControl().ChatChildWindow.AddContent(null, "[" + idata.Name + "] を失った。", Enums.SystemColors.System, item);
-                UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Remove(item);
             }
         }
 
@@ -239,7 +240,9 @@ namespace questnotesWebSite.Window
             {
                 foreach (var item in UserDataManager.UsingCharacter.CharacterBase.CharacterItem)
                 {
-                    if (isEquiredItem(item.Id) == false)
+                    if (item == null) continue;
+
+                    if (isEquiredItem(item.Id) == false && item.IsTempDelete == false)
                     {
                         AddItem(item);
                     }
@@ -249,7 +252,7 @@ namespace questnotesWebSite.Window
             {
                 foreach (var item in UserDataManager.UsingCharacter.CharacterBase.CharacterItem.Where(p => p.Item.ItemType == (ItemType)comboBoxType.SelectedItem))
                 {
-                    if (isEquiredItem(item.Id) == false)
+                    if (isEquiredItem(item.Id) == false && item.IsTempDelete == false)
                     {
                         AddItem(item);
                     }
