@@ -41,8 +41,14 @@ namespace questnotesWebSite.Window
 
         void client_RegisterUserCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            // The result's Error is not checked, so this notice and DialogResult = true run even
-            // when the service call fails.
+            // The notice and DialogResult = true run only when the service call succeeds.
+            if (e.Error != null)
+            {
+                changeEnable(true);
+                this.labelNotify.Foreground = new SolidColorBrush(Colors.Red);
+                this.labelNotify.Content = "ユーザー登録に失敗しました。";
+                return;
+            }
             new NotifyChildWindow() { Title = "Welcome to QuestNotes", NotifyType = NotifyChildWindowType.Info, MessageContent = "新規ユーザーを登録しました。"}.ShowDialog();
 
             this.DialogResult = true;
@@ -119,7 +125,13 @@ namespace questnotesWebSite.Window
         {
             // A null result means no user has this ID; the inputs stay disabled until the register
             // call completes.
-            if (e.Result == null)
+            if (e.Error != null)
+            {
+                changeEnable(true);
+                this.labelNotify.Foreground = new SolidColorBrush(Colors.Red);
+                this.labelNotify.Content = "通信エラーが発生しました。";
+            }
+            else if (e.Result == null)
             {
                 client.RegisterUserAsync(this.textBoxUserID.Text, passwordBox.Password, textBoxMailAddress.Text);
             }
