@@ -119,11 +119,14 @@ namespace questnotesWebSite.Controls.Master
 
         public override void DataReflect()
         {
-            // The serialized effect string is only replaced when effects exist, so clearing every
-            // effect leaves the previously stored value unchanged.
+            // An empty effect list clears the stored value.
             if (effectManagerControlUse.EffectDetails.Count != 0)
             {
                 EditableDataPreview.Effect = SerializeUtility.SerializeList(effectManagerControlUse.EffectDetails);
+            }
+            else
+            {
+                EditableDataPreview.Effect = null;
             }
 
             // A new ID is created only when the skill has none. Local skills get a "local:"
