@@ -105,6 +105,7 @@ namespace questnotesWebSite.Controls.Master
 
         void searchSource_LoadCompleted(object sender, LoadCompletedEventArgs e)
         {
+            if (!ReferenceEquals(sender, searchSource)) return;
             var results = searchSource.Select(p => SerializingTypeConnector.Convert<Skill, ServiceReference1.Skill>(p)).Cast<IDetailData>();
             task.TrySetResult(results);
         }
