@@ -82,6 +82,7 @@ namespace questnotesWebSite.Controls.Master
 
         void searchBasicSource_LoadCompleted(object sender, LoadCompletedEventArgs e)
         {
+            if (!ReferenceEquals(sender, searchBasicSource)) return;
             // Converts each item from the OData type into the service-reference type that
             // implements IDetailData.
             var items = searchBasicSource.Select(p => SerializingTypeConnector.Convert<ServiceReference3.ItemSeries, questnotesWebSite.ServiceReference1.ItemSeries>(p)).Cast<IDetailData>();
@@ -117,6 +118,7 @@ namespace questnotesWebSite.Controls.Master
         private DataServiceCollection<ServiceReference3.ItemSeries> searchSource;
         void searchSource_LoadCompleted(object sender, LoadCompletedEventArgs e)
         {
+            if (!ReferenceEquals(sender, searchSource)) return;
             var items = searchSource.Select(p => SerializingTypeConnector.Convert<ServiceReference3.ItemSeries, questnotesWebSite.ServiceReference1.ItemSeries>(p)).Cast<IDetailData>();
             // TrySetResult is used because LoadCompleted can fire after the task already has a
             // result.
