@@ -257,7 +257,7 @@ namespace questnotesWebSite.ServiceReference1 {
                 // target goes to the service as a character action.
                 if (!String.IsNullOrEmpty(targetId)
                     && (UserDataManager.UsingCharacter.IsPartyCharacter(targetId)
-                    || ServiceDataManager.GetCharacter(targetId).IsKnockedOut())
+                    || (ServiceDataManager.GetCharacter(targetId) != null && ServiceDataManager.GetCharacter(targetId).IsKnockedOut()))
                     ) {
 
                     ResultData result = RunAction(new List<ReactionData>() { });
