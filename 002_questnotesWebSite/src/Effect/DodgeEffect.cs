@@ -59,7 +59,7 @@ namespace questnotesWebSite.Effect
             EffectData.ActualValue = GetEffectValue(currentData);
 
             // Only a hitting attack whose reacting data is not a fumble is checked. Otherwise
-            // ActualValue keeps the bonus.
+            // ActualValue is 0.
             if (QuestNotesCommon.Utility.ActionUtility.IsHit(actionData.HitResult) && currentData.HitResult != QuestNotesCommon.Action.HitResult.Fumble)
             {
                 // A critical on the reacting data counts as a critical dodge.
@@ -97,6 +97,10 @@ namespace questnotesWebSite.Effect
                         EffectData.ActualValue = 0;
                     }
                 }
+            }
+            else
+            {
+                EffectData.ActualValue = 0;
             }
         }
 
