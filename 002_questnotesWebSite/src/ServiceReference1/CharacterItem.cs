@@ -313,8 +313,8 @@ namespace questnotesWebSite.ServiceReference1 {
                         try
                         {
                             System.Collections.Generic.List<EffectData> Value = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.Effect);
-                            this.effectListUse = Value; 
-                            return Value;
+                            this.effectListUse = Value ?? new System.Collections.Generic.List<EffectData>();
+                            return this.effectListUse;
                         }
                         catch
                         {
@@ -348,8 +348,8 @@ namespace questnotesWebSite.ServiceReference1 {
                         try
                         {
                             System.Collections.Generic.List<EffectData> Value = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.EquipEffect);
-                            this.effectListEquip = Value;
-                            return Value;
+                            this.effectListEquip = Value ?? new System.Collections.Generic.List<EffectData>();
+                            return this.effectListEquip;
                         }
                         catch
                         {

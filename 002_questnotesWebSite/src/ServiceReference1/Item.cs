@@ -435,8 +435,8 @@ namespace questnotesWebSite.ServiceReference1 {
                 try
                 {
                     var list = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.EquipEffect);
-                    this.effectListEquip = list;
-                    return list;
+                    this.effectListEquip = list ?? new System.Collections.Generic.List<questnotesWebSite.ServiceReference1.EffectData>();
+                    return this.effectListEquip;
                 }
                 catch
                 {
@@ -464,8 +464,8 @@ namespace questnotesWebSite.ServiceReference1 {
                 try
                 {
                     var list = QuestNotesCommon.Utility.SerializeUtility.DeserializeList<EffectData>(this.Effect);
-                    this.effectListUse = list;
-                    return list;
+                    this.effectListUse = list ?? new System.Collections.Generic.List<questnotesWebSite.ServiceReference1.EffectData>();
+                    return this.effectListUse;
                 }
                 catch
                 {

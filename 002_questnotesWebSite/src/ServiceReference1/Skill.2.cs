@@ -122,8 +122,8 @@ namespace questnotesWebSite.ServiceReference1 {
                 try
                 {
                     List<EffectData> ret = SerializeUtility.DeserializeList<EffectData>(this.Effect);
-                    this.effectList = ret;
-                    return ret;
+                    this.effectList = ret ?? new List<EffectData>();
+                    return this.effectList;
                 }
                 catch
                 {
