@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Windows;
 using QuestNotes.Tests.Start;
 using questnotesWebSite.Command;
 using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
 using Xunit;
 using static QuestNotes.Tests.Script.ScriptPlay;
 
@@ -64,6 +66,8 @@ namespace QuestNotes.Tests.Script
                 // A sword is no helmet: this one is not sent.
                 new CharacterEquipCommand { TargetCharacterId = "alice@0", Position = QuestNotesCommon.Message.EquipPositions.ProtectiveHead, CharacterItemId = "characteritem:sword" },
                 new CharacterRefreshCommand { TargetCharacterId = "alice@0" },
+                // No rule stands at this index: nothing is changed.
+                new CharacterAIChangeCommand { CharacterId = "alice@0", Index = "5", AIItem = rule },
                 new CharacterAIChangeCommand { CharacterId = "alice@0", Index = "0", AIItem = rule });
             var view = Enter(Scenario(enter), () =>
             {
@@ -77,6 +81,7 @@ namespace QuestNotes.Tests.Script
 
             var stored = Store.FindCharacter("alice@0");
             Assert.True(AppRunner.RunUntil(() => Me.CharacterBase.EquipRight == "characteritem:sword" && Me.DamageHP == 0 && stored.CharacterBase.AI.Contains("<IsStopAction>true</IsStopAction>"), 20000));
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow e && e.Error is System.ArgumentOutOfRangeException);
             Assert.Equal("characteritem:sword", stored.CharacterBase.EquipRight);
             Assert.Null(stored.CharacterBase.EquipProtective2);
             Assert.Equal(0, stored.DamageHP);

@@ -48,6 +48,10 @@ namespace QuestNotes.Tests.Script
             Assert.Equal("Inn", ((TextBlock)((Border)Controls["sign"]).Child).Text);
             Assert.All(Controls.Values, c => Assert.Contains(c, container.Children));
             Assert.Equal(Visibility.Collapsed, view.ChatChildWindow.Visibility);
+            // Enter in the disabled chat sends nothing: the notice stays.
+            var content = (TextBox)view.ChatChildWindow.FindName("textBoxContent");
+            AppRunner.KeyDown(content, System.Windows.Input.Key.Enter);
+            Assert.Equal("現在チャットが禁止されています", content.Text);
 
             var button = (QNButtonControl)Controls["go"];
             Assert.Equal("Go", ((TextBlock)button.FindName("textBlockContent")).Text);
@@ -69,6 +73,9 @@ namespace QuestNotes.Tests.Script
                 new SoundCommand { FilePath = bell, MediaId = 6 },
                 new SoundCommand { OperationType = SoundOperation.Mute, MediaId = 5 },
                 new MessageCommand { Content = "Listen." },
+                // A name that is no address shows and plays nothing, and the story goes on.
+                new BackgroundCommand { FilePath = "forest.png", WaitsLoading = true },
+                new SoundCommand { FilePath = "rain mp3", MediaId = 7, WaitsLoading = true },
                 new SoundCommand { OperationType = SoundOperation.Stop, MediaId = 6 },
                 // No sound plays under this id: nothing to stop.
                 new SoundCommand { OperationType = SoundOperation.Stop, MediaId = 9 },

@@ -88,6 +88,19 @@ namespace QuestNotes.Tests.Script
         }
 
         [Fact]
+        public void MaxPassesOverTheBlanksThatAnInsertAddsAndANegativeIndexShowsNothing()
+        {
+            var ev = ScriptPlay.Event("main",
+                new VariableCollectionCommand { VariableId = "bag", Value = "4" },
+                // Inserting at 3 into a list of one leaves two blanks before the value.
+                new VariableCollectionCommand { VariableId = "bag", Value = "9", OperationType = VariableCommandBase.VariableOperationType.Insert, Index = "3" },
+                new VariableCollectionCommand { VariableId = "bag", OperationType = VariableCommandBase.VariableOperationType.Max, TargetVariableId = "m" },
+                Assign("i", "-1"));
+
+            Assert.Equal("9 ()", Run(ev, @"\v[m] (\v[bag][\v[i]])"));
+        }
+
+        [Fact]
         public void TheStoryKeepsArraysWaitsLoadsDataAndSavesVariablesOnTheServer()
         {
             var store = (System.Func<GameServer.Store>)(() => GameServer.Server.Store);

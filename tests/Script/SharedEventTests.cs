@@ -24,6 +24,8 @@ namespace QuestNotes.Tests.Script
                     new EventSyncCommand { SyncId = "gathered", Type = EventSyncType.Board },
                     // A board event cannot be kept.
                     new EventSenderCommand(),
+                    // A save to the board goes on when the server answers the board.
+                    new VariableCommand { VariableId = "door", OperationType = VariableCommandBase.VariableOperationType.SaveBoard },
                     new MessageCommand { Content = "Together now." },
                     new EventOperationCommand { Type = EventOperationType.Break },
                     new MessageCommand { Content = "Never shown." }))));

@@ -25,7 +25,9 @@ namespace QuestNotes.Tests.Script
                 choose,
                 new MessageCommand { Type = MessageType.Bar, Content = @"You went \v[way]." },
                 new MessageCommand { Type = MessageType.Dialog, Thumbnail = "Tutorial", Content = "A tutorial nobody asked for" },
-                new MessageCommand { Type = MessageType.Dialog, Thumbnail = "Info", Content = "The end" });
+                new MessageCommand { Type = MessageType.Dialog, Thumbnail = "Info", Content = "The end" },
+                // With no thumbnail the dialog is a plain notice.
+                new MessageCommand { Type = MessageType.Dialog, Content = "Goodbye" });
             enter.ChildEvent.Add(Event("left", new VariableCommand { VariableId = "way", Value = "left" }));
             enter.ChildEvent.Add(Event("right", new VariableCommand { VariableId = "way", Value = "right" }));
             Enter(enter);
@@ -47,6 +49,8 @@ namespace QuestNotes.Tests.Script
             var dialog = AppRunner.Window<NotifyChildWindow>();
             Assert.Equal("The end", dialog.MessageContent);
             AppRunner.Press(dialog.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => AppRunner.Window<NotifyChildWindow>(0)?.MessageContent == "Goodbye"));
+            AppRunner.Press(AppRunner.Window<NotifyChildWindow>().FindName("OKButton"));
             Assert.True(AppRunner.RunUntil(() => AppRunner.Get("CurrentEventInvoker") == null));
         }
     
@@ -82,6 +86,25 @@ namespace QuestNotes.Tests.Script
             var bar = AppRunner.Window<BarMessageWindow>();
             Assert.True(AppRunner.RunUntil(() => Text(bar).Length > 0));
             Assert.Matches("^" + (success ? "open" : "shut") + @" \d+$", Text(bar));
+        }
+
+        [Fact]
+        public void ACheckAnotherCharacterMakesAgainstThePlayersCharacterIsAnsweredFromItsWindow()
+        {
+            var board = Board("board:1", "Square", 3, 2,
+                Event("enter", new EventIvokeCommand { InvokerType = questnotesWebSite.ServiceReference1.EventInvokerType.Board, EventId = "duel" }),
+                Event("duel", new CheckCommand { Message = "Arm wrestle?", ServiceNotifierCharacterId = "bob@0", OpponentCharacterId = "alice@0" }));
+            board.IsIsolatedByParty = false;
+            Enter(Scenario(board), () => GameServer.Server.Service.CharacterJoin(OtherPlayer("bob", "Bob"), Account.GameSession.HomeUrl + "?id=board:1", 1, 1));
+
+            var check = AppRunner.Window<CheckWindow>();
+            AnswerTutorialPrompt();
+            Assert.Equal(("bob@0", "alice@0"), (check.CheckCommand.Character.Id, check.CheckCommand.TargetCharacter.Id));
+            // The player's side sends its answer (the stand-in server takes none, so only the sending is seen).
+            var sent = false;
+            ((questnotesWebSite.ServiceReference1.QuestNotesServiceClient)AppRunner.Get("QuestNotesClient")).CharacterCheckCompleted += (s, e) => sent = true;
+            AppRunner.Press(check.FindName("OKButton"));
+            Assert.True(AppRunner.RunUntil(() => sent));
         }
     }
 }
