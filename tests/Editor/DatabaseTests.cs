@@ -62,12 +62,22 @@ namespace QuestNotes.Tests.Editor
         {
             EditorSession.EnterEditorAsAdministrator("Cave");
             var db = OpenDatabase("menuCharacter");
+            GameServer.Server.Store.Skills.Add(new Skill { Id = "skill:haggle", Name = "Haggle", SkillTimingType = SkillTimingType.Passive });
             foreach (var name in new[] { "Guard", "Merchant" })
             {
                 AppRunner.Press(db.FindName("buttonNewLocal"));
-                Save((FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1"), name);
+                var local = (FrameworkElement)AppRunner.Window<CharacterEditChildWindow>().FindName("characterManagerControl1");
+                // The merchant gets a passive skill of the server before it is saved.
+                if (name == "Merchant")
+                {
+                    ((TextBox)local.FindName("textBoxSkillId")).Text = "skill:haggle";
+                    AppRunner.Press(local.FindName("buttonCreateSkill"));
+                    Assert.True(AppRunner.RunUntil(() => ((ListBox)local.FindName("listBoxSkill")).Items.Count == 1));
+                }
+                Save(local, name);
             }
             Assert.Equal(new[] { "Guard", "Merchant" }, EditorSession.Scenario.Characters.Select(c => c.Name));
+            Assert.Equal("skill:haggle", EditorSession.Scenario.Characters[1].CharacterSkill.Single().Skill.Id);
             Assert.All(EditorSession.Scenario.Characters, c => Assert.StartsWith("local:", c.Id));
             Assert.Equal(2, Listed(db, "treeViewLocal").Length);
 
@@ -100,7 +110,9 @@ namespace QuestNotes.Tests.Editor
             foreach (var name in new[] { "Potion", "Ether" })
             {
                 AppRunner.Press(db.FindName("buttonNewLocal"));
-                Save((FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1"), name);
+                var local = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
+                if (name == "Ether") EffectEditorTests.AddEffect((EffectManagerControl)local.FindName("effectManagerControlUse"), "RecoverEffect", c => EditorSession.Box(c, "Value").Text = "5");
+                Save(local, name);
             }
             Assert.Equal(new[] { "Potion", "Ether" }, EditorSession.Scenario.Items.Select(i => i.Name));
             Assert.Equal(2, EditorSession.Scenario.Items.Select(i => i.Id).Distinct().Count());
@@ -108,6 +120,16 @@ namespace QuestNotes.Tests.Editor
             var first = EditorSession.Scenario.Items[0];
             DeleteLocal(db, Listed(db, "treeViewLocal").Single(l => l.Data == first));
             Assert.DoesNotContain(first, EditorSession.Scenario.Items);
+
+            // Ether's only use effect is removed and the item saved again: it keeps no effect.
+            Assert.NotNull(EditorSession.Scenario.Items.Single().Effect);
+            EditorSession.Mouse(Listed(db, "treeViewLocal").Single(), "MouseLeftButtonDown", clicks: 2);
+            var reopened = (FrameworkElement)AppRunner.Window<ItemEditChildWindow>().FindName("itemManagerControl1");
+            var uses = (EffectManagerControl)reopened.FindName("effectManagerControlUse");
+            AppRunner.Click((TreeViewItem)((TreeView)uses.FindName("treeViewExtendEffect")).ItemContainerGenerator.ContainerFromItem(uses.EffectDetails.Single()));
+            AppRunner.Press(uses.FindName("buttonDelete"));
+            Save(reopened, null);
+            Assert.Null(EditorSession.Scenario.Items.Single().Effect);
 
             var stored = ServerItem(db, "Sword", questnotesWebSite.Enums.ItemType.UseItem, 120);
             Assert.True(AppRunner.RunUntil(() => GameServer.Server.Store.Items.Count == 1 && Listed(db, "treeViewBasic").Length == 1));

@@ -54,6 +54,9 @@ namespace QuestNotes.Tests.Items
             ItemList(view).SelectedItem = Row(view, "Stone");
             Assert.False(use.IsEnabled);
 
+            // The last potion is used while the list shows only its type.
+            ((ComboBox)view.ItemWindow.FindName("comboBoxType")).SelectedItem = ItemType.UseItem;
+            Assert.Equal(new[] { "Potion" }, Names(view));
             ItemList(view).SelectedItem = Row(view, "Potion");
             Press(use);
             Assert.True(RunUntil(() => Script.ScriptPlay.Chat(view).Contains("Aliceは5回復した")));
