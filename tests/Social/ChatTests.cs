@@ -23,6 +23,11 @@ namespace QuestNotes.Tests.Social
 
             SocialSession.Whisper(bob, "alice@0", "hello Alice");
             Assert.True(SocialSession.Shows(chat, "(From Bob : hello Alice )"));
+            // Braces and a link inside a link are shown as sent.
+            SocialSession.Whisper(bob, "alice@0", "see you {soon}");
+            Assert.True(SocialSession.Shows(chat, "(From Bob : see you {soon} )"));
+            SocialSession.Whisper(bob, "alice@0", "see http://a.example/?u=http://b.example now");
+            Assert.True(SocialSession.Shows(chat, "(From Bob : see http://a.example/?u=http://b.example now )"));
 
             // Untargeted chat is the character's voice on the board, also for a player in no room.
             SocialSession.Say(chat, "", "hello board");

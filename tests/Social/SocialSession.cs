@@ -139,10 +139,11 @@ namespace QuestNotes.Tests.Social
             return AppRunner.RunUntil(() => Lines(chat).Contains(line), 3000);
         }
 
-        /// <summary>The lines of the chat window's log, as text.</summary>
+        /// <summary>The lines of the chat window's log, as text (a link's text included).</summary>
         public static string[] Lines(ChatChildWindow chat)
         {
-            return ((RichTextBox)chat.FindName("linkTextBox")).Blocks.OfType<Paragraph>().Select(p => string.Concat(p.Inlines.OfType<Run>().Select(r => r.Text))).ToArray();
+            return ((RichTextBox)chat.FindName("linkTextBox")).Blocks.OfType<Paragraph>()
+                .Select(p => string.Concat(p.Inlines.SelectMany(i => i is Hyperlink h ? h.Inlines.ToArray() : new[] { i }).OfType<Run>().Select(r => r.Text))).ToArray();
         }
 
         /// <summary>The lines of a room window's log.</summary>
