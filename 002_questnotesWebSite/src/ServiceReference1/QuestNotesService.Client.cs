@@ -72,11 +72,11 @@ namespace questnotesWebSite.ServiceReference1 {
         /// completion is dropped, including any error.
         /// </summary>
         private void OnCharacterGetSkillCompleted(object state) {
-            if ((this.awv != null)) {
+            if ((this.characterGetSkillCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // Error, Cancelled and UserState are copied across unchanged. A failed call is
                 // visible to a caller only through e.Error.
-                this.awv(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterGetSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -144,9 +144,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a subscriber, the outcome of the delete is discarded, errors included.
         /// </summary>
         private void OnCharacterDeleteSkillCompleted(object state) {
-            if ((this.aww != null)) {
+            if ((this.characterDeleteSkillCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.aww(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterDeleteSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// With no subscriber, the level-up result and any error are lost.
         /// </summary>
         private void OnCharacterSkillLevelUpCompleted(object state) {
-            if ((this.awx != null)) {
+            if ((this.characterSkillLevelUpCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awx(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterSkillLevelUpCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -275,9 +275,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// A missing subscriber means the caller never learns whether the money call succeeded.
         /// </summary>
         private void OnCharacterGetMoneyCompleted(object state) {
-            if ((this.awy != null)) {
+            if ((this.characterGetMoneyCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awy(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterGetMoneyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -341,9 +341,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// before reading the result.
         /// </summary>
         private void OnGetCharacterVariableCompleted(object state) {
-            if ((this.awz != null)) {
+            if ((this.getCharacterVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awz(this, new GetCharacterVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCharacterVariableCompleted(this, new GetCharacterVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -400,9 +400,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnSetCharacterVariableCompleted(object state) {
-            if ((this.axa != null)) {
+            if ((this.setCharacterVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axa(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.setCharacterVariableCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -464,9 +464,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// When e.Error is set, there is no usable result in e.Results.
         /// </summary>
         private void OnGetGlobalVariableCompleted(object state) {
-            if ((this.axb != null)) {
+            if ((this.getGlobalVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axb(this, new GetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getGlobalVariableCompleted(this, new GetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -526,9 +526,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// discarded.
         /// </summary>
         private void OnSetBoardVariableCompleted(object state) {
-            if ((this.axc != null)) {
+            if ((this.setBoardVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axc(this, new SetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.setBoardVariableCompleted(this, new SetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -590,9 +590,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Handlers should check e.Error before reading the BoardVariable result.
         /// </summary>
         private void OnGetBoardVariableCompleted(object state) {
-            if ((this.axd != null)) {
+            if ((this.getBoardVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axd(this, new GetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getBoardVariableCompleted(this, new GetBoardVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -652,9 +652,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a subscriber, the returned string and any error are dropped.
         /// </summary>
         private void OnSetGlobalVariableCompleted(object state) {
-            if ((this.axe != null)) {
+            if ((this.setGlobalVariableCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axe(this, new SetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.setGlobalVariableCompleted(this, new SetGlobalVariableCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -57,10 +57,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardDataUpdateCompleted(object state)
         {
-            if ((this.axf != null))
+            if ((this.boardDataUpdateCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axf(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.boardDataUpdateCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardDataUpdateAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string value, global::questnotesWebSite.ServiceReference1.BoardDataType dataType)
@@ -113,10 +113,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardDeleteCharacterCompleted(object state)
         {
-            if ((this.axg != null))
+            if ((this.boardDeleteCharacterCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axg(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.boardDeleteCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardDeleteCharacterAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string objectId)
@@ -169,10 +169,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardCreateCharacterCompleted(object state)
         {
-            if ((this.axh != null))
+            if ((this.boardCreateCharacterCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axh(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.boardCreateCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardCreateCharacterAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, global::questnotesWebSite.ServiceReference1.Character character, global::questnotesWebSite.ServiceReference1.BoardObject boardObject)
@@ -230,10 +230,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnBoardCreateCharacterByBaseCharacterIdCompleted(object state)
         {
-            if ((this.axi != null))
+            if ((this.boardCreateCharacterByBaseCharacterIdCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axi(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.boardCreateCharacterByBaseCharacterIdCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void BoardCreateCharacterByBaseCharacterIdAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string baseCharacterDataId, global::questnotesWebSite.ServiceReference1.BoardObject boardObject, string privateId, int locationX, int locationY, bool isBoss)
@@ -290,10 +290,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnGetRoundDataCompleted(object state)
         {
-            if ((this.axj != null))
+            if ((this.getRoundDataCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axj(this, new GetRoundDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getRoundDataCompleted(this, new GetRoundDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         public void GetRoundDataAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token)
@@ -345,10 +345,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnUploadScenarioResrouceCompleted(object state)
         {
-            if ((this.axk != null))
+            if ((this.uploadScenarioResrouceCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axk(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.uploadScenarioResrouceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void UploadScenarioResrouceAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string scenarioId, int size)
@@ -402,10 +402,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnDeleteScenarioResrouceCompleted(object state)
         {
-            if ((this.axl != null))
+            if ((this.deleteScenarioResrouceCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axl(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteScenarioResrouceCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void DeleteScenarioResrouceAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string scenarioId, int size)
@@ -458,10 +458,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnUpdateScenarioCompleted(object state)
         {
-            if ((this.axm != null))
+            if ((this.updateScenarioCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axm(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void UpdateScenarioAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, global::questnotesWebSite.ServiceReference1.Scenario scenario)
@@ -515,10 +515,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnCreateScenarioCompleted(object state)
         {
-            if ((this.axn != null))
+            if ((this.createScenarioCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axn(this, new CreateScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createScenarioCompleted(this, new CreateScenarioCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         public void CreateScenarioAsync(global::questnotesWebSite.ServiceReference1.IdentifyToken token, string name, string description)
@@ -572,10 +572,10 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         private void OnDeleteUserCompleted(object state)
         {
-            if ((this.axo != null))
+            if ((this.deleteUserCompleted != null))
             {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axo(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         public void DeleteUserAsync(string id, string password, bool isCloseScenario)

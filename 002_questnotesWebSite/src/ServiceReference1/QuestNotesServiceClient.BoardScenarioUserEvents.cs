@@ -8,8 +8,8 @@ namespace questnotesWebSite.ServiceReference1 {
         /// that was never added leaves the field unchanged.
         /// </summary>
         public event System.EventHandler<SetBoardVariableCompletedEventArgs> SetBoardVariableCompleted {
-            add { this.axc += value; }
-            remove { this.axc -= value; }
+            add { this.setBoardVariableCompleted += value; }
+            remove { this.setBoardVariableCompleted -= value; }
         }
         
         /// <summary>
@@ -17,13 +17,13 @@ namespace questnotesWebSite.ServiceReference1 {
         /// separate args types. A handler for one is never raised for the other.
         /// </summary>
         public event System.EventHandler<GetBoardVariableCompletedEventArgs> GetBoardVariableCompleted {
-            add { this.axd += value; }
-            remove { this.axd -= value; }
+            add { this.getBoardVariableCompleted += value; }
+            remove { this.getBoardVariableCompleted -= value; }
         }
         
         public event System.EventHandler<SetGlobalVariableCompletedEventArgs> SetGlobalVariableCompleted {
-            add { this.axe += value; }
-            remove { this.axe -= value; }
+            add { this.setGlobalVariableCompleted += value; }
+            remove { this.setGlobalVariableCompleted -= value; }
         }
         
         /// <summary>
@@ -31,18 +31,18 @@ namespace questnotesWebSite.ServiceReference1 {
         /// only Error, Cancelled and UserState. Calls with a result use a typed args class instead.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardDataUpdateCompleted {
-            add { this.axf += value; }
-            remove { this.axf -= value; }
+            add { this.boardDataUpdateCompleted += value; }
+            remove { this.boardDataUpdateCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardDeleteCharacterCompleted {
-            add { this.axg += value; }
-            remove { this.axg -= value; }
+            add { this.boardDeleteCharacterCompleted += value; }
+            remove { this.boardDeleteCharacterCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardCreateCharacterCompleted {
-            add { this.axh += value; }
-            remove { this.axh -= value; }
+            add { this.boardCreateCharacterCompleted += value; }
+            remove { this.boardCreateCharacterCompleted -= value; }
         }
         
         /// <summary>
@@ -50,13 +50,13 @@ namespace questnotesWebSite.ServiceReference1 {
         /// handler attached to one is not raised for the other.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BoardCreateCharacterByBaseCharacterIdCompleted {
-            add { this.axi += value; }
-            remove { this.axi -= value; }
+            add { this.boardCreateCharacterByBaseCharacterIdCompleted += value; }
+            remove { this.boardCreateCharacterByBaseCharacterIdCompleted -= value; }
         }
         
         public event System.EventHandler<GetRoundDataCompletedEventArgs> GetRoundDataCompleted {
-            add { this.axj += value; }
-            remove { this.axj -= value; }
+            add { this.getRoundDataCompleted += value; }
+            remove { this.getRoundDataCompleted -= value; }
         }
         
         /// <summary>
@@ -64,18 +64,18 @@ namespace questnotesWebSite.ServiceReference1 {
         /// subscriber that refers to it by this name.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UploadScenarioResrouceCompleted {
-            add { this.axk += value; }
-            remove { this.axk -= value; }
+            add { this.uploadScenarioResrouceCompleted += value; }
+            remove { this.uploadScenarioResrouceCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioResrouceCompleted {
-            add { this.axl += value; }
-            remove { this.axl -= value; }
+            add { this.deleteScenarioResrouceCompleted += value; }
+            remove { this.deleteScenarioResrouceCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateScenarioCompleted {
-            add { this.axm += value; }
-            remove { this.axm -= value; }
+            add { this.updateScenarioCompleted += value; }
+            remove { this.updateScenarioCompleted -= value; }
         }
         
         /// <summary>
@@ -83,48 +83,48 @@ namespace questnotesWebSite.ServiceReference1 {
         /// DeleteScenarioCompleted. Handlers that need the call's result must subscribe here.
         /// </summary>
         public event System.EventHandler<CreateScenarioCompletedEventArgs> CreateScenarioCompleted {
-            add { this.axn += value; }
-            remove { this.axn -= value; }
+            add { this.createScenarioCompleted += value; }
+            remove { this.createScenarioCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteUserCompleted {
-            add { this.axo += value; }
-            remove { this.axo -= value; }
+            add { this.deleteUserCompleted += value; }
+            remove { this.deleteUserCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateUserCompleted {
-            add { this.axp += value; }
-            remove { this.axp -= value; }
+            add { this.updateUserCompleted += value; }
+            remove { this.updateUserCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioCompleted {
-            add { this.axq += value; }
-            remove { this.axq -= value; }
+            add { this.deleteScenarioCompleted += value; }
+            remove { this.deleteScenarioCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ChangeVisibleDataCompleted {
-            add { this.axr += value; }
-            remove { this.axr -= value; }
+            add { this.changeVisibleDataCompleted += value; }
+            remove { this.changeVisibleDataCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RegisterUserCompleted {
-            add { this.axs += value; }
-            remove { this.axs -= value; }
+            add { this.registerUserCompleted += value; }
+            remove { this.registerUserCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterInviteCompleted {
-            add { this.axt += value; }
-            remove { this.axt -= value; }
+            add { this.characterInviteCompleted += value; }
+            remove { this.characterInviteCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterCheckCompleted {
-            add { this.axu += value; }
-            remove { this.axu -= value; }
+            add { this.characterCheckCompleted += value; }
+            remove { this.characterCheckCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterDropCheckCompleted {
-            add { this.axv += value; }
-            remove { this.axv -= value; }
+            add { this.characterDropCheckCompleted += value; }
+            remove { this.characterDropCheckCompleted -= value; }
         }
         
         /// <summary>
@@ -132,13 +132,13 @@ namespace questnotesWebSite.ServiceReference1 {
         /// list returned by the call.
         /// </summary>
         public event System.EventHandler<GetBoardCharacterListCompletedEventArgs> GetBoardCharacterListCompleted {
-            add { this.axw += value; }
-            remove { this.axw -= value; }
+            add { this.getBoardCharacterListCompleted += value; }
+            remove { this.getBoardCharacterListCompleted -= value; }
         }
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> GoNextRoundCompleted {
-            add { this.axx += value; }
-            remove { this.axx -= value; }
+            add { this.goNextRoundCompleted += value; }
+            remove { this.goNextRoundCompleted -= value; }
         }
     }
 }

@@ -15,8 +15,8 @@ namespace questnotesWebSite.ServiceReference1 {
         /// The value is only stored and read back here. Whatever sets it decides what it means.
         /// </summary>
         public bool IsAbortingByClient {
-            get { return bch; }
-            set { bch = value; }
+            get { return isAbortingByClient; }
+            set { isAbortingByClient = value; }
         }
 
         /// <summary>
@@ -151,93 +151,93 @@ namespace questnotesWebSite.ServiceReference1 {
         /// subscription.
         /// </summary>
         public event EventHandler<AsyncCompletedEventArgs> RegisterCharacterCompleted {
-            add { awk += value; }
-            remove { awk -= value; }
+            add { registerCharacterCompleted += value; }
+            remove { registerCharacterCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> DeleteCharacterCompleted {
-            add { awl += value; }
-            remove { awl -= value; }
+            add { deleteCharacterCompleted += value; }
+            remove { deleteCharacterCompleted -= value; }
         }
 
         public event EventHandler<RegisterItemCompletedEventArgs> RegisterItemCompleted {
-            add { awm += value; }
-            remove { awm -= value; }
+            add { registerItemCompleted += value; }
+            remove { registerItemCompleted -= value; }
         }
 
         public event EventHandler<RegisterItemSeriesCompletedEventArgs> RegisterItemSeriesCompleted {
-            add { awn += value; }
-            remove { awn -= value; }
+            add { registerItemSeriesCompleted += value; }
+            remove { registerItemSeriesCompleted -= value; }
         }
 
         public event EventHandler<RegisterSkillCompletedEventArgs> RegisterSkillCompleted {
-            add { awo += value; }
-            remove { awo -= value; }
+            add { registerSkillCompleted += value; }
+            remove { registerSkillCompleted -= value; }
         }
 
         public event EventHandler<RegisterNPCCompletedEventArgs> RegisterNPCCompleted {
-            add { awp += value; }
-            remove { awp -= value; }
+            add { registerNPCCompleted += value; }
+            remove { registerNPCCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> DeleteSkillCompleted {
-            add { awq += value; }
-            remove { awq -= value; }
+            add { deleteSkillCompleted += value; }
+            remove { deleteSkillCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> DeleteNPCCompleted {
-            add { awr += value; }
-            remove { awr -= value; }
+            add { deleteNPCCompleted += value; }
+            remove { deleteNPCCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> DeleteItemCompleted {
-            add { aws += value; }
-            remove { aws -= value; }
+            add { deleteItemCompleted += value; }
+            remove { deleteItemCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> DeleteItemSeriesCompleted {
-            add { awt += value; }
-            remove { awt -= value; }
+            add { deleteItemSeriesCompleted += value; }
+            remove { deleteItemSeriesCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> CharacterQuestStateChangeCompleted {
-            add { awu += value; }
-            remove { awu -= value; }
+            add { characterQuestStateChangeCompleted += value; }
+            remove { characterQuestStateChangeCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> CharacterGetSkillCompleted {
-            add { awv += value; }
-            remove { awv -= value; }
+            add { characterGetSkillCompleted += value; }
+            remove { characterGetSkillCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> CharacterDeleteSkillCompleted {
-            add { aww += value; }
-            remove { aww -= value; }
+            add { characterDeleteSkillCompleted += value; }
+            remove { characterDeleteSkillCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> CharacterSkillLevelUpCompleted {
-            add { awx += value; }
-            remove { awx -= value; }
+            add { characterSkillLevelUpCompleted += value; }
+            remove { characterSkillLevelUpCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> CharacterGetMoneyCompleted {
-            add { awy += value; }
-            remove { awy -= value; }
+            add { characterGetMoneyCompleted += value; }
+            remove { characterGetMoneyCompleted -= value; }
         }
 
         public event EventHandler<GetCharacterVariableCompletedEventArgs> GetCharacterVariableCompleted {
-            add { awz += value; }
-            remove { awz -= value; }
+            add { getCharacterVariableCompleted += value; }
+            remove { getCharacterVariableCompleted -= value; }
         }
 
         public event EventHandler<AsyncCompletedEventArgs> SetCharacterVariableCompleted {
-            add { axa += value; }
-            remove { axa -= value; }
+            add { setCharacterVariableCompleted += value; }
+            remove { setCharacterVariableCompleted -= value; }
         }
 
         public event EventHandler<GetGlobalVariableCompletedEventArgs> GetGlobalVariableCompleted {
-            add { axb += value; }
-            remove { axb -= value; }
+            add { getGlobalVariableCompleted += value; }
+            remove { getGlobalVariableCompleted -= value; }
         }
     }
 }

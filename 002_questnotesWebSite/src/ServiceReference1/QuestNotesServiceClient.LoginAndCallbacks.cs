@@ -295,9 +295,9 @@ namespace questnotesWebSite.ServiceReference1
         /// subscribers in the event args.
         /// </summary>
         private void OnGetPartyCompleted(object state) {
-            if ((this.bam != null)) {
+            if ((this.getPartyCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bam(this, new GetPartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getPartyCompleted(this, new GetPartyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -363,9 +363,9 @@ namespace questnotesWebSite.ServiceReference1
         /// result.
         /// </summary>
         private void OnValidateUserCompleted(object state) {
-            if ((this.ban != null)) {
+            if ((this.validateUserCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ban(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.validateUserCompleted(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -432,9 +432,9 @@ namespace questnotesWebSite.ServiceReference1
         /// When no handler is attached, the outcome of the key check is discarded.
         /// </summary>
         private void OnValidateUserKeyCompleted(object state) {
-            if ((this.bao != null)) {
+            if ((this.validateUserKeyCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bao(this, new ValidateUserKeyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.validateUserKeyCompleted(this, new ValidateUserKeyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -501,9 +501,9 @@ namespace questnotesWebSite.ServiceReference1
         /// login shows up as e.Error, not as an exception.
         /// </summary>
         private void OnLoginCompleted(object state) {
-            if ((this.bap != null)) {
+            if ((this.loginCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bap(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.loginCompleted(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -540,9 +540,9 @@ namespace questnotesWebSite.ServiceReference1
         /// client call started this.
         /// </summary>
         private void OnUpdateBoardDataReceived(object state) {
-            if ((this.baq != null)) {
+            if ((this.updateBoardDataReceived != null)) {
                 object[] results = ((object[])(state));
-                this.baq(this, new UpdateBoardDataReceivedEventArgs(results, null, false, null));
+                this.updateBoardDataReceived(this, new UpdateBoardDataReceivedEventArgs(results, null, false, null));
             }
         }
         
@@ -551,58 +551,58 @@ namespace questnotesWebSite.ServiceReference1
         /// and the notification is dropped if nobody subscribes.
         /// </summary>
         private void OnShowBoardCharacterReceived(object state) {
-            if ((this.bar != null)) {
+            if ((this.showBoardCharacterReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bar(this, new ShowBoardCharacterReceivedEventArgs(results, null, false, null));
+                this.showBoardCharacterReceived(this, new ShowBoardCharacterReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDeleteBoardCharacterReceived(object state) {
-            if ((this.bas != null)) {
+            if ((this.deleteBoardCharacterReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bas(this, new DeleteBoardCharacterReceivedEventArgs(results, null, false, null));
+                this.deleteBoardCharacterReceived(this, new DeleteBoardCharacterReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCharacterChangedBoardObjectReceived(object state) {
-            if ((this.bat != null)) {
+            if ((this.characterChangedBoardObjectReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bat(this, new CharacterChangedBoardObjectReceivedEventArgs(results, null, false, null));
+                this.characterChangedBoardObjectReceived(this, new CharacterChangedBoardObjectReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnPickItemReceived(object state) {
-            if ((this.bau != null)) {
+            if ((this.pickItemReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bau(this, new PickItemReceivedEventArgs(results, null, false, null));
+                this.pickItemReceived(this, new PickItemReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnAcceptInviteReceived(object state) {
-            if ((this.bav != null)) {
+            if ((this.acceptInviteReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bav(this, new AcceptInviteReceivedEventArgs(results, null, false, null));
+                this.acceptInviteReceived(this, new AcceptInviteReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnLeavePartyReceived(object state) {
-            if ((this.baw != null)) {
+            if ((this.leavePartyReceived != null)) {
                 object[] results = ((object[])(state));
-                this.baw(this, new LeavePartyReceivedEventArgs(results, null, false, null));
+                this.leavePartyReceived(this, new LeavePartyReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnInviteReceived(object state) {
-            if ((this.bax != null)) {
+            if ((this.inviteReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bax(this, new InviteReceivedEventArgs(results, null, false, null));
+                this.inviteReceived(this, new InviteReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCancelReceived(object state) {
-            if ((this.bay != null)) {
+            if ((this.cancelReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bay(this, new CancelReceivedEventArgs(results, null, false, null));
+                this.cancelReceived(this, new CancelReceivedEventArgs(results, null, false, null));
             }
         }
         
@@ -610,79 +610,79 @@ namespace questnotesWebSite.ServiceReference1
         /// Trade orders pushed while no handler is attached are lost. Nothing here queues them.
         /// </summary>
         private void OnTradeOrderReceived(object state) {
-            if ((this.baz != null)) {
+            if ((this.tradeOrderReceived != null)) {
                 object[] results = ((object[])(state));
-                this.baz(this, new TradeOrderReceivedEventArgs(results, null, false, null));
+                this.tradeOrderReceived(this, new TradeOrderReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDemandEventPositionReceived(object state) {
-            if ((this.bba != null)) {
+            if ((this.demandEventPositionReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bba(this, new DemandEventPositionReceivedEventArgs(results, null, false, null));
+                this.demandEventPositionReceived(this, new DemandEventPositionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDemandReactionReceived(object state) {
-            if ((this.bbb != null)) {
+            if ((this.demandReactionReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbb(this, new DemandReactionReceivedEventArgs(results, null, false, null));
+                this.demandReactionReceived(this, new DemandReactionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnQuestStateChangedReceived(object state) {
-            if ((this.bbc != null)) {
+            if ((this.questStateChangedReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbc(this, new QuestStateChangedReceivedEventArgs(results, null, false, null));
+                this.questStateChangedReceived(this, new QuestStateChangedReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnResultNotifyReceived(object state) {
-            if ((this.bbd != null)) {
+            if ((this.resultNotifyReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbd(this, new ResultNotifyReceivedEventArgs(results, null, false, null));
+                this.resultNotifyReceived(this, new ResultNotifyReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnLoadEventPositionReceived(object state) {
-            if ((this.bbe != null)) {
+            if ((this.loadEventPositionReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbe(this, new LoadEventPositionReceivedEventArgs(results, null, false, null));
+                this.loadEventPositionReceived(this, new LoadEventPositionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnNotifyCharacterActionReceived(object state) {
-            if ((this.bbf != null)) {
+            if ((this.notifyCharacterActionReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbf(this, new NotifyCharacterActionReceivedEventArgs(results, null, false, null));
+                this.notifyCharacterActionReceived(this, new NotifyCharacterActionReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnChangeRoomStatusReceived(object state) {
-            if ((this.bbg != null)) {
+            if ((this.changeRoomStatusReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbg(this, new ChangeRoomStatusReceivedEventArgs(results, null, false, null));
+                this.changeRoomStatusReceived(this, new ChangeRoomStatusReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnJoinRoomReceived(object state) {
-            if ((this.bbh != null)) {
+            if ((this.joinRoomReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbh(this, new JoinRoomReceivedEventArgs(results, null, false, null));
+                this.joinRoomReceived(this, new JoinRoomReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnDestroyRoomReceived(object state) {
-            if ((this.bbi != null)) {
+            if ((this.destroyRoomReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbi(this, new DestroyRoomReceivedEventArgs(results, null, false, null));
+                this.destroyRoomReceived(this, new DestroyRoomReceivedEventArgs(results, null, false, null));
             }
         }
         
         private void OnCreatedRoomReceived(object state) {
-            if ((this.bbj != null)) {
+            if ((this.createdRoomReceived != null)) {
                 object[] results = ((object[])(state));
-                this.bbj(this, new CreatedRoomReceivedEventArgs(results, null, false, null));
+                this.createdRoomReceived(this, new CreatedRoomReceivedEventArgs(results, null, false, null));
             }
         }
         

@@ -41,11 +41,11 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         private void OnRegisterCharacterCompleted(object state) {
             // With no subscriber the outcome, including any error, is dropped without notice.
-            if ((this.awk != null)) {
+            if ((this.registerCharacterCompleted != null)) {
                 // The state posted by InvokeAsync is always this nested ClientBase type; the cast
                 // relies on that.
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awk(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.registerCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -121,9 +121,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Nothing is raised when no handler is attached, so a failed delete goes unnoticed.
         /// </summary>
         private void OnDeleteCharacterCompleted(object state) {
-            if ((this.awl != null)) {
+            if ((this.deleteCharacterCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awl(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteCharacterCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -186,9 +186,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// the service returned.
         /// </summary>
         private void OnRegisterItemCompleted(object state) {
-            if ((this.awm != null)) {
+            if ((this.registerItemCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awm(this, new RegisterItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.registerItemCompleted(this, new RegisterItemCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -250,9 +250,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// result is discarded.
         /// </summary>
         private void OnRegisterItemSeriesCompleted(object state) {
-            if ((this.awn != null)) {
+            if ((this.registerItemSeriesCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awn(this, new RegisterItemSeriesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.registerItemSeriesCompleted(this, new RegisterItemSeriesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -308,9 +308,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Carries the results on; skipped entirely when no handler is attached.
         /// </summary>
         private void OnRegisterSkillCompleted(object state) {
-            if ((this.awo != null)) {
+            if ((this.registerSkillCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awo(this, new RegisterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.registerSkillCompleted(this, new RegisterSkillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -371,9 +371,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// error.
         /// </summary>
         private void OnRegisterNPCCompleted(object state) {
-            if ((this.awp != null)) {
+            if ((this.registerNPCCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awp(this, new RegisterNPCCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.registerNPCCompleted(this, new RegisterNPCCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -432,9 +432,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteSkillCompleted(object state) {
-            if ((this.awq != null)) {
+            if ((this.deleteSkillCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteSkillCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -486,9 +486,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteNPCCompleted(object state) {
-            if ((this.awr != null)) {
+            if ((this.deleteNPCCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awr(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteNPCCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -537,9 +537,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteItemCompleted(object state) {
-            if ((this.aws != null)) {
+            if ((this.deleteItemCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.aws(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteItemCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -588,9 +588,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         
         private void OnDeleteItemSeriesCompleted(object state) {
-            if ((this.awt != null)) {
+            if ((this.deleteItemSeriesCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awt(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteItemSeriesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -648,9 +648,9 @@ namespace questnotesWebSite.ServiceReference1 {
         /// Without a handler, a failed state change goes unreported.
         /// </summary>
         private void OnCharacterQuestStateChangeCompleted(object state) {
-            if ((this.awu != null)) {
+            if ((this.characterQuestStateChangeCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.awu(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterQuestStateChangeCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -83,11 +83,11 @@ namespace questnotesWebSite.ServiceReference1 {
             // With no subscriber, the completion is dropped, and so is any error captured in
             // e.Error. Nothing throws in that case, so callers that need to see failures must
             // subscribe before they call UpdateUserAsync.
-            if ((this.axp != null)) {
+            if ((this.updateUserCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // The cancelled flag and the userState given to the call pass through unchanged,
                 // so handlers can match a completion to the call that started it.
-                this.axp(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -153,9 +153,9 @@ namespace questnotesWebSite.ServiceReference1 {
 
         private void OnDeleteScenarioCompleted(object state) {
             // Without a DeleteScenarioCompleted subscriber, a failed delete goes unreported.
-            if ((this.axq != null)) {
+            if ((this.deleteScenarioCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteScenarioCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnChangeVisibleDataCompleted(object state) {
-            if ((this.axr != null)) {
+            if ((this.changeVisibleDataCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axr(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.changeVisibleDataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -266,9 +266,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnRegisterUserCompleted(object state) {
-            if ((this.axs != null)) {
+            if ((this.registerUserCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axs(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.registerUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -324,9 +324,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterInviteCompleted(object state) {
-            if ((this.axt != null)) {
+            if ((this.characterInviteCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axt(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterInviteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -389,9 +389,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterCheckCompleted(object state) {
-            if ((this.axu != null)) {
+            if ((this.characterCheckCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axu(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterCheckCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -449,9 +449,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnCharacterDropCheckCompleted(object state) {
-            if ((this.axv != null)) {
+            if ((this.characterDropCheckCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axv(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.characterDropCheckCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -504,11 +504,11 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnGetBoardCharacterListCompleted(object state) {
-            if ((this.axw != null)) {
+            if ((this.getBoardCharacterListCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
                 // Unlike the void operations, this one builds its own args type so that the result
                 // array travels with the error, cancelled and user-state values.
-                this.axw(this, new GetBoardCharacterListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getBoardCharacterListCompleted(this, new GetBoardCharacterListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -563,9 +563,9 @@ namespace questnotesWebSite.ServiceReference1 {
         }
 
         private void OnGoNextRoundCompleted(object state) {
-            if ((this.axx != null)) {
+            if ((this.goNextRoundCompleted != null)) {
                 System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IQuestNotesService>.InvokeAsyncCompletedEventArgs)(state));
-                this.axx(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.goNextRoundCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

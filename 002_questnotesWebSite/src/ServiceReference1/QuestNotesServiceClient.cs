@@ -677,87 +677,87 @@ namespace questnotesWebSite.ServiceReference1 {
 
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awk;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> registerCharacterCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awl;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteCharacterCompleted;
         
-        private System.EventHandler<RegisterItemCompletedEventArgs> awm;
+        private System.EventHandler<RegisterItemCompletedEventArgs> registerItemCompleted;
         
-        private System.EventHandler<RegisterItemSeriesCompletedEventArgs> awn;
+        private System.EventHandler<RegisterItemSeriesCompletedEventArgs> registerItemSeriesCompleted;
         
-        private System.EventHandler<RegisterSkillCompletedEventArgs> awo;
+        private System.EventHandler<RegisterSkillCompletedEventArgs> registerSkillCompleted;
         
-        private System.EventHandler<RegisterNPCCompletedEventArgs> awp;
+        private System.EventHandler<RegisterNPCCompletedEventArgs> registerNPCCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awq;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteSkillCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awr;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteNPCCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> aws;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteItemCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awt;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteItemSeriesCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awu;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterQuestStateChangeCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awv;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterGetSkillCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> aww;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterDeleteSkillCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awx;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterSkillLevelUpCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> awy;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterGetMoneyCompleted;
         
-        private System.EventHandler<GetCharacterVariableCompletedEventArgs> awz;
+        private System.EventHandler<GetCharacterVariableCompletedEventArgs> getCharacterVariableCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axa;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> setCharacterVariableCompleted;
         
-        private System.EventHandler<GetGlobalVariableCompletedEventArgs> axb;
+        private System.EventHandler<GetGlobalVariableCompletedEventArgs> getGlobalVariableCompleted;
         
-        private System.EventHandler<SetBoardVariableCompletedEventArgs> axc;
+        private System.EventHandler<SetBoardVariableCompletedEventArgs> setBoardVariableCompleted;
         
-        private System.EventHandler<GetBoardVariableCompletedEventArgs> axd;
+        private System.EventHandler<GetBoardVariableCompletedEventArgs> getBoardVariableCompleted;
         
-        private System.EventHandler<SetGlobalVariableCompletedEventArgs> axe;
+        private System.EventHandler<SetGlobalVariableCompletedEventArgs> setGlobalVariableCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axf;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> boardDataUpdateCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axg;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> boardDeleteCharacterCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axh;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> boardCreateCharacterCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axi;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> boardCreateCharacterByBaseCharacterIdCompleted;
 
-        private System.EventHandler<GetRoundDataCompletedEventArgs> axj;
+        private System.EventHandler<GetRoundDataCompletedEventArgs> getRoundDataCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axk;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> uploadScenarioResrouceCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axl;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteScenarioResrouceCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axm;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updateScenarioCompleted;
 
-        private System.EventHandler<CreateScenarioCompletedEventArgs> axn;
+        private System.EventHandler<CreateScenarioCompletedEventArgs> createScenarioCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axo;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteUserCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axp;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updateUserCompleted;
 
-        private bool bch;
+        private bool isAbortingByClient;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axq;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteScenarioCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axr;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> changeVisibleDataCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axs;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> registerUserCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axt;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterInviteCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axu;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterCheckCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axv;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> characterDropCheckCompleted;
         
-        private System.EventHandler<GetBoardCharacterListCompletedEventArgs> axw;
+        private System.EventHandler<GetBoardCharacterListCompletedEventArgs> getBoardCharacterListCompleted;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> axx;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> goNextRoundCompleted;
         
         /// <remarks/>
         public event System.EventHandler<GoNextRoundStepCompletedEventArgs> GoNextRoundStepCompleted;
@@ -822,53 +822,53 @@ namespace questnotesWebSite.ServiceReference1 {
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogoutCompleted;
 
-        private System.EventHandler<GetPartyCompletedEventArgs> bam;
+        private System.EventHandler<GetPartyCompletedEventArgs> getPartyCompleted;
 
-        private System.EventHandler<ValidateUserCompletedEventArgs> ban;
+        private System.EventHandler<ValidateUserCompletedEventArgs> validateUserCompleted;
 
-        private System.EventHandler<ValidateUserKeyCompletedEventArgs> bao;
+        private System.EventHandler<ValidateUserKeyCompletedEventArgs> validateUserKeyCompleted;
 
-        private System.EventHandler<LoginCompletedEventArgs> bap;
+        private System.EventHandler<LoginCompletedEventArgs> loginCompleted;
 
-        private System.EventHandler<UpdateBoardDataReceivedEventArgs> baq;
+        private System.EventHandler<UpdateBoardDataReceivedEventArgs> updateBoardDataReceived;
 
-        private System.EventHandler<ShowBoardCharacterReceivedEventArgs> bar;
+        private System.EventHandler<ShowBoardCharacterReceivedEventArgs> showBoardCharacterReceived;
 
-        private System.EventHandler<DeleteBoardCharacterReceivedEventArgs> bas;
+        private System.EventHandler<DeleteBoardCharacterReceivedEventArgs> deleteBoardCharacterReceived;
 
-        private System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> bat;
+        private System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> characterChangedBoardObjectReceived;
 
-        private System.EventHandler<PickItemReceivedEventArgs> bau;
+        private System.EventHandler<PickItemReceivedEventArgs> pickItemReceived;
 
-        private System.EventHandler<AcceptInviteReceivedEventArgs> bav;
+        private System.EventHandler<AcceptInviteReceivedEventArgs> acceptInviteReceived;
 
-        private System.EventHandler<LeavePartyReceivedEventArgs> baw;
+        private System.EventHandler<LeavePartyReceivedEventArgs> leavePartyReceived;
 
-        private System.EventHandler<InviteReceivedEventArgs> bax;
+        private System.EventHandler<InviteReceivedEventArgs> inviteReceived;
 
-        private System.EventHandler<CancelReceivedEventArgs> bay;
+        private System.EventHandler<CancelReceivedEventArgs> cancelReceived;
 
-        private System.EventHandler<TradeOrderReceivedEventArgs> baz;
+        private System.EventHandler<TradeOrderReceivedEventArgs> tradeOrderReceived;
 
-        private System.EventHandler<DemandEventPositionReceivedEventArgs> bba;
+        private System.EventHandler<DemandEventPositionReceivedEventArgs> demandEventPositionReceived;
 
-        private System.EventHandler<DemandReactionReceivedEventArgs> bbb;
+        private System.EventHandler<DemandReactionReceivedEventArgs> demandReactionReceived;
 
-        private System.EventHandler<QuestStateChangedReceivedEventArgs> bbc;
+        private System.EventHandler<QuestStateChangedReceivedEventArgs> questStateChangedReceived;
 
-        private System.EventHandler<ResultNotifyReceivedEventArgs> bbd;
+        private System.EventHandler<ResultNotifyReceivedEventArgs> resultNotifyReceived;
 
-        private System.EventHandler<LoadEventPositionReceivedEventArgs> bbe;
+        private System.EventHandler<LoadEventPositionReceivedEventArgs> loadEventPositionReceived;
 
-        private System.EventHandler<NotifyCharacterActionReceivedEventArgs> bbf;
+        private System.EventHandler<NotifyCharacterActionReceivedEventArgs> notifyCharacterActionReceived;
 
-        private System.EventHandler<ChangeRoomStatusReceivedEventArgs> bbg;
+        private System.EventHandler<ChangeRoomStatusReceivedEventArgs> changeRoomStatusReceived;
 
-        private System.EventHandler<JoinRoomReceivedEventArgs> bbh;
+        private System.EventHandler<JoinRoomReceivedEventArgs> joinRoomReceived;
 
-        private System.EventHandler<DestroyRoomReceivedEventArgs> bbi;
+        private System.EventHandler<DestroyRoomReceivedEventArgs> destroyRoomReceived;
 
-        private System.EventHandler<CreatedRoomReceivedEventArgs> bbj;
+        private System.EventHandler<CreatedRoomReceivedEventArgs> createdRoomReceived;
 
         /// <remarks/>
         public event System.EventHandler<InvokeEventDataReceivedEventArgs> InvokeEventDataReceived;
