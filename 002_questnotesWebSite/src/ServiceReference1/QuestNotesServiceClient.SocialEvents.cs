@@ -60,39 +60,39 @@ namespace questnotesWebSite.ServiceReference1 {
                 // The field is read once into a local so that the Combine and the compare use the
                 // same snapshot. Each retry refreshes this local from the value CompareExchange
                 // returned, not by reading the field again.
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.sendMessageCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.sendMessageCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    // Delegate.Combine never changes dele; it builds a new immutable invocation
+                    previous = current;
+                    // Delegate.Combine never changes previous; it builds a new immutable invocation
                     // list. That is why a failed exchange can simply retry: no shared state was
-                    // touched. When dele is null (no subscribers yet), Combine returns value
-                    // itself. When value is null, it returns dele, and the exchange succeeds
+                    // touched. When previous is null (no subscribers yet), Combine returns value
+                    // itself. When value is null, it returns previous, and the exchange succeeds
                     // without any visible change.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    // CompareExchange writes latestDele only if the field still holds the snapshot
-                    // in dele, and returns whatever the field held. If another thread changed the
-                    // field in between, the returned value differs from dele, nothing is written,
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    // CompareExchange writes combined only if the field still holds the snapshot
+                    // in previous, and returns whatever the field held. If another thread changed the
+                    // field in between, the returned value differs from previous, nothing is written,
                     // and the loop retries with that newer list. Without this check, two threads
                     // subscribing at once could each install a list missing the other's handler.
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.sendMessageCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.sendMessageCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
                 // Removal uses the same snapshot and retry loop as add, so a concurrent add and
                 // remove cannot undo each other.
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.sendMessageCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.sendMessageCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
+                    previous = current;
                     // Delegate.Remove drops only the last occurrence of value from the list. A
                     // handler added twice therefore needs two removals. If value is not in the
-                    // list, or is null, Remove returns dele unchanged, and the exchange writes
+                    // list, or is null, Remove returns previous unchanged, and the exchange writes
                     // back the same reference. Removing the only handler yields null, which puts
                     // the field back in its empty state.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.sendMessageCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.sendMessageCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -103,25 +103,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<CreateFavoriteCompletedEventArgs> CreateFavoriteCompleted {
             add {
-                System.EventHandler<CreateFavoriteCompletedEventArgs> inverseDele = this.createFavoriteCompleted;
-                System.EventHandler<CreateFavoriteCompletedEventArgs> dele;
+                System.EventHandler<CreateFavoriteCompletedEventArgs> current = this.createFavoriteCompleted;
+                System.EventHandler<CreateFavoriteCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CreateFavoriteCompletedEventArgs> latestDele = ((System.EventHandler<CreateFavoriteCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
+                    previous = current;
+                    System.EventHandler<CreateFavoriteCompletedEventArgs> combined = ((System.EventHandler<CreateFavoriteCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The ref must name this event's own field. Pointing it at another event's
                     // field would move handlers between events while the loop still reported
                     // success.
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.createFavoriteCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createFavoriteCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<CreateFavoriteCompletedEventArgs> inverseDele = this.createFavoriteCompleted;
-                System.EventHandler<CreateFavoriteCompletedEventArgs> dele;
+                System.EventHandler<CreateFavoriteCompletedEventArgs> current = this.createFavoriteCompleted;
+                System.EventHandler<CreateFavoriteCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CreateFavoriteCompletedEventArgs> latestDele = ((System.EventHandler<CreateFavoriteCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.createFavoriteCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CreateFavoriteCompletedEventArgs> combined = ((System.EventHandler<CreateFavoriteCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createFavoriteCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -130,22 +130,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteFavoriteCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteFavoriteCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteFavoriteCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteFavoriteCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteFavoriteCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteFavoriteCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteFavoriteCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteFavoriteCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteFavoriteCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -155,22 +155,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterKickCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterKickCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterKickCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterKickCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterKickCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterKickCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterKickCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterKickCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterKickCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -180,22 +180,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterDealShopCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterDealShopCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterDealShopCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterDealShopCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterDealShopCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterDealShopCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterDealShopCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterDealShopCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterDealShopCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -204,22 +204,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> AddScenarioTagCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.addScenarioTagCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.addScenarioTagCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.addScenarioTagCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addScenarioTagCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.addScenarioTagCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.addScenarioTagCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.addScenarioTagCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addScenarioTagCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -228,22 +228,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteScenarioTagCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteScenarioTagCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteScenarioTagCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteScenarioTagCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteScenarioTagCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteScenarioTagCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteScenarioTagCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteScenarioTagCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteScenarioTagCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -252,22 +252,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteFriendCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteFriendCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteFriendCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteFriendCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteFriendCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.deleteFriendCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteFriendCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.deleteFriendCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteFriendCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -277,22 +277,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<AddBlockDataCompletedEventArgs> AddBlockDataCompleted {
             add {
-                System.EventHandler<AddBlockDataCompletedEventArgs> inverseDele = this.addBlockDataCompleted;
-                System.EventHandler<AddBlockDataCompletedEventArgs> dele;
+                System.EventHandler<AddBlockDataCompletedEventArgs> current = this.addBlockDataCompleted;
+                System.EventHandler<AddBlockDataCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<AddBlockDataCompletedEventArgs> latestDele = ((System.EventHandler<AddBlockDataCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.addBlockDataCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<AddBlockDataCompletedEventArgs> combined = ((System.EventHandler<AddBlockDataCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addBlockDataCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<AddBlockDataCompletedEventArgs> inverseDele = this.addBlockDataCompleted;
-                System.EventHandler<AddBlockDataCompletedEventArgs> dele;
+                System.EventHandler<AddBlockDataCompletedEventArgs> current = this.addBlockDataCompleted;
+                System.EventHandler<AddBlockDataCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<AddBlockDataCompletedEventArgs> latestDele = ((System.EventHandler<AddBlockDataCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.addBlockDataCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<AddBlockDataCompletedEventArgs> combined = ((System.EventHandler<AddBlockDataCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addBlockDataCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -302,22 +302,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RemoveBlockDataCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.removeBlockDataCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.removeBlockDataCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.removeBlockDataCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeBlockDataCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.removeBlockDataCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.removeBlockDataCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.removeBlockDataCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeBlockDataCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -327,22 +327,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SayDiceCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.sayDiceCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.sayDiceCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.sayDiceCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.sayDiceCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.sayDiceCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.sayDiceCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.sayDiceCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.sayDiceCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -352,22 +352,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<CreateRoomCompletedEventArgs> CreateRoomCompleted {
             add {
-                System.EventHandler<CreateRoomCompletedEventArgs> inverseDele = this.createRoomCompleted;
-                System.EventHandler<CreateRoomCompletedEventArgs> dele;
+                System.EventHandler<CreateRoomCompletedEventArgs> current = this.createRoomCompleted;
+                System.EventHandler<CreateRoomCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CreateRoomCompletedEventArgs> latestDele = ((System.EventHandler<CreateRoomCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.createRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CreateRoomCompletedEventArgs> combined = ((System.EventHandler<CreateRoomCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<CreateRoomCompletedEventArgs> inverseDele = this.createRoomCompleted;
-                System.EventHandler<CreateRoomCompletedEventArgs> dele;
+                System.EventHandler<CreateRoomCompletedEventArgs> current = this.createRoomCompleted;
+                System.EventHandler<CreateRoomCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CreateRoomCompletedEventArgs> latestDele = ((System.EventHandler<CreateRoomCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.createRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CreateRoomCompletedEventArgs> combined = ((System.EventHandler<CreateRoomCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -377,22 +377,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<CharacterJoinRoomCompletedEventArgs> CharacterJoinRoomCompleted {
             add {
-                System.EventHandler<CharacterJoinRoomCompletedEventArgs> inverseDele = this.characterJoinRoomCompleted;
-                System.EventHandler<CharacterJoinRoomCompletedEventArgs> dele;
+                System.EventHandler<CharacterJoinRoomCompletedEventArgs> current = this.characterJoinRoomCompleted;
+                System.EventHandler<CharacterJoinRoomCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CharacterJoinRoomCompletedEventArgs> latestDele = ((System.EventHandler<CharacterJoinRoomCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterJoinRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CharacterJoinRoomCompletedEventArgs> combined = ((System.EventHandler<CharacterJoinRoomCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterJoinRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<CharacterJoinRoomCompletedEventArgs> inverseDele = this.characterJoinRoomCompleted;
-                System.EventHandler<CharacterJoinRoomCompletedEventArgs> dele;
+                System.EventHandler<CharacterJoinRoomCompletedEventArgs> current = this.characterJoinRoomCompleted;
+                System.EventHandler<CharacterJoinRoomCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CharacterJoinRoomCompletedEventArgs> latestDele = ((System.EventHandler<CharacterJoinRoomCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterJoinRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CharacterJoinRoomCompletedEventArgs> combined = ((System.EventHandler<CharacterJoinRoomCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterJoinRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -402,22 +402,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterLeaveRoomCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterLeaveRoomCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterLeaveRoomCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterLeaveRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterLeaveRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterLeaveRoomCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterLeaveRoomCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterLeaveRoomCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterLeaveRoomCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -426,22 +426,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterChangeRoomStatusCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterChangeRoomStatusCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterChangeRoomStatusCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterChangeRoomStatusCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterChangeRoomStatusCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterChangeRoomStatusCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterChangeRoomStatusCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterChangeRoomStatusCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterChangeRoomStatusCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -450,22 +450,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterActionCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterActionCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterActionCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterActionCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterActionCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterActionCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterActionCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterActionCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterActionCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -474,22 +474,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterSetHomePointCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterSetHomePointCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterSetHomePointCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterSetHomePointCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterSetHomePointCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterSetHomePointCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterSetHomePointCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterSetHomePointCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterSetHomePointCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -498,22 +498,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterReturnHomePointCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterReturnHomePointCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterReturnHomePointCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterReturnHomePointCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterReturnHomePointCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterReturnHomePointCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterReturnHomePointCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterReturnHomePointCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterReturnHomePointCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -522,22 +522,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterReturnQuestEnterBoardCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterReturnQuestEnterBoardCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterReturnQuestEnterBoardCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterReturnQuestEnterBoardCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterReturnQuestEnterBoardCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterReturnQuestEnterBoardCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterReturnQuestEnterBoardCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterReturnQuestEnterBoardCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterReturnQuestEnterBoardCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -547,22 +547,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<CharacterJoinCompletedEventArgs> CharacterJoinCompleted {
             add {
-                System.EventHandler<CharacterJoinCompletedEventArgs> inverseDele = this.characterJoinCompleted;
-                System.EventHandler<CharacterJoinCompletedEventArgs> dele;
+                System.EventHandler<CharacterJoinCompletedEventArgs> current = this.characterJoinCompleted;
+                System.EventHandler<CharacterJoinCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CharacterJoinCompletedEventArgs> latestDele = ((System.EventHandler<CharacterJoinCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterJoinCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CharacterJoinCompletedEventArgs> combined = ((System.EventHandler<CharacterJoinCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterJoinCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<CharacterJoinCompletedEventArgs> inverseDele = this.characterJoinCompleted;
-                System.EventHandler<CharacterJoinCompletedEventArgs> dele;
+                System.EventHandler<CharacterJoinCompletedEventArgs> current = this.characterJoinCompleted;
+                System.EventHandler<CharacterJoinCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<CharacterJoinCompletedEventArgs> latestDele = ((System.EventHandler<CharacterJoinCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterJoinCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<CharacterJoinCompletedEventArgs> combined = ((System.EventHandler<CharacterJoinCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterJoinCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -571,22 +571,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CharacterMoveCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterMoveCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterMoveCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterMoveCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterMoveCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.characterMoveCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterMoveCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.characterMoveCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.characterMoveCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
         
@@ -595,22 +595,22 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ReviewScenarioCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.reviewScenarioCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.reviewScenarioCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.reviewScenarioCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.reviewScenarioCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseDele = this.reviewScenarioCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dele;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.reviewScenarioCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    dele = inverseDele;
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> latestDele = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(dele, value)));
-                    inverseDele = System.Threading.Interlocked.CompareExchange(ref this.reviewScenarioCompleted, latestDele, dele);
-                } while (((object)inverseDele != (object)dele));
+                    previous = current;
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.reviewScenarioCompleted, combined, previous);
+                } while (((object)current != (object)previous));
             }
         }
     }
