@@ -142,42 +142,42 @@ namespace questnotesWebSite.ServiceReference1 {
                 // The field is read once before the loop. Each later pass starts from the value
                 // CompareExchange returned, so the field is not read again outside the atomic
                 // call.
-                System.EventHandler<CharacterCreatePartyCompletedEventArgs> inValue = this.characterCreatePartyCompleted;
-                System.EventHandler<CharacterCreatePartyCompletedEventArgs> comparand;
+                System.EventHandler<CharacterCreatePartyCompletedEventArgs> current = this.characterCreatePartyCompleted;
+                System.EventHandler<CharacterCreatePartyCompletedEventArgs> previous;
                 do {
                     // The snapshot taken here is the value the exchange expects to find. It is
                     // also the base that the new list is built from, so both always refer to the
                     // same version.
-                    comparand = inValue;
+                    previous = current;
                     // Delegates are immutable, so Combine builds a new invocation list rather than
-                    // changing comparand. It has to be rebuilt on every pass because comparand may
-                    // have changed. Combining with a null value returns comparand itself, so
+                    // changing previous. It has to be rebuilt on every pass because previous may
+                    // have changed. Combining with a null value returns previous itself, so
                     // subscribing null leaves the list as it was.
-                    System.EventHandler<CharacterCreatePartyCompletedEventArgs> value2 = ((System.EventHandler<CharacterCreatePartyCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
-                    // CompareExchange writes value2 only if the field still holds the comparand
+                    System.EventHandler<CharacterCreatePartyCompletedEventArgs> combined = ((System.EventHandler<CharacterCreatePartyCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    // CompareExchange writes combined only if the field still holds the previous
                     // snapshot, and in every case it returns what the field held at that moment.
                     // If another thread subscribed or unsubscribed in between, the returned list
-                    // differs from comparand and the loop repeats with that newer list. This way
+                    // differs from previous and the loop repeats with that newer list. This way
                     // no concurrent change is overwritten and no lock is taken.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterCreatePartyCompletedEventArgs>>(ref this.characterCreatePartyCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterCreatePartyCompletedEventArgs>>(ref this.characterCreatePartyCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
                 // Unsubscribing follows the same retry rule as subscribing. A removal racing with
                 // an add on another thread keeps both changes. For example, with handlers A and B,
                 // one thread removing A while another adds C ends with B then C, in either order
                 // of arrival.
-                System.EventHandler<CharacterCreatePartyCompletedEventArgs> inValue = this.characterCreatePartyCompleted;
-                System.EventHandler<CharacterCreatePartyCompletedEventArgs> comparand;
+                System.EventHandler<CharacterCreatePartyCompletedEventArgs> current = this.characterCreatePartyCompleted;
+                System.EventHandler<CharacterCreatePartyCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
+                    previous = current;
                     // Remove takes out the last occurrence of value's invocation list and returns
-                    // a new list. If value is not subscribed, comparand comes back unchanged and
+                    // a new list. If value is not subscribed, previous comes back unchanged and
                     // the exchange stores the same list again. Removing the only handler yields
                     // null, which leaves the event with no subscribers.
-                    System.EventHandler<CharacterCreatePartyCompletedEventArgs> value2 = ((System.EventHandler<CharacterCreatePartyCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterCreatePartyCompletedEventArgs>>(ref this.characterCreatePartyCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    System.EventHandler<CharacterCreatePartyCompletedEventArgs> combined = ((System.EventHandler<CharacterCreatePartyCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterCreatePartyCompletedEventArgs>>(ref this.characterCreatePartyCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -188,27 +188,27 @@ namespace questnotesWebSite.ServiceReference1 {
             add {
                 // This follows the same retry rule as CharacterCreatePartyCompleted, applied to
                 // the leave-party handler list.
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.characterLeavePartyCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterLeavePartyCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
+                    previous = current;
                     // A null value or a duplicate handler behaves as described for
                     // CharacterCreatePartyCompleted. Null changes nothing, and a duplicate runs
                     // once for each time it was added.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> value2 = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>>(ref this.characterLeavePartyCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>>(ref this.characterLeavePartyCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.characterLeavePartyCompleted;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.characterLeavePartyCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
+                    previous = current;
                     // Removing a handler that was never added changes nothing. Removing the last
                     // remaining handler sets the field back to null.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> value2 = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>>(ref this.characterLeavePartyCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> combined = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>>(ref this.characterLeavePartyCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -217,26 +217,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetUserCompletedEventArgs> GetUserCompleted {
             add {
-                System.EventHandler<GetUserCompletedEventArgs> inValue = this.getUserCompleted;
-                System.EventHandler<GetUserCompletedEventArgs> comparand;
+                System.EventHandler<GetUserCompletedEventArgs> current = this.getUserCompleted;
+                System.EventHandler<GetUserCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetUserCompletedEventArgs> value2 = ((System.EventHandler<GetUserCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetUserCompletedEventArgs> combined = ((System.EventHandler<GetUserCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The retry ends only once this thread's exchange finds the list it started
                     // from, so a concurrent subscriber is never lost.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserCompletedEventArgs>>(ref this.getUserCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserCompletedEventArgs>>(ref this.getUserCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetUserCompletedEventArgs> inValue = this.getUserCompleted;
-                System.EventHandler<GetUserCompletedEventArgs> comparand;
+                System.EventHandler<GetUserCompletedEventArgs> current = this.getUserCompleted;
+                System.EventHandler<GetUserCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetUserCompletedEventArgs> value2 = ((System.EventHandler<GetUserCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetUserCompletedEventArgs> combined = ((System.EventHandler<GetUserCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // On unsubscribe, the last matching occurrence is removed. A handler that is
                     // not present leaves the list as it was.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserCompletedEventArgs>>(ref this.getUserCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserCompletedEventArgs>>(ref this.getUserCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -245,25 +245,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterCompletedEventArgs> GetCharacterCompleted {
             add {
-                System.EventHandler<GetCharacterCompletedEventArgs> inValue = this.getCharacterCompleted;
-                System.EventHandler<GetCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterCompletedEventArgs> current = this.getCharacterCompleted;
+                System.EventHandler<GetCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterCompletedEventArgs> combined = ((System.EventHandler<GetCharacterCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // If the field changed since the snapshot was taken, the exchange has no
                     // effect and the loop retries from the returned list.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterCompletedEventArgs>>(ref this.getCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterCompletedEventArgs>>(ref this.getCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterCompletedEventArgs> inValue = this.getCharacterCompleted;
-                System.EventHandler<GetCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterCompletedEventArgs> current = this.getCharacterCompleted;
+                System.EventHandler<GetCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterCompletedEventArgs> combined = ((System.EventHandler<GetCharacterCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Removing the final handler leaves null, meaning there are no subscribers.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterCompletedEventArgs>>(ref this.getCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterCompletedEventArgs>>(ref this.getCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -272,26 +272,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterBaseCompletedEventArgs> GetCharacterBaseCompleted {
             add {
-                System.EventHandler<GetCharacterBaseCompletedEventArgs> inValue = this.getCharacterBaseCompleted;
-                System.EventHandler<GetCharacterBaseCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterBaseCompletedEventArgs> current = this.getCharacterBaseCompleted;
+                System.EventHandler<GetCharacterBaseCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterBaseCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterBaseCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterBaseCompletedEventArgs> combined = ((System.EventHandler<GetCharacterBaseCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // Each pass rebuilds the combined list from the freshest snapshot before it
                     // tries the swap again.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterBaseCompletedEventArgs>>(ref this.getCharacterBaseCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterBaseCompletedEventArgs>>(ref this.getCharacterBaseCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterBaseCompletedEventArgs> inValue = this.getCharacterBaseCompleted;
-                System.EventHandler<GetCharacterBaseCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterBaseCompletedEventArgs> current = this.getCharacterBaseCompleted;
+                System.EventHandler<GetCharacterBaseCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterBaseCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterBaseCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterBaseCompletedEventArgs> combined = ((System.EventHandler<GetCharacterBaseCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // An unknown handler passes through unchanged. A duplicate loses only one
                     // copy.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterBaseCompletedEventArgs>>(ref this.getCharacterBaseCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterBaseCompletedEventArgs>>(ref this.getCharacterBaseCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -300,26 +300,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetPlayerCharacterCompletedEventArgs> GetPlayerCharacterCompleted {
             add {
-                System.EventHandler<GetPlayerCharacterCompletedEventArgs> inValue = this.getPlayerCharacterCompleted;
-                System.EventHandler<GetPlayerCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetPlayerCharacterCompletedEventArgs> current = this.getPlayerCharacterCompleted;
+                System.EventHandler<GetPlayerCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetPlayerCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetPlayerCharacterCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetPlayerCharacterCompletedEventArgs> combined = ((System.EventHandler<GetPlayerCharacterCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // This uses the same compare-and-swap retry, so adds from several threads all
                     // survive.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPlayerCharacterCompletedEventArgs>>(ref this.getPlayerCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPlayerCharacterCompletedEventArgs>>(ref this.getPlayerCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetPlayerCharacterCompletedEventArgs> inValue = this.getPlayerCharacterCompleted;
-                System.EventHandler<GetPlayerCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetPlayerCharacterCompletedEventArgs> current = this.getPlayerCharacterCompleted;
+                System.EventHandler<GetPlayerCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetPlayerCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetPlayerCharacterCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetPlayerCharacterCompletedEventArgs> combined = ((System.EventHandler<GetPlayerCharacterCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Remove works on the snapshot. A concurrent add makes the swap fail and
                     // forces a retry, which keeps that add.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPlayerCharacterCompletedEventArgs>>(ref this.getPlayerCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPlayerCharacterCompletedEventArgs>>(ref this.getPlayerCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -328,26 +328,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterFromNameCompletedEventArgs> GetCharacterFromNameCompleted {
             add {
-                System.EventHandler<GetCharacterFromNameCompletedEventArgs> inValue = this.getCharacterFromNameCompleted;
-                System.EventHandler<GetCharacterFromNameCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterFromNameCompletedEventArgs> current = this.getCharacterFromNameCompleted;
+                System.EventHandler<GetCharacterFromNameCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterFromNameCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterFromNameCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterFromNameCompletedEventArgs> combined = ((System.EventHandler<GetCharacterFromNameCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The loop repeats until no other thread has changed the field between the
                     // read and the swap.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterFromNameCompletedEventArgs>>(ref this.getCharacterFromNameCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterFromNameCompletedEventArgs>>(ref this.getCharacterFromNameCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterFromNameCompletedEventArgs> inValue = this.getCharacterFromNameCompleted;
-                System.EventHandler<GetCharacterFromNameCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterFromNameCompletedEventArgs> current = this.getCharacterFromNameCompleted;
+                System.EventHandler<GetCharacterFromNameCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterFromNameCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterFromNameCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterFromNameCompletedEventArgs> combined = ((System.EventHandler<GetCharacterFromNameCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Removing a handler that is not subscribed leaves the list unchanged and ends
                     // after one pass.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterFromNameCompletedEventArgs>>(ref this.getCharacterFromNameCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterFromNameCompletedEventArgs>>(ref this.getCharacterFromNameCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -356,25 +356,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterWithFlagCompletedEventArgs> GetCharacterWithFlagCompleted {
             add {
-                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> inValue = this.getCharacterWithFlagCompleted;
-                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> current = this.getCharacterWithFlagCompleted;
+                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterWithFlagCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterWithFlagCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterWithFlagCompletedEventArgs> combined = ((System.EventHandler<GetCharacterWithFlagCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // Adding null keeps the current list, and the swap then stores that same list.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterWithFlagCompletedEventArgs>>(ref this.getCharacterWithFlagCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterWithFlagCompletedEventArgs>>(ref this.getCharacterWithFlagCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> inValue = this.getCharacterWithFlagCompleted;
-                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> current = this.getCharacterWithFlagCompleted;
+                System.EventHandler<GetCharacterWithFlagCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterWithFlagCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterWithFlagCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterWithFlagCompletedEventArgs> combined = ((System.EventHandler<GetCharacterWithFlagCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // The last occurrence of the handler is removed. Clearing the only handler
                     // leaves null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterWithFlagCompletedEventArgs>>(ref this.getCharacterWithFlagCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterWithFlagCompletedEventArgs>>(ref this.getCharacterWithFlagCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -383,26 +383,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> GetCharactersFromCreatorCompleted {
             add {
-                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> inValue = this.getCharactersFromCreatorCompleted;
-                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> current = this.getCharactersFromCreatorCompleted;
+                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A failed exchange means another thread changed the list first. The loop
                     // rebuilds from that list rather than discarding it.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>>(ref this.getCharactersFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>>(ref this.getCharactersFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> inValue = this.getCharactersFromCreatorCompleted;
-                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> current = this.getCharactersFromCreatorCompleted;
+                System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharactersFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Remove never throws for a missing handler. It only returns the list
                     // unchanged.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>>(ref this.getCharactersFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharactersFromCreatorCompletedEventArgs>>(ref this.getCharactersFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -411,26 +411,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetUserIdFromNameCompletedEventArgs> GetUserIdFromNameCompleted {
             add {
-                System.EventHandler<GetUserIdFromNameCompletedEventArgs> inValue = this.getUserIdFromNameCompleted;
-                System.EventHandler<GetUserIdFromNameCompletedEventArgs> comparand;
+                System.EventHandler<GetUserIdFromNameCompletedEventArgs> current = this.getUserIdFromNameCompleted;
+                System.EventHandler<GetUserIdFromNameCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetUserIdFromNameCompletedEventArgs> value2 = ((System.EventHandler<GetUserIdFromNameCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetUserIdFromNameCompletedEventArgs> combined = ((System.EventHandler<GetUserIdFromNameCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A handler added twice runs twice per completion, because Combine keeps
                     // duplicates.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserIdFromNameCompletedEventArgs>>(ref this.getUserIdFromNameCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserIdFromNameCompletedEventArgs>>(ref this.getUserIdFromNameCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetUserIdFromNameCompletedEventArgs> inValue = this.getUserIdFromNameCompleted;
-                System.EventHandler<GetUserIdFromNameCompletedEventArgs> comparand;
+                System.EventHandler<GetUserIdFromNameCompletedEventArgs> current = this.getUserIdFromNameCompleted;
+                System.EventHandler<GetUserIdFromNameCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetUserIdFromNameCompletedEventArgs> value2 = ((System.EventHandler<GetUserIdFromNameCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetUserIdFromNameCompletedEventArgs> combined = ((System.EventHandler<GetUserIdFromNameCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Each remove undoes one matching add. Two adds therefore need two removes
                     // before the handler stops running.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserIdFromNameCompletedEventArgs>>(ref this.getUserIdFromNameCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetUserIdFromNameCompletedEventArgs>>(ref this.getUserIdFromNameCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -439,25 +439,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> GetScenarioFromUserIdCompleted {
             add {
-                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> inValue = this.getScenarioFromUserIdCompleted;
-                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> comparand;
+                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> current = this.getScenarioFromUserIdCompleted;
+                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> value2 = ((System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> combined = ((System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The swap succeeds only against the exact snapshot taken, so concurrent
                     // changes are merged by retrying.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>>(ref this.getScenarioFromUserIdCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>>(ref this.getScenarioFromUserIdCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> inValue = this.getScenarioFromUserIdCompleted;
-                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> comparand;
+                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> current = this.getScenarioFromUserIdCompleted;
+                System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> value2 = ((System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetScenarioFromUserIdCompletedEventArgs> combined = ((System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // When the last handler is removed, the field goes back to null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>>(ref this.getScenarioFromUserIdCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioFromUserIdCompletedEventArgs>>(ref this.getScenarioFromUserIdCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -466,25 +466,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetScenarioCompletedEventArgs> GetScenarioCompleted {
             add {
-                System.EventHandler<GetScenarioCompletedEventArgs> inValue = this.getScenarioCompleted;
-                System.EventHandler<GetScenarioCompletedEventArgs> comparand;
+                System.EventHandler<GetScenarioCompletedEventArgs> current = this.getScenarioCompleted;
+                System.EventHandler<GetScenarioCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetScenarioCompletedEventArgs> value2 = ((System.EventHandler<GetScenarioCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetScenarioCompletedEventArgs> combined = ((System.EventHandler<GetScenarioCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The combined list is rebuilt on each retry, because an earlier build may
                     // rest on a stale snapshot.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioCompletedEventArgs>>(ref this.getScenarioCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioCompletedEventArgs>>(ref this.getScenarioCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetScenarioCompletedEventArgs> inValue = this.getScenarioCompleted;
-                System.EventHandler<GetScenarioCompletedEventArgs> comparand;
+                System.EventHandler<GetScenarioCompletedEventArgs> current = this.getScenarioCompleted;
+                System.EventHandler<GetScenarioCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetScenarioCompletedEventArgs> value2 = ((System.EventHandler<GetScenarioCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetScenarioCompletedEventArgs> combined = ((System.EventHandler<GetScenarioCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Unsubscribing an absent handler is harmless and leaves the list as it was.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioCompletedEventArgs>>(ref this.getScenarioCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetScenarioCompletedEventArgs>>(ref this.getScenarioCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -493,26 +493,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetSkillCompletedEventArgs> GetSkillCompleted {
             add {
-                System.EventHandler<GetSkillCompletedEventArgs> inValue = this.getSkillCompleted;
-                System.EventHandler<GetSkillCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillCompletedEventArgs> current = this.getSkillCompleted;
+                System.EventHandler<GetSkillCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillCompletedEventArgs> value2 = ((System.EventHandler<GetSkillCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillCompletedEventArgs> combined = ((System.EventHandler<GetSkillCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // This uses the same lock-free add, and retries only when another thread raced
                     // this one.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillCompletedEventArgs>>(ref this.getSkillCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillCompletedEventArgs>>(ref this.getSkillCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetSkillCompletedEventArgs> inValue = this.getSkillCompleted;
-                System.EventHandler<GetSkillCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillCompletedEventArgs> current = this.getSkillCompleted;
+                System.EventHandler<GetSkillCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillCompletedEventArgs> value2 = ((System.EventHandler<GetSkillCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillCompletedEventArgs> combined = ((System.EventHandler<GetSkillCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // This uses the same lock-free remove. Only the last matching occurrence is
                     // taken out.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillCompletedEventArgs>>(ref this.getSkillCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillCompletedEventArgs>>(ref this.getSkillCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -521,24 +521,24 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetSkillsCompletedEventArgs> GetSkillsCompleted {
             add {
-                System.EventHandler<GetSkillsCompletedEventArgs> inValue = this.getSkillsCompleted;
-                System.EventHandler<GetSkillsCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillsCompletedEventArgs> current = this.getSkillsCompleted;
+                System.EventHandler<GetSkillsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillsCompletedEventArgs> value2 = ((System.EventHandler<GetSkillsCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillsCompletedEventArgs> combined = ((System.EventHandler<GetSkillsCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A null value leaves the subscription list unchanged.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsCompletedEventArgs>>(ref this.getSkillsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsCompletedEventArgs>>(ref this.getSkillsCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetSkillsCompletedEventArgs> inValue = this.getSkillsCompleted;
-                System.EventHandler<GetSkillsCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillsCompletedEventArgs> current = this.getSkillsCompleted;
+                System.EventHandler<GetSkillsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillsCompletedEventArgs> value2 = ((System.EventHandler<GetSkillsCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillsCompletedEventArgs> combined = ((System.EventHandler<GetSkillsCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Removing the only handler sets the field to null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsCompletedEventArgs>>(ref this.getSkillsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsCompletedEventArgs>>(ref this.getSkillsCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -547,25 +547,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterSkillCompletedEventArgs> GetCharacterSkillCompleted {
             add {
-                System.EventHandler<GetCharacterSkillCompletedEventArgs> inValue = this.getCharacterSkillCompleted;
-                System.EventHandler<GetCharacterSkillCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterSkillCompletedEventArgs> current = this.getCharacterSkillCompleted;
+                System.EventHandler<GetCharacterSkillCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterSkillCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterSkillCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterSkillCompletedEventArgs> combined = ((System.EventHandler<GetCharacterSkillCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The loop guarantees that a concurrent subscription on another thread is kept
                     // alongside this one.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillCompletedEventArgs>>(ref this.getCharacterSkillCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillCompletedEventArgs>>(ref this.getCharacterSkillCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterSkillCompletedEventArgs> inValue = this.getCharacterSkillCompleted;
-                System.EventHandler<GetCharacterSkillCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterSkillCompletedEventArgs> current = this.getCharacterSkillCompleted;
+                System.EventHandler<GetCharacterSkillCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterSkillCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterSkillCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterSkillCompletedEventArgs> combined = ((System.EventHandler<GetCharacterSkillCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // A handler that is not in the list leaves the field as it was.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillCompletedEventArgs>>(ref this.getCharacterSkillCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillCompletedEventArgs>>(ref this.getCharacterSkillCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -574,25 +574,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterSkillsCompletedEventArgs> GetCharacterSkillsCompleted {
             add {
-                System.EventHandler<GetCharacterSkillsCompletedEventArgs> inValue = this.getCharacterSkillsCompleted;
-                System.EventHandler<GetCharacterSkillsCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterSkillsCompletedEventArgs> current = this.getCharacterSkillsCompleted;
+                System.EventHandler<GetCharacterSkillsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterSkillsCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterSkillsCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterSkillsCompletedEventArgs> combined = ((System.EventHandler<GetCharacterSkillsCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A failed exchange returns the newer list, and the next pass combines with
                     // that list.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillsCompletedEventArgs>>(ref this.getCharacterSkillsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillsCompletedEventArgs>>(ref this.getCharacterSkillsCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterSkillsCompletedEventArgs> inValue = this.getCharacterSkillsCompleted;
-                System.EventHandler<GetCharacterSkillsCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterSkillsCompletedEventArgs> current = this.getCharacterSkillsCompleted;
+                System.EventHandler<GetCharacterSkillsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterSkillsCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterSkillsCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterSkillsCompletedEventArgs> combined = ((System.EventHandler<GetCharacterSkillsCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Duplicates are removed one at a time, starting from the most recently added.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillsCompletedEventArgs>>(ref this.getCharacterSkillsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterSkillsCompletedEventArgs>>(ref this.getCharacterSkillsCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -601,24 +601,24 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetItemsFromCreatorCompletedEventArgs> GetItemsFromCreatorCompleted {
             add {
-                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> inValue = this.getItemsFromCreatorCompleted;
-                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> current = this.getItemsFromCreatorCompleted;
+                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemsFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetItemsFromCreatorCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemsFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetItemsFromCreatorCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // This uses the same compare-and-swap add as the other events, with no lock.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsFromCreatorCompletedEventArgs>>(ref this.getItemsFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsFromCreatorCompletedEventArgs>>(ref this.getItemsFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> inValue = this.getItemsFromCreatorCompleted;
-                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> current = this.getItemsFromCreatorCompleted;
+                System.EventHandler<GetItemsFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemsFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetItemsFromCreatorCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemsFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetItemsFromCreatorCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // The remove is also compare-and-swap. An absent handler changes nothing.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsFromCreatorCompletedEventArgs>>(ref this.getItemsFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsFromCreatorCompletedEventArgs>>(ref this.getItemsFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -627,25 +627,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> GetSkillsFromCreatorCompleted {
             add {
-                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> inValue = this.getSkillsFromCreatorCompleted;
-                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> current = this.getSkillsFromCreatorCompleted;
+                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The loop retries until the field still matches the snapshot at the moment of
                     // the swap.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>>(ref this.getSkillsFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>>(ref this.getSkillsFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> inValue = this.getSkillsFromCreatorCompleted;
-                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> comparand;
+                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> current = this.getSkillsFromCreatorCompleted;
+                System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> value2 = ((System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetSkillsFromCreatorCompletedEventArgs> combined = ((System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Removing the last handler leaves null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>>(ref this.getSkillsFromCreatorCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetSkillsFromCreatorCompletedEventArgs>>(ref this.getSkillsFromCreatorCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -654,24 +654,24 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetItemCompletedEventArgs> GetItemCompleted {
             add {
-                System.EventHandler<GetItemCompletedEventArgs> inValue = this.getItemCompleted;
-                System.EventHandler<GetItemCompletedEventArgs> comparand;
+                System.EventHandler<GetItemCompletedEventArgs> current = this.getItemCompleted;
+                System.EventHandler<GetItemCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemCompletedEventArgs> value2 = ((System.EventHandler<GetItemCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemCompletedEventArgs> combined = ((System.EventHandler<GetItemCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // Adding a handler twice makes it run twice on each completion.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemCompletedEventArgs>>(ref this.getItemCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemCompletedEventArgs>>(ref this.getItemCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetItemCompletedEventArgs> inValue = this.getItemCompleted;
-                System.EventHandler<GetItemCompletedEventArgs> comparand;
+                System.EventHandler<GetItemCompletedEventArgs> current = this.getItemCompleted;
+                System.EventHandler<GetItemCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemCompletedEventArgs> value2 = ((System.EventHandler<GetItemCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemCompletedEventArgs> combined = ((System.EventHandler<GetItemCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // One remove clears one copy of the handler.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemCompletedEventArgs>>(ref this.getItemCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemCompletedEventArgs>>(ref this.getItemCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -680,25 +680,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterItemCompletedEventArgs> GetCharacterItemCompleted {
             add {
-                System.EventHandler<GetCharacterItemCompletedEventArgs> inValue = this.getCharacterItemCompleted;
-                System.EventHandler<GetCharacterItemCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterItemCompletedEventArgs> current = this.getCharacterItemCompleted;
+                System.EventHandler<GetCharacterItemCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterItemCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterItemCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterItemCompletedEventArgs> combined = ((System.EventHandler<GetCharacterItemCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A concurrent change by another thread forces a rebuild from the returned
                     // list.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemCompletedEventArgs>>(ref this.getCharacterItemCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemCompletedEventArgs>>(ref this.getCharacterItemCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterItemCompletedEventArgs> inValue = this.getCharacterItemCompleted;
-                System.EventHandler<GetCharacterItemCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterItemCompletedEventArgs> current = this.getCharacterItemCompleted;
+                System.EventHandler<GetCharacterItemCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterItemCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterItemCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterItemCompletedEventArgs> combined = ((System.EventHandler<GetCharacterItemCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // An unknown handler passes through unchanged.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemCompletedEventArgs>>(ref this.getCharacterItemCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemCompletedEventArgs>>(ref this.getCharacterItemCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -707,24 +707,24 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetCharacterItemsCompletedEventArgs> GetCharacterItemsCompleted {
             add {
-                System.EventHandler<GetCharacterItemsCompletedEventArgs> inValue = this.getCharacterItemsCompleted;
-                System.EventHandler<GetCharacterItemsCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterItemsCompletedEventArgs> current = this.getCharacterItemsCompleted;
+                System.EventHandler<GetCharacterItemsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterItemsCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterItemsCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterItemsCompletedEventArgs> combined = ((System.EventHandler<GetCharacterItemsCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // This uses the same atomic add, so no subscriber is lost under contention.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemsCompletedEventArgs>>(ref this.getCharacterItemsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemsCompletedEventArgs>>(ref this.getCharacterItemsCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetCharacterItemsCompletedEventArgs> inValue = this.getCharacterItemsCompleted;
-                System.EventHandler<GetCharacterItemsCompletedEventArgs> comparand;
+                System.EventHandler<GetCharacterItemsCompletedEventArgs> current = this.getCharacterItemsCompleted;
+                System.EventHandler<GetCharacterItemsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetCharacterItemsCompletedEventArgs> value2 = ((System.EventHandler<GetCharacterItemsCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetCharacterItemsCompletedEventArgs> combined = ((System.EventHandler<GetCharacterItemsCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Clearing the only handler sets the field back to null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemsCompletedEventArgs>>(ref this.getCharacterItemsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetCharacterItemsCompletedEventArgs>>(ref this.getCharacterItemsCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -733,25 +733,25 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetItemsCompletedEventArgs> GetItemsCompleted {
             add {
-                System.EventHandler<GetItemsCompletedEventArgs> inValue = this.getItemsCompleted;
-                System.EventHandler<GetItemsCompletedEventArgs> comparand;
+                System.EventHandler<GetItemsCompletedEventArgs> current = this.getItemsCompleted;
+                System.EventHandler<GetItemsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemsCompletedEventArgs> value2 = ((System.EventHandler<GetItemsCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemsCompletedEventArgs> combined = ((System.EventHandler<GetItemsCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // The retry loop keeps adds from other threads that land between the read and
                     // the swap.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsCompletedEventArgs>>(ref this.getItemsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsCompletedEventArgs>>(ref this.getItemsCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetItemsCompletedEventArgs> inValue = this.getItemsCompleted;
-                System.EventHandler<GetItemsCompletedEventArgs> comparand;
+                System.EventHandler<GetItemsCompletedEventArgs> current = this.getItemsCompleted;
+                System.EventHandler<GetItemsCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetItemsCompletedEventArgs> value2 = ((System.EventHandler<GetItemsCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetItemsCompletedEventArgs> combined = ((System.EventHandler<GetItemsCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // Removing a handler that is not subscribed leaves the list unchanged.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsCompletedEventArgs>>(ref this.getItemsCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetItemsCompletedEventArgs>>(ref this.getItemsCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
 
@@ -760,26 +760,26 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
         public event System.EventHandler<GetRoomCharacterCompletedEventArgs> GetRoomCharacterCompleted {
             add {
-                System.EventHandler<GetRoomCharacterCompletedEventArgs> inValue = this.getRoomCharacterCompleted;
-                System.EventHandler<GetRoomCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetRoomCharacterCompletedEventArgs> current = this.getRoomCharacterCompleted;
+                System.EventHandler<GetRoomCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetRoomCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetRoomCharacterCompletedEventArgs>)(System.Delegate.Combine(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetRoomCharacterCompletedEventArgs> combined = ((System.EventHandler<GetRoomCharacterCompletedEventArgs>)(System.Delegate.Combine(previous, value)));
                     // A null value leaves the list unchanged. A duplicate handler is kept and runs
                     // twice.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetRoomCharacterCompletedEventArgs>>(ref this.getRoomCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetRoomCharacterCompletedEventArgs>>(ref this.getRoomCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
             remove {
-                System.EventHandler<GetRoomCharacterCompletedEventArgs> inValue = this.getRoomCharacterCompleted;
-                System.EventHandler<GetRoomCharacterCompletedEventArgs> comparand;
+                System.EventHandler<GetRoomCharacterCompletedEventArgs> current = this.getRoomCharacterCompleted;
+                System.EventHandler<GetRoomCharacterCompletedEventArgs> previous;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetRoomCharacterCompletedEventArgs> value2 = ((System.EventHandler<GetRoomCharacterCompletedEventArgs>)(System.Delegate.Remove(comparand, value)));
+                    previous = current;
+                    System.EventHandler<GetRoomCharacterCompletedEventArgs> combined = ((System.EventHandler<GetRoomCharacterCompletedEventArgs>)(System.Delegate.Remove(previous, value)));
                     // The last occurrence of value is removed, and removing the only handler
                     // leaves null.
-                    inValue = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetRoomCharacterCompletedEventArgs>>(ref this.getRoomCharacterCompleted, value2, comparand);
-                } while ((inValue != comparand));
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetRoomCharacterCompletedEventArgs>>(ref this.getRoomCharacterCompleted, combined, previous);
+                } while ((current != previous));
             }
         }
     }
