@@ -6,505 +6,505 @@ namespace questnotesWebSite.ServiceReference1 {
 
         public event System.EventHandler<GetPartyCompletedEventArgs> GetPartyCompleted {
             add {
-                System.EventHandler<GetPartyCompletedEventArgs> b = getPartyCompleted;
-                System.EventHandler<GetPartyCompletedEventArgs> c;
+                System.EventHandler<GetPartyCompletedEventArgs> current = getPartyCompleted;
+                System.EventHandler<GetPartyCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<GetPartyCompletedEventArgs> d = (System.EventHandler<GetPartyCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPartyCompletedEventArgs>>(ref getPartyCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<GetPartyCompletedEventArgs> combined = (System.EventHandler<GetPartyCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPartyCompletedEventArgs>>(ref getPartyCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<GetPartyCompletedEventArgs> b = getPartyCompleted;
-                System.EventHandler<GetPartyCompletedEventArgs> c;
+                System.EventHandler<GetPartyCompletedEventArgs> current = getPartyCompleted;
+                System.EventHandler<GetPartyCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<GetPartyCompletedEventArgs> d = (System.EventHandler<GetPartyCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPartyCompletedEventArgs>>(ref getPartyCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<GetPartyCompletedEventArgs> combined = (System.EventHandler<GetPartyCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<GetPartyCompletedEventArgs>>(ref getPartyCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<ValidateUserCompletedEventArgs> ValidateUserCompleted {
             add {
-                System.EventHandler<ValidateUserCompletedEventArgs> b = validateUserCompleted;
-                System.EventHandler<ValidateUserCompletedEventArgs> c;
+                System.EventHandler<ValidateUserCompletedEventArgs> current = validateUserCompleted;
+                System.EventHandler<ValidateUserCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ValidateUserCompletedEventArgs> d = (System.EventHandler<ValidateUserCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserCompletedEventArgs>>(ref validateUserCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ValidateUserCompletedEventArgs> combined = (System.EventHandler<ValidateUserCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserCompletedEventArgs>>(ref validateUserCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<ValidateUserCompletedEventArgs> b = validateUserCompleted;
-                System.EventHandler<ValidateUserCompletedEventArgs> c;
+                System.EventHandler<ValidateUserCompletedEventArgs> current = validateUserCompleted;
+                System.EventHandler<ValidateUserCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ValidateUserCompletedEventArgs> d = (System.EventHandler<ValidateUserCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserCompletedEventArgs>>(ref validateUserCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ValidateUserCompletedEventArgs> combined = (System.EventHandler<ValidateUserCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserCompletedEventArgs>>(ref validateUserCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<ValidateUserKeyCompletedEventArgs> ValidateUserKeyCompleted {
             add {
-                System.EventHandler<ValidateUserKeyCompletedEventArgs> b = validateUserKeyCompleted;
-                System.EventHandler<ValidateUserKeyCompletedEventArgs> c;
+                System.EventHandler<ValidateUserKeyCompletedEventArgs> current = validateUserKeyCompleted;
+                System.EventHandler<ValidateUserKeyCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ValidateUserKeyCompletedEventArgs> d = (System.EventHandler<ValidateUserKeyCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserKeyCompletedEventArgs>>(ref validateUserKeyCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ValidateUserKeyCompletedEventArgs> combined = (System.EventHandler<ValidateUserKeyCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserKeyCompletedEventArgs>>(ref validateUserKeyCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<ValidateUserKeyCompletedEventArgs> b = validateUserKeyCompleted;
-                System.EventHandler<ValidateUserKeyCompletedEventArgs> c;
+                System.EventHandler<ValidateUserKeyCompletedEventArgs> current = validateUserKeyCompleted;
+                System.EventHandler<ValidateUserKeyCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ValidateUserKeyCompletedEventArgs> d = (System.EventHandler<ValidateUserKeyCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserKeyCompletedEventArgs>>(ref validateUserKeyCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ValidateUserKeyCompletedEventArgs> combined = (System.EventHandler<ValidateUserKeyCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ValidateUserKeyCompletedEventArgs>>(ref validateUserKeyCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<LoginCompletedEventArgs> LoginCompleted {
             add {
-                System.EventHandler<LoginCompletedEventArgs> b = loginCompleted;
-                System.EventHandler<LoginCompletedEventArgs> c;
+                System.EventHandler<LoginCompletedEventArgs> current = loginCompleted;
+                System.EventHandler<LoginCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LoginCompletedEventArgs> d = (System.EventHandler<LoginCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoginCompletedEventArgs>>(ref loginCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LoginCompletedEventArgs> combined = (System.EventHandler<LoginCompletedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoginCompletedEventArgs>>(ref loginCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<LoginCompletedEventArgs> b = loginCompleted;
-                System.EventHandler<LoginCompletedEventArgs> c;
+                System.EventHandler<LoginCompletedEventArgs> current = loginCompleted;
+                System.EventHandler<LoginCompletedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LoginCompletedEventArgs> d = (System.EventHandler<LoginCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoginCompletedEventArgs>>(ref loginCompleted, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LoginCompletedEventArgs> combined = (System.EventHandler<LoginCompletedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoginCompletedEventArgs>>(ref loginCompleted, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<UpdateBoardDataReceivedEventArgs> UpdateBoardDataReceived {
             add {
-                System.EventHandler<UpdateBoardDataReceivedEventArgs> b = updateBoardDataReceived;
-                System.EventHandler<UpdateBoardDataReceivedEventArgs> c;
+                System.EventHandler<UpdateBoardDataReceivedEventArgs> current = updateBoardDataReceived;
+                System.EventHandler<UpdateBoardDataReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<UpdateBoardDataReceivedEventArgs> d = (System.EventHandler<UpdateBoardDataReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<UpdateBoardDataReceivedEventArgs>>(ref updateBoardDataReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<UpdateBoardDataReceivedEventArgs> combined = (System.EventHandler<UpdateBoardDataReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<UpdateBoardDataReceivedEventArgs>>(ref updateBoardDataReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<UpdateBoardDataReceivedEventArgs> b = updateBoardDataReceived;
-                System.EventHandler<UpdateBoardDataReceivedEventArgs> c;
+                System.EventHandler<UpdateBoardDataReceivedEventArgs> current = updateBoardDataReceived;
+                System.EventHandler<UpdateBoardDataReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<UpdateBoardDataReceivedEventArgs> d = (System.EventHandler<UpdateBoardDataReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<UpdateBoardDataReceivedEventArgs>>(ref updateBoardDataReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<UpdateBoardDataReceivedEventArgs> combined = (System.EventHandler<UpdateBoardDataReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<UpdateBoardDataReceivedEventArgs>>(ref updateBoardDataReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<ShowBoardCharacterReceivedEventArgs> ShowBoardCharacterReceived {
             add {
-                System.EventHandler<ShowBoardCharacterReceivedEventArgs> b = showBoardCharacterReceived;
-                System.EventHandler<ShowBoardCharacterReceivedEventArgs> c;
+                System.EventHandler<ShowBoardCharacterReceivedEventArgs> current = showBoardCharacterReceived;
+                System.EventHandler<ShowBoardCharacterReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ShowBoardCharacterReceivedEventArgs> d = (System.EventHandler<ShowBoardCharacterReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ShowBoardCharacterReceivedEventArgs>>(ref showBoardCharacterReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ShowBoardCharacterReceivedEventArgs> combined = (System.EventHandler<ShowBoardCharacterReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ShowBoardCharacterReceivedEventArgs>>(ref showBoardCharacterReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<ShowBoardCharacterReceivedEventArgs> b = showBoardCharacterReceived;
-                System.EventHandler<ShowBoardCharacterReceivedEventArgs> c;
+                System.EventHandler<ShowBoardCharacterReceivedEventArgs> current = showBoardCharacterReceived;
+                System.EventHandler<ShowBoardCharacterReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ShowBoardCharacterReceivedEventArgs> d = (System.EventHandler<ShowBoardCharacterReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ShowBoardCharacterReceivedEventArgs>>(ref showBoardCharacterReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ShowBoardCharacterReceivedEventArgs> combined = (System.EventHandler<ShowBoardCharacterReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ShowBoardCharacterReceivedEventArgs>>(ref showBoardCharacterReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<DeleteBoardCharacterReceivedEventArgs> DeleteBoardCharacterReceived {
             add {
-                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> b = deleteBoardCharacterReceived;
-                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> c;
+                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> current = deleteBoardCharacterReceived;
+                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DeleteBoardCharacterReceivedEventArgs> d = (System.EventHandler<DeleteBoardCharacterReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeleteBoardCharacterReceivedEventArgs>>(ref deleteBoardCharacterReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DeleteBoardCharacterReceivedEventArgs> combined = (System.EventHandler<DeleteBoardCharacterReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeleteBoardCharacterReceivedEventArgs>>(ref deleteBoardCharacterReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> b = deleteBoardCharacterReceived;
-                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> c;
+                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> current = deleteBoardCharacterReceived;
+                System.EventHandler<DeleteBoardCharacterReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DeleteBoardCharacterReceivedEventArgs> d = (System.EventHandler<DeleteBoardCharacterReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeleteBoardCharacterReceivedEventArgs>>(ref deleteBoardCharacterReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DeleteBoardCharacterReceivedEventArgs> combined = (System.EventHandler<DeleteBoardCharacterReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeleteBoardCharacterReceivedEventArgs>>(ref deleteBoardCharacterReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> CharacterChangedBoardObjectReceived {
             add {
-                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> b = characterChangedBoardObjectReceived;
-                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> c;
+                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> current = characterChangedBoardObjectReceived;
+                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> d = (System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>>(ref characterChangedBoardObjectReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> combined = (System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>>(ref characterChangedBoardObjectReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> b = characterChangedBoardObjectReceived;
-                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> c;
+                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> current = characterChangedBoardObjectReceived;
+                System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> d = (System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>>(ref characterChangedBoardObjectReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs> combined = (System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CharacterChangedBoardObjectReceivedEventArgs>>(ref characterChangedBoardObjectReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<PickItemReceivedEventArgs> PickItemReceived {
             add {
-                System.EventHandler<PickItemReceivedEventArgs> b = pickItemReceived;
-                System.EventHandler<PickItemReceivedEventArgs> c;
+                System.EventHandler<PickItemReceivedEventArgs> current = pickItemReceived;
+                System.EventHandler<PickItemReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<PickItemReceivedEventArgs> d = (System.EventHandler<PickItemReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<PickItemReceivedEventArgs>>(ref pickItemReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<PickItemReceivedEventArgs> combined = (System.EventHandler<PickItemReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<PickItemReceivedEventArgs>>(ref pickItemReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<PickItemReceivedEventArgs> b = pickItemReceived;
-                System.EventHandler<PickItemReceivedEventArgs> c;
+                System.EventHandler<PickItemReceivedEventArgs> current = pickItemReceived;
+                System.EventHandler<PickItemReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<PickItemReceivedEventArgs> d = (System.EventHandler<PickItemReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<PickItemReceivedEventArgs>>(ref pickItemReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<PickItemReceivedEventArgs> combined = (System.EventHandler<PickItemReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<PickItemReceivedEventArgs>>(ref pickItemReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<AcceptInviteReceivedEventArgs> AcceptInviteReceived {
             add {
-                System.EventHandler<AcceptInviteReceivedEventArgs> b = acceptInviteReceived;
-                System.EventHandler<AcceptInviteReceivedEventArgs> c;
+                System.EventHandler<AcceptInviteReceivedEventArgs> current = acceptInviteReceived;
+                System.EventHandler<AcceptInviteReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<AcceptInviteReceivedEventArgs> d = (System.EventHandler<AcceptInviteReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<AcceptInviteReceivedEventArgs>>(ref acceptInviteReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<AcceptInviteReceivedEventArgs> combined = (System.EventHandler<AcceptInviteReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<AcceptInviteReceivedEventArgs>>(ref acceptInviteReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<AcceptInviteReceivedEventArgs> b = acceptInviteReceived;
-                System.EventHandler<AcceptInviteReceivedEventArgs> c;
+                System.EventHandler<AcceptInviteReceivedEventArgs> current = acceptInviteReceived;
+                System.EventHandler<AcceptInviteReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<AcceptInviteReceivedEventArgs> d = (System.EventHandler<AcceptInviteReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<AcceptInviteReceivedEventArgs>>(ref acceptInviteReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<AcceptInviteReceivedEventArgs> combined = (System.EventHandler<AcceptInviteReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<AcceptInviteReceivedEventArgs>>(ref acceptInviteReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<LeavePartyReceivedEventArgs> LeavePartyReceived {
             add {
-                System.EventHandler<LeavePartyReceivedEventArgs> b = leavePartyReceived;
-                System.EventHandler<LeavePartyReceivedEventArgs> c;
+                System.EventHandler<LeavePartyReceivedEventArgs> current = leavePartyReceived;
+                System.EventHandler<LeavePartyReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LeavePartyReceivedEventArgs> d = (System.EventHandler<LeavePartyReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LeavePartyReceivedEventArgs>>(ref leavePartyReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LeavePartyReceivedEventArgs> combined = (System.EventHandler<LeavePartyReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LeavePartyReceivedEventArgs>>(ref leavePartyReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<LeavePartyReceivedEventArgs> b = leavePartyReceived;
-                System.EventHandler<LeavePartyReceivedEventArgs> c;
+                System.EventHandler<LeavePartyReceivedEventArgs> current = leavePartyReceived;
+                System.EventHandler<LeavePartyReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LeavePartyReceivedEventArgs> d = (System.EventHandler<LeavePartyReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LeavePartyReceivedEventArgs>>(ref leavePartyReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LeavePartyReceivedEventArgs> combined = (System.EventHandler<LeavePartyReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LeavePartyReceivedEventArgs>>(ref leavePartyReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<InviteReceivedEventArgs> InviteReceived {
             add {
-                System.EventHandler<InviteReceivedEventArgs> b = inviteReceived;
-                System.EventHandler<InviteReceivedEventArgs> c;
+                System.EventHandler<InviteReceivedEventArgs> current = inviteReceived;
+                System.EventHandler<InviteReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<InviteReceivedEventArgs> d = (System.EventHandler<InviteReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<InviteReceivedEventArgs>>(ref inviteReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<InviteReceivedEventArgs> combined = (System.EventHandler<InviteReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<InviteReceivedEventArgs>>(ref inviteReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<InviteReceivedEventArgs> b = inviteReceived;
-                System.EventHandler<InviteReceivedEventArgs> c;
+                System.EventHandler<InviteReceivedEventArgs> current = inviteReceived;
+                System.EventHandler<InviteReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<InviteReceivedEventArgs> d = (System.EventHandler<InviteReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<InviteReceivedEventArgs>>(ref inviteReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<InviteReceivedEventArgs> combined = (System.EventHandler<InviteReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<InviteReceivedEventArgs>>(ref inviteReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<CancelReceivedEventArgs> CancelReceived {
             add {
-                System.EventHandler<CancelReceivedEventArgs> b = cancelReceived;
-                System.EventHandler<CancelReceivedEventArgs> c;
+                System.EventHandler<CancelReceivedEventArgs> current = cancelReceived;
+                System.EventHandler<CancelReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CancelReceivedEventArgs> d = (System.EventHandler<CancelReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<CancelReceivedEventArgs>>(ref cancelReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<CancelReceivedEventArgs> combined = (System.EventHandler<CancelReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CancelReceivedEventArgs>>(ref cancelReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<CancelReceivedEventArgs> b = cancelReceived;
-                System.EventHandler<CancelReceivedEventArgs> c;
+                System.EventHandler<CancelReceivedEventArgs> current = cancelReceived;
+                System.EventHandler<CancelReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CancelReceivedEventArgs> d = (System.EventHandler<CancelReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<CancelReceivedEventArgs>>(ref cancelReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<CancelReceivedEventArgs> combined = (System.EventHandler<CancelReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<CancelReceivedEventArgs>>(ref cancelReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<TradeOrderReceivedEventArgs> TradeOrderReceived {
             add {
-                System.EventHandler<TradeOrderReceivedEventArgs> b = tradeOrderReceived;
-                System.EventHandler<TradeOrderReceivedEventArgs> c;
+                System.EventHandler<TradeOrderReceivedEventArgs> current = tradeOrderReceived;
+                System.EventHandler<TradeOrderReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<TradeOrderReceivedEventArgs> d = (System.EventHandler<TradeOrderReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<TradeOrderReceivedEventArgs>>(ref tradeOrderReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<TradeOrderReceivedEventArgs> combined = (System.EventHandler<TradeOrderReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<TradeOrderReceivedEventArgs>>(ref tradeOrderReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<TradeOrderReceivedEventArgs> b = tradeOrderReceived;
-                System.EventHandler<TradeOrderReceivedEventArgs> c;
+                System.EventHandler<TradeOrderReceivedEventArgs> current = tradeOrderReceived;
+                System.EventHandler<TradeOrderReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<TradeOrderReceivedEventArgs> d = (System.EventHandler<TradeOrderReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<TradeOrderReceivedEventArgs>>(ref tradeOrderReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<TradeOrderReceivedEventArgs> combined = (System.EventHandler<TradeOrderReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<TradeOrderReceivedEventArgs>>(ref tradeOrderReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<DemandEventPositionReceivedEventArgs> DemandEventPositionReceived {
             add {
-                System.EventHandler<DemandEventPositionReceivedEventArgs> b = demandEventPositionReceived;
-                System.EventHandler<DemandEventPositionReceivedEventArgs> c;
+                System.EventHandler<DemandEventPositionReceivedEventArgs> current = demandEventPositionReceived;
+                System.EventHandler<DemandEventPositionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DemandEventPositionReceivedEventArgs> d = (System.EventHandler<DemandEventPositionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandEventPositionReceivedEventArgs>>(ref demandEventPositionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DemandEventPositionReceivedEventArgs> combined = (System.EventHandler<DemandEventPositionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandEventPositionReceivedEventArgs>>(ref demandEventPositionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<DemandEventPositionReceivedEventArgs> b = demandEventPositionReceived;
-                System.EventHandler<DemandEventPositionReceivedEventArgs> c;
+                System.EventHandler<DemandEventPositionReceivedEventArgs> current = demandEventPositionReceived;
+                System.EventHandler<DemandEventPositionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DemandEventPositionReceivedEventArgs> d = (System.EventHandler<DemandEventPositionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandEventPositionReceivedEventArgs>>(ref demandEventPositionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DemandEventPositionReceivedEventArgs> combined = (System.EventHandler<DemandEventPositionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandEventPositionReceivedEventArgs>>(ref demandEventPositionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<DemandReactionReceivedEventArgs> DemandReactionReceived {
             add {
-                System.EventHandler<DemandReactionReceivedEventArgs> b = demandReactionReceived;
-                System.EventHandler<DemandReactionReceivedEventArgs> c;
+                System.EventHandler<DemandReactionReceivedEventArgs> current = demandReactionReceived;
+                System.EventHandler<DemandReactionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DemandReactionReceivedEventArgs> d = (System.EventHandler<DemandReactionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandReactionReceivedEventArgs>>(ref demandReactionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DemandReactionReceivedEventArgs> combined = (System.EventHandler<DemandReactionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandReactionReceivedEventArgs>>(ref demandReactionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<DemandReactionReceivedEventArgs> b = demandReactionReceived;
-                System.EventHandler<DemandReactionReceivedEventArgs> c;
+                System.EventHandler<DemandReactionReceivedEventArgs> current = demandReactionReceived;
+                System.EventHandler<DemandReactionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DemandReactionReceivedEventArgs> d = (System.EventHandler<DemandReactionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandReactionReceivedEventArgs>>(ref demandReactionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<DemandReactionReceivedEventArgs> combined = (System.EventHandler<DemandReactionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DemandReactionReceivedEventArgs>>(ref demandReactionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<QuestStateChangedReceivedEventArgs> QuestStateChangedReceived {
             add {
-                System.EventHandler<QuestStateChangedReceivedEventArgs> b = questStateChangedReceived;
-                System.EventHandler<QuestStateChangedReceivedEventArgs> c;
+                System.EventHandler<QuestStateChangedReceivedEventArgs> current = questStateChangedReceived;
+                System.EventHandler<QuestStateChangedReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<QuestStateChangedReceivedEventArgs> d = (System.EventHandler<QuestStateChangedReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<QuestStateChangedReceivedEventArgs>>(ref questStateChangedReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<QuestStateChangedReceivedEventArgs> combined = (System.EventHandler<QuestStateChangedReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<QuestStateChangedReceivedEventArgs>>(ref questStateChangedReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<QuestStateChangedReceivedEventArgs> b = questStateChangedReceived;
-                System.EventHandler<QuestStateChangedReceivedEventArgs> c;
+                System.EventHandler<QuestStateChangedReceivedEventArgs> current = questStateChangedReceived;
+                System.EventHandler<QuestStateChangedReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<QuestStateChangedReceivedEventArgs> d = (System.EventHandler<QuestStateChangedReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<QuestStateChangedReceivedEventArgs>>(ref questStateChangedReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<QuestStateChangedReceivedEventArgs> combined = (System.EventHandler<QuestStateChangedReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<QuestStateChangedReceivedEventArgs>>(ref questStateChangedReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<ResultNotifyReceivedEventArgs> ResultNotifyReceived {
             add {
-                System.EventHandler<ResultNotifyReceivedEventArgs> b = resultNotifyReceived;
-                System.EventHandler<ResultNotifyReceivedEventArgs> c;
+                System.EventHandler<ResultNotifyReceivedEventArgs> current = resultNotifyReceived;
+                System.EventHandler<ResultNotifyReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ResultNotifyReceivedEventArgs> d = (System.EventHandler<ResultNotifyReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ResultNotifyReceivedEventArgs>>(ref resultNotifyReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ResultNotifyReceivedEventArgs> combined = (System.EventHandler<ResultNotifyReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ResultNotifyReceivedEventArgs>>(ref resultNotifyReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<ResultNotifyReceivedEventArgs> b = resultNotifyReceived;
-                System.EventHandler<ResultNotifyReceivedEventArgs> c;
+                System.EventHandler<ResultNotifyReceivedEventArgs> current = resultNotifyReceived;
+                System.EventHandler<ResultNotifyReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ResultNotifyReceivedEventArgs> d = (System.EventHandler<ResultNotifyReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<ResultNotifyReceivedEventArgs>>(ref resultNotifyReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<ResultNotifyReceivedEventArgs> combined = (System.EventHandler<ResultNotifyReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<ResultNotifyReceivedEventArgs>>(ref resultNotifyReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<LoadEventPositionReceivedEventArgs> LoadEventPositionReceived {
             add {
-                System.EventHandler<LoadEventPositionReceivedEventArgs> b = loadEventPositionReceived;
-                System.EventHandler<LoadEventPositionReceivedEventArgs> c;
+                System.EventHandler<LoadEventPositionReceivedEventArgs> current = loadEventPositionReceived;
+                System.EventHandler<LoadEventPositionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LoadEventPositionReceivedEventArgs> d = (System.EventHandler<LoadEventPositionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoadEventPositionReceivedEventArgs>>(ref loadEventPositionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LoadEventPositionReceivedEventArgs> combined = (System.EventHandler<LoadEventPositionReceivedEventArgs>)(object)System.Delegate.Combine((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoadEventPositionReceivedEventArgs>>(ref loadEventPositionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
             remove {
-                System.EventHandler<LoadEventPositionReceivedEventArgs> b = loadEventPositionReceived;
-                System.EventHandler<LoadEventPositionReceivedEventArgs> c;
+                System.EventHandler<LoadEventPositionReceivedEventArgs> current = loadEventPositionReceived;
+                System.EventHandler<LoadEventPositionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<LoadEventPositionReceivedEventArgs> d = (System.EventHandler<LoadEventPositionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)c, (System.Delegate)value);
-                    b = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoadEventPositionReceivedEventArgs>>(ref loadEventPositionReceived, d, c);
-                } while (!((object)b == (object)c));
+                    previous = current;
+                    System.EventHandler<LoadEventPositionReceivedEventArgs> combined = (System.EventHandler<LoadEventPositionReceivedEventArgs>)(object)System.Delegate.Remove((System.Delegate)previous, (System.Delegate)value);
+                    current = System.Threading.Interlocked.CompareExchange<System.EventHandler<LoadEventPositionReceivedEventArgs>>(ref loadEventPositionReceived, combined, previous);
+                } while (!((object)current == (object)previous));
             }
         }
 
         public event System.EventHandler<NotifyCharacterActionReceivedEventArgs> NotifyCharacterActionReceived {
             add {
-                System.EventHandler<NotifyCharacterActionReceivedEventArgs> b = notifyCharacterActionReceived;
-                System.EventHandler<NotifyCharacterActionReceivedEventArgs> c;
+                System.EventHandler<NotifyCharacterActionReceivedEventArgs> current = notifyCharacterActionReceived;
+                System.EventHandler<NotifyCharacterActionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<NotifyCharacterActionReceivedEventArgs> d = (System.EventHandler<NotifyCharacterActionReceivedEventArgs>)System.Delegate.Combine(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref notifyCharacterActionReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<NotifyCharacterActionReceivedEventArgs> combined = (System.EventHandler<NotifyCharacterActionReceivedEventArgs>)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref notifyCharacterActionReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
             remove {
-                System.EventHandler<NotifyCharacterActionReceivedEventArgs> b = notifyCharacterActionReceived;
-                System.EventHandler<NotifyCharacterActionReceivedEventArgs> c;
+                System.EventHandler<NotifyCharacterActionReceivedEventArgs> current = notifyCharacterActionReceived;
+                System.EventHandler<NotifyCharacterActionReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<NotifyCharacterActionReceivedEventArgs> d = (System.EventHandler<NotifyCharacterActionReceivedEventArgs>)System.Delegate.Remove(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref notifyCharacterActionReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<NotifyCharacterActionReceivedEventArgs> combined = (System.EventHandler<NotifyCharacterActionReceivedEventArgs>)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref notifyCharacterActionReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
         }
 
         public event System.EventHandler<ChangeRoomStatusReceivedEventArgs> ChangeRoomStatusReceived {
             add {
-                System.EventHandler<ChangeRoomStatusReceivedEventArgs> b = changeRoomStatusReceived;
-                System.EventHandler<ChangeRoomStatusReceivedEventArgs> c;
+                System.EventHandler<ChangeRoomStatusReceivedEventArgs> current = changeRoomStatusReceived;
+                System.EventHandler<ChangeRoomStatusReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ChangeRoomStatusReceivedEventArgs> d = (System.EventHandler<ChangeRoomStatusReceivedEventArgs>)System.Delegate.Combine(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref changeRoomStatusReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<ChangeRoomStatusReceivedEventArgs> combined = (System.EventHandler<ChangeRoomStatusReceivedEventArgs>)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref changeRoomStatusReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
             remove {
-                System.EventHandler<ChangeRoomStatusReceivedEventArgs> b = changeRoomStatusReceived;
-                System.EventHandler<ChangeRoomStatusReceivedEventArgs> c;
+                System.EventHandler<ChangeRoomStatusReceivedEventArgs> current = changeRoomStatusReceived;
+                System.EventHandler<ChangeRoomStatusReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<ChangeRoomStatusReceivedEventArgs> d = (System.EventHandler<ChangeRoomStatusReceivedEventArgs>)System.Delegate.Remove(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref changeRoomStatusReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<ChangeRoomStatusReceivedEventArgs> combined = (System.EventHandler<ChangeRoomStatusReceivedEventArgs>)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref changeRoomStatusReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
         }
 
         public event System.EventHandler<JoinRoomReceivedEventArgs> JoinRoomReceived {
             add {
-                System.EventHandler<JoinRoomReceivedEventArgs> b = joinRoomReceived;
-                System.EventHandler<JoinRoomReceivedEventArgs> c;
+                System.EventHandler<JoinRoomReceivedEventArgs> current = joinRoomReceived;
+                System.EventHandler<JoinRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<JoinRoomReceivedEventArgs> d = (System.EventHandler<JoinRoomReceivedEventArgs>)System.Delegate.Combine(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref joinRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<JoinRoomReceivedEventArgs> combined = (System.EventHandler<JoinRoomReceivedEventArgs>)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref joinRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
             remove {
-                System.EventHandler<JoinRoomReceivedEventArgs> b = joinRoomReceived;
-                System.EventHandler<JoinRoomReceivedEventArgs> c;
+                System.EventHandler<JoinRoomReceivedEventArgs> current = joinRoomReceived;
+                System.EventHandler<JoinRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<JoinRoomReceivedEventArgs> d = (System.EventHandler<JoinRoomReceivedEventArgs>)System.Delegate.Remove(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref joinRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<JoinRoomReceivedEventArgs> combined = (System.EventHandler<JoinRoomReceivedEventArgs>)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref joinRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
         }
 
         public event System.EventHandler<DestroyRoomReceivedEventArgs> DestroyRoomReceived {
             add {
-                System.EventHandler<DestroyRoomReceivedEventArgs> b = destroyRoomReceived;
-                System.EventHandler<DestroyRoomReceivedEventArgs> c;
+                System.EventHandler<DestroyRoomReceivedEventArgs> current = destroyRoomReceived;
+                System.EventHandler<DestroyRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DestroyRoomReceivedEventArgs> d = (System.EventHandler<DestroyRoomReceivedEventArgs>)System.Delegate.Combine(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref destroyRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<DestroyRoomReceivedEventArgs> combined = (System.EventHandler<DestroyRoomReceivedEventArgs>)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref destroyRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
             remove {
-                System.EventHandler<DestroyRoomReceivedEventArgs> b = destroyRoomReceived;
-                System.EventHandler<DestroyRoomReceivedEventArgs> c;
+                System.EventHandler<DestroyRoomReceivedEventArgs> current = destroyRoomReceived;
+                System.EventHandler<DestroyRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<DestroyRoomReceivedEventArgs> d = (System.EventHandler<DestroyRoomReceivedEventArgs>)System.Delegate.Remove(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref destroyRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<DestroyRoomReceivedEventArgs> combined = (System.EventHandler<DestroyRoomReceivedEventArgs>)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref destroyRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
         }
 
         public event System.EventHandler<CreatedRoomReceivedEventArgs> CreatedRoomReceived {
             add {
-                System.EventHandler<CreatedRoomReceivedEventArgs> b = createdRoomReceived;
-                System.EventHandler<CreatedRoomReceivedEventArgs> c;
+                System.EventHandler<CreatedRoomReceivedEventArgs> current = createdRoomReceived;
+                System.EventHandler<CreatedRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CreatedRoomReceivedEventArgs> d = (System.EventHandler<CreatedRoomReceivedEventArgs>)System.Delegate.Combine(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref createdRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<CreatedRoomReceivedEventArgs> combined = (System.EventHandler<CreatedRoomReceivedEventArgs>)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref createdRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
             remove {
-                System.EventHandler<CreatedRoomReceivedEventArgs> b = createdRoomReceived;
-                System.EventHandler<CreatedRoomReceivedEventArgs> c;
+                System.EventHandler<CreatedRoomReceivedEventArgs> current = createdRoomReceived;
+                System.EventHandler<CreatedRoomReceivedEventArgs> previous;
                 do {
-                    c = b;
-                    System.EventHandler<CreatedRoomReceivedEventArgs> d = (System.EventHandler<CreatedRoomReceivedEventArgs>)System.Delegate.Remove(c, value);
-                    b = System.Threading.Interlocked.CompareExchange(ref createdRoomReceived, d, c);
-                } while ((object)b != (object)c);
+                    previous = current;
+                    System.EventHandler<CreatedRoomReceivedEventArgs> combined = (System.EventHandler<CreatedRoomReceivedEventArgs>)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref createdRoomReceived, combined, previous);
+                } while ((object)current != (object)previous);
             }
         }
     }
