@@ -242,24 +242,24 @@ namespace questnotesWebSite.ServiceReference1 {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler handler2 = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler handler;
+                System.ComponentModel.PropertyChangedEventHandler current = this.propertyChangedHandler;
+                System.ComponentModel.PropertyChangedEventHandler previous;
                 do {
-                    handler = handler2;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(handler, value)));
-                    handler2 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, handler3, handler);
+                    previous = current;
+                    System.ComponentModel.PropertyChangedEventHandler combined = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, combined, previous);
                 }
-                    while ((object.ReferenceEquals(handler2, handler) != true));
+                    while ((object.ReferenceEquals(current, previous) != true));
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler handler2 = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler handler;
+                System.ComponentModel.PropertyChangedEventHandler current = this.propertyChangedHandler;
+                System.ComponentModel.PropertyChangedEventHandler previous;
                 do {
-                    handler = handler2;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(handler, value)));
-                    handler2 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, handler3, handler);
+                    previous = current;
+                    System.ComponentModel.PropertyChangedEventHandler combined = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, combined, previous);
                 }
-                    while ((object.ReferenceEquals(handler2, handler) != true));
+                    while ((object.ReferenceEquals(current, previous) != true));
             }
         }
         

@@ -23,24 +23,24 @@ namespace questnotesWebSite.ServiceReference1 {
         /// <remarks/>
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
+                System.ComponentModel.PropertyChangedEventHandler current = this.PropertyChangedEvent;
+                System.ComponentModel.PropertyChangedEventHandler previous;
                 do  {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChanged3, propertyChanged2);
+                    previous = current;
+                    System.ComponentModel.PropertyChangedEventHandler combined = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, combined, previous);
                 }
-                while ((object.ReferenceEquals(propertyChanged, propertyChanged2) != true));
+                while ((object.ReferenceEquals(current, previous) != true));
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
+                System.ComponentModel.PropertyChangedEventHandler current = this.PropertyChangedEvent;
+                System.ComponentModel.PropertyChangedEventHandler previous;
                 do  {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChanged3, propertyChanged2);
+                    previous = current;
+                    System.ComponentModel.PropertyChangedEventHandler combined = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, combined, previous);
                 }
-                while ((object.ReferenceEquals(propertyChanged, propertyChanged2) != true));
+                while ((object.ReferenceEquals(current, previous) != true));
             }
         }
 
