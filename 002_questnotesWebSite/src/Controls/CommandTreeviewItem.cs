@@ -237,27 +237,27 @@ namespace questnotesWebSite.Controls
             add
             {
 
-                ClipBoardEventHandler handler = this.pasteEventHandler;
-                ClipBoardEventHandler handler2;
+                ClipBoardEventHandler current = this.pasteEventHandler;
+                ClipBoardEventHandler previous;
                 do
                 {
-                    handler2 = handler;
-                    ClipBoardEventHandler value2 = (ClipBoardEventHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ClipBoardEventHandler>(ref this.pasteEventHandler, value2, handler2);
+                    previous = current;
+                    ClipBoardEventHandler combined = (ClipBoardEventHandler)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<ClipBoardEventHandler>(ref this.pasteEventHandler, combined, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                ClipBoardEventHandler handler = this.pasteEventHandler;
-                ClipBoardEventHandler handler2;
+                ClipBoardEventHandler current = this.pasteEventHandler;
+                ClipBoardEventHandler previous;
                 do
                 {
-                    handler2 = handler;
-                    ClipBoardEventHandler value2 = (ClipBoardEventHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ClipBoardEventHandler>(ref this.pasteEventHandler, value2, handler2);
+                    previous = current;
+                    ClipBoardEventHandler combined = (ClipBoardEventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<ClipBoardEventHandler>(ref this.pasteEventHandler, combined, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
         }
 
