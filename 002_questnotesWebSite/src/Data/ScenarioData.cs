@@ -19,20 +19,20 @@ namespace questnotesWebSite.Data
     /// </summary>
     public class ScenarioData : DependencyObject, ISerializedCloneable
     {
-        private ObservableCollection<Skill> alw;
-        private ObservableCollection<Item> alx;
-        private ObservableCollection<CharacterBase> aly;
-        private ObservableCollection<BoardData> alz;
-        private ObservableCollection<EventData> ama;
-        private ObservableCollection<RewardData> amb;
-        private int amc;
-        private string amd;
-        private string ame;
-        private bool amf;
-        private string amg;
-        private List<CastData> amh;
-        private bool ami;
-        private string amj;
+        private ObservableCollection<Skill> skills;
+        private ObservableCollection<Item> items;
+        private ObservableCollection<CharacterBase> characters;
+        private ObservableCollection<BoardData> boardDataList;
+        private ObservableCollection<EventData> eventList;
+        private ObservableCollection<RewardData> rewardList;
+        private int rewardMoney;
+        private string id;
+        private string entryBoardId;
+        private bool isOpen;
+        private string version;
+        private List<CastData> castDataList;
+        private bool isLocal;
+        private string baseScenarioId;
 
         public ScenarioData()
         {
@@ -89,11 +89,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.alw;
+                return this.skills;
             }
             set
             {
-                this.alw = value;
+                this.skills = value;
             }
         }
 
@@ -101,11 +101,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.alx;
+                return this.items;
             }
             set
             {
-                this.alx = value;
+                this.items = value;
             }
         }
 
@@ -113,11 +113,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.aly;
+                return this.characters;
             }
             set
             {
-                this.aly = value;
+                this.characters = value;
             }
         }
 
@@ -125,11 +125,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.alz;
+                return this.boardDataList;
             }
             set
             {
-                this.alz = value;
+                this.boardDataList = value;
             }
         }
 
@@ -137,11 +137,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.ama;
+                return this.eventList;
             }
             set
             {
-                this.ama = value;
+                this.eventList = value;
             }
         }
 
@@ -149,11 +149,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amb;
+                return this.rewardList;
             }
             set
             {
-                this.amb = value;
+                this.rewardList = value;
             }
         }
 
@@ -161,11 +161,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amc;
+                return this.rewardMoney;
             }
             set
             {
-                this.amc = value;
+                this.rewardMoney = value;
             }
         }
 
@@ -173,11 +173,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amd;
+                return this.id;
             }
             set
             {
-                this.amd = value;
+                this.id = value;
             }
         }
 
@@ -185,11 +185,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.ame;
+                return this.entryBoardId;
             }
             set
             {
-                this.ame = value;
+                this.entryBoardId = value;
             }
         }
 
@@ -197,11 +197,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amf;
+                return this.isOpen;
             }
             set
             {
-                this.amf = value;
+                this.isOpen = value;
             }
         }
 
@@ -209,11 +209,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amg;
+                return this.version;
             }
             set
             {
-                this.amg = value;
+                this.version = value;
             }
         }
 
@@ -221,11 +221,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amh;
+                return this.castDataList;
             }
             set
             {
-                this.amh = value;
+                this.castDataList = value;
             }
         }
 
@@ -238,11 +238,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.ami;
+                return this.isLocal;
             }
             set
             {
-                this.ami = value;
+                this.isLocal = value;
             }
         }
 
@@ -251,11 +251,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amj;
+                return this.baseScenarioId;
             }
             set
             {
-                this.amj = value;
+                this.baseScenarioId = value;
             }
         }
     }
