@@ -11,20 +11,20 @@ namespace questnotesWebSite.Data
     /// </summary>
     public class RSSFeed
     {
-        private string amk;
-        private string aml;
-        private string amm;
-        private Uri amn;
+        private string title;
+        private string summary;
+        private string publishedDate;
+        private Uri url;
 
         public string Title
         {
             get
             {
-                return this.amk;
+                return this.title;
             }
             set
             {
-                this.amk = value;
+                this.title = value;
             }
         }
 
@@ -32,11 +32,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.aml;
+                return this.summary;
             }
             set
             {
-                this.aml = value;
+                this.summary = value;
             }
         }
 
@@ -44,11 +44,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amm;
+                return this.publishedDate;
             }
             set
             {
-                this.amm = value;
+                this.publishedDate = value;
             }
         }
 
@@ -56,11 +56,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amn;
+                return this.url;
             }
             set
             {
-                this.amn = value;
+                this.url = value;
             }
         }
     }

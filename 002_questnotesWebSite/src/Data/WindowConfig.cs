@@ -11,19 +11,19 @@ namespace questnotesWebSite.Data
     /// </summary>
     public class WindowConfig
     {
-        private string amo;
-        private Point amp;
-        private Size amq;
+        private string id;
+        private Point location;
+        private Size size;
 
         public string Id
         {
             get
             {
-                return this.amo;
+                return this.id;
             }
             set
             {
-                this.amo = value;
+                this.id = value;
             }
         }
 
@@ -31,11 +31,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amp;
+                return this.location;
             }
             set
             {
-                this.amp = value;
+                this.location = value;
             }
         }
 
@@ -43,11 +43,11 @@ namespace questnotesWebSite.Data
         {
             get
             {
-                return this.amq;
+                return this.size;
             }
             set
             {
-                this.amq = value;
+                this.size = value;
             }
         }
     }
