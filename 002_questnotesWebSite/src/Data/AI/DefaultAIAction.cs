@@ -10,17 +10,17 @@ namespace questnotesWebSite.Data.AI
 
     public class DefaultAIAction : AIActionBase
     {
-        private ActionType amr;
+        private ActionType actionType;
 
         public ActionType Type
         {
             get
             {
-                return this.amr;
+                return this.actionType;
             }
             set
             {
-                this.amr = value;
+                this.actionType = value;
             }
         }
 
@@ -30,7 +30,7 @@ namespace questnotesWebSite.Data.AI
         public override ActionData GetActionData(Character character, Character targetCharacter, Point? targetPoint)
         {
             ActionData actionData = base.GetActionData(character, targetCharacter, targetPoint);
-            actionData.ActionType = this.amr;
+            actionData.ActionType = this.actionType;
             return actionData;
         }
 

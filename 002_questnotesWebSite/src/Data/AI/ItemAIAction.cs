@@ -7,17 +7,17 @@ namespace questnotesWebSite.Data.AI
 
     public class ItemAIAction : AIActionBase
     {
-        private string amt;
+        private string itemId;
 
         public string ItemId
         {
             get
             {
-                return this.amt;
+                return this.itemId;
             }
             set
             {
-                this.amt = value;
+                this.itemId = value;
             }
         }
 

@@ -8,17 +8,17 @@ namespace questnotesWebSite.Data.AI
 
     public class SkillAIAction : AIActionBase
     {
-        private string ams;
+        private string skillId;
 
         public string SkillId
         {
             get
             {
-                return this.ams;
+                return this.skillId;
             }
             set
             {
-                this.ams = value;
+                this.skillId = value;
             }
         }
 
