@@ -17,15 +17,15 @@ namespace questnotesWebSite.Data.Trigger
     [EditableControl(typeof(CharacterIdTriggerControl))]
     public class CharacterIdTrigger : CharacterTriggerBase
     {
-        private string auy;
+        private string characterId;
         /// <summary>キャラクターIDを取得、設定します。</summary>
         [Description("条件とするキャラクターIDを指定します。")]
         [Header("キャラクターID")]
         [CommandControlMember(CommandControlMemberType.キャラクター)]
         public string Value
         {
-            get { return auy; }
-            set { auy = value; }
+            get { return characterId; }
+            set { characterId = value; }
         }
 
         public override bool IsTriggered(ServiceReference1.Character actor, IActionData actionData = null)

@@ -19,20 +19,20 @@ namespace questnotesWebSite.Data.Trigger
     [EditableControl(typeof(ConditionTriggerControl))]
     public class ConditionTrigger : questnotesWebSite.Data.Trigger.CharacterTriggerBase
     {
-        private ConditionType auv;
+        private ConditionType conditionType;
         [Header("判定に利用する状態")]
         [Description("どの状態を判定に利用するか選択します。")]
         public ConditionType ConditionType
         {
-            get { return auv; }
-            set { auv = value; }
+            get { return conditionType; }
+            set { conditionType = value; }
         }
 
-        private string auw;
+        private string conditionTypeId;
         public string ConditionTypeId
         {
-            get { return auw; }
-            set { auw = value; }
+            get { return conditionTypeId; }
+            set { conditionTypeId = value; }
         }
 
         /// <summary>

@@ -20,13 +20,13 @@ namespace questnotesWebSite.Data.Trigger
     [EditableControl(typeof(EquipTriggerControl))]
     public class EquipTrigger : questnotesWebSite.Data.Trigger.CharacterTriggerBase
     {
-        private ItemType aut;
+        private ItemType itemType;
         [Description("どの種類の装備で判定するか選択します。")]
         [Header("装備品の種類")]
         public ItemType Type
         {
-            get { return aut; }
-            set { aut = value; }
+            get { return itemType; }
+            set { itemType = value; }
         }
 
         /// <summary>

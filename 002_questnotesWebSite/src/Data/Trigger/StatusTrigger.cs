@@ -19,41 +19,41 @@ namespace questnotesWebSite.Data.Trigger
     [EditableControl(typeof(StatusTriggerControl))]
     public class StatusTrigger : CharacterTriggerBase
     {
-        private int auz;
+        private int threshold;
         [Header("値")]
         [Description("判定する値を設定します。")]
         public int Value
         {
-            get { return auz; }
-            set { auz = value; }
+            get { return threshold; }
+            set { threshold = value; }
         }
 
-        private bool ava;
+        private bool isPercent;
         [Header("パーセント")]
         [Description("値を百分率にするかどうかを設定します。")]
         public bool IsPercent
         {
-            get { return ava; }
-            set { ava = value; }
+            get { return isPercent; }
+            set { isPercent = value; }
         }
 
-        private Statuses avb;
+        private Statuses status;
         [Header("ステータス")]
         [Description("どのステータスで判定するか選択します。")]
         public Statuses Status
         {
-            get { return avb; }
-            set { avb = value; }
+            get { return status; }
+            set { status = value; }
         }
 
 
-        private ComparisonOperator avc;
+        private ComparisonOperator comparison;
         [Description("演算子を選択します。")]
         [Header("演算子")]
         public ComparisonOperator Type
         {
-            get { return avc; }
-            set { avc = value; }
+            get { return comparison; }
+            set { comparison = value; }
         }
 
         /// <summary>
