@@ -16,7 +16,7 @@ namespace questnotesWebSite
 {
     public partial class DetailChildWindow : FloatableWindowKeyboradControl, IServiceAsync<CharacterItem>, IServiceAsync<CharacterSkill>, IServiceAsync<Character>, IServiceAsync<Item>, IServiceAsync<Skill>
     {
-        private IDetailData bro;
+        private IDetailData detailData;
 
         /// <summary>
         /// Opens a new detail window for the given data through the window manager; the window
@@ -31,8 +31,8 @@ namespace questnotesWebSite
 
         public IDetailData Data
         {
-            get { return bro; }
-            set { bro = value; }
+            get { return detailData; }
+            set { detailData = value; }
         }
 
 
