@@ -39,7 +39,7 @@ namespace questnotesWebSite.Utility
             EventInvoker invoker = null;
             TaskCompletionSource<bool> localTaskCompletionSource3;
 
-            TaskCompletionSource<bool> localTaskCompletionSource1 = new TaskCompletionSource<bool>();
+            TaskCompletionSource<bool> resultSource = new TaskCompletionSource<bool>();
             bool isChangeEventInvoker = false;
 
 
@@ -47,12 +47,12 @@ namespace questnotesWebSite.Utility
             {
                 // Every effect-result source is kept in this list as well; nothing here ever
                 // removes one, so the list grows with each action effect.
-                ResultTaskSouceList.Add(localTaskCompletionSource1);
+                ResultTaskSouceList.Add(resultSource);
                 TaskCompletionSource<bool> previousTaskSouce;
                 lock (resultLocker)
                 {
                     previousTaskSouce = ResultTaskSouce;
-                    ResultTaskSouce = localTaskCompletionSource1;
+                    ResultTaskSouce = resultSource;
                 }
                 if (previousTaskSouce != null)
                 {
@@ -63,14 +63,14 @@ namespace questnotesWebSite.Utility
                 }
             }
 
-            List<ResultData> localList1 = new List<ResultData>();
-            localList1.Add((item));
+            List<ResultData> results = new List<ResultData>();
+            results.Add((item));
             // The result's data is loaded before anything is shown, because the effect code reads
             // character and item details from it.
-            List<Task> localList2 = ActionUtility.GetLoadTaskResultData(localList1);
-            await (TaskEx.WhenAll(localList2));
+            List<Task> loadTasks = ActionUtility.GetLoadTaskResultData(results);
+            await (TaskEx.WhenAll(loadTasks));
 
-            Task<bool> localTask1 = (await (AsyncUtility.InvokeHandlingError(() =>
+            Task<bool> showTask = (await (AsyncUtility.InvokeHandlingError(() =>
                 {
                     return ShowEffectAsync((item));
                 })));
@@ -85,12 +85,12 @@ namespace questnotesWebSite.Utility
             {
                 if (invoker != null)
                 {
-                    bool localBoool1 = (await (AsyncUtility.InvokeHandlingError(() =>
+                    bool isLoaded = (await (AsyncUtility.InvokeHandlingError(() =>
                         {
                             return invoker.LoadEvent((true));
                         })));
 
-                    isChangeEventInvoker = localBoool1;
+                    isChangeEventInvoker = isLoaded;
                 }
             }
             if (ActionUtility.IsGameOver())
@@ -98,11 +98,11 @@ namespace questnotesWebSite.Utility
                 MainPage.GetMainViewControl().GameOver();
             }
 
-            localTaskCompletionSource3 = (localTaskCompletionSource1);
+            localTaskCompletionSource3 = (resultSource);
             // Completing this source releases the next queued action effect. Non-effect calls
             // complete their own unshared source, which nobody waits on.
             localTaskCompletionSource3.TrySetResult((isChangeEventInvoker));
-            return localTaskCompletionSource1.Task;
+            return resultSource.Task;
 
         }
 
@@ -113,7 +113,7 @@ namespace questnotesWebSite.Utility
         /// </summary>
         private static EventInvoker GetChangedEventInvoker()
         {
-            EventInvoker localEventInvoker = null;
+            EventInvoker invoker = null;
             Character character;
             foreach (IObjectData objectData in ChangedBoardObjectList)
             {
@@ -123,10 +123,10 @@ namespace questnotesWebSite.Utility
                 character.RefreshRevision();
                 if (!string.IsNullOrEmpty(objectData.StatusChangeEventId))
                 {
-                    localEventInvoker = new EventInvoker(objectData.StatusChangeEventId) { Argument = objectData.Id, ParentInvoker = localEventInvoker };
+                    invoker = new EventInvoker(objectData.StatusChangeEventId) { Argument = objectData.Id, ParentInvoker = invoker };
                 }
             }
-            return localEventInvoker;
+            return invoker;
         }
 
         /// <summary>
@@ -164,13 +164,13 @@ namespace questnotesWebSite.Utility
             BoardObjectControl ownerControl;
             BoardObjectControl targetControl;
             Character character;
-            string localString1;
-            Character localCharacter1;
+            string targetName;
+            Character reactingCharacter;
 
             // Cleared at the start of each result, so the event invoker only sees pieces changed
             // by this result and its reactions.
             ResultUtility.ChangedBoardObjectList.Clear();
-            MainViewControl localMainViewControl1 = MainPage.GetMainViewControl();
+            MainViewControl mainView = MainPage.GetMainViewControl();
 
             if (item != null)
             {
@@ -191,13 +191,13 @@ namespace questnotesWebSite.Utility
                     if (item.ActionData.ActionType == ActionType.Skill)
                     {
 
-                        showEffectActionSkill(item, localMainViewControl1, character);
+                        showEffectActionSkill(item, mainView, character);
 
                         await (WaitInterval());
                     }
                     else if (item.ActionData.ActionType == ActionType.Item)
                     {
-                        showEffectActionItem(item, localMainViewControl1, character);
+                        showEffectActionItem(item, mainView, character);
 
                         await (WaitInterval());
                     }
@@ -205,7 +205,7 @@ namespace questnotesWebSite.Utility
                     {
                         if (IsShowEffect(item))
                         {
-                            localMainViewControl1.mapContainer1.map1.ShowActionIcon(item.ActionData.CharacterId, item.ActionData);
+                            mainView.mapContainer1.map1.ShowActionIcon(item.ActionData.CharacterId, item.ActionData);
                         }
                     }
 
@@ -216,14 +216,14 @@ namespace questnotesWebSite.Utility
                         {
                             if (IsShowEffect(item))
                             {
-                                localString1 = ("");
+                                targetName = ("");
                                 if (targetControl != null)
                                 {
-                                    localString1 = targetControl.ObjectData.DetailData.Name;
+                                    targetName = targetControl.ObjectData.DetailData.Name;
                                 }
-                                localMainViewControl1.ChatChildWindow.AddContent(("")
+                                mainView.ChatChildWindow.AddContent(("")
                                     , TextUtility.ReplaceName((item.ActionData.EffectableData.EffectText)
-                                    , character.Name, localString1), SystemColors.System, null);
+                                    , character.Name, targetName), SystemColors.System, null);
                             }
                         }
                     }
@@ -245,23 +245,23 @@ namespace questnotesWebSite.Utility
                         {
                             if (reactionData.ReactionType != ReactionType.None)
                             {
-                                localCharacter1 = ServiceDataManager.GetCharacter(reactionData.CharacterId);
-                                IDetailData localIDetailData1 = (reactionData.EffectableData as IDetailData);
+                                reactingCharacter = ServiceDataManager.GetCharacter(reactionData.CharacterId);
+                                IDetailData reactionDetail = (reactionData.EffectableData as IDetailData);
 
-                                localMainViewControl1.mapContainer1.map1.ShowActionIcon(reactionData.CharacterId, reactionData);
+                                mainView.mapContainer1.map1.ShowActionIcon(reactionData.CharacterId, reactionData);
 
                                 if (reactionData.ReactionType == ReactionType.Skill)
                                 {
                                     // Only skill reactions get a spoken call-out and an extra
                                     // pause.
-                                    localMainViewControl1.SpeakAction(reactionData.CharacterId, (localIDetailData1.Name + "！"), reactionData);
+                                    mainView.SpeakAction(reactionData.CharacterId, (reactionDetail.Name + "！"), reactionData);
                                     await (WaitInterval());
                                 }
                                 if (!string.IsNullOrEmpty(reactionData.EffectableData.EffectText))
                                 {
-                                    localMainViewControl1.ChatChildWindow.AddContent(("")
+                                    mainView.ChatChildWindow.AddContent(("")
                                     , TextUtility.ReplaceName((reactionData.EffectableData.EffectText)
-                                        , localCharacter1.Name, (targetControl != null ? targetControl.ObjectData.DetailData.Name : "")), SystemColors.System, null);
+                                        , reactingCharacter.Name, (targetControl != null ? targetControl.ObjectData.DetailData.Name : "")), SystemColors.System, null);
                                     await (WaitInterval());
                                 }
                                 // A reaction that misses is handled like a failed action: its AP
@@ -274,7 +274,7 @@ namespace questnotesWebSite.Utility
                                 }
                                 else
                                 {
-                                    failedAction(reactionData, localMainViewControl1);
+                                    failedAction(reactionData, mainView);
                                 }
 
                             }
@@ -285,19 +285,19 @@ namespace questnotesWebSite.Utility
                     // announced.
                     if (item.ActionData.HitResult != HitResult.Hit)
                     {
-                        showHitEffect(item, localMainViewControl1);
+                        showHitEffect(item, mainView);
                     }
                     await (ShowEffectAsync((item.ActionData.ResultEffects), (item.ActionData.CharacterId)));
 
                 }
                 else
                 {
-                    failedAction(item.ActionData, localMainViewControl1);
+                    failedAction(item.ActionData, mainView);
                 }
             }
-            TaskCompletionSource<bool> localTaskCompletionSource2 = new TaskCompletionSource<bool>();
-            localTaskCompletionSource2.TrySetResult((true));
-            return localTaskCompletionSource2.Task;
+            TaskCompletionSource<bool> completed = new TaskCompletionSource<bool>();
+            completed.TrySetResult((true));
+            return completed.Task;
 
         }
 
@@ -307,16 +307,16 @@ namespace questnotesWebSite.Utility
         /// </summary>
         private static void failedAction(IActionData item, MainViewControl mainViewControl)
         {
-            Character character1 = ServiceDataManager.GetCharacter(item.CharacterId);
-            character1.DamageAP += item.AP;
+            Character character = ServiceDataManager.GetCharacter(item.CharacterId);
+            character.DamageAP += item.AP;
             BoardObjectControl boardObjectControl = UserDataManager.ObjectDataControlList.Where((p) => p.ObjectData.Id == item.CharacterId).FirstOrDefault();
             if (boardObjectControl != null)
             {
-                if (!character1.IsKnockedOut())
+                if (!character.IsKnockedOut())
                 {
                     boardObjectControl.Flash(Colors.White, false);
                     mainViewControl.ChatChildWindow.AddContent("",
-                        string.Format("{0}の行動は{1}", character1.Name, EnumUtility.GetHitResult(item.HitResult)),
+                        string.Format("{0}の行動は{1}", character.Name, EnumUtility.GetHitResult(item.HitResult)),
                         SystemColors.System, null);
                 }
             }
@@ -332,7 +332,7 @@ namespace questnotesWebSite.Utility
             {
                 if (QuestNotesCommon.Utility.ActionUtility.IsHit((effectData.HitResult)))
                 {
-                    Character character1 = ServiceDataManager.GetCharacter(effectData.TargetCharacterId);
+                    Character targetCharacter = ServiceDataManager.GetCharacter(effectData.TargetCharacterId);
                     BoardObjectControl boardObject = UserDataManager.GetBoardObject(effectData.TargetCharacterId);
 
                     if (boardObject != null)
@@ -344,19 +344,19 @@ namespace questnotesWebSite.Utility
 
                     EffectBase effectBase = EffectUtility.GetEffect((effectData));
 
-                    Task<bool> localTask1 = effectBase.ShowEffect((actionOwner), boardObject, character1);
+                    Task<bool> effectTask = effectBase.ShowEffect((actionOwner), boardObject, targetCharacter);
                     // An effect may return null when it has nothing to wait for.
-                    if (localTask1 != null)
+                    if (effectTask != null)
                     {
-                        bool localBoool1 = (await (localTask1));
+                        bool localBoool1 = (await (effectTask));
                     }
                     ShowEffectAsync((effectData.ChainedEffect), (actionOwner), reactionOwner);
                 }
             }
 
-            TaskCompletionSource<bool> localTaskCompletionSource1 = new TaskCompletionSource<bool>();
-            localTaskCompletionSource1.TrySetResult((true));
-            return localTaskCompletionSource1.Task;
+            TaskCompletionSource<bool> completed = new TaskCompletionSource<bool>();
+            completed.TrySetResult((true));
+            return completed.Task;
         }
 
         /// <summary>
