@@ -37,7 +37,6 @@ namespace questnotesWebSite.Utility
         public async static Task<Task<bool>> StartShowResultAsync(ResultData item, bool isActionEffect = false)
         {
             EventInvoker invoker = null;
-            TaskCompletionSource<bool> localTaskCompletionSource3;
 
             TaskCompletionSource<bool> resultSource = new TaskCompletionSource<bool>();
             bool isChangeEventInvoker = false;
@@ -98,10 +97,9 @@ namespace questnotesWebSite.Utility
                 MainPage.GetMainViewControl().GameOver();
             }
 
-            localTaskCompletionSource3 = (resultSource);
             // Completing this source releases the next queued action effect. Non-effect calls
             // complete their own unshared source, which nobody waits on.
-            localTaskCompletionSource3.TrySetResult((isChangeEventInvoker));
+            resultSource.TrySetResult((isChangeEventInvoker));
             return resultSource.Task;
 
         }
@@ -135,11 +133,10 @@ namespace questnotesWebSite.Utility
         /// </summary>
         private static Task WaitInterval()
         {
-            var localTask1 = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 System.Threading.Thread.Sleep(UserDataManager.ConfigData.EffectInterval);
             });
-            return localTask1;
         }
 
         /// <summary>
@@ -348,7 +345,7 @@ namespace questnotesWebSite.Utility
                     // An effect may return null when it has nothing to wait for.
                     if (effectTask != null)
                     {
-                        bool localBoool1 = (await (effectTask));
+                        await effectTask;
                     }
                     ShowEffectAsync((effectData.ChainedEffect), (actionOwner), reactionOwner);
                 }
