@@ -241,12 +241,12 @@ namespace questnotesWebSite.Command
         protected void InvokeSingleVarialbe(string replacedVariableId, string variable, string replaceValue,CharacterScenario scenarioData)
         {
             bool isReplaceValueNumeric = false;
-            double num = 0;
+            double operand = 0;
             // A null operand leaves the flag false, so every arithmetic branch skips and Plus
             // concatenates.
             if (replaceValue != null)
             {
-                if (double.TryParse(replaceValue.ToString(), out num))
+                if (double.TryParse(replaceValue.ToString(), out operand))
                 {
                     isReplaceValueNumeric = true;
                 }
@@ -259,24 +259,24 @@ namespace questnotesWebSite.Command
             if (isReplaceValueNumeric)
             {
 
-                // Remove keeps the first num characters, so "abcdef" with 3 gives "abc"; a string
-                // no longer than num is left as is.
+                // Remove keeps the first operand characters, so "abcdef" with 3 gives "abc"; a
+                // string no longer than operand is left as is.
                 if (this.OperationType == VariableOperationType.Remove)
                 {
-                    if (variable.Length > num)
+                    if (variable.Length > operand)
                     {
                         // The cast truncates, so 2.9 keeps two characters.
-                        this.SetValue(variable.Remove((int)(num)));
+                        this.SetValue(variable.Remove((int)(operand)));
                     }
                 }
 
                 else if (this.OperationType == VariableOperationType.RemoveFromtTop)
                 {
-                    // RemoveFromtTop drops the first num characters, so "abcdef" with 2 gives
-                    // "cdef"; num at or past the length gives "".
-                    if (variable.Length > num)
+                    // RemoveFromtTop drops the first operand characters, so "abcdef" with 2 gives
+                    // "cdef"; operand at or past the length gives "".
+                    if (variable.Length > operand)
                     {
-                        this.SetValue(variable.Remove(0, (int)(num)));
+                        this.SetValue(variable.Remove(0, (int)(operand)));
                     }
                     else
                     {
@@ -285,12 +285,12 @@ namespace questnotesWebSite.Command
                 }
             }
 
-            double num2 = 0;
+            double currentNumber = 0;
             if (!string.IsNullOrEmpty(variable))
             {
                 // A non-numeric current value clears the flag, so the arithmetic branches skip and
                 // Plus concatenates instead of adding.
-                if (!double.TryParse(variable.ToString(), out num2))
+                if (!double.TryParse(variable.ToString(), out currentNumber))
                 {
                     isReplaceValueNumeric = false;
                 }
@@ -310,7 +310,7 @@ namespace questnotesWebSite.Command
             {
                 if (isReplaceValueNumeric)
                 {
-                    SetValue(num + num2);
+                    SetValue(operand + currentNumber);
                 }
                 else
                 {
@@ -322,7 +322,7 @@ namespace questnotesWebSite.Command
             {
                 if (isReplaceValueNumeric)
                 {
-                    this.SetValue(num * num2);
+                    this.SetValue(operand * currentNumber);
 
                 }
             }
@@ -332,7 +332,7 @@ namespace questnotesWebSite.Command
                 if (isReplaceValueNumeric)
                 {
                     // The current value is the dividend: 10 divided by 4 gives 2.5.
-                    this.SetValue(num2 / num);
+                    this.SetValue(currentNumber / operand);
 
                 }
             }
@@ -342,7 +342,7 @@ namespace questnotesWebSite.Command
                 if (isReplaceValueNumeric)
                 {
                     // The operand is subtracted from the current value: 10 minus 4 gives 6.
-                    this.SetValue(num2 - num);
+                    this.SetValue(currentNumber - operand);
 
                 }
             }
@@ -352,7 +352,7 @@ namespace questnotesWebSite.Command
                 if (isReplaceValueNumeric)
                 {
                     // The remainder is taken of the current value: 10 mod 4 gives 2.
-                    this.SetValue(num2 % num);
+                    this.SetValue(currentNumber % operand);
 
                 }
             }
