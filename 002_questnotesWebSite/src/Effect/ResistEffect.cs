@@ -44,12 +44,12 @@ namespace questnotesWebSite.Effect
         {
             string statusText = base.GetStatusText();
             string valueString = base.GetValueString(support);
-            string str2 = "する。";
+            string sentenceEnd = "する。";
             if (isContinue)
             {
-                str2 = "し、";
+                sentenceEnd = "し、";
             }
-            return string.Format("{0}{1} 抵抗判定{2}", statusText, valueString, str2);
+            return string.Format("{0}{1} 抵抗判定{2}", statusText, valueString, sentenceEnd);
         }
 
         public override string GetChainedText()
@@ -88,7 +88,7 @@ namespace questnotesWebSite.Effect
                     // Every resistable effect of the incoming action is turned into a plain
                     // success, its tag is cleared, and its value is halved, rounding toward zero
                     // (7 becomes 3).
-                    int num2 = EffectUtility.RecurrenceChangeWithCount(actionData.EffectableData.EffectList, e =>
+                    int resistedCount = EffectUtility.RecurrenceChangeWithCount(actionData.EffectableData.EffectList, e =>
                     {
                         if (e.IsResistable)
                         {
@@ -101,7 +101,7 @@ namespace questnotesWebSite.Effect
                     });
                     // If nothing in the incoming action could be resisted, the check counts as a
                     // failure.
-                    if (num2 == 0)
+                    if (resistedCount == 0)
                     {
                         base.EffectData.ActualValue = 0;
                     }
