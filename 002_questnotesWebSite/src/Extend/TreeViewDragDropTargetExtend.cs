@@ -46,12 +46,12 @@ namespace questnotesWebSite.Extend
                             // measured against the row, not its expanded children.
                             Rect pos = GetTreeViewItemRectExcludingChildren(treeviewItem);
                             System.Windows.Point currentPoint = args.GetPosition(treeviewItem);
-                            double num = pos.Width / 3d;
-                            double num2 = pos.Height / 3d;
+                            double thirdWidth = pos.Width / 3d;
+                            double thirdHeight = pos.Height / 3d;
                             if ((orientation == Orientation.Vertical
-                                && currentPoint.X > num
-                                && currentPoint.X < pos.Width - num)
-                                || (orientation == Orientation.Horizontal && currentPoint.Y > num2 && currentPoint.Y < pos.Height - num2))
+                                && currentPoint.X > thirdWidth
+                                && currentPoint.X < pos.Width - thirdWidth)
+                                || (orientation == Orientation.Horizontal && currentPoint.Y > thirdHeight && currentPoint.Y < pos.Height - thirdHeight))
                             {
                                 return treeviewItem;
                             }
