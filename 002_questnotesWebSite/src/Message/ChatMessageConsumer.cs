@@ -43,8 +43,8 @@ namespace questnotesWebSite.Message
                 // The filtered content is passed as a format argument, so a "{" or "}" in
                 // it is shown as typed.
                 string chat = "{0} : {1}";
-                string str2 = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
-                MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, str2, SystemColors.Party, character);
+                string line = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
+                MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, line, SystemColors.Party, character);
             }
             else if (Message.ChatMessageType == ChatMessageType.Room)
             {
@@ -59,8 +59,8 @@ namespace questnotesWebSite.Message
                 // message are shown as typed.
                 string chat = "(From {0} : {1} )";
                 ServiceReference1.Character character = Manager.ServiceDataManager.GetCharacter(Message.FromCharacterId);
-                string str2 = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
-                MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, str2, SystemColors.Private, character);
+                string line = string.Format(chat, character.Name, Utility.BlockChecker.CheckTextContent(Message.Content));
+                MainPage.GetMainViewControl().ChatChildWindow.AddContent(character.Id, line, SystemColors.Private, character);
             }
             else if (Message.ChatMessageType == ChatMessageType.Speak)
             {
