@@ -80,23 +80,23 @@ namespace questnotesWebSite.Controls
 
             //リンク化する場所を登録
             var switchHolder = new List<IntSet>();
-            foreach (int indexHttp1 in indexHttp)
+            foreach (int linkStart in indexHttp)
             {
                 // An "http" inside the previous link belongs to that link and starts no new one.
-                if (switchHolder.Count != 0 && indexHttp1 < switchHolder[switchHolder.Count - 1].tailNum)
+                if (switchHolder.Count != 0 && linkStart < switchHolder[switchHolder.Count - 1].tailNum)
                 {
                     continue;
                 }
                 bool flag = false;
                 // The first separator after the link start becomes its end; flag keeps later
                 // separators from adding more entries.
-                foreach (int indexSpace1 in spaceSwitch)
+                foreach (int separator in spaceSwitch)
                 {
-                    if (indexHttp1 < indexSpace1 && !flag)
+                    if (linkStart < separator && !flag)
                     {
                         var newSet = new IntSet();
-                        newSet.headNum = indexHttp1;
-                        newSet.tailNum = indexSpace1;
+                        newSet.headNum = linkStart;
+                        newSet.tailNum = separator;
                         switchHolder.Add(newSet);
                         flag = true;
                     }
@@ -105,7 +105,7 @@ namespace questnotesWebSite.Controls
                 if (!flag)
                 {
                     var newSet = new IntSet();
-                    newSet.headNum = indexHttp1;
+                    newSet.headNum = linkStart;
                     // A link with no separator after it runs to the end of the text.
                     newSet.tailNum = originalText.Length;
                     switchHolder.Add(newSet);
@@ -125,43 +125,43 @@ namespace questnotesWebSite.Controls
                     // link takes the first branch and handles its own tail.
                     if (switchC == 0)
                     {
-                        var run0 = new Run();
-                        run0.Text = originalText.Substring(0, valueholder1.headNum);
-                        resultInlines.Add(run0);
+                        var textBefore = new Run();
+                        textBefore.Text = originalText.Substring(0, valueholder1.headNum);
+                        resultInlines.Add(textBefore);
 
-                        var run1 = CreateHyperlinkFromUritext(originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
-                        resultInlines.Add(run1);
+                        var hyperlink = CreateHyperlinkFromUritext(originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        resultInlines.Add(hyperlink);
 
                         if (switchHolder.Count == 1)
                         {
-                            var run2 = new Run();
-                            run2.Text = originalText.Substring(valueholder1.tailNum);
-                            resultInlines.Add(run2);
+                            var textAfter = new Run();
+                            textAfter.Text = originalText.Substring(valueholder1.tailNum);
+                            resultInlines.Add(textAfter);
                         }
                     }
                     else if (switchC == switchHolder.Count - 1)
                     {
-                        var run0 = new Run();
+                        var textBefore = new Run();
                         // Links do not overlap: an "http" match inside an earlier link is not
                         // registered, so this length is never negative.
-                        run0.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
-                        resultInlines.Add(run0);
+                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
+                        resultInlines.Add(textBefore);
 
-                        var run1 = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
-                        resultInlines.Add(run1);
+                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        resultInlines.Add(hyperlink);
 
-                        var run2 = new Run();
-                        run2.Text = originalText.Substring(valueholder1.tailNum);
-                        resultInlines.Add(run2);
+                        var textAfter = new Run();
+                        textAfter.Text = originalText.Substring(valueholder1.tailNum);
+                        resultInlines.Add(textAfter);
                     }
                     else
                     {
-                        var run0 = new Run();
-                        run0.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
-                        resultInlines.Add(run0);
+                        var textBefore = new Run();
+                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
+                        resultInlines.Add(textBefore);
 
-                        var run1 = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
-                        resultInlines.Add(run1);
+                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        resultInlines.Add(hyperlink);
                     }
                     switchC++;
 
@@ -169,9 +169,9 @@ namespace questnotesWebSite.Controls
             }
             else
             {
-                var run3 = new Run();
-                run3.Text = originalText;
-                resultInlines.Add(run3);
+                var plainText = new Run();
+                plainText.Text = originalText;
+                resultInlines.Add(plainText);
             }
 
             return resultInlines;
