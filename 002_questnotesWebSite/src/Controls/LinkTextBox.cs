@@ -117,25 +117,24 @@ namespace questnotesWebSite.Controls
             if (switchHolder.Count != 0)
             {
                 int switchC = 0;//switchHolder保存用のint
-                foreach (var setInt in switchHolder)
+                foreach (var link in switchHolder)
                 {
-                    IntSet valueholder1 = setInt;
                     // The first link outputs the text before it; the last link outputs the text
                     // after it. Middle links output only the gap since the previous link. A single
                     // link takes the first branch and handles its own tail.
                     if (switchC == 0)
                     {
                         var textBefore = new Run();
-                        textBefore.Text = originalText.Substring(0, valueholder1.headNum);
+                        textBefore.Text = originalText.Substring(0, link.headNum);
                         resultInlines.Add(textBefore);
 
-                        var hyperlink = CreateHyperlinkFromUritext(originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        var hyperlink = CreateHyperlinkFromUritext(originalText.Substring(link.headNum, link.tailNum - link.headNum));
                         resultInlines.Add(hyperlink);
 
                         if (switchHolder.Count == 1)
                         {
                             var textAfter = new Run();
-                            textAfter.Text = originalText.Substring(valueholder1.tailNum);
+                            textAfter.Text = originalText.Substring(link.tailNum);
                             resultInlines.Add(textAfter);
                         }
                     }
@@ -144,23 +143,23 @@ namespace questnotesWebSite.Controls
                         var textBefore = new Run();
                         // Links do not overlap: an "http" match inside an earlier link is not
                         // registered, so this length is never negative.
-                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
+                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, link.headNum - switchHolder[switchC - 1].tailNum);
                         resultInlines.Add(textBefore);
 
-                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(link.headNum, link.tailNum - link.headNum));
                         resultInlines.Add(hyperlink);
 
                         var textAfter = new Run();
-                        textAfter.Text = originalText.Substring(valueholder1.tailNum);
+                        textAfter.Text = originalText.Substring(link.tailNum);
                         resultInlines.Add(textAfter);
                     }
                     else
                     {
                         var textBefore = new Run();
-                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, valueholder1.headNum - switchHolder[switchC - 1].tailNum);
+                        textBefore.Text = originalText.Substring(switchHolder[switchC - 1].tailNum, link.headNum - switchHolder[switchC - 1].tailNum);
                         resultInlines.Add(textBefore);
 
-                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(valueholder1.headNum, valueholder1.tailNum - valueholder1.headNum));
+                        var hyperlink = CreateHyperlinkFromUritext( originalText.Substring(link.headNum, link.tailNum - link.headNum));
                         resultInlines.Add(hyperlink);
                     }
                     switchC++;
