@@ -342,23 +342,21 @@ namespace MyControls.Controls
             {
                 return true;
             }
-            char test;
-            foreach (char test_loopVariable in text)
+            foreach (char character in text)
             {
-                test = test_loopVariable;
                 // A non-empty ValidChars acts as a whitelist, and InvalidChars is then applied on
                 // top of it. Example: ValidChars "0123456789" with InvalidChars "0" accepts "12"
                 // but rejects "10".
                 if (!(string.IsNullOrEmpty(this.ValidChars)))
                 {
-                    if (!this.ValidChars.Contains(test))
+                    if (!this.ValidChars.Contains(character))
                     {
                         return false;
                     }
                 }
                 if (!(string.IsNullOrEmpty(this.InvalidChars)))
                 {
-                    if (this.InvalidChars.Contains(test))
+                    if (this.InvalidChars.Contains(character))
                     {
                         return false;
                     }
