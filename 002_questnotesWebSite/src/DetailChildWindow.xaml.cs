@@ -76,17 +76,17 @@ namespace questnotesWebSite
                 {
                     // Only the cached copy is checked; when the cache has no entry, the passed
                     // character is shown as it is.
-                    var char1 = ServiceDataManager.GetCharacter(characterData.Id);
-                    if (char1 != null)
+                    var character = ServiceDataManager.GetCharacter(characterData.Id);
+                    if (character != null)
                     {
-                        if (char1.IsMini)
+                        if (character.IsMini)
                         {
                             loadingControl1.Start();
-                            AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.GetCharacterWithFlagAsync(char1.Id, GetCharacterDataFlag.Status, new Action<Character>(Refresh)), false);
+                            AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.GetCharacterWithFlagAsync(character.Id, GetCharacterDataFlag.Status, new Action<Character>(Refresh)), false);
                         }
                         else
                         {
-                            Data = char1;
+                            Data = character;
                         }
                     }
                 }
