@@ -295,10 +295,10 @@ namespace questnotesWebSite.Controls.CommandControl
             var commandWindow = this.GetParentControl<CommandChildWindow>();
             if (commandWindow != null)
             {
-                var flie = commandWindow.ParentWindow as EventEditChildWindow;
-                if (flie != null)
+                var eventEditWindow = commandWindow.ParentWindow as EventEditChildWindow;
+                if (eventEditWindow != null)
                 {
-                    AutoCompleteManager.LoadSourceEvent(flie.EventData);
+                    AutoCompleteManager.LoadSourceEvent(eventEditWindow.EventData);
                 }
             }
         }
