@@ -72,11 +72,11 @@ namespace questnotesWebSite.Menu
         {
             // Tiles are matched by location compared as strings, so stored LocationX and LocationY
             // values must use the same ToString form. Only the first match is removed.
-            var cidr = Manager.UserDataManager.BoardData.TipObjectList.Where(p => (p.LocationX == TipObject.Location.X.ToString() && p.LocationY == TipObject.Location.Y.ToString())).FirstOrDefault();
+            var tipObject = Manager.UserDataManager.BoardData.TipObjectList.Where(p => (p.LocationX == TipObject.Location.X.ToString() && p.LocationY == TipObject.Location.Y.ToString())).FirstOrDefault();
 
-            if (cidr != null)
+            if (tipObject != null)
             {
-                Manager.UserDataManager.BoardData.TipObjectList.Remove(cidr);
+                Manager.UserDataManager.BoardData.TipObjectList.Remove(tipObject);
                 MainPage.GetMainViewControl().mapContainer1.map1.DeleteObject(this.TipObject.Location, ObjectType.TipObject);
             }
         }
