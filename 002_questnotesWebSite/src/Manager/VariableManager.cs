@@ -120,9 +120,9 @@ namespace questnotesWebSite.Manager
                 List<string> data = SerializeUtility.DeserializeList<string>(temp.Value);
                 if (data != null)
                 {
-                    var gg = data.ToObservableCollection();
-                    CollectionVariableCacheDictionary.Add(id, gg);
-                    return gg;
+                    var collection = data.ToObservableCollection();
+                    CollectionVariableCacheDictionary.Add(id, collection);
+                    return collection;
                 }
                 else
                 {
