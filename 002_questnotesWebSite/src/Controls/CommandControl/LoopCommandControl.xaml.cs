@@ -225,23 +225,23 @@ namespace questnotesWebSite.Controls.CommandControl
            
             if(EditableDataPreview is ImageControlCommand)
             {
-                var vec = EditableDataPreview as ImageControlCommand;
-                resourceSelectorControl1.Text = vec.ImageUrl;
+                var imageCommand = EditableDataPreview as ImageControlCommand;
+                resourceSelectorControl1.Text = imageCommand.ImageUrl;
        
             }
             else if (EditableDataPreview is ButtonControlCommand)
             {
                 stackPanelText.Visibility = Visibility.Visible;
                 stackPanelSize.Visibility = Visibility.Collapsed;
-                var vec = EditableDataPreview as ButtonControlCommand;
-                resourceSelectorControl1.Text = vec.ImageUrl;
-                this.textBoxText.Text = vec.Text;
-                this.textBoxHelp.Text = vec.HelpText;
+                var buttonCommand = EditableDataPreview as ButtonControlCommand;
+                resourceSelectorControl1.Text = buttonCommand.ImageUrl;
+                this.textBoxText.Text = buttonCommand.Text;
+                this.textBoxHelp.Text = buttonCommand.HelpText;
             }
             else if (EditableDataPreview is XAMLControlCommand)
             {
-                var vec = EditableDataPreview as XAMLControlCommand;
-                resourceSelectorControl1.Text = vec.XamlUrl;
+                var xamlCommand = EditableDataPreview as XAMLControlCommand;
+                resourceSelectorControl1.Text = xamlCommand.XamlUrl;
                 // XAML sources are picked as a generic resource rather than an image.
                 this.resourceSelectorControl1.Mode = ResourceType.Other;
         
@@ -263,22 +263,22 @@ namespace questnotesWebSite.Controls.CommandControl
             cc.ClickEventId = this.eventSelectorControlEvent.Text;
             if (EditableDataPreview is ImageControlCommand)
             {
-                var vie = EditableDataPreview as ImageControlCommand;
-                vie.ImageUrl = resourceSelectorControl1.GetActualText();
+                var imageCommand = EditableDataPreview as ImageControlCommand;
+                imageCommand.ImageUrl = resourceSelectorControl1.GetActualText();
      
             }
             else if (EditableDataPreview is ButtonControlCommand)
             {
-                var vie = EditableDataPreview as ButtonControlCommand;
-                vie.ImageUrl = resourceSelectorControl1.GetActualText();
-                vie.HelpText = this.textBoxHelp.Text;
-                vie.Text = this.textBoxText.Text;
+                var buttonCommand = EditableDataPreview as ButtonControlCommand;
+                buttonCommand.ImageUrl = resourceSelectorControl1.GetActualText();
+                buttonCommand.HelpText = this.textBoxHelp.Text;
+                buttonCommand.Text = this.textBoxText.Text;
                 
             }
             else if (EditableDataPreview is XAMLControlCommand)
             {
-                var vec = EditableDataPreview as XAMLControlCommand;
-                vec.XamlUrl = resourceSelectorControl1.GetActualText();
+                var xamlCommand = EditableDataPreview as XAMLControlCommand;
+                xamlCommand.XamlUrl = resourceSelectorControl1.GetActualText();
 
             }
         }
