@@ -104,19 +104,16 @@ namespace questnotesWebSite.Controls
 
         public ServiceReference1.CharacterItem CastCharacterItem()
         {
-            var itemOfCasrResult = DetailData as questnotesWebSite.ServiceReference1.CharacterItem;
-            return itemOfCasrResult;
+            return DetailData as questnotesWebSite.ServiceReference1.CharacterItem;
         }
         public ServiceReference1.CharacterSkill CastCharacterSkill()
         {
-            var itemOfCasrResult = DetailData as questnotesWebSite.ServiceReference1.CharacterSkill;
-            return itemOfCasrResult;
+            return DetailData as questnotesWebSite.ServiceReference1.CharacterSkill;
         }
 
         public ServiceReference1.Skill CastSkill()
         {
-            var itemOfCasrResult = DetailData as questnotesWebSite.ServiceReference1.Skill;
-            return itemOfCasrResult;
+            return DetailData as questnotesWebSite.ServiceReference1.Skill;
         }
 
         /// <summary>
