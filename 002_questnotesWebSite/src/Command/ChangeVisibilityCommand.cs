@@ -92,19 +92,19 @@ namespace questnotesWebSite.Command
                 // The message names the target by its expanded ID.
                 string value = TextUtility.ReplaceAllSpecialText(TargetId, eventInvoker, 0);
 
-                int temp = 0;
+                int visibleFlag = 0;
 
                 if (IsVisible)
                 {
                     // The status carries the flag as an integer: 1 shows the object and 0 hides
                     // it.
-                    temp = 1;
+                    visibleFlag = 1;
                 }
 
                 StatusMessage status = new StatusMessage()
                 {
                     Status = Statuses.IsVisible,
-                    Value = temp,
+                    Value = visibleFlag,
                     TargetCharacterId = value
                 };
 
