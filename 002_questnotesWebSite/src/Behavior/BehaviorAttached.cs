@@ -19,7 +19,7 @@ namespace questnotesWebSite.Behavior
                 // itself, so the type needs a public parameterless constructor; any failure here
                 // is swallowed.
                 System.Windows.Interactivity.Behavior collection = Activator.CreateInstance(e.NewValue.GetType()) as System.Windows.Interactivity.Behavior;
-                collection.Attach(s as DependencyObject);
+                collection.Attach(s);
             }
             catch { }
         });

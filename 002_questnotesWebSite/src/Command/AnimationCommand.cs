@@ -161,7 +161,7 @@ namespace questnotesWebSite.Command
 				// non-numeric value throws.
 				myDoubleAnimation.Duration = new System.Windows.Duration(TimeSpan.FromMilliseconds(double.Parse(TextUtility.ReplaceAllSpecialText(this.Duration, eventInvoker))));
 				// None gives a null easing function, which means linear motion.
-				myDoubleAnimation.EasingFunction = (IEasingFunction)this.EasingFunction.GetEasingFunction(eventInvoker);
+				myDoubleAnimation.EasingFunction = this.EasingFunction.GetEasingFunction(eventInvoker);
 
 				Storyboard.SetTarget(myDoubleAnimation, UserDataManager.ControlDictionary[targetId]);
 				Storyboard.SetTargetProperty(myDoubleAnimation, new System.Windows.PropertyPath(ControlUtility.GetProperty(this.Property)));

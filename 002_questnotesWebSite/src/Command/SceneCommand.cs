@@ -80,10 +80,10 @@ namespace questnotesWebSite.Command
                 {                   
                     // EndRoundAsync is called on a worker so the dispatcher is not held up;
                     // nothing here completes TaskSource on this path.
-                    AsyncUtility.InvokeByWorker( (Action)( ()=>
+                    AsyncUtility.InvokeByWorker( ()=>
                     {
                         UserDataManager.QuestNotesClient.EndRoundAsync( UserDataManager.UserToken );
-                    } ) );
+                    } );
                 }
             }
             else

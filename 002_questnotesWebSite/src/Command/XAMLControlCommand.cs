@@ -47,7 +47,7 @@ namespace questnotesWebSite.Command
         public override Task<bool> Invoke(EventInvoker eventInvoker)
         {
             base.Invoke(eventInvoker);
-            AsyncUtility.DispatcherBeginInvoke((@event) => this.Run((EventInvoker)@event), eventInvoker);
+            AsyncUtility.DispatcherBeginInvoke((@event) => this.Run(@event), eventInvoker);
             return TaskSource.Task;
         }
 

@@ -312,7 +312,7 @@ namespace questnotesWebSite.Controls
 
             foreach (var item in this.PartyTreeViewItems)
             {
-                var partyItem = item as CommandTreeviewItem;
+                var partyItem = item;
                
 
                 cloneObj.PartyTreeViewItems.Add(partyItem.CloneExtend());

@@ -125,7 +125,7 @@ namespace questnotesWebSite.Controls
                 var detailControl = this.detailPop.Child as CharacterTagControl;
                 // The tag is only rebuilt for a different character, so repeated hovers over the
                 // same one stay cheap.
-                if ((object)detailControl.Character != character)
+                if (detailControl.Character != character)
                 {
                     detailControl.Character = character;
                     detailControl.Refresh();

@@ -34,7 +34,7 @@ namespace questnotesWebSite.Data
             _fileUploader = new ResourceHttpFileUploader(this, uiDispatcher);
 
             _fileUploader.UploadFinished += fileUploader_UploadFinished;
-            (_fileUploader as IFileUploader).StartUpload(query);
+            _fileUploader.StartUpload(query);
             return UploadTaskSource.Task;
         }
         

@@ -62,7 +62,7 @@ namespace questnotesWebSite.ServiceReference1 {
                 // The cancel control is collapsed so the player cannot dismiss the wait while the
                 // party move is in progress.
                 MainPage.GetMainViewControl().NavigationWaitngWindow.VisibleCancel = Visibility.Collapsed;
-                ((UIElement)MainPage.GetMainViewControl().NavigationWaitngWindow).Visibility = Visibility.Visible;
+                MainPage.GetMainViewControl().NavigationWaitngWindow.Visibility = Visibility.Visible;
                 MainPage.GetMainViewControl().NavigationWaitngWindow.BringToFront(true);
             }
             // The loading id is stored on the worker before it runs, so the worker has the id of

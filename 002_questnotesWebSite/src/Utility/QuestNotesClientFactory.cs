@@ -68,8 +68,8 @@ namespace questnotesWebSite.Utility
             client.CloseCompleted += client_CloseCompleted;
             if (isBind)
             {
-                ((IClientChannel)client.InnerChannel).Closed += InnerChannel_Closed;
-                ((IClientChannel)client.InnerChannel).Faulted += InnerChannel_Faulted;
+                client.InnerChannel.Closed += InnerChannel_Closed;
+                client.InnerChannel.Faulted += InnerChannel_Faulted;
                 BindCallback(client);
             }
             return client;

@@ -116,7 +116,7 @@ namespace questnotesWebSite.Window
 
         private void OKButton_Click(object sender, RoutedEventArgs e)
         {
-            var selectedItem = listBoxSkill.SelectedItem as SkillViewItem;
+            var selectedItem = listBoxSkill.SelectedItem;
 
             if (selectedItem != null)
             {

@@ -49,7 +49,7 @@ namespace questnotesWebSite.Window
             e.Handled = true;
             if (listBoxSkill.SelectedItem != null)
             {
-                ServiceReference1.CharacterSkill skill = ((Controls.SkillViewItem)listBoxSkill.SelectedItem).SkillViewControl.CharacterSkill;
+                ServiceReference1.CharacterSkill skill = listBoxSkill.SelectedItem.SkillViewControl.CharacterSkill;
                 skill.UseSkill(Manager.UserDataManager.UsingCharacter.Id);
             }
         }
@@ -179,7 +179,7 @@ namespace questnotesWebSite.Window
         {
             if (listBoxSkill.SelectedItem != null)
             {
-                ServiceReference1.CharacterSkill skill = ((Controls.SkillViewItem)listBoxSkill.SelectedItem).SkillViewControl.CharacterSkill;
+                ServiceReference1.CharacterSkill skill = listBoxSkill.SelectedItem.SkillViewControl.CharacterSkill;
                 skill.UseSkill(Manager.UserDataManager.UsingCharacter.Id);
             }
         }
@@ -250,7 +250,7 @@ namespace questnotesWebSite.Window
         void listBoxSkill_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // A null selection, as after Clear in Refresh, leaves the button's state unchanged.
-            Controls.SkillViewItem item =(Controls.SkillViewItem)listBoxSkill.SelectedItem;
+            Controls.SkillViewItem item = listBoxSkill.SelectedItem;
             if (item != null)
             {
                 TacticsWindowMode mode = MainPage.GetMainViewControl().TacticsWindow.Mode;

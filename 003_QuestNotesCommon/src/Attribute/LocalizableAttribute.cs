@@ -151,7 +151,7 @@ namespace QuestNotesCommon.Attribute
         public static string GetLabel(Enum value)
         {
             var type = value.GetType();
-            var name = Enum.GetName(type, (object)value);
+            var name = Enum.GetName(type, value);
             var attrs = type.GetField(name).GetCustomAttributes(typeof(LabeledEnumAttribute), false) as LabeledEnumAttribute[];
             if (attrs.Count() != 0)
                 return attrs[0].text;

@@ -41,7 +41,7 @@ namespace QuestNotesCommon.Variable
         {
             // Reads the Header on the runtime class, so it returns null when a derived class has
             // no Header attribute.
-            get { return LocalizableAttribute.GetText<HeaderAttribute>((object)this); }
+            get { return LocalizableAttribute.GetText<HeaderAttribute>(this); }
         }
     }
 }

@@ -314,7 +314,7 @@ namespace questnotesWebSite.Controls.CommandControl
         {
             // The member type comes from the attribute of the bound property. An unbound box keeps
             // the default type and gets no character limits.
-            BindingExpression be = this.GetBindingExpression(AutoCompleteBox.TextProperty) as BindingExpression;
+            BindingExpression be = this.GetBindingExpression(AutoCompleteBox.TextProperty);
             if (be != null)
             {
                 object parent = be.DataItem;

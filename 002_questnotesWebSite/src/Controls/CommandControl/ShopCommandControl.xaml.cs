@@ -106,7 +106,7 @@ namespace questnotesWebSite.Controls.CommandControl
 
 				foreach (SQW.ServiceReference1.CharacterItem charcterItem in charcterItemArr)
 				{
-					SQW.Interface.IDetailData detailData = charcterItem as SQW.Interface.IDetailData;
+					SQW.Interface.IDetailData detailData = charcterItem;
 					global::questnotesWebSite.Controls.CommandControl.ShopCommandControl.IdNameSet idNameSet = new IdNameSet();
 					idNameSet.Id = detailData.Id;
 					idNameSet.Name = detailData.Name;
@@ -186,7 +186,7 @@ namespace questnotesWebSite.Controls.CommandControl
 		private async void AddItemIdAndNameToListAsync(string itemId)
 		{
 			ServiceReference1.CharacterItem charcterItem = await SQW.Manager.ServiceDataManager.GetCharacterItemTask(itemId);
-			SQW.Interface.IDetailData detailData = charcterItem as SQW.Interface.IDetailData;
+			SQW.Interface.IDetailData detailData = charcterItem;
 			global::questnotesWebSite.Controls.CommandControl.ShopCommandControl.IdNameSet idNameSet = new IdNameSet();
 			idNameSet.Id = itemId;
 			idNameSet.Name = detailData.Name;

@@ -173,7 +173,7 @@ namespace questnotesWebSite.Controls.Master
                 if (nodeLabel != null)
                 {
                     //上書き再作成されました。
-                    DatabaseLabel label = nodeLabel as DatabaseLabel;
+                    DatabaseLabel label = nodeLabel;
                     label.Data = data;
                     label.Content = data.Name;
                     isCreated = true;
@@ -359,7 +359,7 @@ namespace questnotesWebSite.Controls.Master
             DatabaseLabel label = (this.treeViewLocal.SelectedItem as DatabaseLabel);
             if (label != null)
             {
-                IDetailData data = (IDetailData)label.Data;
+                IDetailData data = label.Data;
 
                 DatabaseController.DeleteLocal(data);
                 // The label is removed from the tree here, while its empty group node stays in

@@ -36,7 +36,7 @@ namespace questnotesWebSite.Controls.Master
         /// </summary>
         public object SerializalbeObject
         {
-            get { return (object)GetValue(SerializalbeObjectProperty); }
+            get { return GetValue(SerializalbeObjectProperty); }
             set { SetValue(SerializalbeObjectProperty, value); }
         }
 
@@ -145,7 +145,7 @@ namespace questnotesWebSite.Controls.Master
                             fs.Close();
 
 
-                            MainPage.GetMainViewControl().ChatChildWindow.AddContent((string)null, "エクスポートしました。", Enums.SystemColors.System, (questnotesWebSite.Interface.IDetailData)null);
+                            MainPage.GetMainViewControl().ChatChildWindow.AddContent(null, "エクスポートしました。", Enums.SystemColors.System, null);
 
                             // This is raised only after the file is written and closed, and it
                             // carries the exported text.

@@ -70,7 +70,7 @@ namespace questnotesWebSite.Data.Target
             List<Character> targetCandidates = new List<Character>();
             // Nearest starts from 100, so a character 100 or more away can never become the
             // nearest. Farthest starts from 0, so any nonzero distance beats it.
-            int initialValue = SpecialRangeType == SpecialRangeType.Nearest ? (int)100 : (int)0;//初期値
+            int initialValue = SpecialRangeType == SpecialRangeType.Nearest ? 100 : 0;//初期値
             foreach (Character character in targetResult.TargetCharacters)
             {
                 // With ByPath, the distance is the step count of the shortest path. An unreachable

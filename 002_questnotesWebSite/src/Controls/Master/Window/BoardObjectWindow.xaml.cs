@@ -212,7 +212,7 @@ namespace questnotesWebSite.Controls.Master.Window
                         this.Character.BoardObject.Character = null;
                     }
 
-                    this.showObjectCommandControl1.EditableData = objectCommand as CreateObjectCommand;
+                    this.showObjectCommandControl1.EditableData = objectCommand;
                     this.BeforePrivateId = objectCommand.PrivateId;
                     this.comboBoxType.SelectedItem = BoardObjectType.Object;
                 }

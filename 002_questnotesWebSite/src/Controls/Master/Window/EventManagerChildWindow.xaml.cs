@@ -300,7 +300,7 @@ DependencyProperty.Register(
         {
            // The paste target list is read from the list box's items, so ids are compared only
            // against the tab currently shown, not against the other tab's list.
-           var idlist = ((ItemsControl)currentListBox).Items.Cast<EventData>();
+           var idlist = currentListBox.Items.Cast<EventData>();
            var eventItem = UserDataManager.EditClipboard as EventData;
             if (eventItem != null)
             {

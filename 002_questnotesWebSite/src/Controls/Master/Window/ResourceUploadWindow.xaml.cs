@@ -277,7 +277,7 @@ namespace questnotesWebSite.Controls.Master.Window
 			var f = new ResourceUserFile();
 			f.FileName = file.Name;
 			// The stream stays open for the upload; nothing here disposes it.
-			f.FileStream = file.OpenRead() as Stream;
+			f.FileStream = file.OpenRead();
 
 			LocalFiles.Add(f);
 		}
