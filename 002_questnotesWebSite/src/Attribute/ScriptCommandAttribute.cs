@@ -28,13 +28,11 @@ namespace questnotesWebSite.Attribute
                 if(value is Command.BaseCommand)
                 {
                     // If the created object is not a ScriptCommandBase, the result is null.
-                    var result = Activator.CreateInstance(attributes[0].controlType, new object[]{value}) as Data.ScriptCommand.ScriptCommandBase;
-                    return result;
+                    return Activator.CreateInstance(attributes[0].controlType, new object[]{value}) as Data.ScriptCommand.ScriptCommandBase;
                 }
                 else
                 {
-                    var result = Activator.CreateInstance(attributes[0].controlType) as Data.ScriptCommand.ScriptCommandBase;
-                    return result;
+                    return Activator.CreateInstance(attributes[0].controlType) as Data.ScriptCommand.ScriptCommandBase;
                 }
             }
             else

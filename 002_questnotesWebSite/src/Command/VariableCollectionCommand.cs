@@ -275,9 +275,7 @@ namespace questnotesWebSite.Command
             string replacedVariableId = TextUtility.ReplaceAllSpecialText(VariableId, invoker);
             ObservableCollection<string> variableCollection = VariableUtility.GetVariableCollectionData(replacedVariableId, invoker);
 
-            string text = QuestNotesCommon.Utility.SerializeUtility.SerializeList(variableCollection);
-
-            return text;
+            return QuestNotesCommon.Utility.SerializeUtility.SerializeList(variableCollection);
         }
     }
 }

@@ -94,8 +94,7 @@ namespace questnotesWebSite.Command
         protected override string GetSavingValue()
         {
             string variableId = TextUtility.ReplaceAllSpecialText(this.VariableId, invoker);
-            string value = VariableUtility.GetVariableData(variableId, invoker);
-            return value;
+            return VariableUtility.GetVariableData(variableId, invoker);
         }
     }
     /// <summary>

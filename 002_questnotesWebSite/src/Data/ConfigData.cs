@@ -164,8 +164,7 @@ namespace questnotesWebSite.Data
                 string key = string.Format("{0}.{1}", ConfigDataStorageKey, propertyName);
                 if (IsolatedStorageSettings.ApplicationSettings.Contains(key))
                 {
-                    List<T> config = SerializeUtility.DeserializeList<T>(IsolatedStorageSettings.ApplicationSettings[key].ToString());
-                    return config;
+                    return SerializeUtility.DeserializeList<T>(IsolatedStorageSettings.ApplicationSettings[key].ToString());
                 }
             }
             catch

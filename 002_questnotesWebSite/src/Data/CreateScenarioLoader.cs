@@ -25,8 +25,7 @@ namespace questnotesWebSite.Data
             // The value must deserialize to a ScenarioData; only its Id is used to fetch the
             // character scenario from the web service with the current user token.
             var data = QuestNotesCommon.Utility.SerializeUtility.Deserialize<ScenarioData>(value);
-           var task = Extend.ServiceClientAsyncExtend.GetCharacterScenarioTaskAsync(Manager.UserDataManager.QuestNotesClient, Manager.UserDataManager.UserToken, data.Id);
-            return task;
+            return Extend.ServiceClientAsyncExtend.GetCharacterScenarioTaskAsync(Manager.UserDataManager.QuestNotesClient, Manager.UserDataManager.UserToken, data.Id);
         }
     }
 }

@@ -28,8 +28,7 @@ namespace questnotesWebSite.Data
         protected override Task<string> LoadData(string value)
         {
             var wc = new WebClient { Encoding = Encoding.UTF8 };
-            var task = wc.DonwloadStringNoCasheTaskAsync(value);
-            return task;
+            return wc.DonwloadStringNoCasheTaskAsync(value);
         }
 
         protected override Task<CharacterScenario> LoadCharacterScenario(string value)

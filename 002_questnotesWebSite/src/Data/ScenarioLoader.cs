@@ -28,8 +28,7 @@ namespace questnotesWebSite.Data
 
             string uri = string.Format("http://scenario-storage.example/scenario/{0}", value);
             var wc = new WebClient { Encoding = Encoding.UTF8 };
-            var loadTask = wc.DonwloadStringNoCasheTaskAsync(uri);
-            return loadTask;
+            return wc.DonwloadStringNoCasheTaskAsync(uri);
         }
 
         private Task<string> LoadLoclScenario(string value)

@@ -255,8 +255,7 @@ namespace questnotesWebSite.Data
                         System.Collections.Generic.Dictionary<string, string> urlQuery = QueryStringHelper.ParseQueryString(UserDataManager.UsingCharacter.Board.Id);
                         if (urlQuery.ContainsKey("id"))
                         {
-                            string id = Utility.BoardUtility.GetOriginalBoardId(urlQuery["id"]);
-                            return id;
+                            return Utility.BoardUtility.GetOriginalBoardId(urlQuery["id"]);
                         }
                     }
                 }

@@ -62,9 +62,7 @@ namespace questnotesWebSite.Effect
         {
             if (Trigger != null)
             {
-                var result = Trigger.ToString() + "、";
-
-                return result;
+                return Trigger.ToString() + "、";
             }
             else return "";
         }

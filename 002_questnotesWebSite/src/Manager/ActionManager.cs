@@ -1063,9 +1063,7 @@ namespace questnotesWebSite.Manager
                 // action at that step.
                 if (actionItem.ActionDatas.Count > step)
                 {
-                    var action = actionItem.ActionDatas[step];
-
-                    return action;
+                    return actionItem.ActionDatas[step];
                 }
             }
 

@@ -632,8 +632,7 @@ namespace questnotesWebSite.ServiceReference1 {
         /// </summary>
 		public int GetHandWeight()
         {
-            int weight = this.CharacterBase.EquipRight.GetItemWeight() + this.CharacterBase.EquipLeft.GetItemWeight();
-            return weight;
+            return this.CharacterBase.EquipRight.GetItemWeight() + this.CharacterBase.EquipLeft.GetItemWeight();
         }
 
 		/// <summary>
@@ -1620,8 +1619,7 @@ namespace questnotesWebSite.ServiceReference1 {
         }
         System.Windows.FrameworkElement questnotesWebSite.Interface.IDetailData.GetContent()
         {
-            Controls.CharacterDescriptionControl content = new Controls.CharacterDescriptionControl(this);
-            return content;
+            return new Controls.CharacterDescriptionControl(this);
         }
     }
 }

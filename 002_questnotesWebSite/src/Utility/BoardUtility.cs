@@ -198,8 +198,7 @@ namespace questnotesWebSite.Utility
             {
                 // This cuts everything from the first "@" onward. For example, "abc@2" becomes
                 // "abc".
-                string originalBoardId = actualBoardId.Remove(actualBoardId.IndexOf(IsNavigatedPrefix));
-                return originalBoardId;
+                return actualBoardId.Remove(actualBoardId.IndexOf(IsNavigatedPrefix));
             }
             else return actualBoardId;
         }
@@ -299,8 +298,7 @@ namespace questnotesWebSite.Utility
             var enterPlayer = UserDataManager.ObjectDataControlList.Where(p => p.Location == point && !string.IsNullOrEmpty(p.ObjectData.EnterEventId)).FirstOrDefault();
             if (enterPlayer != null)
             {
-                EventInvoker invoker = new EventInvoker(enterPlayer.ObjectData.EnterEventId);
-                return invoker;
+                return new EventInvoker(enterPlayer.ObjectData.EnterEventId);
             }
             else
             {

@@ -66,8 +66,7 @@ namespace questnotesWebSite.Utility
 				var directoryPath = "scenario/" + UserDataManager.ScenarioData.Id + "/" + fileName;
 				if (filestorage.FileExists(directoryPath))
 				{
-					var stream = new IsolatedStorageFileStream(directoryPath,FileMode.Open,filestorage);
-					return stream;
+					return new IsolatedStorageFileStream(directoryPath,FileMode.Open,filestorage);
 				}
             }
             catch

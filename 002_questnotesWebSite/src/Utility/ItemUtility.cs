@@ -23,8 +23,7 @@ namespace questnotesWebSite.Utility
                 var charaItem = ServiceDataManager.GetCharacterItem(characterItemId);
                 if (charaItem != null)
                 {
-                    var weight = charaItem.Item.Weight;
-                    return weight;
+                    return charaItem.Item.Weight;
                 }
 
             }

@@ -23,8 +23,7 @@ namespace questnotesWebSite.Utility
             try
             {
                 Enum val = (Enum)value;
-                string result = LocalizableAttribute.GetText<LabeledEnumAttribute>(val);
-                return result;
+                return LocalizableAttribute.GetText<LabeledEnumAttribute>(val);
             }
             catch
             { }
@@ -77,8 +76,7 @@ namespace questnotesWebSite.Utility
             try
             {
                 ActionType val = (ActionType)value;
-                string result = DefaultActionFactory.GetDefaultAction(val).Name;
-                return result;
+                return DefaultActionFactory.GetDefaultAction(val).Name;
             }
             catch
             { }
@@ -103,8 +101,7 @@ namespace questnotesWebSite.Utility
             try
             {
                 ReactionType val = (ReactionType)value;
-                string result = DefaultActionFactory.GetDetaulReaction(val).Name;
-                return result;
+                return DefaultActionFactory.GetDetaulReaction(val).Name;
             }
             catch
             { }

@@ -14,9 +14,7 @@ namespace questnotesWebSite.Utility {
             // what TResult can read from that text.
             string serializedString = QuestNotesCommon.Utility.SerializeUtility.Serialize( source );
 
-            TResult targetData = QuestNotesCommon.Utility.SerializeUtility.Deserialize<TResult>( serializedString );
-
-            return targetData;
+            return QuestNotesCommon.Utility.SerializeUtility.Deserialize<TResult>( serializedString );
         }
     }
 }

@@ -22,14 +22,12 @@ namespace questnotesWebSite.Utility
 
         public static string ReplaceCollection(string text)
         {
-            var res = text.Replace(QuestNotesCommon.TextData.TableSeparater, "");
-            return res;
+            return text.Replace(QuestNotesCommon.TextData.TableSeparater, "");
         }
 
         public static string ReplaceName(string text, string characterName, string targetName = "")
         {
-            var res = text.Replace(@"\n", characterName).Replace(@"\t", targetName);
-            return res;
+            return text.Replace(@"\n", characterName).Replace(@"\t", targetName);
         }
 
         private static string replaceEventInvokerVariable(string baseText, EventInvoker eventInvoker)

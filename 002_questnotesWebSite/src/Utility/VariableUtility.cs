@@ -48,23 +48,19 @@ namespace questnotesWebSite.Utility
             CharacterScenario ccscenario = UserDataManager.GetCharacterScenario(UserDataManager.ScenarioData.Id);
             if (ccscenario.Scenario.VariableManager.HasVariableData(id))
             {
-                ObservableCollection<string> value = ccscenario.Scenario.VariableManager.GetVariableCollectionData(id);
-                return value;
+                return ccscenario.Scenario.VariableManager.GetVariableCollectionData(id);
             }
             else if (UserDataManager.UsingCharacter.Board.VariableManager.HasVariableData(id))
             {
-                ObservableCollection<string> value = UserDataManager.UsingCharacter.Board.VariableManager.GetVariableCollectionData(id);
-                return value;
+                return UserDataManager.UsingCharacter.Board.VariableManager.GetVariableCollectionData(id);
             }
             else if (ccscenario.VariableManager.HasVariableData(id))
             {
-                ObservableCollection<string> value = ccscenario.VariableManager.GetVariableCollectionData(id);
-                return value;
+                return ccscenario.VariableManager.GetVariableCollectionData(id);
             }
             else if (invoker != null)
             {
-                ObservableCollection<string> value = invoker.VariableManager.GetVariableCollectionData(id);
-                return value;
+                return invoker.VariableManager.GetVariableCollectionData(id);
             }
             return new ObservableCollection<string>();
         }

@@ -275,8 +275,7 @@ namespace questnotesWebSite.Window
                 //チャットコマンドだった場合
                 string chatCommandText = comboBoxExtend1.myAutoCompleteBox1.Text.ToLower();
 
-                var script = ChatCommandList.Where(p => p.ToString() == chatCommandText).FirstOrDefault();
-                return script;
+                return ChatCommandList.Where(p => p.ToString() == chatCommandText).FirstOrDefault();
             }
             return null;
         }

@@ -19,10 +19,7 @@ namespace QuestNotesCommon.Interface
             // SerializeUtility writes out survive into the copy.
             string tagetStr = SerializeUtility.Serialize( source );
             
-            T result = SerializeUtility.Deserialize<T>( tagetStr );
-
-
-            return result;
+            return SerializeUtility.Deserialize<T>( tagetStr );
         }
     }
 }

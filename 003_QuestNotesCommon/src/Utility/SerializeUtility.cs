@@ -18,8 +18,7 @@ namespace QuestNotesCommon.Utility
         public static byte[] StringToUTF8ByteArray(string pXmlString)
         {
             var encoding = new System.Text.UTF8Encoding();
-            var bytes = encoding.GetBytes(pXmlString);
-            return bytes;
+            return encoding.GetBytes(pXmlString);
         }
 
         /// <summary>
@@ -59,8 +58,7 @@ namespace QuestNotesCommon.Utility
                     var sr = new StringReader(elem);
                     var serializer = new XmlSerializer(typeof(T));
                     // XmlReader.Create uses its default settings, so DTD processing is prohibited.
-                    var obj = (T)serializer.Deserialize(XmlReader.Create(sr));
-                    return obj;
+                    return (T)serializer.Deserialize(XmlReader.Create(sr));
                 }
                 else
                     return null;
@@ -106,8 +104,7 @@ namespace QuestNotesCommon.Utility
                 {
                     var reader = new StringReader(elem.ToString());
                     var serializer = new XmlSerializer(typeof(List<T>));
-                    var obj = (List<T>)serializer.Deserialize(XmlReader.Create(reader));
-                    return obj;
+                    return (List<T>)serializer.Deserialize(XmlReader.Create(reader));
                 }
                 else
                     return null;

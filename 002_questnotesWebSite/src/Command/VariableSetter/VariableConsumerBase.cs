@@ -87,9 +87,7 @@ namespace questnotesWebSite.Command.VariableSetter
         {
             // Runs on a pool thread while using a random source shared through UserDataManager;
             // concurrent calls share that instance.
-            var task = Task.Factory.StartNew(() => this.GetValue(eventInvoker));
-
-            return task;
+            return Task.Factory.StartNew(() => this.GetValue(eventInvoker));
         }
 
 

@@ -80,8 +80,7 @@ namespace questnotesWebSite.Controls.AI
                     {
                         // No item id is read from the selector, so an item action always comes
                         // back empty.
-                        ItemAIAction ai = new ItemAIAction();
-                        return ai;
+                        return new ItemAIAction();
                     }
                     else
                     {

@@ -392,8 +392,7 @@ namespace questnotesWebSite.Controls.CommandControl
             // DataReflect must run before the clone, or the clone would carry the values from
             // before the latest edits.
             DataReflect();
-            var cc = EditableDataPreview.CloneExtend(true) as ControlCommandBase;
-            return cc;
+            return EditableDataPreview.CloneExtend(true) as ControlCommandBase;
         }
 
         void resizeBehavior_SizeChanged(object sender, questnotesWebSite.Extend.EventArgs<Size> e)

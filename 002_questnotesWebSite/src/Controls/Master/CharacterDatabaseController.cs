@@ -48,8 +48,7 @@ namespace questnotesWebSite.Controls.Master
 
         public override IEnumerable<IDetailData> LoadLocal()
         {
-            var characters = UserDataManager.ScenarioData.Characters.Cast<IDetailData>();
-            return characters;
+            return UserDataManager.ScenarioData.Characters.Cast<IDetailData>();
         }
 
         public override void ShowEditWindow(IDetailData source, bool isDataBase)

@@ -95,9 +95,7 @@ namespace questnotesWebSite.Controls.Master
             {
                 var container = questnotesWebSite.Extend.TreeViewExtensions.ContainerFromItem(treeViewExtendEffect, treeViewExtendEffect.SelectedItem);
 
-                var parent = container.GetParentTreeViewItem();
-
-                return parent;
+                return container.GetParentTreeViewItem();
             }
 
             return null;

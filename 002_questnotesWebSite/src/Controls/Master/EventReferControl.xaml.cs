@@ -43,8 +43,7 @@ namespace questnotesWebSite.Controls.Master
             {
                 // Null when the DataContext is not a BoardData. Callers below dereference this
                 // without checking.
-                questnotesWebSite.Data.BoardData BoardData = DataContext as questnotesWebSite.Data.BoardData;
-                return BoardData;
+                return DataContext as questnotesWebSite.Data.BoardData;
             }
         }
 

@@ -11,15 +11,13 @@ namespace questnotesWebSite.Controls.Master
 	{
 		public object Deserialize(string data)
 		{
-			T obj = SerializeUtility.Deserialize<T>(data);
-			return obj;
+			return SerializeUtility.Deserialize<T>(data);
 		}
 		public string Serialize(object data)
 		{
 			// An object of another type becomes null through the "as" cast before it is
 			// serialized.
-			var text = SerializeUtility.Serialize<T>(data as T);
-			return text;
+			return SerializeUtility.Serialize<T>(data as T);
 		}
 	}
 
@@ -28,13 +26,11 @@ namespace questnotesWebSite.Controls.Master
 	{
 		public object Deserialize(string data)
 		{
-			List<T> obj = SerializeUtility.DeserializeList<T>(data);
-			return obj;
+			return SerializeUtility.DeserializeList<T>(data);
 		}
 		public string Serialize(object data)
 		{
-			var text = SerializeUtility.SerializeList<T>(data as IEnumerable<T>);
-			return text;
+			return SerializeUtility.SerializeList<T>(data as IEnumerable<T>);
 		}
 	}
 }

@@ -322,9 +322,7 @@ namespace questnotesWebSite.Controls.Master
                     string filename = UploadFileWindow.uploadControlThumb.DialogOpenFile.File.Name;
                     // The upload runs synchronously at this point, so the caller must not be on
                     // the UI thread if it blocks.
-                    string url = Utility.UploadUtility.UploadFile(filename, UploadFileWindow.uploadControlThumb.DialogOpenFile.File.OpenRead(), type, id);
-
-                    return url;
+                    return Utility.UploadUtility.UploadFile(filename, UploadFileWindow.uploadControlThumb.DialogOpenFile.File.OpenRead(), type, id);
                 }
             }
             else
@@ -360,8 +358,7 @@ namespace questnotesWebSite.Controls.Master
                     if (this.UploadControl.DialogResultFile.GetValueOrDefault() == true)
                     {
                         string filename = this.UploadControl.DialogOpenFile.File.Name;
-                        string url = Utility.UploadUtility.UploadFile(filename, this.UploadControl.DialogOpenFile.File.OpenRead(), type, id);
-                        return url;
+                        return Utility.UploadUtility.UploadFile(filename, this.UploadControl.DialogOpenFile.File.OpenRead(), type, id);
                     }
                 }
                 else

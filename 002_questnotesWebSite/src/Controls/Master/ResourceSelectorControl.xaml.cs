@@ -88,8 +88,7 @@ namespace questnotesWebSite.Controls.Master
             get
             {
 
-                string text = commandControlAutoCompleteBox.Text;
-                return text;
+                return commandControlAutoCompleteBox.Text;
             }
         }
 
