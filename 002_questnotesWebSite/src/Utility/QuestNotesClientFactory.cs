@@ -447,7 +447,7 @@ namespace questnotesWebSite.Utility
                     WindowManager.CloseAllWindow("unimportant");
                     if (UserDataManager.CurrentEventInvoker != null)
                     {
-                        if (e.commandId == "@sync")
+                        if (e.commandId == EventSyncCommand.ServiceNotifyId)
                         {
                             syncEventCheck(e);
                         }
