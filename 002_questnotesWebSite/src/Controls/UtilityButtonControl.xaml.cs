@@ -302,14 +302,14 @@ namespace questnotesWebSite.Controls
 									{
 										// The skip flag goes to the server as the button state
 										// text, and only for a character in a party.
-										UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(UserDataManager.UserToken, EventInvokerType.Party, "@eventSkip", button.IsChecked.ToString());
+										UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(UserDataManager.UserToken, EventInvokerType.Party, Utility.EventUtility.EventSkipId, button.IsChecked.ToString());
 									}
 								}
 								else
 								{
 									if (UserDataManager.UsingCharacter.Party != null)
 									{
-										UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(UserDataManager.UserToken, EventInvokerType.Party, "@eventSkip", button.IsChecked.ToString());
+										UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(UserDataManager.UserToken, EventInvokerType.Party, Utility.EventUtility.EventSkipId, button.IsChecked.ToString());
 									}
 								}
 							}

@@ -415,7 +415,7 @@ namespace questnotesWebSite.Utility
         {
             if (e.characterIdInvoke != UserDataManager.UsingCharacter.Id)
             {
-                if (e.commandId == "@eventSkip")
+                if (e.commandId == EventUtility.EventSkipId)
                 {
                     if (e.value == true.ToString())
                     {
