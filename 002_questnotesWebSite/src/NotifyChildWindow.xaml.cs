@@ -132,7 +132,7 @@ namespace questnotesWebSite
             // treat them apart from important ones.
             if (!isImportant)
             {
-                window.Group = "unimportant";
+                window.Group = WindowManager.Unimportant;
             }
 
             if (closed != null)

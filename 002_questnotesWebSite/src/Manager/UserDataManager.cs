@@ -284,7 +284,7 @@ namespace questnotesWebSite.Manager
             // Background AI is stopped before events and actions are cleared so it cannot queue
             // new work into the collections being emptied.
             AIBackgroundWorker.StopDefault();
-            WindowManager.CloseAllWindow("unimportant");
+            WindowManager.CloseAllWindow(WindowManager.Unimportant);
             ResultUtility.ResultTaskSouceList.Clear();
             ResultUtility.ResultTaskSouce = null;
 

@@ -183,7 +183,7 @@ namespace questnotesWebSite.Utility
 
                 WindowManager.ShowFloatbleWindow(new NotifyChildWindow()
                 {
-                    Group = "unimportant",
+                    Group = WindowManager.Unimportant,
                     NotifyType = Enums.NotifyChildWindowType.Info,
                     ButtonType = Enums.NotifyChildWindowButton.OK,
                     MessageContent = UserDataManager.UsingCharacter.Name + " がレベルアップしました。",

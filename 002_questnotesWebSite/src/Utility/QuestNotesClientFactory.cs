@@ -444,7 +444,7 @@ namespace questnotesWebSite.Utility
                 {
                     // Windows tagged "unimportant" are closed before the event goes on, so they do
                     // not sit over the event's own windows.
-                    WindowManager.CloseAllWindow("unimportant");
+                    WindowManager.CloseAllWindow(WindowManager.Unimportant);
                     if (UserDataManager.CurrentEventInvoker != null)
                     {
                         if (e.commandId == EventSyncCommand.ServiceNotifyId)
@@ -1327,7 +1327,7 @@ namespace questnotesWebSite.Utility
         /// </summary>
         static void InvokeEvent(InvokeEventReceivedEventArgs e)
         {
-            WindowManager.CloseAllWindow("unimportant");
+            WindowManager.CloseAllWindow(WindowManager.Unimportant);
 
             if (e.type == EventInvokerType.Party)
             {
@@ -2662,7 +2662,7 @@ namespace questnotesWebSite.Utility
         static void client_InvokeEventDataReceived(object sender, InvokeEventDataReceivedEventArgs e)
         {
             AsyncUtility.DispatcherBeginInvokeAsync(()=>{
-                WindowManager.CloseAllWindow("unimportant");
+                WindowManager.CloseAllWindow(WindowManager.Unimportant);
                 var parent = UserDataManager.CurrentEventInvoker;
                 var eventData= SerializeUtility.Deserialize<EventData>(e.eventData);
             

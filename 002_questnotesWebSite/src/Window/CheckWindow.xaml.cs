@@ -88,7 +88,7 @@ namespace questnotesWebSite.Window
             InitializeComponent();
 
             this.Loaded += CheckWindow_Loaded;
-            this.Group = "unimportant";
+            this.Group = WindowManager.Unimportant;
 
             this.WillCountTarget = null;
             Canvas.SetTop(this, 200);
@@ -339,7 +339,7 @@ namespace questnotesWebSite.Window
 
             NotifyChildWindow window = new NotifyChildWindow();
             window.HasCloseButton = true;
-            window.Group = "unimportant";
+            window.Group = WindowManager.Unimportant;
             window.Closed += window_Closed;
 
             var checkResultList = this.CheckCommand.CheckResultList.Where(p => p.HitResult == QuestNotesCommon.Action.HitResult.Critical || p.HitResult != QuestNotesCommon.Action.HitResult.Fumble && p.Value >= int.Parse(this.textBlockValue.Text));
@@ -547,7 +547,7 @@ namespace questnotesWebSite.Window
             else
             {
                 NotifyChildWindow window = new NotifyChildWindow();
-                window.Group = "unimportant";
+                window.Group = WindowManager.Unimportant;
                 window.Closed += window_Closed;
 
                 if (hitResult == QuestNotesCommon.Action.HitResult.Critical)

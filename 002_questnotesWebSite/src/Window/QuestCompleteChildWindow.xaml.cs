@@ -25,7 +25,7 @@ namespace questnotesWebSite.Window
         public int TotalExp { get; set; }
         void QuestCompleteChildWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            base.Group = "unimportant";//イベントなどの別のレイヤーを使用するために、別のグループを指定する
+            base.Group = WindowManager.Unimportant;//イベントなどの別のレイヤーを使用するために、別のグループを指定する
             Utility.TutorialUtility.ShowTutorial("QuestClear");
 
             UserDataManager.SoundManager.Play("http://storage.example/audio/bf243ed2-d46f-46b9-8fd7-86b5c4b0ba69", true, 1, 1, false, null);
