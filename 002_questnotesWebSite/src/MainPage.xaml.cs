@@ -168,7 +168,7 @@ namespace questnotesWebSite
                 // stays open. A second failure, already on HTTP, falls through to the maintenance
                 // check instead of looping.
                 if (QuestNotesClientFactory.CurrentBindingConfigurationName ==
-                    "CustomTcpBinding_IQuestNotesService")
+                    QuestNotesClientFactory.TcpBindingConfigurationName)
                 {
                     QuestNotesClientFactory.CurrentBindingConfigurationName = "CustomHttpBinding_IQuestNotesService";
                     // The replacement client must be wired to both completion handlers again,
@@ -446,7 +446,7 @@ namespace questnotesWebSite
         {
             // A refresh always starts again on the socket binding, so a fallback to HTTP from an
             // earlier session is not carried over.
-            QuestNotesClientFactory.CurrentBindingConfigurationName = "CustomTcpBinding_IQuestNotesService";
+            QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.TcpBindingConfigurationName;
             UserDataManager.ClearScenarioTempData();
             UserDataManager.UsingCharacter = null;
             UserDataManager.SoundManager.ClearAll();
