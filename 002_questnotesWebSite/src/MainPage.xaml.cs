@@ -170,7 +170,7 @@ namespace questnotesWebSite
                 if (QuestNotesClientFactory.CurrentBindingConfigurationName ==
                     QuestNotesClientFactory.TcpBindingConfigurationName)
                 {
-                    QuestNotesClientFactory.CurrentBindingConfigurationName = "CustomHttpBinding_IQuestNotesService";
+                    QuestNotesClientFactory.CurrentBindingConfigurationName = QuestNotesClientFactory.HttpBindingConfigurationName;
                     // The replacement client must be wired to both completion handlers again,
                     // because the handlers were attached to the old instance, not to the binding.
                     client = QuestNotesClientFactory.Create(false);
