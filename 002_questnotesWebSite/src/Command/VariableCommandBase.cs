@@ -389,7 +389,7 @@ namespace questnotesWebSite.Command
 
             // "@nolock" is sent when locking is off; with locking on, the lock held for this id is
             // looked up in the scenario's store first, then the board's.
-            string locker = "@nolock";
+            string locker = VariableUtility.NoLocker;
             if (this.IsLocked)
             {
                 locker = scenarioData.Scenario.VariableManager.GetLocker(replacedVariableId);

@@ -309,13 +309,13 @@ namespace questnotesWebSite.Controls.Master.Window {
                 var variable = this.dataGridBoard.SelectedItem as BoardVariable;
                 if (variable != null) {
                     variable.IsTemp = false;
-                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.SetBoardVariableAsync(UserDataManager.UserToken,  variable.PrivateId, variable.Value,"@nolock"), false);
+                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.SetBoardVariableAsync(UserDataManager.UserToken,  variable.PrivateId, variable.Value,VariableUtility.NoLocker), false);
                 }
             } else if (tabControlBasic.SelectedItem == tabItemGlobal) {
                 var variable = this.dataGridGlobal.SelectedItem as GlobalVariable;
                 if (variable != null) {
                     variable.IsTemp = false;
-                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.SetGlobalVariableAsync(UserDataManager.UserToken, variable.PrivateId, variable.Value,"@nolock"), false);
+                    AsyncUtility.InvokeByWorker(() => UserDataManager.QuestNotesClient.SetGlobalVariableAsync(UserDataManager.UserToken, variable.PrivateId, variable.Value,VariableUtility.NoLocker), false);
                 }
             }
         }
@@ -394,7 +394,7 @@ namespace questnotesWebSite.Controls.Master.Window {
                     NotifyChildWindow window = createVariableConfirmationWindow();
                     window.Closed += (s, e2) => {
                         if (window.DialogResult == true) {
-                            AsyncUtility.InvokeByWorker(() => { UserDataManager.QuestNotesClient.SetBoardVariableAsync(UserDataManager.UserToken, UserDataManager.UsingCharacter.Board.Id, variable.PrivateId, null,"@nolock"); }, false);
+                            AsyncUtility.InvokeByWorker(() => { UserDataManager.QuestNotesClient.SetBoardVariableAsync(UserDataManager.UserToken, UserDataManager.UsingCharacter.Board.Id, variable.PrivateId, null,VariableUtility.NoLocker); }, false);
                             UserDataManager.UsingCharacter.Board.BoardVariable.Remove(variable);
                         }
                     };
@@ -407,7 +407,7 @@ namespace questnotesWebSite.Controls.Master.Window {
                     NotifyChildWindow window = createVariableConfirmationWindow();
                     window.Closed += (s, e2) => {
                         if (window.DialogResult == true) {
-                            AsyncUtility.InvokeByWorker(() => { UserDataManager.QuestNotesClient.SetGlobalVariableAsync(UserDataManager.UserToken, variable.PrivateId, null,"@nolock"); }, false);
+                            AsyncUtility.InvokeByWorker(() => { UserDataManager.QuestNotesClient.SetGlobalVariableAsync(UserDataManager.UserToken, variable.PrivateId, null,VariableUtility.NoLocker); }, false);
                             scenario.Scenario.GlobalVariable.Remove(variable);
                         }
                     };
