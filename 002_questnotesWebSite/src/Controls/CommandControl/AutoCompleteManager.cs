@@ -41,7 +41,7 @@ namespace questnotesWebSite.Controls.CommandControl
         {
             ArgumentCollection = new ObservableCollection<string>();
             ArgumentCollection.Add("@argument");
-            ArgumentCollection.Add("@return");
+            ArgumentCollection.Add(questnotesWebSite.Utility.VariableUtility.Return);
 
             VariableCollection = new Dictionary<VariableSetterBase, IEnumerable<string>>();
             // This entry has no argument list, so it offers the bare name "variable" as a getter

@@ -392,7 +392,7 @@ namespace questnotesWebSite.Controls.Master.Window
                 // A new requirement starts with one command that sets @return to "1".
                 window.EventData = new questnotesWebSite.Data.EventData();
                 var command = new Command.VariableCommand();
-                command.VariableId = "@return";
+                command.VariableId = VariableUtility.Return;
                 command.Value = "1";
                 command.OperationType = Command.VariableCommandBase.VariableOperationType.Substitute;
                 window.EventData.CommandList.Add(command);
