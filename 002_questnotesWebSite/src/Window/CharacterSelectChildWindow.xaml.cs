@@ -33,8 +33,8 @@ namespace questnotesWebSite.Window
 
             // BGMを再生する。
             var bgmUrl = "http://storage.example/media/e826532e-b1d0-411e-9dc5-dcd1b435eaac";
-            // The -1 handle given here is the one stopped again in the Closed handler.
-            Manager.UserDataManager.SoundManager.Play(bgmUrl, true, -1, 1.0, false, null);
+            // The handle given here is the one stopped again in the Closed handler.
+            Manager.UserDataManager.SoundManager.Play(bgmUrl, true, Manager.SoundManager.SystemBGMId, 1.0, false, null);
 
             InitializeComponent();
 
@@ -70,7 +70,7 @@ namespace questnotesWebSite.Window
             Extend.QuestNotesServiceClientExtend.CloseConnection(this.client);
 
             // 媒体削除
-            Manager.UserDataManager.SoundManager.Stop(-1);
+            Manager.UserDataManager.SoundManager.Stop(Manager.SoundManager.SystemBGMId);
         }
 
         void client_CharacterReturnHomePointCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
