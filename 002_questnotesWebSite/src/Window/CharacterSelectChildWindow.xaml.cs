@@ -289,7 +289,7 @@ namespace questnotesWebSite.Window
         // キャンセルボタン押下
         void CancelButton_Click(object sender, RoutedEventArgs e)
         {
-            Manager.UserDataManager.SoundManager.Stop(1);
+            Manager.UserDataManager.SoundManager.Stop(Manager.SoundManager.ActiveBGMId);
             this.DialogResult = false;
         }
 

@@ -28,7 +28,7 @@ namespace questnotesWebSite.Window
             base.Group = WindowManager.Unimportant;//イベントなどの別のレイヤーを使用するために、別のグループを指定する
             Utility.TutorialUtility.ShowTutorial("QuestClear");
 
-            UserDataManager.SoundManager.Play("http://storage.example/audio/bf243ed2-d46f-46b9-8fd7-86b5c4b0ba69", true, 1, 1, false, null);
+            UserDataManager.SoundManager.Play("http://storage.example/audio/bf243ed2-d46f-46b9-8fd7-86b5c4b0ba69", true, SoundManager.ActiveBGMId, 1, false, null);
 
             CharacterScenario scenario = UserDataManager.GetCharacterScenario(UserDataManager.UsingCharacter.PlayerCharacter.CurrentScenarioId);
             if (!scenario.IsCompleted)
