@@ -14,7 +14,7 @@ using static QuestNotes.Tests.BoardPlay.BoardPlaySession;
 
 namespace QuestNotes.Tests.BoardPlay
 {
-    /// <summary>Play on the board (jobs 17–28 of jobs.md), from the program's start through the stand-in.</summary>
+    /// <summary>Play on the board, from the program's start through the stand-in.</summary>
     public class BoardPlayTests : System.IDisposable
     {
         /// <summary>Lets the calls the program still has under way finish against this test's stand-in, not the next test's.</summary>

@@ -77,7 +77,7 @@ namespace QuestNotes.Tests.Editor
                 Assert.Equal("パッケージを作成しました。", EditorSession.AnswerNotice());
                 Assert.True(AppRunner.RunUntil(() => !System.Windows.PluginHost.OpenWindows.OfType<questnotesWebSite.Window.LoadingChildWindow>().Any()));
 
-                // A player installs the package from the quest search's local tab (job 28).
+                // A player installs the package from the quest search's local tab.
                 var view = BoardPlaySession.Enter(BoardPlaySession.Scenario("home", BoardPlaySession.Sign(BoardPlaySession.Board("board:1", "Home"), 1, 0, WindowCommandType.ScenarioSearchWindow)));
                 BoardPlaySession.Use(view, 1, 0);
                 var control = (UserControl)AppRunner.Window<questnotesWebSite.Window.QuestSearchWindow>().FindName("questSearchControl1");

@@ -13,7 +13,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Job 86: the story's pieces on the board, through the server and back.</summary>
+    /// <summary>The story's pieces on the board, through the server and back.</summary>
     public class BoardPieceTests
     {
         static BoardObjectControl PieceOf(string id) =>

@@ -9,7 +9,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Jobs 80-81: the story gives and takes what the character has, through the server.</summary>
+    /// <summary>The story gives and takes what the character has, through the server.</summary>
     public class CharacterGainTests
     {
         static GameServer.Store Store => GameServer.Server.Store;

@@ -14,7 +14,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Jobs 87-89: what the scenario builds on the screen, its background and sound, and the windows it opens.</summary>
+    /// <summary>What the scenario builds on the screen, its background and sound, and the windows it opens.</summary>
     public class ScenarioUiTests
     {
         static Dictionary<string, FrameworkElement> Controls => (Dictionary<string, FrameworkElement>)AppRunner.Get("ControlDictionary");

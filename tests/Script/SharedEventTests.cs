@@ -9,7 +9,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Job 91: events the board's players go through together, through the server.</summary>
+    /// <summary>Events the board's players go through together, through the server.</summary>
     public class SharedEventTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Jobs 78-79: the story's text, choices and checks as the player meets them on entering a board.</summary>
+    /// <summary>The story's text, choices and checks as the player meets them on entering a board.</summary>
     public class StoryTests
     {
         static string Text(FrameworkElement window) => ((TextBlock)window.FindName("textBlockContent")).Text;

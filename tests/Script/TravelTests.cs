@@ -13,7 +13,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Script
 {
-    /// <summary>Jobs 82-85: the story moves the character, ends quests, starts battle scenes and changes the party.</summary>
+    /// <summary>The story moves the character, ends quests, starts battle scenes and changes the party.</summary>
     public class TravelTests
     {
         [Fact]

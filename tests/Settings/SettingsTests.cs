@@ -12,7 +12,7 @@ using static QuestNotes.Tests.Script.ScriptPlay;
 
 namespace QuestNotes.Tests.Settings
 {
-    /// <summary>Jobs 92-97: settings, bookmarks, windows and shortcuts, feedback, tutorials and help, the host page.</summary>
+    /// <summary>Settings, bookmarks, windows and shortcuts, feedback, tutorials and help, the host page.</summary>
     public class SettingsTests : System.IDisposable
     {
         // Each test plays a first-time player (no settings kept yet); the settings of this process are put back after.
