@@ -69,10 +69,10 @@ namespace questnotesWebSite.Utility
             List<Task> loadTasks = ActionUtility.GetLoadTaskResultData(results);
             await (TaskEx.WhenAll(loadTasks));
 
-            Task<bool> showTask = (await (AsyncUtility.InvokeHandlingError(() =>
+            await (AsyncUtility.InvokeHandlingError(() =>
                 {
                     return ShowEffectAsync((item));
-                })));
+                }));
 
             // Defaults to true so that, when no event runs, waiting callers still see success.
             isChangeEventInvoker = true;
