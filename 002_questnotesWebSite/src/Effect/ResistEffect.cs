@@ -66,7 +66,7 @@ namespace questnotesWebSite.Effect
         {
             base.EffectData.ActualValue = base.GetEffectValue(currentData);
             // Three six-sided dice, so the roll is 3 to 18.
-            int num = DiceUtility.Roll(6, 3);
+            int diceValue = DiceUtility.Roll(6, 3);
             // actionData is dereferenced without a null check, so this method needs the incoming
             // action even though the parameter is optional.
             if (QuestNotesCommon.Utility.ActionUtility.IsHit(actionData.HitResult) && (currentData.HitResult != QuestNotesCommon.Action.HitResult.Fumble))
@@ -75,7 +75,7 @@ namespace questnotesWebSite.Effect
                 {
                     base.EffectData.ActualValue = 2;
                 }
-                else if ((actionData.HitResult != QuestNotesCommon.Action.HitResult.Critical) && (actionData.ActualHitValue < (num + base.EffectData.ActualValue)))
+                else if ((actionData.HitResult != QuestNotesCommon.Action.HitResult.Critical) && (actionData.ActualHitValue < (diceValue + base.EffectData.ActualValue)))
                 {
                     base.EffectData.ActualValue = 1;
                 }

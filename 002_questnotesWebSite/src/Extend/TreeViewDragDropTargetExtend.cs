@@ -109,15 +109,15 @@ namespace questnotesWebSite.Extend
 					}
 				}
 			}
-			int num = this.GetItemCount(dropTarget);
-			if (num > 0)
+			int itemCount = this.GetItemCount(dropTarget);
+			if (itemCount > 0)
 			{
 				TreeViewItem container;
 				bool flag;
 				// An index equal to the count means appending after the last item, so the line is
 				// drawn at the bottom edge of the last container rather than the top of a
 				// nonexistent one.
-				if (insertionIndex == num)
+				if (insertionIndex == itemCount)
 				{
 					container = this.ContainerFromIndex(dropTarget, insertionIndex - 1);
 					flag = false;
