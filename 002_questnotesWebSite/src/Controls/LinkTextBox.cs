@@ -232,7 +232,7 @@ namespace questnotesWebSite.Controls
 
 
                     //URIだった場合
-                    if (linkUri != (Uri)null)
+                    if (linkUri != null)
                     {
                         // Links whose path ends in "qns" open inside the board; any other link
                         // opens in a new browser window.

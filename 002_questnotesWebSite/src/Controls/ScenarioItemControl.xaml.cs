@@ -61,7 +61,7 @@ namespace questnotesWebSite.Controls
 				// A scenario with no ratings shows 0 instead of dividing by zero. Worked example:
 				// TotalRate 45 over RateCount 3 averages 15, which scaled by 10.0 gives 1.5.
 				if (scenario != null && scenario.RateCount != 0)
-					return ((double)scenario.TotalRate / (double)scenario.RateCount) / 10.0;
+					return ((double)scenario.TotalRate / scenario.RateCount) / 10.0;
 				else
 					return 0;
 
