@@ -150,10 +150,7 @@ namespace questnotesWebSite
             if (e.Error != null)
             {
                 this.IsEnabled = true;
-                NotifyChildWindow errorWindow = new NotifyChildWindow();
-                errorWindow.NotifyType = Enums.NotifyChildWindowType.Error;
-                errorWindow.MessageContent = "サーバとの通信に失敗しました。";
-                errorWindow.ShowDialog();
+                NotifyChildWindow.ShowDialog("サーバとの通信に失敗しました。", Enums.NotifyChildWindowButton.OK, Enums.NotifyChildWindowType.Error);
                 return;
             }
             //キャラクター名が登録されていたら
@@ -402,10 +399,7 @@ namespace questnotesWebSite
                 this.IsEnabled = true;
                 this.OKButton.IsEnabled = true;
                 this.CancelButton.IsEnabled = true;
-                NotifyChildWindow errorWindow = new NotifyChildWindow();
-                errorWindow.NotifyType = Enums.NotifyChildWindowType.Error;
-                errorWindow.MessageContent = "キャラクターの登録に失敗しました。";
-                errorWindow.ShowDialog();
+                NotifyChildWindow.ShowDialog("キャラクターの登録に失敗しました。", Enums.NotifyChildWindowButton.OK, Enums.NotifyChildWindowType.Error);
                 return;
             }
             NotifyChildWindow notifyWindow = new NotifyChildWindow();
