@@ -21,12 +21,15 @@ namespace System.Reactive.Concurrency
     {
         public DispatcherScheduler(Dispatcher dispatcher) { Dispatcher = dispatcher; }
 
+        /// <summary>Work an earlier application scheduled is dropped, as its process is gone.</summary>
+        readonly int generation = Dispatcher.Generation;
+
         public Dispatcher Dispatcher { get; private set; }
 
         public override IDisposable Schedule<TState>(TState state, TimeSpan dueTime, Func<IScheduler, TState, IDisposable> action)
         {
             var d = new Disposables.SingleAssignmentDisposable();
-            Action run = () => { if (!d.IsDisposed) d.Disposable = action(this, state); };
+            Action run = () => { if (!d.IsDisposed && generation == Dispatcher.Generation) d.Disposable = action(this, state); };
             var due = Scheduler.Normalize(dueTime);
             if (due == TimeSpan.Zero) Dispatcher.BeginInvoke(run);
             else
