@@ -17,12 +17,13 @@ namespace questnotesWebSite.Controls.Trigger
 
         void ActionOwnerReactionTriggerControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // The trigger cast here is not used; the nested control always starts empty.
+            // The nested editor starts on the stored nested trigger, if any.
             ActionOwnerReactionTrigger trigger = base.EditableData as ActionOwnerReactionTrigger;
 
             //トリガーコントロール
             TriggerManagerControl tcontrol = new TriggerManagerControl();
             tcontrol.Margin = new Thickness(10, 0, 0, 0);
+            tcontrol.Trigger = trigger.Trigger;
             this.triggerControl = tcontrol;
             this.stackPanelContent.Children.Add(tcontrol);
 

@@ -26,7 +26,8 @@ namespace questnotesWebSite.Controls.Trigger
 
             var control = new TriggerManagerControl()
             {
-                Margin = new Thickness(10,0,0,0)
+                Margin = new Thickness(10,0,0,0),
+                Trigger = myEvent.Trigger
             };
             triggerControl = control;
             stackPanelContent.Children.Add(control);
