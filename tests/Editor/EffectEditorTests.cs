@@ -94,6 +94,7 @@ namespace QuestNotes.Tests.Editor
             var value = EditorSession.Box(((EffectDetailControl)edit.FindName("effectDetailControl1")).EffectControl, "Value");
             Assert.Equal("4", value.Text);
             value.Text = "5";
+            EditorSession.Find<ComboBox>(((EffectDetailControl)edit.FindName("effectDetailControl1")).EffectControl, c => c.Name == "comboBoxDamageType").SelectedItem = questnotesWebSite.Enums.DamageType.Blow;
             AppRunner.Press(edit.FindName("OKButton"));
             Assert.Equal("5", parent.Value);
             Assert.Equal(parent.Header, label.Content);
@@ -105,11 +106,36 @@ namespace QuestNotes.Tests.Editor
             Assert.Contains("Poisoned", skill.Effect);
             var damage = saved.Single(e => e.Value == "5");
             Assert.Equal("1", damage.ValueDice);
-            Assert.Contains("<DamageType>Cut</DamageType>", damage.Tag);
+            Assert.Contains("<DamageType>Blow</DamageType>", damage.Tag);
             Assert.Contains("<ElementType>Fire</ElementType>", damage.Tag);
             Assert.Equal(QuestNotesCommon.Enums.Statuses.Strength, saved.Single(e => e.Value == "2").DependencyStatus);
             Assert.Equal(3, SerializeUtility.Deserialize<questnotesWebSite.ServiceReference1.Condition>(saved[0].Tag).ConditionPeriod.Round);
             Assert.Equal("Sleep", saved[3].Tag);
+        }
+
+        [Fact]
+        public void ATypeChangeEffectOpenedAgainKeepsItsNewType()
+        {
+            EditorSession.EnterEditor("Cave");
+            EditorSession.Choose("menuSkill");
+            AppRunner.Press(((DatabaseControl)AppRunner.Window<DatabaseWindow>().FindName("itemDatabaseControl1")).FindName("buttonNewLocal"));
+            var editor = (SkillManagerControl)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1");
+            ((TextBox)editor.FindName("textBoxName")).Text = "Glare";
+            ((ComboBox)editor.FindName("comboBoxTiming")).SelectedItem = questnotesWebSite.ServiceReference1.SkillTimingType.Passive;
+            var effects = (EffectManagerControl)editor.FindName("effectManagerControlUse");
+            AddEffect(effects, "StatusChangeTypeEffect", control => ((ComboBox)control.FindName("comboBoxType")).SelectedItem = questnotesWebSite.Enums.DamageType.Cut);
+            var item = (TreeViewItem)((TreeView)effects.FindName("treeViewExtendEffect")).ItemContainerGenerator.ContainerFromItem(effects.EffectDetails[0]);
+            AppRunner.Click(item);
+            EditorSession.Mouse(EditorSession.Find<DoubleClickLabel>(item), "MouseLeftButtonDown", clicks: 2);
+            var edit = AppRunner.Window<EffectDetailWindow>();
+            var detail = (EffectDetailControl)edit.FindName("effectDetailControl1");
+            Assert.True(AppRunner.RunUntil(() => detail.EffectControl != null));
+            ((ComboBox)detail.EffectControl.FindName("comboBoxType")).SelectedItem = questnotesWebSite.Enums.DamageType.Blow;
+            AppRunner.Press(edit.FindName("OKButton"));
+            PluginHost.RunUntilIdle();
+            AppRunner.Press(editor.FindName("buttonSave"));
+            var saved = SerializeUtility.DeserializeList<questnotesWebSite.ServiceReference1.EffectData>(EditorSession.Scenario.Skills.Single(s => s.Name == "Glare").Effect);
+            Assert.Contains("<DamageType>Blow</DamageType>", saved[0].Tag);
         }
     }
 }

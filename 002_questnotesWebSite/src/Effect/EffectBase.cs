@@ -197,19 +197,15 @@ namespace questnotesWebSite.Effect
 
         public override void DataReflect()
         {
-            // Tag is written only when it is still empty, so a Tag that is already set is never
-            // overwritten here.
+            // Tag is rewritten each time, so edits to an effect already saved are kept.
             if (this is ISerializeEffect == false)
             {
-                if (string.IsNullOrEmpty(this.EffectData.Tag))
+                var data = new ElementValueData
                 {
-                    var data = new ElementValueData
-                    {
-                        DamageType = this.DamageType,
-                        ElementType = this.ElementType
-                    };
-                    this.EffectData.Tag = QuestNotesCommon.Utility.SerializeUtility.Serialize(data);
-                }
+                    DamageType = this.DamageType,
+                    ElementType = this.ElementType
+                };
+                this.EffectData.Tag = QuestNotesCommon.Utility.SerializeUtility.Serialize(data);
             }
             base.DataReflect();
         }

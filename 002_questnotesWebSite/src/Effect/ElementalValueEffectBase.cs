@@ -46,15 +46,11 @@ namespace questnotesWebSite.Effect
             // clash with their own serialization.
             if (!(this is ISerializeEffect))
             {
-                // The Tag is written only while it is empty. Once set, later edits to DamageType
-                // or ElementType are not written back by this method.
-                if (string.IsNullOrEmpty(EffectData.Tag))
-                {
-                    var elementData = new ElementValueData();
-                    elementData.DamageType = DamageType;
-                    elementData.ElementType = ElementType;
-                    EffectData.Tag = SerializeUtility.Serialize<ElementValueData>(elementData);
-                }
+                // The Tag is rewritten each time, so later edits to DamageType or ElementType are kept.
+                var elementData = new ElementValueData();
+                elementData.DamageType = DamageType;
+                elementData.ElementType = ElementType;
+                EffectData.Tag = SerializeUtility.Serialize<ElementValueData>(elementData);
             }
             base.DataReflect();
         }
