@@ -65,9 +65,12 @@ namespace QuestNotes.Tests.Settings
             stored.Remove("Config");
             Assert.Equal((0.4, 0.2, 750, true, false), (next.Volume, next.VolumeSound, next.EffectInterval, next.IsAllowShowDetailData, next.IsAllowEffectSound));
 
-            // A window moved by the player keeps its place until the places are reset.
+            // A window moved by the player keeps its place until the places are reset, also at a next start with no other setting saved.
             config.Location = new Point(120, 80);
             Assert.Contains(Config.WindowConfigList, w => w.Id == config.Name && w.Location == new Point(120, 80));
+            var restarted = new ConfigData();
+            restarted.Load();
+            Assert.Contains(restarted.WindowConfigList, w => w.Id == config.Name && w.Location == new Point(120, 80));
             AppRunner.Press(config.FindName("buttonReset"));
             Assert.Equal(new Point(0, 0), config.Location);
             Assert.Empty(Config.WindowConfigList);

@@ -110,12 +110,12 @@ namespace questnotesWebSite.Data
                         this.IsEnableTutorial = config.IsEnableTutorial;
                         this.IsEventAuto = config.IsEventAuto;
                     }
-                    // The per-list keys override whatever the main entry held. A missing or
-                    // unreadable key gives an empty list.
-                    this.ShortcutList = this.LoadConfigList<string>(() => this.ShortcutList).ToObservableCollection<string>();
-                    this.TutorialSet = this.LoadConfigList<string>(() => this.TutorialSet).ToObservableCollection<string>();
-                    this.WindowConfigList = this.LoadConfigList<WindowConfig>(() => this.WindowConfigList).ToObservableCollection<WindowConfig>();
                 }
+                // The per-list keys override whatever the main entry held, and are read even when
+                // there is no main entry. A missing or unreadable key gives an empty list.
+                this.ShortcutList = this.LoadConfigList<string>(() => this.ShortcutList).ToObservableCollection<string>();
+                this.TutorialSet = this.LoadConfigList<string>(() => this.TutorialSet).ToObservableCollection<string>();
+                this.WindowConfigList = this.LoadConfigList<WindowConfig>(() => this.WindowConfigList).ToObservableCollection<WindowConfig>();
             }
             catch
             {
