@@ -32,7 +32,8 @@ namespace QuestNotes.Tests.Battle
                 new AIItem
                 {
                     Targets = new List<TargetBase> { new OwnTarget() },
-                    Triggers = new List<TriggerBase> { new RoundTrigger { EveryCount = "0", StartCount = "1" } },
+                    // The goblin is no mage, so the counter class trigger passes.
+                    Triggers = new List<TriggerBase> { new RoundTrigger { EveryCount = "0", StartCount = "1" }, new ClassTrigger { Value = "class:mage", IsCounterTrigger = true } },
                     Action = new DefaultAIAction { Type = ActionType.Wait },
                 },
             });

@@ -27,7 +27,7 @@ namespace questnotesWebSite.Data.Trigger
 
         /// <summary>
         /// Only the character's first class is compared, and only by Id. A character with no
-        /// classes never triggers.
+        /// classes never matches; IsCounterTrigger inverts the result.
         /// </summary>
         public override bool IsTriggered(Character actor, IActionData actionData = null)
         {
@@ -35,8 +35,8 @@ namespace questnotesWebSite.Data.Trigger
             // Special text in Value is expanded against the current scenario before the
             // comparison.
             string search = TextUtility.ReplaceAllSpecialText(this.Value, UserDataManager.ScenarioData.Id);
-            return actor.CharacterBase.CharacterClass.Any()
-                && actor.CharacterBase.CharacterClass.First().Class.Id == search;
+            return (actor.CharacterBase.CharacterClass.Any()
+                && actor.CharacterBase.CharacterClass.First().Class.Id == search) != IsCounterTrigger;
         }
 
         /// <summary>
