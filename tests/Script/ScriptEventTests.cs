@@ -134,6 +134,11 @@ namespace QuestNotes.Tests.Script
             var record = store().CharacterScenarios.Single(r => r.Scenario.Id == "quest:1");
             Assert.True(AppRunner.RunUntil(() => record.CharacterVariable.Any(v => v.Id == record.Id + "@met" && v.Value == "yes")));
             Assert.Equal("alice", store().Scenarios.Single(q => q.Id == "quest:1").GlobalVariable.Single(v => v.Id == "quest:1@last").Value);
+            // One answer to a save runs the caller's callback once.
+            int answers = 0;
+            ((QuestNotesServiceClient)Get("QuestNotesClient")).SetGlobalVariableAsync((IdentifyToken)Get("UserToken"), "quest:1@last", "carol", VariableUtility.NoLocker, new Action<string>(_ => answers++));
+            RunUntil(() => false, 200);
+            Assert.Equal(1, answers);
             var board = store().Boards.Single();
             Assert.Equal("open", board.BoardVariable.Single(v => v.Id == board.Id + "@door").Value);
         }

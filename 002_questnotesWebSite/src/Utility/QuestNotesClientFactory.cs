@@ -126,7 +126,6 @@ namespace questnotesWebSite.Utility
             client.GetCharacterSkillsCompleted += client_GetCharacterSkillsCompleted;
             client.GetCharacterBaseCompleted += client_GetCharacterBaseCompleted;
             client.GoNextRoundStepCompleted += client_GoNextRoundStepCompleted;
-            client.SetGlobalVariableCompleted += client_SetGlobalVariableCompleted;
             client.DeleteFriendCompleted += client_DeleteFriendCompleted;
             client.CharacterLeaveRoomCompleted += client_CharacterLeaveRoomCompleted;
             client.GetRoomCharacterCompleted += client_GetRoomCharacterCompleted;
