@@ -125,6 +125,16 @@ namespace QuestNotes.Tests.Social
             GameServer.Server.Service.CharacterLeaveRoom(bob);
             Assert.True(AppRunner.RunUntil(() => ((UIElement)Piece("carol@0").FindName("borderRoom")).Visibility == Visibility.Visible));
             Assert.Equal(Visibility.Collapsed, ((UIElement)Piece("bob@0").FindName("borderRoom")).Visibility);
+
+            // A room made by a player this board has not shown is listed all the same.
+            var alice = GameServer.Server.Store.FindUser("alice");
+            var callback = alice.Callback;
+            alice.Callback = null;
+            var dan = SocialSession.OtherPlayer("dan", "Dan", shown: false);
+            alice.Callback = callback;
+            GameServer.Server.Service.CreateRoom(dan, "Dice", "", 2);
+            Assert.True(AppRunner.RunUntil(() => ((System.Collections.Generic.IEnumerable<questnotesWebSite.ServiceReference1.Room>)AppRunner.Get("Rooms")).Any(r => r.Name == "Dice")));
+            AppRunner.RunUntil(() => false, 100);
             Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
         }
 

@@ -34,7 +34,7 @@ namespace QuestNotes.Tests.Social
         /// A second player (there is one client here): registered with a character through the service's own calls,
         /// signed in without a client of its own and put on the board the first character stands on.
         /// </summary>
-        public static IdentifyToken OtherPlayer(string id, string name, string besideCharacterId = "alice@0")
+        public static IdentifyToken OtherPlayer(string id, string name, string besideCharacterId = "alice@0", bool shown = true)
         {
             var service = GameServer.Server.Service;
             var characterId = id + "@0";
@@ -45,7 +45,7 @@ namespace QuestNotes.Tests.Social
             GameServer.Server.Store.FindUser(id).Callback = null;
             service.CharacterJoin(token, GameServer.Server.Store.FindCharacter(besideCharacterId).Board.Id, 1, 0);
             var board = ((Character)AppRunner.Get("UsingCharacter")).Board;
-            AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));
+            if (shown) AppRunner.RunUntil(() => board.Character.Any(c => c.Id == characterId));
             return token;
         }
 

@@ -1575,7 +1575,7 @@ namespace questnotesWebSite.Utility
         }
 
         /// <summary>
-        /// The room marker is drawn on the owner's player object on the board.
+        /// The room marker is drawn on the owner's player object, when the board shows it.
         /// </summary>
         static void client_CreatedRoomReceived(object sender, CreatedRoomReceivedEventArgs e)
         {
@@ -1584,7 +1584,10 @@ namespace questnotesWebSite.Utility
                 {
                     UserDataManager.Rooms.Add(e.room);
                     var boardCharacter = UserDataManager.ObjectDataControlList.Where(p => p.ObjectType == Data.ObjectType.Player && p.ObjectData.DetailData.Id == e.room.OwnerId).FirstOrDefault();
-                    boardCharacter.ShowRoom(e.room);
+                    if (boardCharacter != null)
+                    {
+                        boardCharacter.ShowRoom(e.room);
+                    }
                 });
         }
 
@@ -1618,9 +1621,15 @@ namespace questnotesWebSite.Utility
                     //ボード上の表示
 
                     var boardCharacter = UserDataManager.ObjectDataControlList.Where(p => p.ObjectType == Data.ObjectType.Player && p.ObjectData.DetailData.Id == e.oldOwnerId).FirstOrDefault();
-                    boardCharacter.DeleteRoom();
+                    if (boardCharacter != null)
+                    {
+                        boardCharacter.DeleteRoom();
+                    }
                     boardCharacter = UserDataManager.ObjectDataControlList.Where(p => p.ObjectType == Data.ObjectType.Player && p.ObjectData.DetailData.Id == e.newRoom.OwnerId).FirstOrDefault();
-                    boardCharacter.ShowRoom(e.newRoom);
+                    if (boardCharacter != null)
+                    {
+                        boardCharacter.ShowRoom(e.newRoom);
+                    }
                 });
         }
 
