@@ -37,6 +37,11 @@ namespace QuestNotes.Tests.Battle
             var view = GameSession.EnterGame(homeScenario: StoryScenario());
             TextBlock text = null;
             Assert.True(RunUntil(() => (text = (TextBlock)ConversationChildWindow.Instance?.FindName("textBlockContent"))?.Text == Lines[0]));
+            // Skip refused at its confirmation is off again.
+            BattleTests.ClickUtility(view, "buttonSkip");
+            Press((Button)Window<NotifyChildWindow>().FindName("CancelButton"));
+            var skip = (questnotesWebSite.Controls.IconButtonControl)((questnotesWebSite.Controls.UtilityButtonControl)view.FindName("utilityButtonMenu")).FindName("buttonSkip");
+            Assert.True(RunUntil(() => !skip.IsChecked));
 
             BattleTests.ClickUtility(view, "buttonAuto");
             Assert.True(RunUntil(() => text.Text == Lines[1]));

@@ -284,7 +284,8 @@ namespace questnotesWebSite.Controls
 		private void buttonSkip_Click(object sender, RoutedEventArgs e)
 		{
 			IconButtonControl button = sender as IconButtonControl;
-			// Only turning skip on asks for confirmation; turning it off sends nothing.
+			// Only turning skip on asks for confirmation, and a cancel turns it off again; turning
+			// it off applies at once.
 			if (button.IsChecked)
 			{
 				string message = "イベントスキップモードにしてよろしいですか？";
@@ -314,7 +315,19 @@ namespace questnotesWebSite.Controls
 								}
 							}
 						}
+						else
+						{
+							button.IsChecked = false;
+						}
 					 });
+			}
+			else if (UserDataManager.CurrentEventInvoker != null)
+			{
+				UserDataManager.CurrentEventInvoker.EventProcessMode = this.GetEventProcessMode();
+				if (UserDataManager.UsingCharacter.Party != null)
+				{
+					UserDataManager.QuestNotesClient.CharacterInvokeEventGoNextAsync(UserDataManager.UserToken, EventInvokerType.Party, Utility.EventUtility.EventSkipId, button.IsChecked.ToString());
+				}
 			}
 		}
 
