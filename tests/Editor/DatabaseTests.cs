@@ -177,6 +177,12 @@ namespace QuestNotes.Tests.Editor
                 Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((ItemSeries)l.Data).Name == name)));
             }
             Assert.Equal(new[] { "Iron", "Silver" }, GameServer.Server.Store.ItemSeries.Select(s => s.Name));
+
+            // A caller's closing action runs when the window closes.
+            object closed = null;
+            ItemSeriaseEditWindow.Show(new ItemSeries(), w => closed = w);
+            AppRunner.Window<ItemSeriaseEditWindow>().Close();
+            Assert.True(AppRunner.RunUntil(() => closed != null));
         }
     }
 }

@@ -15,15 +15,13 @@ namespace questnotesWebSite.Controls.Master.Window
 		/// </summary>
 		private static ItemSeriaseEditWindow instance = null;
 
-		public static void Show(ItemSeries item, Action<ItemEditChildWindow> closingAction = null)
+		public static void Show(ItemSeries item, Action<ItemSeriaseEditWindow> closingAction = null)
 		{
 			if (instance == null)
 			{
 				instance = new ItemSeriaseEditWindow();
 				instance.Closing += (s, e) =>
 					{
-						// The stored action is an Action<ItemEditChildWindow>, so this cast to
-						// Action<ItemSeriaseEditWindow> gives null and no action is run.
 						var action = instance.Tag as Action<ItemSeriaseEditWindow>;
 						if (action != null)
 						{
