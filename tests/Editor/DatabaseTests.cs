@@ -3,7 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using questnotesWebSite.Controls.Master;
 using questnotesWebSite.Controls.Master.Window;
+using questnotesWebSite.Controls;
 using questnotesWebSite.ServiceReference1;
+using questnotesWebSite.Window;
 using QuestNotes.Tests.Start;
 using Xunit;
 
@@ -153,7 +155,16 @@ namespace QuestNotes.Tests.Editor
 
             ((TabControl)db.FindName("tabControl1")).SelectedItem = db.FindName("tabItemCustom");
             AppRunner.Press(db.FindName("buttonNew"));
-            Save((FrameworkElement)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1"), "Fireball");
+            // An icon address that is not absolute shows no icon.
+            var editor = (FrameworkElement)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1");
+            AppRunner.Press(EditorSession.Button(editor, "アイコン"));
+            var upload = (UploadControl)AppRunner.Window<UploadFileChildWindow>().FindName("uploadControlThumb");
+            AppRunner.Click((UIElement)upload.FindName("radioButtonWeb"));
+            ((TextBox)upload.FindName("textBoxWeb")).Text = "icons/fire.png";
+            AppRunner.Press(AppRunner.Window<UploadFileChildWindow>().FindName("OKButton"));
+            PluginHost.RunUntilIdle();
+            Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
+            Save(editor, "Fireball");
             Assert.True(AppRunner.RunUntil(() => Listed(db, "treeViewBasic").Any(l => ((Skill)l.Data).Name == "Fireball")));
             Assert.Contains(GameServer.Server.Store.Skills, s => s.Name == "Fireball" && s.Creator == "alice");
         }

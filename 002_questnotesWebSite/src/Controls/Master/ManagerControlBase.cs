@@ -291,9 +291,8 @@ namespace questnotesWebSite.Controls.Master
             {
                 if (!String.IsNullOrWhiteSpace(UploadFileWindow.uploadControlThumb.Url))
                 {
-                    // This is an absolute Uri, so a relative or malformed address throws here,
-                    // while the other paths go through CreateOrDefault.
-                    var picUri = new Uri(UploadFileWindow.uploadControlThumb.Url);
+                    // A relative or malformed address gives no image, as on the other paths.
+                    var picUri = UploadFileWindow.uploadControlThumb.Url.CreateOrDefault();
                     bi = new BitmapImage(picUri);
                     ImageIcon.Source = bi;
                     ThumbnailImageUrl = UploadFileWindow.uploadControlThumb.Url;
