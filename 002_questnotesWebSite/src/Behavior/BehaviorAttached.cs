@@ -24,7 +24,7 @@ namespace questnotesWebSite.Behavior
             catch { }
         });
         public static System.Windows.Interactivity.Behavior GetApplyBehavior(DependencyObject obj) { return (System.Windows.Interactivity.Behavior)obj.GetValue(ApplyBehaviorProperty); }
-        public static void SetApplyBehavior(DependencyObject obj, BehaviorCollection value) { obj.SetValue(ApplyBehaviorProperty, value); }
+        public static void SetApplyBehavior(DependencyObject obj, System.Windows.Interactivity.Behavior value) { obj.SetValue(ApplyBehaviorProperty, value); }
         public static readonly DependencyProperty ApplyBehaviorProperty = DependencyProperty.RegisterAttached("ApplyBehavior", typeof(System.Windows.Interactivity.Behavior), typeof(BehaviorAttached), new PropertyMetadata(null, callback));
     }
 }
