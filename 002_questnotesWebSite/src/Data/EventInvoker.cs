@@ -395,7 +395,7 @@ namespace questnotesWebSite.Data {
             }
             if (this.EventData != null) this.Start();
 
-            if (this.ParentInvoker != null) {
+            if (this.ParentInvoker != null && ParentInvoker.EventData != null) {
                 var ce = ParentInvoker.EventData.ChildEvent.Where(p => p.Id == this.EventIdOrUrl).FirstOrDefault();
                 if (ce != null) {
                     this.IsChildEvent = true;
