@@ -20,9 +20,6 @@ namespace QuestNotes.Tests.Battle
 {
     public class BattleTests
     {
-        /// <summary>A home scenario whose one board allows battle rounds.</summary>
-        public const string Arena = "<ScenarioData><BoardDataList><BoardData><Id>board:1</Id><Name>Arena</Name><IsAllowActivate>true</IsAllowActivate><Size><X>3</X><Y>2</Y></Size></BoardData></BoardDataList><Id>home</Id><EntryBoardId>board:1</EntryBoardId></ScenarioData>";
-
         /// <summary>The arena with an NPC whose AI waits in the first round only.</summary>
         static string ArenaWithGoblin()
         {
@@ -45,6 +42,23 @@ namespace QuestNotes.Tests.Battle
             return SerializeUtility.Serialize(scenario);
         }
 
+        /// <summary>The arena with a horn and a drum whose events run at a round's change; the horn's is on the web, the drum's tells a line.</summary>
+        static string ArenaWithRoundEvents()
+        {
+            var board = new BoardData { Id = "board:1", Name = "Arena", IsAllowActivate = true, Size = new Point(3, 2) };
+            var scenario = new ScenarioData { Id = "home", EntryBoardId = "board:1" };
+            foreach (var (id, roundEvent) in new[] { ("npc:horn", HornUrl), ("npc:drum", "drum") })
+            {
+                scenario.Characters.Add(new CharacterBase { Id = id, Name = id });
+                board.ObjectList.Add(new CreateObjectCommand { IsLocal = true, BaseCharacterId = id, LocationX = "2", LocationY = scenario.Characters.Count.ToString(), BoardObject = new BoardObject { ObjectType = ObjectType.NonPlayer, RoundEventId = roundEvent } });
+            }
+            board.EventList.Add(Script.ScriptPlay.Event("drum", new MessageCommand { Type = questnotesWebSite.Command.MessageType.Bar, Content = "A drum beats." }));
+            scenario.BoardDataList.Add(board);
+            return SerializeUtility.Serialize(scenario);
+        }
+
+        const string HornUrl = "http://events.example/horn.xml";
+
         /// <summary>Clicks one of the utility bar's icon buttons.</summary>
         public static void ClickUtility(MainViewControl view, string button)
         {
@@ -55,11 +69,15 @@ namespace QuestNotes.Tests.Battle
         [Fact]
         public void TheActivateButtonStartsARoundAndEndsIt()
         {
-            var view = GameSession.EnterGame(homeScenario: Arena);
+            var view = GameSession.EnterGame(homeScenario: ArenaWithRoundEvents(), beforeSelect: () => GameSession.Host(HornUrl, SerializeUtility.Serialize(Script.ScriptPlay.Event("horn"))));
             var tactics = view.TacticsWindow;
             var board = GameServer.Server.Store.Boards.Single();
+            Assert.True(RunUntil(() => board.Character.Count == 3));
 
             ClickUtility(view, "buttonActivate");
+            // The drum's round event runs, though the piece before it has its event on the web.
+            Assert.True(RunUntil(() => ((TextBlock)Window<BarMessageWindow>().FindName("textBlockContent")).Text == "A drum beats."));
+            Press(Window<BarMessageWindow>().FindName("OKButton"));
             Assert.True(RunUntil(() => tactics.Mode == TacticsWindowMode.Action && tactics.Visibility == Visibility.Visible));
             Assert.Equal(1, tactics.Round);
             Assert.Equal(0, board.Round);
