@@ -158,10 +158,11 @@ namespace QuestNotes.Tests.Editor
             // An icon address that is not absolute shows no icon.
             var editor = (FrameworkElement)AppRunner.Window<SkillEditChildWindow>().FindName("skillManagerControl1");
             AppRunner.Press(EditorSession.Button(editor, "アイコン"));
-            var upload = (UploadControl)AppRunner.Window<UploadFileChildWindow>().FindName("uploadControlThumb");
+            var window = AppRunner.Window<UploadFileChildWindow>();
+            var upload = (UploadControl)window.FindName("uploadControlThumb");
             AppRunner.Click((UIElement)upload.FindName("radioButtonWeb"));
             ((TextBox)upload.FindName("textBoxWeb")).Text = "icons/fire.png";
-            AppRunner.Press(AppRunner.Window<UploadFileChildWindow>().FindName("OKButton"));
+            AppRunner.Press(window.FindName("OKButton"));
             PluginHost.RunUntilIdle();
             Assert.DoesNotContain(PluginHost.OpenWindows, w => w is ErrorWindow);
             Save(editor, "Fireball");

@@ -32,7 +32,8 @@ namespace QuestNotes.Tests.Social
 
         /// <summary>
         /// A second player (there is one client here): registered with a character through the service's own calls,
-        /// signed in without a client of its own and put on the board the first character stands on.
+        /// signed in without a client of its own and put on the board the first character stands on;
+        /// unless shown is false, it waits until the client's board lists the player.
         /// </summary>
         public static IdentifyToken OtherPlayer(string id, string name, string besideCharacterId = "alice@0", bool shown = true)
         {
